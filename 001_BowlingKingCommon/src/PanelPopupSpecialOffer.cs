@@ -1,0 +1,13 @@
+using UnityEngine;
+using CommonDefine;
+using BKNetworkFrameworkCS;
+
+/// <summary>
+/// Popup with no behaviour beyond UIPopupPanel's.
+/// </summary>
+public class PanelPopupSpecialOffer : UIPopupPanel 
+{
+	public PanelPopupSpecialOffer()	
+	{
+	}	
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Popup panel with no behaviour beyond its UIPopupPanel base.
+/// </summary>
+public class PanelShopRecruitingPro : UIPopupPanel {
+}

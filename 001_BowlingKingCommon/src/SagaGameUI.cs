@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing; all behaviour, including the back key pause check, comes from GameUIBase.
+/// </summary>
+public class SagaGameUI : GameUIBase
+{
+}
