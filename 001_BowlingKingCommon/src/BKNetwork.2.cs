@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using BKNetworkFrameworkCS;
 using UnityEngine;
 using Nettention.Proud;
-using KW.Network;
 using BowlingKingCommon;
 using GALNEVEX;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using BowlingKingC2GS;
 using BowlingKingGS2C;
-using ProjectBowling.Datas;
 using Nettention.Proud;
 using BKNetworkFrameworkCS;
 using System;

@@ -10,17 +10,6 @@ using UnBrokenSocket;
 public partial class BKNetwork : MonoBehaviour {
 	#region Net Member
 
-	enum NetState {
-		NetState_Init,
-		NetState_PingCheck,
-		NetState_TryConnect,
-		NetState_Authentication,
-		NetState_TryEnterLane,
-		NetState_EnterLane,
-		NetState_Online,  
-		NetState_TryRetryConnect,
-		NetState_Max
-	};
 
 	private string m_strAdPos = string.Empty;
 
@@ -37,84 +26,6 @@ public partial class BKNetwork : MonoBehaviour {
 	private BKNetwork.NetState m_netState;
 	private BKNetwork.LaneState m_laneState;
 
-	// 네트워크를 통해 수신받는 노티파이관련 델리게이트들 선언
-	#region Notify
-	public delegate void NotifyBallPathDelegate(SNotifyBallPath _notifyBallPath);
-	public delegate void NotifyPinPathDelegate(SNotifyPinPath _notifyPinPath);
-	public delegate void NotifyNewBallPathDelegate(SNotifyNewBallPath _notifyBallPath);
-	public delegate void NotifyTrickShotBallPathDelegate(SNotifyTrickShotBallPath _notifyTrickShotBallPath);
-	public delegate void NotifyNewPinPathDelegate(SNotifyNewPinPath _notifyPinPath);
-	public delegate void NotifyBinaryBallRoundDelegate(SNotifyBallRound _notifyBallRound, Vector3 _BallVec, Vector3 PosVec);
-
-	public delegate void NotifyChangeStageDelegate(SNotifyChangeStage _notifyChangeStage);
-	public delegate void NotifySendChatDelegate(SNotifySendChat _notifySendChat);
-
-	public delegate void UseItemAckDelegete(bool _useRet, int _useItemKey);
-
-	public delegate void NotifyPlayQuickFireResultDelegate(SNotifyPlayQuickFireResult _notifyResult);              
-	public delegate void NotifyOpponentPlayQuickFireResultDelegate(SNotifyOpponentPlayQuickFireResult _notifyResult);
-	public delegate void NotifyPlayResultDelegate(SNotifyPlayResult _notifyPlayResult);
-	public delegate void NotifyGameResultDelegate(SNotifyGameResult _gameResult);
-	public delegate void NotifyNextPlayerDelegate(SNotifyNextPlayer _notifyNextPlayer);
-	public delegate void NotifyQuickFireGameResultDelegate(SNotifyQuickFireGameResult _quickfireResult);
-	public delegate void JoinTournamentAckDelegate(SNotifyConfirmTournament _notify);
-	public delegate void NotifyResultTurnForTournamentDelegate(SNotifyResultTurnForTournament _notify);
-	public delegate void NotifyResultMatchForTournamentDelegate(SNotifyResultMatchForTournament _notify);
-	public delegate void NotifyEndTournamentDelegate(bool _bJoin);
-	public delegate void NotifyStartDeathMatchForTournamentDelegate();
-	public delegate void NotifyResultTournamentDelegate(SNotifyResultTournament _notify);
-	public delegate void NotifyReadyToStartTournamentMatchDelegate();
-	public delegate void NotifyStartTournamentMatchDelegate();
-	public delegate void NotifyTournamentMatchHistoryDelegate(SNotifyTournamentMatchHistory _notify);
-	#endregion
-	// 로비에서 요청 및 결과 수신 관련 델리게이트들 선언
-	#region Lobby
-	public delegate void JoinLaneAckDelegate(bool bRetValue, ProudNetClient.CLIENT_FAILURE_REASON failReason);
-	public delegate void ReBattleAckDelegate();
-	public delegate void NotifyExpiredReBattleWaittingTimeDelegate();
-	public delegate void RefreshActorDataAckDelegate(SRefreshActorDataNoti _notifyPinPath);
-	public delegate void PlaySlotMachineAckDelegate(SSlotMachineNoti _notifyPinPath);
-    public delegate void HiLowStartAckDelegate(int _nColorIndex, int _n360Index, SItemInfo[] _arrOut);
-    public delegate void HiLowPlayAckDelegate(int _nRet);
-    public delegate void NotifyHiLowRewardAckDelegate(bool _bReward);
-    public delegate void NotifyUseItemSkillAckDelegate(bool _bRet, CommonDefine.SkillInfo _skillInfo);
-    public delegate void NotifyWeeklyChallengeRewardDelegate(short _sRewardCount);
-	public delegate void UpdateEquipAckDelegate(bool _bRet, bool _bRemove, int _nDBKey, int _nItemKey, int _nEquipPos, int _nRemoveItemKey);
-	public delegate void UpdateSendItemAckDelegate(bool _bRet, int _nIndex, int _nDBKey, int _nItemKey, bool _bTypeGift);
-	public delegate void UpdateReqItemAckDelegate(bool _bRet, int _nIndex, int _nDBKey, int _nItemKey);
-	public delegate void UpdateSendItemCountAckDelegate(bool _bRet, int _nIndex, int _nCount);
-	public delegate void UpdateReqItemCountAckDelegate(bool _bRet, int _nIndex, int _nCount);
-    public delegate void CollectChipAckDelegate(bool _bRet);
-    public delegate void NotifyPayRewardDelegate(SNotifyPayReward _notifyPayReward);
-    public delegate void NotifyPayPeriodicRewardDelegate(string strSKU, DateTime ExpiryTime);
-    public delegate void JoinFriendBattleAckDelegate(bool bRet, ProudNetClient.CLIENT_FAILURE_REASON _failReason);
-	public delegate void AcceptFriendBattleAckDelegate(bool _bAccept, bool _bAutoMatch, ProudNetClient.CLIENT_FAILURE_REASON _failReason);
-    public delegate void NotifyReceiveFriendBattleDelegate(SRecvFriendBattleInfo _recvFriendBattleInfo);
-	public delegate void RouletteStartAckDelegate(bool _bRet);
-	public delegate void SearchPlayerAckDelegate(bool _bRetValue, SFindFriendInfo[] _findFriendResult);
-	public delegate void UserPingAckDelegate(Int64 _nRemoteLocalTimeSpanTick);
-	public delegate void RollBackFrameAckDelegate(CommonDefine.RollBackFrameState _eFrameState);
-	public delegate void CashShopEventInfoAckDelegate(bool _bCashShopEvent);
-	public delegate void RequestJackpotKingTopRankingAckDelegate(bool _bRet, SRequestJackpotKingTopRankingAck.JackpotKingRankingInfo[] JackpotKingRankingInfos);
-	public delegate void RequestJackpotKingSeasonInfoAckDelegate(bool _bRet, SRequestJackpotKingSeasonInfoAck.JackpotKingSeasonInfo[] _JackpotKingSeasonInfos, int _JackpotKingEntryFee, int _JackpotKingReEntryFee);
-    public delegate void JoinJackpotKingGameAckDelegate(bool _bRet, ProudNetClient.CLIENT_FAILURE_REASON _failReason);
-    public delegate void NotifyNextPlayJackpotKingGameDelegate(SNotifyNextPlayJackpotKingGame _notifyNextPlayJackpotKingGame);
-    public delegate void NotifyEndJackpotKingGameDelegate(SNotifyEndJackpotKingGame _notifyEndJackpotKingGame);
-	public delegate void NotifyJackpotKingEntityRecordDelegate(SNotifyJackpotKingEntityRecord _notifyJackpotKingEntityRecord);
-	public delegate void NotifyStartJackpotKingSeasonDelegate(int _nJackpotKingSeasonEntryFee, int _nJackpotKingSeasonReEntryFee, SNotifyStartJackpotKingSeason.JackpotKingSeasonInfo[] _jackpotKingSeasonInfos);
-	public delegate void NotifyEndJackpotKingSeasonDelegate();
-	public delegate void LeaveJackpotKingGameAckDelegate(ProudNetClient.CLIENT_FAILURE_REASON _failReason);
-	public delegate void LeaveTournamentAckDelegate(ProudNetClient.CLIENT_FAILURE_REASON _failReason);
-	public delegate void RequestBowlingRushGameInfoAckDelegate(bool _bRet, SRequestBowlingRushGameInfoAck.BowlingRushOtherPlayerInfo[] bowlingRushOtherPlayerInfos, CommonDefine.eBowlingRushGameType _eBowlingRushGameType);
-	public delegate void JoinBowlingRushGameAckDelegate(bool _bRet, ProudNetClient.CLIENT_FAILURE_REASON _failReason);
-	public delegate void EndBowlingRushGameAckDelegate(ProudNetClient.CLIENT_FAILURE_REASON _failReason);
-	public delegate void ContinueBowlingRushGameAckDelegate();
-	public delegate void RewardFyberAckDelegate(bool _bRet);
-	public delegate void ChangeGameServerReqDelegate(string _IP, ushort _Port);
-	public delegate void BuyInGameEquipBallAckDelegate(CommonDefine.CostType _CostType, int _nBuyBallKey, string _EquipBallSKU, DateTime _ExpiredItemTime, bool _bFreeTicket);
-	public delegate void PayNonExpendableItemAckDelegate(bool _bRet);
-    public delegate void NotifyLoginPushToFBFriendDelegate(long _Chip, string _FBUid);
-    #endregion    
     
 	// Member Variable =================================================
     // 노티파이관련 델리게이트들 관련

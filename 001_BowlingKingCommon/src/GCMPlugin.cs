@@ -1,6 +1,4 @@
 using UnityEngine;
-using Firebase;
-using Firebase.Messaging;
 
 #if UNITY_ANDROID
 public class GcmPlugin : MonoBehaviour

@@ -4,8 +4,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using BowlingKingClient;
-using CommonDefine;
+using static CommonDefine;
 
 public class PanelBowlingAlleyMain : MonoBehaviourObject
 {

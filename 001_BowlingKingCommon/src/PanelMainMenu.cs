@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using UnityEngine.UI;
 
 /// <summary>
 /// Main menu panel. Its shop-event slot is shared by three things, in this order of priority: the

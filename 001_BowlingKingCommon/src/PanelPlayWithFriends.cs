@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
-using BestHTTP;
 using UnityEngine;
-using SimpleJSON;
 
 
 /// <summary>

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CommonDefine;
+using static CommonDefine;
 
 /// <summary>
 /// Shows a notice or a cross-promotion banner. The SetTexture overload that is called decides

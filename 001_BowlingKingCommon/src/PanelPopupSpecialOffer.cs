@@ -1,5 +1,5 @@
 using UnityEngine;
-using CommonDefine;
+using static CommonDefine;
 using BKNetworkFrameworkCS;
 
 /// <summary>

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using CommonDefine;
+using static CommonDefine;
 using BowlingKingWebCommon;
-using BKNetworkCS;
 using BKNetworkFrameworkCS;
-using P31RestKit;
 
 
 

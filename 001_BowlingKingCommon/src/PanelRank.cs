@@ -1,10 +1,8 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using BKNetworkCS;
-using CommonDefine;
+using static CommonDefine;
 using BKNetworkFrameworkCS;
-using FPSModeler;
 using BowlingKingWebCommon;
 using System.Collections.Generic;
 

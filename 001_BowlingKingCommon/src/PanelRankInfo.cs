@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
-using CommonDefine;
-using BKNetworkCS;
+using static CommonDefine;
 using BKNetworkFrameworkCS;
-using P31RestKit;
 
 
 /// <summary>

@@ -1,10 +1,8 @@
 using UnityEngine;
 using System.Collections;
-using CommonDefine;
+using static CommonDefine;
 using BowlingKingWebCommon;
 using BKNetworkFrameworkCS;
-using P31RestKit;
-using FPSModeler;
 
 /// <summary>
 /// Stage-screen rank panel. It closes itself in friend games, and otherwise shows the league mark,

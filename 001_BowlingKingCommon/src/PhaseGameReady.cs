@@ -1,5 +1,4 @@
 using UnityEngine;
-using BowlingIngGameService;
 using BKNetworkFrameworkCS;
 using System.Collections;
 

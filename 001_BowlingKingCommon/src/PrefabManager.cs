@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Lazy factory for screens and scene objects. Each getter instantiates its prefab on the first

@@ -2,13 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
 using System;
-using CommonDefine;
-using com.shephertz.app42.gaming.multiplayer.client;
-using com.shephertz.app42.gaming.multiplayer.client.command;
-using com.shephertz.app42.gaming.multiplayer.client.events;
-using com.shephertz.app42.gaming.multiplayer.client.listener;
-using com.shephertz.app42.gaming.multiplayer.client.message;
-using Hashtable = com.shephertz.app42.gaming.multiplayer.client.command.Hashtable;
+using static CommonDefine;
 
 /// <summary>
 /// Schedules local notifications when the app goes to the background and cancels them when it comes

@@ -1,12 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using CommonDefine;
-using com.shephertz.app42.gaming.multiplayer.client;
-using com.shephertz.app42.gaming.multiplayer.client.command;
-using com.shephertz.app42.gaming.multiplayer.client.events;
-using com.shephertz.app42.gaming.multiplayer.client.listener;
-using com.shephertz.app42.gaming.multiplayer.client.message;
-using Hashtable = com.shephertz.app42.gaming.multiplayer.client.command.Hashtable;
+using static CommonDefine;
 using System.Collections.Generic;
 using System;
 using BKNetworkFrameworkCS;

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using BKNetworkFrameworkCS;
 using UnityEngine;
-using Multiple;
 
 public class ShopUI : MonoBehaviour
 {

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Facebook.Unity;
-using Fyber;
-using Firebase.Messaging;
 
 public class testAd : MonoBehaviour
 {

@@ -1,12 +1,9 @@
 using UnityEngine;
 
 using FlatBuffers;
-using fbSchemas;
-using NorronorLZHAM;
 using System.Security.Cryptography;
 
 
-using norronor.Shared;
 
 public class testHurdleSet : MonoBehaviour
 {
