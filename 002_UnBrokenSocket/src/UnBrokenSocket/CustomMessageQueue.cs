@@ -35,6 +35,7 @@ namespace UnBrokenSocket
         public int NotifySendByProxy(
             HostID hostID, string rmiName, RmiID rmiID, RmiContext rmiContext, Message msg)
         {
+            if (msgs.Any(m => m.msg == msg)) return msgs.Count; // 재전송되는 메시지는 이미 큐에 있다
             CustomMessage data = new CustomMessage(seedIndex++, hostID, rmiName, rmiID, rmiContext, msg);
 
             if (data != null)

@@ -176,7 +176,8 @@ namespace UnBrokenSocket
                 // The Closed notice is sent before the state change, while the connection can
                 // still carry it.
                 ByteArray sendData = SessionData.SessionDataToByteArray(SessionDataType.Closed);
-                client.SendUserMessage((HostID)HostID.HostID_Server, RmiContext.SecureReliableSend, sendData);
+                if (client != null) // 접속 전(None)에는 client가 없다
+                    client.SendUserMessage((HostID)HostID.HostID_Server, RmiContext.SecureReliableSend, sendData);
                 ChangeState(State.Closed, new ErrorInfo());
             }
         }

@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using Nettention.Proud;
+using UnBrokenSocket;
+using Xunit;
+
+/// <summary>
+/// UnBrokenSocket.Client over the ProudNet replacement against a SessionPeer on 127.0.0.1. The
+/// owner's part is done as BKNetwork does it: OnReConnectionProc calls ReConnection(param), and
+/// every RMI goes through a proxy that asks NotifySendByProxy first (as BowlingKingC2GSProxy).
+/// </summary>
+public class UnBrokenSocketTests : IDisposable
+{
+	const RmiID TestRmiID = (RmiID)3001;
+
+	// Stands where BowlingKingC2GSProxy stands: one generated-style RMI carrying an int.
+	class TestProxy : RmiProxy
+	{
+		Client client;
+
+		public TestProxy(Client _client)
+		{
+			client = _client;
+		}
+
+		public bool Send(int value)
+		{
+			Message msg = new Message();
+			msg.Write(TestRmiID);
+			Marshaler.Write(msg, value);
+			return RmiSend(new HostID[] { HostID.HostID_Server }, RmiContext.SecureReliableSend, msg, "", TestRmiID);
+		}
+
+		public override bool RmiSend(HostID[] remotes, RmiContext rmiContext, Message msg, string rmiName, RmiID rmiID)
+		{
+			if (!client.NotifySendByProxy(remotes, rmiName, rmiID, rmiContext, msg))
+				return false;
+			return base.RmiSend(remotes, rmiContext, msg, rmiName, rmiID);
+		}
+	}
+
+	List<SessionPeer> peers = new List<SessionPeer>();
+	Client client = new Client();
+	TestProxy proxy;
+	ConnectionParam param = new ConnectionParam();
+	int joins, unhappyBegins, unhappyEnds, changeEnds;
+	List<ErrorInfo> leaves = new List<ErrorInfo>();
+	List<string> log = new List<string>();
+
+	public UnBrokenSocketTests()
+	{
+		proxy = new TestProxy(client);
+		param.attachProxy = proxy;
+		client.OnReConnectionProc += p => client.ReConnection(p);
+		client.OnJoinServerComplete += info => joins++;
+		client.OnLeaveServer += info => leaves.Add(info);
+		client.OnUnHappyNetworkBegin += t => unhappyBegins++;
+		client.OnUnHappyNetworkEnd += (t0, t1) => unhappyEnds++;
+		client.OnChangeServerEnd += t => changeEnds++;
+		client.OnDebugLog += line => log.Add(line);
+	}
+
+	public void Dispose()
+	{
+		client.Close();
+		client.FrameMove();
+		foreach (SessionPeer peer in peers)
+			peer.Dispose();
+	}
+
+	SessionPeer NewPeer()
+	{
+		SessionPeer peer = new SessionPeer();
+		peers.Add(peer);
+		return peer;
+	}
+
+	// Runs the client's and the peers' frames until done() or 5 s.
+	void Pump(Func<bool> done)
+	{
+		Stopwatch watch = Stopwatch.StartNew();
+		while (!done() && watch.ElapsedMilliseconds < 5000)
+		{
+			client.FrameMove();
+			foreach (SessionPeer peer in peers)
+				peer.FrameMove();
+			Thread.Sleep(1);
+		}
+		Assert.True(done(), "timed out");
+	}
+
+	SessionPeer.Session Connect(SessionPeer peer)
+	{
+		param.param.serverIP = "127.0.0.1";
+		param.param.serverPort = (ushort)peer.port;
+		Assert.True(client.Connection(param));
+		Pump(() => joins == 1);
+		return peer.sessions.Values.Single();
+	}
+
+	static int[] Values(SessionPeer.Session session)
+	{
+		return session.received.Select(data =>
+		{
+			Message msg = new Message(data);
+			RmiID rmiID;
+			int value;
+			msg.Read(out rmiID);
+			Marshaler.Read(msg, out value);
+			Assert.Equal(TestRmiID, rmiID);
+			return value;
+		}).ToArray();
+	}
+
+	[Fact]
+	public void ConnectJoinsOnceTheServerAnswersSuccess()
+	{
+		SessionPeer peer = NewPeer();
+		SessionPeer.Session session = Connect(peer);
+
+		Assert.NotEqual(HostID.HostID_None, session.hostID);
+		Assert.False(session.closed);
+		Assert.Empty(leaves);
+		Assert.False(client.Connection(param));
+	}
+
+	[Fact]
+	public void UnacknowledgedSendsStayQueuedUntilTheLimitClosesTheSession()
+	{
+		SessionPeer peer = NewPeer();
+		peer.ackEvery = 0;
+		param.accRecvPacketOverCount = 2;
+		SessionPeer.Session session = Connect(peer);
+
+		Assert.True(proxy.Send(1));
+		Assert.True(proxy.Send(2));
+		Assert.False(proxy.Send(3));
+
+		Pump(() => session.recvCount == 2);
+		Assert.Equal(new[] { 1, 2 }, Values(session));
+		Assert.Equal(ErrorType.ErrorType_Unexpected, Assert.Single(leaves).errorType);
+	}
+
+	[Fact]
+	public void AcknowledgementEmptiesTheQueue()
+	{
+		SessionPeer peer = NewPeer();
+		param.accRecvPacketOverCount = 2;
+		SessionPeer.Session session = Connect(peer);
+
+		for (int i = 1; i <= 5; i++)
+		{
+			Assert.True(proxy.Send(i));
+			Pump(() => log.Any(line => line.Contains("LastIndex " + i + " ")));
+		}
+
+		Assert.Contains("RecvLastPacketFromTarget MsgCount 0 LastIndex 5 ", log);
+		Assert.Equal(new[] { 1, 2, 3, 4, 5 }, Values(session));
+		Assert.Empty(leaves);
+	}
+
+	[Fact]
+	public void DroppedLinkReconnectsAndResendsOnlyWhatWasNotReceived()
+	{
+		SessionPeer peer = NewPeer();
+		peer.ackEvery = 0;
+		SessionPeer.Session session = Connect(peer);
+		Assert.True(proxy.Send(1));
+		Assert.True(proxy.Send(2));
+		Pump(() => session.recvCount == 2);
+
+		peer.server.CloseConnection(session.hostID);
+		Pump(() => unhappyBegins == 1);
+		// Sent while the link is down: queued, not sent.
+		Assert.False(proxy.Send(3));
+		Pump(() => unhappyEnds == 1);
+		Pump(() => session.recvCount == 3);
+
+		// A second drop must not send anything again.
+		peer.server.CloseConnection(session.hostID);
+		Pump(() => unhappyEnds == 2);
+		Assert.True(proxy.Send(4));
+		Pump(() => session.recvCount >= 4);
+
+		Assert.Equal(new[] { 1, 2, 3, 4 }, Values(session));
+		Assert.Equal(1, joins);
+		Assert.Empty(leaves);
+	}
+
+	[Fact]
+	public void RejectClosesTheSession()
+	{
+		SessionPeer peer = NewPeer();
+		SessionPeer.Session session = Connect(peer);
+
+		// The server no longer knows the session, so the reconnection is rejected.
+		peer.sessions.Clear();
+		peer.server.CloseConnection(session.hostID);
+		Pump(() => leaves.Count == 1);
+
+		Assert.Equal(ErrorType.ErrorType_Ok, leaves[0].errorType);
+		Assert.False(client.IsConnectWating());
+		Assert.False(proxy.Send(1));
+		Assert.Empty(peer.sessions);
+	}
+
+	[Fact]
+	public void ChangeServerJoinsTheNewServer()
+	{
+		SessionPeer oldPeer = NewPeer();
+		SessionPeer newPeer = NewPeer();
+		SessionPeer.Session oldSession = Connect(oldPeer);
+		Assert.True(proxy.Send(1));
+
+		Assert.True(client.ChangeServer("127.0.0.1", (ushort)newPeer.port));
+		Pump(() => changeEnds == 1);
+		Assert.True(proxy.Send(2));
+		Pump(() => newPeer.sessions.Count == 1 && newPeer.sessions.Values.Single().recvCount == 1);
+
+		Pump(() => oldSession.closed);
+		Assert.Equal(new[] { 1 }, Values(oldSession));
+		Assert.Equal(new[] { 2 }, Values(newPeer.sessions.Values.Single()));
+		Assert.Equal(2, joins);
+		Assert.Empty(leaves);
+	}
+
+	[Fact]
+	public void CloseEndsTheSession()
+	{
+		// BKNetwork.OnDestroy closes even a client that never connected.
+		new Client().Close();
+
+		SessionPeer peer = NewPeer();
+		SessionPeer.Session session = Connect(peer);
+		client.Close();
+		Pump(() => session.closed);
+
+		Assert.Single(leaves);
+		Assert.False(proxy.Send(1));
+		Assert.Empty(session.received);
+	}
+}
