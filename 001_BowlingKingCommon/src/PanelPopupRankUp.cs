@@ -1,4 +1,5 @@
 using UnityEngine;
+using Prime31;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Prime31;
 using System.Collections.Generic;
 using System;
 

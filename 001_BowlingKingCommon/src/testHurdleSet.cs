@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using FlatBuffers;
 using System.Security.Cryptography;
 
 

@@ -1,0 +1,154 @@
+// Stand-in for the Unity engine's Resources: a TextAsset from a file under <app>/Resources, and for a prefab path listed in Resources/placeholders.tsv
+// a blank placeholder GameObject carrying the named component(s), its UnityEngine.Object fields filled by blank placeholders of their types.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public static class Resources
+	{
+		internal static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
+		static Dictionary<string, string> s_placeholders;
+		const int MaxFillDepth = 4;
+
+		static string Root { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }
+
+		public static Object Load(string path) { return Load(path, typeof(Object)); }
+		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			if (string.IsNullOrEmpty(path)) return null;
+			if (!s_cache.TryGetValue(path, out Object obj) || !Object.IsAlive(obj))
+			{
+				obj = MakePlaceholder(path) ?? LoadFile(path, systemTypeInstance);
+				if (obj == null) return null;
+				s_cache[path] = obj;
+			}
+			return systemTypeInstance.IsInstanceOfType(obj) ? obj : null;
+		}
+
+		public static Object[] FindObjectsOfTypeAll(Type type)
+		{
+			List<Object> found = new List<Object>();
+			foreach (GameObject go in Engine.s_objects.ToArray())
+			{
+				if (type.IsInstanceOfType(go)) found.Add(go);
+				found.AddRange(go.m_components.Where(type.IsInstanceOfType));
+			}
+			Object[] result = (Object[])Array.CreateInstance(typeof(Object).IsAssignableFrom(type) ? type : typeof(Object), found.Count);
+			for (int i = 0; i < found.Count; i++) result[i] = found[i];
+			return result;
+		}
+
+		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { m_done = true, m_progress = 1f }; }
+
+		static Object LoadFile(string path, Type type)
+		{
+			string full = Path.Combine(Root, path.Replace('\\', '/'));
+			string dir = Path.GetDirectoryName(full);
+			if (!Directory.Exists(dir)) return null;
+			string file = File.Exists(full) ? full
+				: Directory.GetFiles(dir, Path.GetFileName(full) + ".*").FirstOrDefault()
+				?? Directory.GetFiles(dir, Path.GetFileNameWithoutExtension(full) + ".*").FirstOrDefault();
+			if (file == null) return null;
+			string name = Path.GetFileNameWithoutExtension(path);
+			if (typeof(Texture).IsAssignableFrom(type)) return new Texture2D(2, 2) { name = name };
+			if (typeof(AudioClip).IsAssignableFrom(type)) return new AudioClip { name = name };
+			return new TextAsset { name = name, m_bytes = File.ReadAllBytes(file) };
+		}
+
+		static GameObject MakePlaceholder(string path)
+		{
+			if (s_placeholders == null)
+			{
+				s_placeholders = new Dictionary<string, string>();
+				string tsv = Path.Combine(Root, "placeholders.tsv");
+				if (File.Exists(tsv))
+					foreach (string line in File.ReadAllLines(tsv))
+					{
+						string[] parts = line.Split('\t');
+						if (parts.Length >= 2 && !line.StartsWith("#")) s_placeholders[parts[0].Trim()] = parts[1].Trim();
+					}
+			}
+			if (!s_placeholders.TryGetValue(path, out string typeNames)) return null;
+			bool building = Engine.s_buildingAsset;
+			Engine.s_buildingAsset = true;
+			try
+			{
+				GameObject go = new GameObject(Path.GetFileName(path));
+				foreach (string typeName in typeNames.Split(','))
+				{
+					Type type = FindType(typeName.Trim());
+					if (type == null) { Debug.LogWarning("Resources.Load: no component type " + typeName + " for " + path); continue; }
+					Fill(go.GetComponent(type) ?? go.AddComponent(type), 0, new HashSet<Type> { type });
+				}
+				return go;
+			}
+			finally { Engine.s_buildingAsset = building; }
+		}
+
+		static Type FindType(string name)
+		{
+			try { Assembly.Load("Assembly-CSharp"); } catch (Exception) { }
+			IEnumerable<Assembly> assemblies = AppDomain.CurrentDomain.GetAssemblies().OrderBy(a => a.GetName().Name == "Assembly-CSharp" ? 0 : 1);
+			foreach (Assembly a in assemblies)
+			{
+				Type t = a.GetType(name, false);
+				if (t == null)
+				{
+					try { t = a.GetTypes().FirstOrDefault(x => x.Name == name && typeof(Component).IsAssignableFrom(x)); }
+					catch (ReflectionTypeLoadException) { }
+				}
+				if (t != null && typeof(Component).IsAssignableFrom(t)) return t;
+			}
+			return null;
+		}
+
+		// Gives each empty UnityEngine.Object field a blank placeholder: a Component on a child GameObject, a GameObject child, a blank asset; arrays and lists empty.
+		static void Fill(Component comp, int depth, HashSet<Type> path)
+		{
+			foreach (FieldInfo f in Cloner.SerializedFields(comp.GetType()))
+			{
+				Type ft = f.FieldType;
+				if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
+				{
+					if (f.GetValue(comp) == null) f.SetValue(comp, Array.CreateInstance(ft.GetElementType(), 0));
+					continue;
+				}
+				if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(ft.GetGenericArguments()[0]))
+				{
+					if (f.GetValue(comp) == null) f.SetValue(comp, Activator.CreateInstance(ft));
+					continue;
+				}
+				if (!typeof(Object).IsAssignableFrom(ft) || ft.IsAbstract || f.GetValue(comp) is Object) continue;
+				Object value = null;
+				if (ft == typeof(GameObject) || ft == typeof(Transform) || typeof(Component).IsAssignableFrom(ft))
+				{
+					if (typeof(Component).IsAssignableFrom(ft) && ft != typeof(Transform) && (depth >= MaxFillDepth || path.Contains(ft))) continue;
+					GameObject child = new GameObject(f.Name);
+					child.transform.SetParent(comp.transform, false);
+					if (ft == typeof(GameObject)) value = child;
+					else if (ft == typeof(Transform)) value = child.transform;
+					else
+					{
+						Component c = child.AddComponent(ft);
+						path.Add(ft);
+						Fill(c, depth + 1, path);
+						path.Remove(ft);
+						value = c;
+					}
+				}
+				else
+				{
+					try { value = (Object)Activator.CreateInstance(ft, true); value.m_name = f.Name; }
+					catch (MissingMethodException) { }
+				}
+				if (value != null) f.SetValue(comp, value);
+			}
+		}
+	}
+}
