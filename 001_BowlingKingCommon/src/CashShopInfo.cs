@@ -273,6 +273,15 @@ public class CollectEquipmentShopProductInfo
     /// </summary>
     public Type type;
 
+    /// <summary>
+    /// Values of displayTypeB: 1 shown in the shop, 2 won on the spin (roulette) only.
+    /// </summary>
+    public static class DisplayType
+    {
+        public const int Display = 1;
+        public const int SpinEvent = 2;
+    }
+
     public int id;
     public string codeName;
     public CommonDefine.CostType buyCostType;

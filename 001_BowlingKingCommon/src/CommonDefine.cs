@@ -64,7 +64,8 @@ public class CommonDefine
         Invalid = -1,
         MainMenu,
         Challenge1,
-        Challenge2
+        Challenge2,
+        Lobby = MainMenu
     }
 
     /// <summary>
@@ -145,14 +146,34 @@ public class CommonDefine
         ChallengeSagaMap,
         ChallengeSaga,
         Quickfire,
-        QuickfireWithFriends
+        QuickfireWithFriends,
+        Normal = OneOnOne,
+        Default = OneOnOne,
+        Matching = OneOnOne
     }
 
     public enum UIMode
     {
         Invalid = -1,
         PlayWithFriends,
-        Ranking_PlayWithFriends
+        Ranking_PlayWithFriends,
+        Normal = PlayWithFriends
+    }
+
+    public enum OpenMinigameType
+    {
+        FromShop = 1,
+        FromInventory,
+    }
+
+    public enum OfferwallType
+    {
+        Cash,
+    }
+
+    public enum TournamentPlaySequence
+    {
+        Innings_First,
     }
 
     public const string strStarName = "Challenge_Star";
@@ -333,7 +354,8 @@ public class CommonDefine
         OfflineSagaMap,
         Quickfire,
         QuickfireReady,
-        PrivacyPolicy
+        PrivacyPolicy,
+        LoadingScene
     }
 
     public enum ChangeActorData
@@ -383,7 +405,8 @@ public class CommonDefine
         TrickShot,
         Single,
         Matching100,
-        Quickfire
+        Quickfire,
+        Normal = Matching
     }
 
     public enum StageObjectKeys
@@ -392,6 +415,7 @@ public class CommonDefine
         Rival,
         Shop,
         Max,
+        Length = Max,
     }
 
 
@@ -486,7 +510,8 @@ public class CommonDefine
         ConsumeItem,
         Ball,
         Diamond,
-        Stamina
+        Stamina,
+        Cash = Gold
     }
 
     public enum PeriodicRewardType
@@ -557,6 +582,20 @@ public class CommonDefine
         PlayAtStage53,
         PlayTournamentMatch,//47
         WinTournamentMatch,//48
+        Cleared_Stage_Lanes = PlayAtStage1,
+        Cleared_Stage_Cone = PlayAtStage2,
+        Cleared_Stage_BowlingAlley = PlayAtStage3,
+        Cleared_Stage_Arcade = PlayAtStage4,
+        Cleared_Stage_PazaFracktal = PlayAtStage5,
+        Cleared_Stage_WaterLane = PlayAtStage6,
+        Cleared_Stage_BowlIT = PlayAtStage7,
+        Cleared_Stage_Superstition = PlayAtStage8,
+        Cleared_Stage_BetaTestStage = PlayAtStage9,
+        Cleared_Stage_UnknownStage = PlayAtStage10,
+        Cleared_Stage_HauntedShip = PlayAtStage22,
+        Cleared_Stage_MiddleEast = PlayAtStage51,
+        Cleared_Stage_Thailand = PlayAtStage52,
+        Cleared_Stage_Africa = PlayAtStage53,
     }
 
     public enum CollectType
@@ -664,7 +703,13 @@ public class CommonDefine
         Shop_LaneSpecial,
         MinigameJackpotKingUI,
         Tournament,
-        StageSelect_TrickShot
+        StageSelect_TrickShot,
+        OpenShop_PinPower,
+        OpenShop_PinPower_AllInOne,
+        OpenShop_PinStat,
+        OpenShop_PinStat_AllInOne,
+        OpenShop_LaneStat,
+        OpenShop_LaneStat_AllInOne
     }
 
     public enum UnLockTypes
@@ -769,6 +814,8 @@ public class CommonDefine
         MinigameRolltheBall,
         MinigameRolltheBallLock,
         MaxNum,
+        BowlingRush = MinigameRolltheBall,
+        BowlingRush_Lock = MinigameRolltheBallLock,
     }
 
     public enum EquipItemTier
@@ -776,6 +823,8 @@ public class CommonDefine
         Normal,
         Premium,
         Special,
+        Basic = Normal,
+        Standard = Normal,
     }
 
     public enum EquipSubType
@@ -784,7 +833,9 @@ public class CommonDefine
         Premium,
         Special,
         Owned,
-        Max
+        Max,
+        Basic = Standard,
+        Normal = Standard
     }
 
     public enum UserGrade
@@ -808,6 +859,7 @@ public class CommonDefine
         BowlingAlley,
         Country,
         Max,
+        Normal = Ball,
     }
 
     public enum EquipGroupType

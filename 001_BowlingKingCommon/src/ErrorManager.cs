@@ -2,6 +2,21 @@ using UnityEngine;
 
 public class ErrorManager : MonoBehaviour {
     
+    /// <summary>
+    /// Web API answers (errorCode of the BKApi callbacks), as BowlingKingWebCommon.eWebErrorCode.
+    /// </summary>
+    public enum WebServer
+    {
+        UnexpectedError = (int)BowlingKingWebCommon.eWebErrorCode.eWebErrorCode_Failed_Unknown,
+        Abuse = (int)BowlingKingWebCommon.eWebErrorCode.eWebErrorCode_Failed_HavePenalty,
+    }
+
+    public enum GameWebServer
+    {
+        Version = (int)BowlingKingWebCommon.eWebErrorCode.eWebErrorCode_Failed_LowClientVersion,
+        ServerClosed = (int)BowlingKingWebCommon.eWebErrorCode.eWebErrorCode_Falied_EmptyEnableGameServer,
+    }
+
     static ErrorManager s_instance;
     public static ErrorManager Instance
     {

@@ -69,7 +69,7 @@ public class GCMManager : MonoBehaviour {
 	private IEnumerator RequestGCM(string msg, string secretKey, string serverURL) 
         {
             WWWForm form = new WWWForm();
-            form.AddField("data", BraveRix.TS_APIEncryptor.Encrypt(msg));
+            form.AddField("data", BowlingKingWebCommon.BKPacketEncryptor.Encrypt(msg));
             form.AddField("secretKey", secretKey);
 
             WWW www = new WWW(serverURL, form);
@@ -77,7 +77,7 @@ public class GCMManager : MonoBehaviour {
 
             if (www.error == null) {
 
-                string result = BraveRix.TS_APIEncryptor.Decrypt(www.text);
+                string result = BowlingKingWebCommon.BKPacketEncryptor.Decrypt(www.text);
 
                 // Deserialize returns null for text that is not JSON, so that case is treated as a
                 // failure.

@@ -466,7 +466,7 @@ public class PanelBowlingAlleyMain : MonoBehaviourObject
     {
         if (m_CashShopInfo == null) return;
 
-        if ((CommonDefine.ShopSalesPolicyType)m_CashShopInfo.shopSalesPolicy == CommonDefine.ShopSalesPolicyType.Normal)
+        if (m_CashShopInfo.shopSalesPolicy == CommonDefine.ShopSalesPolicy.Always)
         {
             m_isUpdateTime = false;
             m_SellTime.SetActive(false);

@@ -404,9 +404,9 @@ public class PanelMiniGamesMenu : UIPopupPanel
         if (goRouletteBadge != null)    goRouletteBadge.SetActive(iMenuBadge_Roulette == 0     ? false : true);
         if (goJackpotKingBadge != null) goJackpotKingBadge.SetActive(iMenuBadge_JackpotKing == 0 ? false : true);
 
-        if (labelSlotmachineBadge != null)  labelSlotmachineBadge.text = iMenuBadge_SlotMachine == (int)BowlingKingWebCommon.EMAIN_MENU_BDAGE.HOT ? _HOT : _NEW;
-        if (labelRouletteBadge != null)     labelRouletteBadge.text = iMenuBadge_Roulette == (int)BowlingKingWebCommon.EMAIN_MENU_BDAGE.HOT ? _HOT : _NEW;
-        if (labelJackpotKingBadge != null)  labelJackpotKingBadge.text = iMenuBadge_JackpotKing == (int)BowlingKingWebCommon.EMAIN_MENU_BDAGE.HOT ? _HOT : _NEW;
+        if (labelSlotmachineBadge != null)  labelSlotmachineBadge.text = iMenuBadge_SlotMachine == (int)BowlingKingWebCommon.EBADGE_TYPE.Hot ? _HOT : _NEW;
+        if (labelRouletteBadge != null)     labelRouletteBadge.text = iMenuBadge_Roulette == (int)BowlingKingWebCommon.EBADGE_TYPE.Hot ? _HOT : _NEW;
+        if (labelJackpotKingBadge != null)  labelJackpotKingBadge.text = iMenuBadge_JackpotKing == (int)BowlingKingWebCommon.EBADGE_TYPE.Hot ? _HOT : _NEW;
 
         // A zero delay runs the first call at once, then every second.
         InvokeRepeating("InvokeBowlingRushTime", 0, 1.0f);
@@ -419,8 +419,8 @@ public class PanelMiniGamesMenu : UIPopupPanel
         if (goBowlingRushBadge != null) goBowlingRushBadge.SetActive(iMenuBadge_BowlingRush == 0 ? false : true);
         if (goBowlingRushLockBadge != null) goBowlingRushLockBadge.SetActive(iMenuBadge_BowlingRush == 0 ? false : true);
 
-        if (labelBowlingRushBadge != null) labelBowlingRushBadge.text = iMenuBadge_BowlingRush == (int)BowlingKingWebCommon.EMAIN_MENU_BDAGE.HOT ? "HOT" : "NEW";
-        if (labelBowlingRushLockBadge != null) labelBowlingRushLockBadge.text = iMenuBadge_BowlingRush == (int)BowlingKingWebCommon.EMAIN_MENU_BDAGE.HOT ? "HOT" : "NEW";
+        if (labelBowlingRushBadge != null) labelBowlingRushBadge.text = iMenuBadge_BowlingRush == (int)BowlingKingWebCommon.EBADGE_TYPE.Hot ? "HOT" : "NEW";
+        if (labelBowlingRushLockBadge != null) labelBowlingRushLockBadge.text = iMenuBadge_BowlingRush == (int)BowlingKingWebCommon.EBADGE_TYPE.Hot ? "HOT" : "NEW";
 
         // BowlingRush
         int iBowlingRushBadgeCnt = _BowlingRushRemainPlayCnt + _BowlingRushRemainViewADCnt;

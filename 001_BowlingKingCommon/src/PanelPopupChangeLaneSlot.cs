@@ -126,7 +126,7 @@ public class PanelPopupChangeLaneSlot : MonoBehaviour
 
 		if( m_spriteBadge != null )
 		{
-			if( m_laneShopProductInfo.Badge != E_Badge.NONE )
+			if( m_laneShopProductInfo.Badge != CommonDefine.BadgeType.None )
 			{
 				m_spriteBadge.gameObject.SetActive( true );
 				m_spriteBadge.spriteName = CommonDefine.GetBadgeName( m_laneShopProductInfo.Badge );

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using BowlingKingCommon.TS_API;
-using BowlingKingCommon.TS_API.PH;
 
 /// <summary>
 /// Stamina send/request popup. It shows one slot for each accepted, signed-in friend who can still

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using BowlingKingCommon.TS_API;
-using BowlingKingCommon.TS_API.PH;
 
 /// <summary>
 /// Popup with a free-chip tab and a gift-box tab. It opens on the gift-box tab once the friend list

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using BowlingKingCommon.TS_API;
-using BowlingKingCommon.TS_API.PH;
 using BowlingKingCommon;
 using BKNetworkFrameworkCS;
 

@@ -286,7 +286,7 @@ public class PanelShopBallSlot : MonoBehaviour
         
 		if (m_spriteBadge != null)
 		{
-			if (m_ballShopProductInfo.Badge != CommonDefine.BadgeForItem.NONE)
+			if (m_ballShopProductInfo.Badge != CommonDefine.BadgeType.None)
 			{
 				m_spriteBadge.gameObject.SetActive(true);
 				m_spriteBadge.spriteName = CommonDefine.GetBadgeName(m_ballShopProductInfo.Badge);

@@ -10,7 +10,8 @@ public class PanelShopChangeBallMain : MonoBehaviourObject
 		Standard,
 		Premium,
 		Special,
-		Owned
+		Owned,
+		Normal = Standard
 	}
 
 	public PanelPopupChangeBallTapBall		panelStandardTap;

@@ -121,16 +121,16 @@ public class PanelShopLimitedEditionSlot : MonoBehaviour {
 				string spriteName = string.Empty;
 				switch (info.repurchaseBonusType)
 				{
-					case (int)CommonDefine.StoreType.Money:		//cash
+					case (int)BowlingKingCommon.eUserGiveItemType.eUserGiveItemType_Gold:		//cash
 						spriteName = "RewardIconCash"; 
 						break;
-					case (int)CommonDefine.StoreType.Chip:
+					case (int)BowlingKingCommon.eUserGiveItemType.eUserGiveItemType_Chip:
 						spriteName = "RewardIconChip";
 						break;
-					case (int)CommonDefine.StoreType.Ticket:
+					case (int)BowlingKingCommon.eUserGiveItemType.eUserGiveItemType_Ticket:
 						spriteName = "RewardIconTicket";
 						break;
-					case (int)CommonDefine.StoreType.Gold:		//diamond
+					case (int)BowlingKingCommon.eUserGiveItemType.eUserGiveItemType_Diamond:		//diamond
 						spriteName = "RewardIconDiamond";
 						break;
 				}

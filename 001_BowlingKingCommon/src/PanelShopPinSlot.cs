@@ -131,7 +131,7 @@ public class PanelShopPinSlot : MonoBehaviourObject
 
         if (m_spriteBadge != null)
         {
-            if (m_pinShopProductInfo.Badge != CommonDefine.Badge.NONE)
+            if (m_pinShopProductInfo.Badge != CommonDefine.BadgeType.None)
             {
 				m_spriteBadge.gameObject.SetActive(true);
                 m_spriteBadge.spriteName = CommonDefine.GetBadgeName(m_pinShopProductInfo.Badge);

@@ -8,6 +8,14 @@ using BKNetworkFrameworkCS;
 /// </summary>
 public class RankManager
 {
+	/// <summary>
+	/// The btScoreType the single ranking screens load with.
+	/// </summary>
+	public static class DataLoadType
+	{
+		public const byte Start = 1;
+	}
+
 	public class RankingListInfo
 	{
 		public bool isUpdateComplete;

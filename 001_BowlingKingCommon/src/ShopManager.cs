@@ -9,6 +9,11 @@ using GALNEVEX;
 /// </summary>
 public class ShopManager
 {
+    enum ErrorCode
+    {
+        Error_AlreadyExist_End_Failed_Transaction_2706 = 2706,
+    }
+
     public delegate void PurchaseCompleteDelegate(bool isSuccess, CashShopInfo product, bool bRestore);
     private CashShopInfo m_processProductInfo;
     private long m_processProductParam1;

@@ -36,6 +36,7 @@ public class ShopUI : MonoBehaviour
 		Lane ,
 		None,		// 이건 비워있는상태로 
         Ticket2,	// 이전 Major에 영향이 가지 않도록 가장 하단에서 하나 더 추가(Ticket 밑으로 옮겨지면 안됨)
+        Shop = Main,
     }
     public delegate void CloseDelegate();
 

@@ -3,7 +3,7 @@ using Nettention.Proud;
 
 namespace BowlingKingGS2C
 {
-	public class Stub : RmiStub
+	public partial class Stub : RmiStub
 	{ 
 		public delegate bool NotifyResultTournamentDelegate(HostID remote,RmiContext rmiContext,BKNetworkFrameworkCS.EWIN_TYPE eWinType,BKNetworkFrameworkCS.CTournamentBaseEntry cChampionBaseEntry,int i32ChampionPrize,BKNetworkFrameworkCS.CTournamentBaseEntry cRunnerUpBaseEntry,int i32RunnerUpPrize);
 		public delegate bool NotifyResultTurnForTournamentDelegate(HostID remote,RmiContext rmiContext,int i32PlayerActorID,byte btFallPinCnt,System.Collections.Generic.List<bool> listPinState,bool bIsGutter,int i32NextActorPID);

@@ -185,6 +185,10 @@ namespace BowlingKingWebCommon
         EquipShop       = 9, //EquipType 상점
         OfferWall       = 10, //광고유도 OfferWall
         NonPuShop       = 11, //NonPu 상점
+        TAPJOY_CURRENCY_MONTH = 12,
+        SCHEDULED_EVENT,
+        DAY_LEVEL,
+        AD_REMOVE_PREMIUM_PACK_DAY,
     }
     #endregion
 

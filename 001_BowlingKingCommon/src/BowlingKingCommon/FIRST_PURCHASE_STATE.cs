@@ -1,0 +1,8 @@
+namespace BowlingKingCommon
+{
+	public enum FIRST_PURCHASE_STATE : int
+	{
+		BeforeFirstPurchase = 0,
+		AfterFirstPurchase,
+	}
+}

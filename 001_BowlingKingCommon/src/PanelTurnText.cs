@@ -1,0 +1,6 @@
+/// <summary>
+/// Turn text under the top bar; its content comes from the prefab.
+/// </summary>
+public class PanelTurnText : UIPopupPanel
+{
+}
