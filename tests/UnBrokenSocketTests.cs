@@ -30,7 +30,7 @@ public class UnBrokenSocketTests : IDisposable
 		{
 			Message msg = new Message();
 			msg.Write(TestRmiID);
-			Marshaler.Write(msg, value);
+			Nettention.Proud.Marshaler.Write(msg, value);
 			return RmiSend(new HostID[] { HostID.HostID_Server }, RmiContext.SecureReliableSend, msg, "", TestRmiID);
 		}
 
@@ -109,7 +109,7 @@ public class UnBrokenSocketTests : IDisposable
 			RmiID rmiID;
 			int value;
 			msg.Read(out rmiID);
-			Marshaler.Read(msg, out value);
+			Nettention.Proud.Marshaler.Read(msg, out value);
 			Assert.Equal(TestRmiID, rmiID);
 			return value;
 		}).ToArray();
