@@ -28,6 +28,7 @@ namespace UnityEngine
 		public bool Play() { return true; }
 		public bool Play(string animation) { this[animation].time = 0f; return true; }
 		public void Stop() { }
+		public void Rewind() { foreach (AnimationState s in m_states.Values) s.time = 0f; }
 		public void Stop(string name) { }
 		public AnimationState PlayQueued(string animation, QueueMode queue = QueueMode.CompleteOthers) { Play(animation); return this[animation]; }
 		public IEnumerator GetEnumerator() { return new List<AnimationState>(m_states.Values).GetEnumerator(); }

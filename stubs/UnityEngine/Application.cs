@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static string temporaryCachePath { get { return Folder("cache"); } }
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
-		public static string identifier { get { return "com.standin.bowling"; } }
+		public static string identifier { get { return "com.standin.game"; } }
 		public static bool runInBackground { get; set; }
 		public static int targetFrameRate { get; set; }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's assets: Texture, Texture2D, RenderTexture, AudioClip, Font, Shader, TextAsset, AssetBundle (blank placeholders; a TextAsset holds its file's contents).
+// Stand-in for the Unity engine's assets: Texture, Texture2D, RenderTexture, Material, AudioClip, Font, Shader, TextAsset, AssetBundle (blank placeholders; a TextAsset holds its file's contents).
 using System;
 using System.Text;
 
@@ -18,6 +18,11 @@ namespace UnityEngine
 	}
 
 	public class RenderTexture : Texture { }
+
+	public class Material : Object
+	{
+		public Texture mainTexture { get; set; }
+	}
 
 	public sealed class AudioClip : Object
 	{

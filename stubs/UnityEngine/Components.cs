@@ -41,6 +41,7 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled { get; set; } = true;
+		public Material material { get; set; } = new Material();
 	}
 
 	public sealed class TrailRenderer : Renderer { }

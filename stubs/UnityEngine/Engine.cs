@@ -38,14 +38,13 @@ namespace UnityEngine
 			}
 		}
 
-		internal static object CallMethod(object target, string name, object arg, bool argIsOptional, out bool found)
+		internal static object CallMethod(object target, string name, object arg, out bool found)
 		{
 			MethodInfo[] ms = Methods(target.GetType(), name);
 			found = ms.Length > 0;
 			if (!found) return null;
 			MethodInfo m = arg == null ? null : ms.FirstOrDefault(x => x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType.IsInstanceOfType(arg));
-			m = m ?? ms.FirstOrDefault(x => x.GetParameters().Length == 0)
-				?? ms.FirstOrDefault(x => arg == null && argIsOptional && !x.GetParameters()[0].ParameterType.IsValueType);
+			m = m ?? ms.FirstOrDefault(x => x.GetParameters().Length == 0);
 			if (m == null) { found = false; return null; }
 			object[] args = m.GetParameters().Length == 0 ? null : new[] { arg };
 			try { return m.Invoke(target, args); }
@@ -55,7 +54,7 @@ namespace UnityEngine
 		internal static object Message(Behaviour b, string name)
 		{
 			if (!(b is MonoBehaviour)) return null;
-			return CallMethod(b, name, null, false, out bool found);
+			return CallMethod(b, name, null, out bool found);
 		}
 
 		// ---- life cycle ----
@@ -139,7 +138,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in s_objects.ToArray())
 				foreach (MonoBehaviour mb in go.m_components.OfType<MonoBehaviour>().ToArray())
-					if (Object.IsAlive(mb)) CallMethod(mb, message, arg, false, out bool found);
+					if (Object.IsAlive(mb)) CallMethod(mb, message, arg, out bool found);
 		}
 
 		// ---- destroy ----
@@ -214,7 +213,7 @@ namespace UnityEngine
 				if (!s_invokes.Contains(e) || e.time > Time.s_time + 1e-6) continue;
 				if (!Object.IsAlive(e.owner)) { s_invokes.Remove(e); continue; }
 				if (e.rate < 0f) s_invokes.Remove(e); else e.time += Math.Max(e.rate, 0.0001f);
-				CallMethod(e.owner, e.method, null, false, out bool found);
+				CallMethod(e.owner, e.method, null, out bool found);
 			}
 		}
 

@@ -89,7 +89,7 @@ namespace UnityEngine
 		{
 			bool any = false;
 			foreach (Component c in m_components.ToArray())
-				if (c is MonoBehaviour && IsAlive(c)) { Engine.CallMethod(c, methodName, value, false, out bool found); any |= found; }
+				if (c is MonoBehaviour && IsAlive(c)) { Engine.CallMethod(c, methodName, value, out bool found); any |= found; }
 			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)

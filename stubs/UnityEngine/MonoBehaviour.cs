@@ -7,10 +7,9 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-		public Coroutine StartCoroutine(string methodName, object value)
+		public Coroutine StartCoroutine(string methodName)
 		{
-			object r = Engine.CallMethod(this, methodName, value, true, out bool found);
+			object r = Engine.CallMethod(this, methodName, null, out bool found);
 			if (!found) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
 			return r is IEnumerator e ? Engine.StartCoroutine(this, e, methodName) : null;
 		}

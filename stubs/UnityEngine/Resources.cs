@@ -52,8 +52,8 @@ namespace UnityEngine
 			string dir = Path.GetDirectoryName(full);
 			if (!Directory.Exists(dir)) return null;
 			string file = File.Exists(full) ? full
-				: Directory.GetFiles(dir, Path.GetFileName(full) + ".*").FirstOrDefault()
-				?? Directory.GetFiles(dir, Path.GetFileNameWithoutExtension(full) + ".*").FirstOrDefault();
+				: Directory.GetFiles(dir, Path.GetFileName(full) + ".*").FirstOrDefault(f => !f.EndsWith(".meta"))
+				?? Directory.GetFiles(dir, Path.GetFileNameWithoutExtension(full) + ".*").FirstOrDefault(f => !f.EndsWith(".meta"));
 			if (file == null) return null;
 			string name = Path.GetFileNameWithoutExtension(path);
 			if (typeof(Texture).IsAssignableFrom(type)) return new Texture2D(2, 2) { name = name };

@@ -1,8 +1,8 @@
 using System.Net.Sockets;
-using Nettention.Proud;
 
 namespace BowlingKingC2GS 
 {
+	using Nettention.Proud;
 	public partial class Stub : Nettention.Proud.RmiStub
 	{
 		/// <summary>

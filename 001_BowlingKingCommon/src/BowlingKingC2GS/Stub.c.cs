@@ -1,11 +1,11 @@
 using System;
-using Nettention.Proud;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
 
 namespace BowlingKingC2GS
 {
+	using Nettention.Proud;
 	public partial class Stub : RmiStub
 	{  
 		/// <summary>

@@ -20,7 +20,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		// Packet mode is read from core each time a message is built rather than cached. A change
 		// made on core applies from the next message on.
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyBallPath;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyBallPath;
 		// The ID goes ahead of all arguments so the receiver can choose the handler before it
 		// decodes the rest.
 		__msg.Write(__rmiID);
@@ -35,7 +35,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		// written at the head of the message, so when copying a method, change both places
 		// together.
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyBallPath);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyBallPath);
 	}
 
 	public bool NotifyPinPath(
@@ -47,7 +47,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyPinPath;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyPinPath;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, nTargetPID);
 		// PID, then index, in the same order as the ball path message.
@@ -61,7 +61,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyPinPath);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyPinPath);
 	}
 
 	/// <summary>
@@ -78,14 +78,14 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyPinPath;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyPinPath;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, nTargetPID);
 		Nettention.Proud.Marshaler.Write(__msg, i16Index);
 		BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, listPinPath);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyPinPath);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyPinPath);
 	}
 
 	public bool NotifyPlayResult(
@@ -100,7 +100,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyPlayResult;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyPlayResult;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, nTargetPID);
 		// Turn type, score and pin-fall count each take one byte on the wire, so only 0 to 255
@@ -119,7 +119,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyPlayResult);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyPlayResult);
 	}
 
 	public bool NotifyPlayResult(
@@ -134,7 +134,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyPlayResult;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyPlayResult;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, nTargetPID);
 		Nettention.Proud.Marshaler.Write(__msg, btTurnType);
@@ -145,7 +145,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.Marshaler.Write(__msg, nIsGutter);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyPlayResult);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyPlayResult);
 	}
 
 	public bool NotifyNextPlayer(
@@ -155,7 +155,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyNextPlayer;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyNextPlayer;
 		__msg.Write(__rmiID);
 		// The target PID is the only payload.
 		Nettention.Proud.Marshaler.Write(__msg, nTargetPID);
@@ -163,7 +163,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyNextPlayer);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyNextPlayer);
 	}
 
 	public bool NotifyNextPlayer(
@@ -173,12 +173,12 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyNextPlayer;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyNextPlayer;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, nTargetPID);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyNextPlayer);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyNextPlayer);
 	}
 
 	public bool NotifyGameResult(
@@ -194,7 +194,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyGameResult;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyGameResult;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, btEndType);
 		Nettention.Proud.Marshaler.Write(__msg, nWinnerPID);
@@ -212,7 +212,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyGameResult);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyGameResult);
 	}
 
 	public bool NotifyGameResult(
@@ -228,7 +228,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyGameResult;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyGameResult;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, btEndType);
 		Nettention.Proud.Marshaler.Write(__msg, nWinnerPID);
@@ -241,7 +241,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, NBStatistics);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyGameResult);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyGameResult);
 	}
 
 	public bool NotifyChangeChip(
@@ -251,7 +251,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyChangeChip;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyChangeChip;
 		__msg.Write(__rmiID);
 		// Only one 64-bit value is sent: the amount the caller passes. The client gets no separate
 		// delta.
@@ -260,7 +260,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyChangeChip);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyChangeChip);
 	}
 
 	public bool NotifyChangeChip(
@@ -270,12 +270,12 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyChangeChip;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyChangeChip;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, i64RemainChip);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyChangeChip);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyChangeChip);
 	}
 
 	public bool NotifyChangeGold(
@@ -285,7 +285,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyChangeGold;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyChangeGold;
 		__msg.Write(__rmiID);
 		// One 64-bit value, the amount the caller passes.
 		Nettention.Proud.Marshaler.Write(__msg, i64RemainGold);
@@ -293,7 +293,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyChangeGold);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyChangeGold);
 	}
 
 	public bool NotifyChangeGold(
@@ -303,12 +303,12 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyChangeGold;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyChangeGold;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, i64RemainGold);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyChangeGold);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyChangeGold);
 	}
 
 	public bool NotifyChangeExp(
@@ -319,7 +319,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyChangeExp;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyChangeExp;
 		__msg.Write(__rmiID);
 		// Current experience is written before the level cap. Swapping the two arguments goes
 		// unnoticed on the wire, because both are 32-bit ints. For example, 350 then 1000 would be
@@ -330,7 +330,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyChangeExp);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyChangeExp);
 	}
 
 	public bool NotifyChangeExp(
@@ -341,14 +341,14 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyChangeExp;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyChangeExp;
 		__msg.Write(__rmiID);
 		// Same order as the single-host overload: current value first, cap second.
 		Nettention.Proud.Marshaler.Write(__msg, i32CurExp);
 		Nettention.Proud.Marshaler.Write(__msg, i32CurLevelMaxExp);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyChangeExp);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyChangeExp);
 	}
 
 	public bool NotifyLevelUp(
@@ -358,7 +358,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyLevelUp;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyLevelUp;
 		__msg.Write(__rmiID);
 		// The level goes out as a single 32-bit int.
 		Nettention.Proud.Marshaler.Write(__msg, i32CurLevel);
@@ -366,7 +366,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyLevelUp);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyLevelUp);
 	}
 
 	public bool NotifyLevelUp(
@@ -376,12 +376,12 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyLevelUp;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyLevelUp;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, i32CurLevel);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyLevelUp);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyLevelUp);
 	}
 
 	public bool NotifyChangeTicket(
@@ -391,7 +391,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyChangeTicket;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyChangeTicket;
 		__msg.Write(__rmiID);
 		// The ticket count is a 32-bit int, unlike chips and gold, which are 64-bit.
 		Nettention.Proud.Marshaler.Write(__msg, i32RemainTicket);
@@ -399,7 +399,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyChangeTicket);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyChangeTicket);
 	}
 
 	public bool NotifyChangeTicket(
@@ -409,12 +409,12 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyChangeTicket;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyChangeTicket;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, i32RemainTicket);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyChangeTicket);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyChangeTicket);
 	}
 
 	public bool NotifyChangeLadderPoint(
@@ -424,7 +424,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyChangeLadderPoint;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyChangeLadderPoint;
 		__msg.Write(__rmiID);
 		// The ladder point is a single 32-bit int.
 		Nettention.Proud.Marshaler.Write(__msg, i32CurLadderPoint);
@@ -432,7 +432,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyChangeLadderPoint);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyChangeLadderPoint);
 	}
 
 	public bool NotifyChangeLadderPoint(
@@ -442,12 +442,12 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyChangeLadderPoint;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyChangeLadderPoint;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, i32CurLadderPoint);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyChangeLadderPoint);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyChangeLadderPoint);
 	}
 
 	public bool NotifyChangeGrade(
@@ -457,7 +457,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyChangeGrade;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyChangeGrade;
 		__msg.Write(__rmiID);
 		// The grade takes one byte, so only 0 to 255 fits.
 		Nettention.Proud.Marshaler.Write(__msg, btCurGrade);
@@ -465,7 +465,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyChangeGrade);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyChangeGrade);
 	}
 
 	public bool NotifyChangeGrade(
@@ -475,12 +475,12 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyChangeGrade;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyChangeGrade;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, btCurGrade);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyChangeGrade);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyChangeGrade);
 	}
 
 	public bool StageUserCntAck(
@@ -490,7 +490,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_StageUserCntAck;
+		Nettention.Proud.RmiID __rmiID = Common.StageUserCntAck;
 		__msg.Write(__rmiID);
 		// The stage-to-count map is written by the project's marshaler. Both key and value are
 		// 32-bit ints.
@@ -499,7 +499,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_StageUserCntAck);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.StageUserCntAck);
 	}
 
 	public bool StageUserCntAck(
@@ -509,13 +509,13 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_StageUserCntAck;
+		Nettention.Proud.RmiID __rmiID = Common.StageUserCntAck;
 		__msg.Write(__rmiID);
 		// Same map layout as the single-host overload.
 		BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, dicStageUser);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_StageUserCntAck);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.StageUserCntAck);
 	}
 
 	public bool NotifyBinaryBallPath(
@@ -526,7 +526,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyBinaryBallPath;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyBinaryBallPath;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, nTargetPID);
 		// The path goes out as a string through the library marshaler, after the PID. The reader
@@ -536,7 +536,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyBinaryBallPath);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyBinaryBallPath);
 	}
 
 	public bool NotifyBinaryBallPath(
@@ -547,13 +547,13 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyBinaryBallPath;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyBinaryBallPath;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, nTargetPID);
 		Nettention.Proud.Marshaler.Write(__msg, strBallPath);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyBinaryBallPath);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyBinaryBallPath);
 	}
 
 	public bool NotifyBinaryPinPath(
@@ -564,7 +564,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyBinaryPinPath;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyBinaryPinPath;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, nTargetPID);
 		// Same layout as the binary ball path: PID, then the path string.
@@ -573,7 +573,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyBinaryPinPath);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyBinaryPinPath);
 	}
 
 	public bool NotifyBinaryPinPath(
@@ -584,13 +584,13 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyBinaryPinPath;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyBinaryPinPath;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, nTargetPID);
 		Nettention.Proud.Marshaler.Write(__msg, strPinPath);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyBinaryPinPath);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyBinaryPinPath);
 	}
 
 	public bool RefreshActorDataAck(
@@ -600,7 +600,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_RefreshActorDataAck;
+		Nettention.Proud.RmiID __rmiID = Common.RefreshActorDataAck;
 		__msg.Write(__rmiID);
 		// The result flag is the only payload.
 		Nettention.Proud.Marshaler.Write(__msg, bResult);
@@ -608,7 +608,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_RefreshActorDataAck);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.RefreshActorDataAck);
 	}
 
 	public bool RefreshActorDataAck(
@@ -618,12 +618,12 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_RefreshActorDataAck;
+		Nettention.Proud.RmiID __rmiID = Common.RefreshActorDataAck;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, bResult);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_RefreshActorDataAck);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.RefreshActorDataAck);
 	}
 
 	public bool PlaySlotMachineAck(
@@ -639,7 +639,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_PlaySlotMachineAck;
+		Nettention.Proud.RmiID __rmiID = Common.PlaySlotMachineAck;
 		__msg.Write(__rmiID);
 		// The result flag and error code lead the message, and every later field is written even
 		// when the result is false. The receiver still reads all of them, so failed replies need
@@ -659,7 +659,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_PlaySlotMachineAck);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.PlaySlotMachineAck);
 	}
 
 	public bool PlaySlotMachineAck(
@@ -675,7 +675,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_PlaySlotMachineAck;
+		Nettention.Proud.RmiID __rmiID = Common.PlaySlotMachineAck;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, bResult);
 		Nettention.Proud.Marshaler.Write(__msg, nErrorCode);
@@ -686,7 +686,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, dtNextFreeSlotMachineTime);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_PlaySlotMachineAck);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.PlaySlotMachineAck);
 	}
 
 	public bool CollectChipAck(
@@ -697,7 +697,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_CollectChipAck;
+		Nettention.Proud.RmiID __rmiID = Common.CollectChipAck;
 		__msg.Write(__rmiID);
 		// The result flag is written before the error code. The reader must keep that order.
 		Nettention.Proud.Marshaler.Write(__msg, bResult);
@@ -706,7 +706,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_CollectChipAck);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.CollectChipAck);
 	}
 
 	public bool CollectChipAck(
@@ -717,13 +717,13 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_CollectChipAck;
+		Nettention.Proud.RmiID __rmiID = Common.CollectChipAck;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, bResult);
 		Nettention.Proud.Marshaler.Write(__msg, nErrorCode);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_CollectChipAck);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.CollectChipAck);
 	}
 
 	public bool NotifyPayReward(
@@ -738,7 +738,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyPayReward;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyPayReward;
 		__msg.Write(__rmiID);
 		// Every reward field is written whether or not bResult is true. The layout never changes
 		// with success or failure.
@@ -753,7 +753,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyPayReward);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyPayReward);
 	}
 
 	public bool NotifyPayReward(
@@ -768,7 +768,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyPayReward;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyPayReward;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, bResult);
 		Nettention.Proud.Marshaler.Write(__msg, nErrorCode);
@@ -778,7 +778,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.Marshaler.Write(__msg, nCount);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyPayReward);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyPayReward);
 	}
 
 	public bool NotifyAchievementComplete(
@@ -788,7 +788,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyAchievementComplete;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyAchievementComplete;
 		__msg.Write(__rmiID);
 		// The achievement ID is the only payload, as a 32-bit int.
 		Nettention.Proud.Marshaler.Write(__msg, nAchievementID);
@@ -796,7 +796,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyAchievementComplete);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.NotifyAchievementComplete);
 	}
 
 	public bool NotifyAchievementComplete(
@@ -806,12 +806,12 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_NotifyAchievementComplete;
+		Nettention.Proud.RmiID __rmiID = Common.NotifyAchievementComplete;
 		__msg.Write(__rmiID);
 		Nettention.Proud.Marshaler.Write(__msg, nAchievementID);
 
 		return
-			RmiSend(remotes, rmiContext, __msg, string.Empty, Defines.RmiID_NotifyAchievementComplete);
+			RmiSend(remotes, rmiContext, __msg, string.Empty, Common.NotifyAchievementComplete);
 	}
 
 	public bool SendFriendsInfo(
@@ -823,7 +823,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 	{
 		Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		Nettention.Proud.RmiID __rmiID = Defines.RmiID_SendFriendsInfo;
+		Nettention.Proud.RmiID __rmiID = Common.SendFriendsInfo;
 		__msg.Write(__rmiID);
 		// The friend list comes first, then the battle-data map keyed by string. Both go through
 		// the project's marshaler, and the reader must take them in that order.
@@ -833,7 +833,7 @@ public partial class Proxy : Nettention.Proud.RmiProxy
 		Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
 		__remotes[0] = remote;
 		return
-			RmiSend(__remotes, rmiContext, __msg, string.Empty, Defines.RmiID_SendFriendsInfo);
+			RmiSend(__remotes, rmiContext, __msg, string.Empty, Common.SendFriendsInfo);
 	}
 }
 }

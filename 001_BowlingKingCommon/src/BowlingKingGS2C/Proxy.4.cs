@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using BKNetworkFrameworkCS;
-using Nettention.Proud;
  
 namespace BowlingKingGS2C
 {
+	using Nettention.Proud;
 	public partial class Proxy : RmiProxy
 	{
 		/// <summary>

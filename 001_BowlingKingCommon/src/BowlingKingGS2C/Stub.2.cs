@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Nettention.Proud;
 using BowlingKingGS2C;
 
 namespace BowlingKingGS2C
 {
+	using Nettention.Proud;
 	public partial class Stub : RmiStub
 	{
 		/// <summary>
@@ -66,14 +66,14 @@ namespace BowlingKingGS2C
 				__msgText += __winStack.ToString() + ",";
 				__msgText += __gamePlayType.ToString() + ",";
 				__msgText += __level.ToString() + ",";
-				NotifyCallFromStub(__ReadyToStartReqRmiID,"ReadyToStartReq",__msgText);
+				NotifyCallFromStub(Common.ReadyToStartReq,"ReadyToStartReq",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				// The before/after summaries carry the same id, name, host and tag. A profiler can
 				// then pair them; changing one without the other breaks that pairing.
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __ReadyToStartReqRmiID;
+				bi.rmiID = Common.ReadyToStartReq;
 				bi.rmiName = "ReadyToStartReq";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -96,7 +96,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__ReadyToStartReqRmiID;
+				ai.rmiID=Common.ReadyToStartReq;
 				ai.rmiName="ReadyToStartReq";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;
@@ -134,12 +134,12 @@ namespace BowlingKingGS2C
 				__msgText += __ownerIdx.ToString() + ",";
 				__msgText += __serverTime.ToString() + ",";
 				__msgText += __startTime.ToString() + ",";
-				NotifyCallFromStub(__NotifyStartGameRmiID,"NotifyStartGame",__msgText);
+				NotifyCallFromStub(Common.NotifyStartGame,"NotifyStartGame",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __NotifyStartGameRmiID;
+				bi.rmiID = Common.NotifyStartGame;
 				bi.rmiName = "NotifyStartGame";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -156,7 +156,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__NotifyStartGameRmiID;
+				ai.rmiID=Common.NotifyStartGame;
 				ai.rmiName="NotifyStartGame";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;
@@ -183,12 +183,12 @@ namespace BowlingKingGS2C
 			if(enableNotifyCallFromStub)
 			{
 				string __msgText="";
-				NotifyCallFromStub(__NotifyExpiredReadyTimeRmiID,"NotifyExpiredReadyTime",__msgText);
+				NotifyCallFromStub(Common.NotifyExpiredReadyTime,"NotifyExpiredReadyTime",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __NotifyExpiredReadyTimeRmiID;
+				bi.rmiID = Common.NotifyExpiredReadyTime;
 				bi.rmiName = "NotifyExpiredReadyTime";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -205,7 +205,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__NotifyExpiredReadyTimeRmiID;
+				ai.rmiID=Common.NotifyExpiredReadyTime;
 				ai.rmiName="NotifyExpiredReadyTime";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;
@@ -231,12 +231,12 @@ namespace BowlingKingGS2C
 			if(enableNotifyCallFromStub)
 			{
 				string __msgText="";
-				NotifyCallFromStub(__NotifyExpiredStartAckTimeRmiID,"NotifyExpiredStartAckTime",__msgText);
+				NotifyCallFromStub(Common.NotifyExpiredStartAckTime,"NotifyExpiredStartAckTime",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __NotifyExpiredStartAckTimeRmiID;
+				bi.rmiID = Common.NotifyExpiredStartAckTime;
 				bi.rmiName = "NotifyExpiredStartAckTime";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -253,7 +253,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__NotifyExpiredStartAckTimeRmiID;
+				ai.rmiID=Common.NotifyExpiredStartAckTime;
 				ai.rmiName="NotifyExpiredStartAckTime";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;
@@ -280,12 +280,12 @@ namespace BowlingKingGS2C
 			if(enableNotifyCallFromStub)
 			{
 				string __msgText="";
-				NotifyCallFromStub(__NotifyPlayerLeaveRmiID,"NotifyPlayerLeave",__msgText);
+				NotifyCallFromStub(Common.NotifyPlayerLeave,"NotifyPlayerLeave",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __NotifyPlayerLeaveRmiID;
+				bi.rmiID = Common.NotifyPlayerLeave;
 				bi.rmiName = "NotifyPlayerLeave";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -302,7 +302,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__NotifyPlayerLeaveRmiID;
+				ai.rmiID=Common.NotifyPlayerLeave;
 				ai.rmiName="NotifyPlayerLeave";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;
@@ -332,12 +332,12 @@ namespace BowlingKingGS2C
 			{
 				string __msgText="";
 				__msgText += __remainTime.ToString() + ",";
-				NotifyCallFromStub(__NotifyExpiredRemainTimeRmiID,"NotifyExpiredRemainTime",__msgText);
+				NotifyCallFromStub(Common.NotifyExpiredRemainTime,"NotifyExpiredRemainTime",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __NotifyExpiredRemainTimeRmiID;
+				bi.rmiID = Common.NotifyExpiredRemainTime;
 				bi.rmiName = "NotifyExpiredRemainTime";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -354,7 +354,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__NotifyExpiredRemainTimeRmiID;
+				ai.rmiID=Common.NotifyExpiredRemainTime;
 				ai.rmiName="NotifyExpiredRemainTime";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;
@@ -391,12 +391,12 @@ namespace BowlingKingGS2C
 				__msgText += __useReBattleCoupon.ToString() + ",";
 				__msgText += __prevStack.ToString() + ",";
 				__msgText += __hostBattleContinue.ToString() + ",";
-				NotifyCallFromStub(__ReBattleAckRmiID,"ReBattleAck",__msgText);
+				NotifyCallFromStub(Common.ReBattleAck,"ReBattleAck",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __ReBattleAckRmiID;
+				bi.rmiID = Common.ReBattleAck;
 				bi.rmiName = "ReBattleAck";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -413,7 +413,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__ReBattleAckRmiID;
+				ai.rmiID=Common.ReBattleAck;
 				ai.rmiName="ReBattleAck";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;
@@ -439,12 +439,12 @@ namespace BowlingKingGS2C
 			if(enableNotifyCallFromStub)
 			{
 				string __msgText="";
-				NotifyCallFromStub(__NotifyExpiredReBattleWaittingTimeRmiID,"NotifyExpiredReBattleWaittingTime",__msgText);
+				NotifyCallFromStub(Common.NotifyExpiredReBattleWaittingTime,"NotifyExpiredReBattleWaittingTime",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __NotifyExpiredReBattleWaittingTimeRmiID;
+				bi.rmiID = Common.NotifyExpiredReBattleWaittingTime;
 				bi.rmiName = "NotifyExpiredReBattleWaittingTime";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -461,7 +461,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__NotifyExpiredReBattleWaittingTimeRmiID;
+				ai.rmiID=Common.NotifyExpiredReBattleWaittingTime;
 				ai.rmiName="NotifyExpiredReBattleWaittingTime";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;
@@ -500,12 +500,12 @@ namespace BowlingKingGS2C
 				__msgText += __itemIDX.ToString() + ",";
 				__msgText += __slotIDX.ToString() + ",";
 				__msgText += __requireBP.ToString() + ",";
-				NotifyCallFromStub(__UseItemAckRmiID,"UseItemAck",__msgText);
+				NotifyCallFromStub(Common.UseItemAck,"UseItemAck",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __UseItemAckRmiID;
+				bi.rmiID = Common.UseItemAck;
 				bi.rmiName = "UseItemAck";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -522,7 +522,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__UseItemAckRmiID;
+				ai.rmiID=Common.UseItemAck;
 				ai.rmiName="UseItemAck";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;
@@ -556,12 +556,12 @@ namespace BowlingKingGS2C
 				__msgText += __ballIDX.ToString() + ",";
 				__msgText += __rotation.ToString() + ",";
 				__msgText += __ballPos.ToString() + ",";
-				NotifyCallFromStub(__NotifyBallPathRmiID,"NotifyBallPath",__msgText);
+				NotifyCallFromStub(Common.NotifyBallPath,"NotifyBallPath",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __NotifyBallPathRmiID;
+				bi.rmiID = Common.NotifyBallPath;
 				bi.rmiName = "NotifyBallPath";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -578,7 +578,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__NotifyBallPathRmiID;
+				ai.rmiID=Common.NotifyBallPath;
 				ai.rmiName="NotifyBallPath";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;
@@ -612,12 +612,12 @@ namespace BowlingKingGS2C
 				__msgText += __pinIDX.ToString() + ",";
 				__msgText += __rotation.ToString() + ",";
 				__msgText += __pinsPos.ToString() + ",";
-				NotifyCallFromStub(__NotifyPinPathRmiID,"NotifyPinPath",__msgText);
+				NotifyCallFromStub(Common.NotifyPinPath,"NotifyPinPath",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __NotifyPinPathRmiID;
+				bi.rmiID = Common.NotifyPinPath;
 				bi.rmiName = "NotifyPinPath";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -634,7 +634,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__NotifyPinPathRmiID;
+				ai.rmiID=Common.NotifyPinPath;
 				ai.rmiName="NotifyPinPath";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;
@@ -677,12 +677,12 @@ namespace BowlingKingGS2C
 				__msgText += __score.ToString() + ",";
 				__msgText += __pinDownList.ToString() + ",";
 				__msgText += __realLastFrame.ToString() + ",";
-				NotifyCallFromStub(__NotifyPlayResultRmiID,"NotifyPlayResult",__msgText);
+				NotifyCallFromStub(Common.NotifyPlayResult,"NotifyPlayResult",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __NotifyPlayResultRmiID;
+				bi.rmiID = Common.NotifyPlayResult;
 				bi.rmiName = "NotifyPlayResult";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -699,7 +699,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__NotifyPlayResultRmiID;
+				ai.rmiID=Common.NotifyPlayResult;
 				ai.rmiName="NotifyPlayResult";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;
@@ -729,12 +729,12 @@ namespace BowlingKingGS2C
 			{
 				string __msgText="";
 				__msgText += __nextPlayerIdx.ToString() + ",";
-				NotifyCallFromStub(__NotifyNextPlayerRmiID,"NotifyNextPlayer",__msgText);
+				NotifyCallFromStub(Common.NotifyNextPlayer,"NotifyNextPlayer",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __NotifyNextPlayerRmiID;
+				bi.rmiID = Common.NotifyNextPlayer;
 				bi.rmiName = "NotifyNextPlayer";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -751,7 +751,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__NotifyNextPlayerRmiID;
+				ai.rmiID=Common.NotifyNextPlayer;
 				ai.rmiName="NotifyNextPlayer";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;
@@ -797,12 +797,12 @@ namespace BowlingKingGS2C
 				__msgText += __playerStatisticsWeeklyChallenge.ToString() + ",";
 				__msgText += __playerStatisticsFriendBattle.ToString() + ",";
 				__msgText += __playerStatisticsNormalBattle.ToString() + ",";
-				NotifyCallFromStub(__NotifyGameResultRmiID,"NotifyGameResult",__msgText);
+				NotifyCallFromStub(Common.NotifyGameResult,"NotifyGameResult",__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = __NotifyGameResultRmiID;
+				bi.rmiID = Common.NotifyGameResult;
 				bi.rmiName = "NotifyGameResult";
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
@@ -819,7 +819,7 @@ namespace BowlingKingGS2C
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID=__NotifyGameResultRmiID;
+				ai.rmiID=Common.NotifyGameResult;
 				ai.rmiName="NotifyGameResult";
 				ai.hostID = remote;
 				ai.hostTag=hostTag;

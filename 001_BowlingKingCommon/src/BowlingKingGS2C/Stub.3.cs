@@ -2,48 +2,6 @@ namespace BowlingKingGS2C
 {
 	public partial class Stub : Nettention.Proud.RmiStub
 	{
-		/// @brief  delegate definition for NotifySystemPopUp()
-		public delegate bool NotifySystemPopUpDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, string msg, string param1);
-
-		/// @brief  delegate definition for NotifySearchPlayer()
-		public delegate bool NotifySearchPlayerDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, System.Collections.Generic.List<BKNetworkFrameworkCS.CSearchPlayerInfo> searchInfo);
-
-		/// @brief  delegate definition for UserPingAck()
-		public delegate bool UserPingAckDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, System.Collections.Generic.Dictionary<int,int> userAbilityRank);
-
-		/// @brief  delegate definition for RollBackFrameAck()
-		public delegate bool RollBackFrameAckDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, bool isSuccess,int gameMoney);
-
-		/// @brief  delegate definition for ChangeInGameEquipPinAck()
-		public delegate bool ChangeInGameEquipPinAckDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, int itemIdx,bool isSuccess,int ingamePage,int ingameItemIdx);
-
-		/// @brief  delegate definition for BuyInGameEquipPinAck()
-		public delegate bool BuyInGameEquipPinAckDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, bool isSuccess,int ingamePage,int ingameItemIdx);
-
-		/// @brief  delegate definition for NotifyMissionProgress()
-		public delegate bool NotifyMissionProgressDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, int missionID,int missionValue,bool isSuccess);
-
-		/// @brief  delegate definition for ChangeInGameEquipLaneAck()
-		public delegate bool ChangeInGameEquipLaneAckDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, int itemIdx,bool isSuccess,int ingamePage,int ingameItemIdx);
-
-		/// @brief  delegate definition for BuyInGameEquipLaneAck()
-		public delegate bool BuyInGameEquipLaneAckDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, bool isSuccess,int ingamePage,int ingameItemIdx);
-
-		/// @brief  delegate definition for RewardPinPieceAck()
-		public delegate bool RewardPinPieceAckDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, bool isSuccess,int curPieceRank,int maxPieceRank,string randomItemTemplateKey,byte isSkin);
-
-		/// @brief  delegate definition for RewardLanePieceAck()
-		public delegate bool RewardLanePieceAckDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, bool isSuccess,int curPieceRank,int maxPieceRank,string randomItemTemplateKey,byte isSkin);
-
-		/// @brief  delegate definition for NotifyChangeDiamond()
-		public delegate bool NotifyChangeDiamondDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, int totalDiamond);
-
-		/// @brief  delegate definition for MiniGameHiLowStartAck()
-		public delegate bool MiniGameHiLowStartAckDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, BKNetworkFrameworkCS.CNetHiLowDelearPlayInfo delearPlayInfo);
-
-		/// @brief  delegate definition for MiniGameHiLowPlayAck()
-		public delegate bool MiniGameHiLowPlayAckDelegate(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext, BKNetworkFrameworkCS.CNetHiLowGamblerPlayInfo gamblerPlayInfo);
-
 		/// @brief  called when a stub function is called remotely. This function is called only when stub processes RMI invoked in remote side, which means pa.GetRelayed() is false.
 		private void ProcessReceivedMessage_NotifySystemPopUp(Nettention.Proud.Message __msg,Nettention.Proud.ReceivedMessage pa, object hostTag, Nettention.Proud.HostID remote)
 		{

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using Nettention.Proud;
 
 namespace BowlingKingGS2C
 {
+    using Nettention.Proud;
     public partial class Stub : RmiStub
     {
         /// <summary>

@@ -10,749 +10,748 @@ namespace BowlingKingGS2C
         /// <summary>
         /// The rmiID of RMI RequestLoginAck.
         /// </summary>
-        public const string RmiName_RequestLoginAck = "";
+        public const string RmiName_RequestLoginAck = "RequestLoginAck";
         
         /// <summary>
         /// The rmiID of RMI NotifySendChat.
         /// </summary>
-        public const string RmiName_NotifySendChat = "";
+        public const string RmiName_NotifySendChat = "NotifySendChat";
         
         /// <summary>
         /// The rmiID of RMI JoinLaneAck.
         /// </summary>
-        public const string RmiName_JoinLaneAck = "";
+        public const string RmiName_JoinLaneAck = "JoinLaneAck";
         
         /// <summary>
         /// The rmiID of RMI ReadyToStartReq.
         /// </summary>
-        public const string RmiName_ReadyToStartReq = "";
+        public const string RmiName_ReadyToStartReq = "ReadyToStartReq";
         
         /// <summary>
         /// The rmiID of RMI NotifyStartGame.
         /// </summary>
-        public const string RmiName_NotifyStartGame = "";
+        public const string RmiName_NotifyStartGame = "NotifyStartGame";
         
         /// <summary>
         /// The rmiID of RMI NotifyExpiredReadyTime.
         /// </summary>
-        public const string RmiName_NotifyExpiredReadyTime = "";
+        public const string RmiName_NotifyExpiredReadyTime = "NotifyExpiredReadyTime";
         
         /// <summary>
         /// The rmiID of RMI NotifyExpiredStartAckTime.
         /// </summary>
-        public const string RmiName_NotifyExpiredStartAckTime = "";
+        public const string RmiName_NotifyExpiredStartAckTime = "NotifyExpiredStartAckTime";
         
         /// <summary>
         /// The rmiID of RMI NotifyPlayerLeave.
         /// </summary>
-        public const string RmiName_NotifyPlayerLeave = "";
+        public const string RmiName_NotifyPlayerLeave = "NotifyPlayerLeave";
         
         /// <summary>
         /// The rmiID of RMI NotifyExpiredRemainTime.
         /// </summary>
-        public const string RmiName_NotifyExpiredRemainTime = "";
+        public const string RmiName_NotifyExpiredRemainTime = "NotifyExpiredRemainTime";
         
         /// <summary>
         /// The rmiID of RMI ReBattleAck.
         /// </summary>
-        public const string RmiName_ReBattleAck = "";
+        public const string RmiName_ReBattleAck = "ReBattleAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyExpiredReBattleWaittingTime.
         /// </summary>
-        public const string RmiName_NotifyExpiredReBattleWaittingTime = "";
+        public const string RmiName_NotifyExpiredReBattleWaittingTime = "NotifyExpiredReBattleWaittingTime";
         
         /// <summary>
         /// The rmiID of RMI UseItemAck.
         /// </summary>
-        public const string RmiName_UseItemAck = "";
+        public const string RmiName_UseItemAck = "UseItemAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyBallPath.
         /// </summary>
-        public const string RmiName_NotifyBallPath = "";
+        public const string RmiName_NotifyBallPath = "NotifyBallPath";
         
         /// <summary>
         /// The rmiID of RMI NotifyPinPath.
         /// </summary>
-        public const string RmiName_NotifyPinPath = "";
+        public const string RmiName_NotifyPinPath = "NotifyPinPath";
         
         /// <summary>
         /// The rmiID of RMI NotifyPlayResult.
         /// </summary>
-        public const string RmiName_NotifyPlayResult = "";
+        public const string RmiName_NotifyPlayResult = "NotifyPlayResult";
         
         /// <summary>
         /// The rmiID of RMI NotifyNextPlayer.
         /// </summary>
-        public const string RmiName_NotifyNextPlayer = "";
+        public const string RmiName_NotifyNextPlayer = "NotifyNextPlayer";
         
         /// <summary>
         /// The rmiID of RMI NotifyGameResult.
         /// </summary>
-        public const string RmiName_NotifyGameResult = "";
+        public const string RmiName_NotifyGameResult = "NotifyGameResult";
         
         /// <summary>
         /// The rmiID of RMI NotifyChangeChip.
         /// </summary>
-        public const string RmiName_NotifyChangeChip = "";
+        public const string RmiName_NotifyChangeChip = "NotifyChangeChip";
         
         /// <summary>
         /// The rmiID of RMI NotifyChangeGold.
         /// </summary>
-        public const string RmiName_NotifyChangeGold = "";
+        public const string RmiName_NotifyChangeGold = "NotifyChangeGold";
         
         /// <summary>
         /// The rmiID of RMI NotifyChangeExp.
         /// </summary>
-        public const string RmiName_NotifyChangeExp = "";
+        public const string RmiName_NotifyChangeExp = "NotifyChangeExp";
         
         /// <summary>
         /// The rmiID of RMI NotifyLevelUp.
         /// </summary>
-        public const string RmiName_NotifyLevelUp = "";
+        public const string RmiName_NotifyLevelUp = "NotifyLevelUp";
         
         /// <summary>
         /// The rmiID of RMI NotifyChangeTicket.
         /// </summary>
-        public const string RmiName_NotifyChangeTicket = "";
+        public const string RmiName_NotifyChangeTicket = "NotifyChangeTicket";
         
         /// <summary>
         /// The rmiID of RMI NotifyChangeLadderPoint.
         /// </summary>
-        public const string RmiName_NotifyChangeLadderPoint = "";
+        public const string RmiName_NotifyChangeLadderPoint = "NotifyChangeLadderPoint";
         
         /// <summary>
         /// The rmiID of RMI NotifyChangeGrade.
         /// </summary>
-        public const string RmiName_NotifyChangeGrade = "";
+        public const string RmiName_NotifyChangeGrade = "NotifyChangeGrade";
         
         /// <summary>
         /// The rmiID of RMI StageUserCntAck.
         /// </summary>
-        public const string RmiName_StageUserCntAck = "";
+        public const string RmiName_StageUserCntAck = "StageUserCntAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyBinaryBallPath.
         /// </summary>
-        public const string RmiName_NotifyBinaryBallPath = "";
+        public const string RmiName_NotifyBinaryBallPath = "NotifyBinaryBallPath";
         
         /// <summary>
         /// The rmiID of RMI NotifyBinaryPinPath.
         /// </summary>
-        public const string RmiName_NotifyBinaryPinPath = "";
+        public const string RmiName_NotifyBinaryPinPath = "NotifyBinaryPinPath";
         
         /// <summary>
         /// The rmiID of RMI RefreshActorDataAck.
         /// </summary>
-        public const string RmiName_RefreshActorDataAck = "";
+        public const string RmiName_RefreshActorDataAck = "RefreshActorDataAck";
         
         /// <summary>
         /// The rmiID of RMI PlaySlotMachineAck.
         /// </summary>
-        public const string RmiName_PlaySlotMachineAck = "";
+        public const string RmiName_PlaySlotMachineAck = "PlaySlotMachineAck";
         
         /// <summary>
         /// The rmiID of RMI CollectChipAck.
         /// </summary>
-        public const string RmiName_CollectChipAck = "";
+        public const string RmiName_CollectChipAck = "CollectChipAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyPayReward.
         /// </summary>
-        public const string RmiName_NotifyPayReward = "";
+        public const string RmiName_NotifyPayReward = "NotifyPayReward";
         
         /// <summary>
         /// The rmiID of RMI NotifyAchievementComplete.
         /// </summary>
-        public const string RmiName_NotifyAchievementComplete = "";
+        public const string RmiName_NotifyAchievementComplete = "NotifyAchievementComplete";
         
         /// <summary>
         /// The rmiID of RMI SendFriendsInfo.
         /// </summary>
-        public const string RmiName_SendFriendsInfo = "";
+        public const string RmiName_SendFriendsInfo = "SendFriendsInfo";
         
         /// <summary>
         /// The rmiID of RMI NotifyOnlineFriends.
         /// </summary>
-        public const string RmiName_NotifyOnlineFriends = "";
+        public const string RmiName_NotifyOnlineFriends = "NotifyOnlineFriends";
         
         /// <summary>
         /// The rmiID of RMI NotifyChangeFriendOnlineState.
         /// </summary>
-        public const string RmiName_NotifyChangeFriendOnlineState = "";
+        public const string RmiName_NotifyChangeFriendOnlineState = "NotifyChangeFriendOnlineState";
         
         /// <summary>
         /// The rmiID of RMI InviteInGameFriendAck.
         /// </summary>
-        public const string RmiName_InviteInGameFriendAck = "";
+        public const string RmiName_InviteInGameFriendAck = "InviteInGameFriendAck";
         
         /// <summary>
         /// The rmiID of RMI AcceptInviteInGameFriendAck.
         /// </summary>
-        public const string RmiName_AcceptInviteInGameFriendAck = "";
+        public const string RmiName_AcceptInviteInGameFriendAck = "AcceptInviteInGameFriendAck";
         
         /// <summary>
         /// The rmiID of RMI RefuseInviteInGameFriendAck.
         /// </summary>
-        public const string RmiName_RefuseInviteInGameFriendAck = "";
+        public const string RmiName_RefuseInviteInGameFriendAck = "RefuseInviteInGameFriendAck";
         
         /// <summary>
         /// The rmiID of RMI BlockFriendAck.
         /// </summary>
-        public const string RmiName_BlockFriendAck = "";
+        public const string RmiName_BlockFriendAck = "BlockFriendAck";
         
         /// <summary>
         /// The rmiID of RMI UnBlockFriendAck.
         /// </summary>
-        public const string RmiName_UnBlockFriendAck = "";
+        public const string RmiName_UnBlockFriendAck = "UnBlockFriendAck";
         
         /// <summary>
         /// The rmiID of RMI JoinFriendBattleAck.
         /// </summary>
-        public const string RmiName_JoinFriendBattleAck = "";
+        public const string RmiName_JoinFriendBattleAck = "JoinFriendBattleAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyReceiveFriendBattle.
         /// </summary>
-        public const string RmiName_NotifyReceiveFriendBattle = "";
+        public const string RmiName_NotifyReceiveFriendBattle = "NotifyReceiveFriendBattle";
         
         /// <summary>
         /// The rmiID of RMI AcceptFriendBattleAck.
         /// </summary>
-        public const string RmiName_AcceptFriendBattleAck = "";
+        public const string RmiName_AcceptFriendBattleAck = "AcceptFriendBattleAck";
         
         /// <summary>
         /// The rmiID of RMI RefuseFriendBattleAck.
         /// </summary>
-        public const string RmiName_RefuseFriendBattleAck = "";
+        public const string RmiName_RefuseFriendBattleAck = "RefuseFriendBattleAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyRefuseFriendBattle.
         /// </summary>
-        public const string RmiName_NotifyRefuseFriendBattle = "";
+        public const string RmiName_NotifyRefuseFriendBattle = "NotifyRefuseFriendBattle";
         
         /// <summary>
         /// The rmiID of RMI NotifyExpiredFriendBattleWaittingTime.
         /// </summary>
-        public const string RmiName_NotifyExpiredFriendBattleWaittingTime = "";
+        public const string RmiName_NotifyExpiredFriendBattleWaittingTime = "NotifyExpiredFriendBattleWaittingTime";
         
         /// <summary>
         /// The rmiID of RMI NotifyCancelFriendBattleByRequester.
         /// </summary>
-        public const string RmiName_NotifyCancelFriendBattleByRequester = "";
+        public const string RmiName_NotifyCancelFriendBattleByRequester = "NotifyCancelFriendBattleByRequester";
         
         /// <summary>
         /// The rmiID of RMI ChangeInGameEquipBallAck.
         /// </summary>
-        public const string RmiName_ChangeInGameEquipBallAck = "";
+        public const string RmiName_ChangeInGameEquipBallAck = "ChangeInGameEquipBallAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyRankingSeasonInfoAck.
         /// </summary>
-        public const string RmiName_NotifyRankingSeasonInfoAck = "";
+        public const string RmiName_NotifyRankingSeasonInfoAck = "NotifyRankingSeasonInfoAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyPlayerRankingInfoAck.
         /// </summary>
-        public const string RmiName_NotifyPlayerRankingInfoAck = "";
+        public const string RmiName_NotifyPlayerRankingInfoAck = "NotifyPlayerRankingInfoAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyRankingList.
         /// </summary>
-        public const string RmiName_NotifyRankingList = "";
+        public const string RmiName_NotifyRankingList = "NotifyRankingList";
         
         /// <summary>
         /// The rmiID of RMI NotifyPlayerRankingHistoryAck.
         /// </summary>
-        public const string RmiName_NotifyPlayerRankingHistoryAck = "";
+        public const string RmiName_NotifyPlayerRankingHistoryAck = "NotifyPlayerRankingHistoryAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyPayPeriodicReward.
         /// </summary>
-        public const string RmiName_NotifyPayPeriodicReward = "";
+        public const string RmiName_NotifyPayPeriodicReward = "NotifyPayPeriodicReward";
         
         /// <summary>
         /// The rmiID of RMI NotifyNewBallPath.
         /// </summary>
-        public const string RmiName_NotifyNewBallPath = "";
+        public const string RmiName_NotifyNewBallPath = "NotifyNewBallPath";
         
         /// <summary>
         /// The rmiID of RMI NotifyNewPinPath.
         /// </summary>
-        public const string RmiName_NotifyNewPinPath = "";
+        public const string RmiName_NotifyNewPinPath = "NotifyNewPinPath";
         
         /// <summary>
         /// The rmiID of RMI NotifyBinaryRoundPath.
         /// </summary>
-        public const string RmiName_NotifyBinaryRoundPath = "";
+        public const string RmiName_NotifyBinaryRoundPath = "NotifyBinaryRoundPath";
         
         /// <summary>
         /// The rmiID of RMI NotifyMoveGameServer.
         /// </summary>
-        public const string RmiName_NotifyMoveGameServer = "";
+        public const string RmiName_NotifyMoveGameServer = "NotifyMoveGameServer";
         
         /// <summary>
         /// The rmiID of RMI NotifyRoulette.
         /// </summary>
-        public const string RmiName_NotifyRoulette = "";
+        public const string RmiName_NotifyRoulette = "NotifyRoulette";
         
         /// <summary>
         /// The rmiID of RMI NotifySingleStagePlayInfo.
         /// </summary>
-        public const string RmiName_NotifySingleStagePlayInfo = "";
+        public const string RmiName_NotifySingleStagePlayInfo = "NotifySingleStagePlayInfo";
         
         /// <summary>
         /// The rmiID of RMI BuyInGameEquipBallAck.
         /// </summary>
-        public const string RmiName_BuyInGameEquipBallAck = "";
+        public const string RmiName_BuyInGameEquipBallAck = "BuyInGameEquipBallAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyChangeConsumeItem.
         /// </summary>
-        public const string RmiName_NotifyChangeConsumeItem = "";
+        public const string RmiName_NotifyChangeConsumeItem = "NotifyChangeConsumeItem";
         
         /// <summary>
         /// The rmiID of RMI NotifySystemPopUp.
         /// </summary>
-        public const string RmiName_NotifySystemPopUp = "";
+        public const string RmiName_NotifySystemPopUp = "NotifySystemPopUp";
         
         /// <summary>
         /// The rmiID of RMI NotifySearchPlayer.
         /// </summary>
-        public const string RmiName_NotifySearchPlayer = "";
+        public const string RmiName_NotifySearchPlayer = "NotifySearchPlayer";
         
         /// <summary>
         /// The rmiID of RMI UserPingAck.
         /// </summary>
-        public const string RmiName_UserPingAck = "";
+        public const string RmiName_UserPingAck = "UserPingAck";
         
         /// <summary>
         /// The rmiID of RMI RollBackFrameAck.
         /// </summary>
-        public const string RmiName_RollBackFrameAck = "";
+        public const string RmiName_RollBackFrameAck = "RollBackFrameAck";
         
         /// <summary>
         /// The rmiID of RMI ChangeInGameEquipPinAck.
         /// </summary>
-        public const string RmiName_ChangeInGameEquipPinAck = "";
+        public const string RmiName_ChangeInGameEquipPinAck = "ChangeInGameEquipPinAck";
         
         /// <summary>
         /// The rmiID of RMI BuyInGameEquipPinAck.
         /// </summary>
-        public const string RmiName_BuyInGameEquipPinAck = "";
+        public const string RmiName_BuyInGameEquipPinAck = "BuyInGameEquipPinAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyMissionProgress.
         /// </summary>
-        public const string RmiName_NotifyMissionProgress = "";
+        public const string RmiName_NotifyMissionProgress = "NotifyMissionProgress";
         
         /// <summary>
         /// The rmiID of RMI ChangeInGameEquipLaneAck.
         /// </summary>
-        public const string RmiName_ChangeInGameEquipLaneAck = "";
+        public const string RmiName_ChangeInGameEquipLaneAck = "ChangeInGameEquipLaneAck";
         
         /// <summary>
         /// The rmiID of RMI BuyInGameEquipLaneAck.
         /// </summary>
-        public const string RmiName_BuyInGameEquipLaneAck = "";
+        public const string RmiName_BuyInGameEquipLaneAck = "BuyInGameEquipLaneAck";
         
         /// <summary>
         /// The rmiID of RMI RewardPinPieceAck.
         /// </summary>
-        public const string RmiName_RewardPinPieceAck = "";
+        public const string RmiName_RewardPinPieceAck = "RewardPinPieceAck";
         
         /// <summary>
         /// The rmiID of RMI RewardLanePieceAck.
         /// </summary>
-        public const string RmiName_RewardLanePieceAck = "";
+        public const string RmiName_RewardLanePieceAck = "RewardLanePieceAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyChangeDiamond.
         /// </summary>
-        public const string RmiName_NotifyChangeDiamond = "";
+        public const string RmiName_NotifyChangeDiamond = "NotifyChangeDiamond";
         
         /// <summary>
         /// The rmiID of RMI MiniGameHiLowStartAck.
         /// </summary>
-        public const string RmiName_MiniGameHiLowStartAck = "";
+        public const string RmiName_MiniGameHiLowStartAck = "MiniGameHiLowStartAck";
         
         /// <summary>
         /// The rmiID of RMI MiniGameHiLowPlayAck.
         /// </summary>
-        public const string RmiName_MiniGameHiLowPlayAck = "";
+        public const string RmiName_MiniGameHiLowPlayAck = "MiniGameHiLowPlayAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyMiniGameHiLowRewardAck.
         /// </summary>
-        public const string RmiName_NotifyMiniGameHiLowRewardAck = "";
+        public const string RmiName_NotifyMiniGameHiLowRewardAck = "NotifyMiniGameHiLowRewardAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyUseItemSkillAck.
         /// </summary>
-        public const string RmiName_NotifyUseItemSkillAck = "";
+        public const string RmiName_NotifyUseItemSkillAck = "NotifyUseItemSkillAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyChangeStaminaAck.
         /// </summary>
-        public const string RmiName_NotifyChangeStaminaAck = "";
+        public const string RmiName_NotifyChangeStaminaAck = "NotifyChangeStaminaAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyWeeklyChallengeInfo.
         /// </summary>
-        public const string RmiName_NotifyWeeklyChallengeInfo = "";
+        public const string RmiName_NotifyWeeklyChallengeInfo = "NotifyWeeklyChallengeInfo";
         
         /// <summary>
         /// The rmiID of RMI NotifyWeeklyChallengeState.
         /// </summary>
-        public const string RmiName_NotifyWeeklyChallengeState = "";
+        public const string RmiName_NotifyWeeklyChallengeState = "NotifyWeeklyChallengeState";
         
         /// <summary>
         /// The rmiID of RMI NotifyWeeklyChallengeReward.
         /// </summary>
-        public const string RmiName_NotifyWeeklyChallengeReward = "";
+        public const string RmiName_NotifyWeeklyChallengeReward = "NotifyWeeklyChallengeReward";
         
         /// <summary>
         /// The rmiID of RMI NotifyWeeklyChallengeJoinWait.
         /// </summary>
-        public const string RmiName_NotifyWeeklyChallengeJoinWait = "";
+        public const string RmiName_NotifyWeeklyChallengeJoinWait = "NotifyWeeklyChallengeJoinWait";
         
         /// <summary>
         /// The rmiID of RMI BuyCashStepCheckAck.
         /// </summary>
-        public const string RmiName_BuyCashStepCheckAck = "";
+        public const string RmiName_BuyCashStepCheckAck = "BuyCashStepCheckAck";
         
         /// <summary>
         /// The rmiID of RMI BuyCashStepApplyAck.
         /// </summary>
-        public const string RmiName_BuyCashStepApplyAck = "";
+        public const string RmiName_BuyCashStepApplyAck = "BuyCashStepApplyAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyGiftBoxAck.
         /// </summary>
-        public const string RmiName_NotifyGiftBoxAck = "";
+        public const string RmiName_NotifyGiftBoxAck = "NotifyGiftBoxAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyInsertGift.
         /// </summary>
-        public const string RmiName_NotifyInsertGift = "";
+        public const string RmiName_NotifyInsertGift = "NotifyInsertGift";
         
         /// <summary>
         /// The rmiID of RMI GiftBoxRecvAck.
         /// </summary>
-        public const string RmiName_GiftBoxRecvAck = "";
+        public const string RmiName_GiftBoxRecvAck = "GiftBoxRecvAck";
         
         /// <summary>
         /// The rmiID of RMI GiftBoxSendAck.
         /// </summary>
-        public const string RmiName_GiftBoxSendAck = "";
+        public const string RmiName_GiftBoxSendAck = "GiftBoxSendAck";
         
         /// <summary>
         /// The rmiID of RMI GiftBoxPesterAck.
         /// </summary>
-        public const string RmiName_GiftBoxPesterAck = "";
+        public const string RmiName_GiftBoxPesterAck = "GiftBoxPesterAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyChangeExpireTimeAck.
         /// </summary>
-        public const string RmiName_NotifyChangeExpireTimeAck = "";
+        public const string RmiName_NotifyChangeExpireTimeAck = "NotifyChangeExpireTimeAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyWeeklyChallengeFriendState.
         /// </summary>
-        public const string RmiName_NotifyWeeklyChallengeFriendState = "";
+        public const string RmiName_NotifyWeeklyChallengeFriendState = "NotifyWeeklyChallengeFriendState";
         
         /// <summary>
         /// The rmiID of RMI CashShopEventInfoAck.
         /// </summary>
-        public const string RmiName_CashShopEventInfoAck = "";
+        public const string RmiName_CashShopEventInfoAck = "CashShopEventInfoAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyFacebookInviteFriendResult.
         /// </summary>
-        public const string RmiName_NotifyFacebookInviteFriendResult = "";
+        public const string RmiName_NotifyFacebookInviteFriendResult = "NotifyFacebookInviteFriendResult";
         
         /// <summary>
         /// The rmiID of RMI RequestJackpotKingTopRankingAck.
         /// </summary>
-        public const string RmiName_RequestJackpotKingTopRankingAck = "";
+        public const string RmiName_RequestJackpotKingTopRankingAck = "RequestJackpotKingTopRankingAck";
         
         /// <summary>
         /// The rmiID of RMI RequestJackpotKingSeasonInfoAck.
         /// </summary>
-        public const string RmiName_RequestJackpotKingSeasonInfoAck = "";
+        public const string RmiName_RequestJackpotKingSeasonInfoAck = "RequestJackpotKingSeasonInfoAck";
         
         /// <summary>
         /// The rmiID of RMI JoinJackpotKingGameAck.
         /// </summary>
-        public const string RmiName_JoinJackpotKingGameAck = "";
+        public const string RmiName_JoinJackpotKingGameAck = "JoinJackpotKingGameAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyNextPlayJackpotKingGame.
         /// </summary>
-        public const string RmiName_NotifyNextPlayJackpotKingGame = "";
+        public const string RmiName_NotifyNextPlayJackpotKingGame = "NotifyNextPlayJackpotKingGame";
         
         /// <summary>
         /// The rmiID of RMI NotifyEndJackpotKingGame.
         /// </summary>
-        public const string RmiName_NotifyEndJackpotKingGame = "";
+        public const string RmiName_NotifyEndJackpotKingGame = "NotifyEndJackpotKingGame";
         
         /// <summary>
         /// The rmiID of RMI NotifyJackpotKingEntityRecord.
         /// </summary>
-        public const string RmiName_NotifyJackpotKingEntityRecord = "";
+        public const string RmiName_NotifyJackpotKingEntityRecord = "NotifyJackpotKingEntityRecord";
         
         /// <summary>
         /// The rmiID of RMI NotifyStartJackpotKingSeason.
         /// </summary>
-        public const string RmiName_NotifyStartJackpotKingSeason = "";
+        public const string RmiName_NotifyStartJackpotKingSeason = "NotifyStartJackpotKingSeason";
         
         /// <summary>
         /// The rmiID of RMI NotifyEndJackpotKingSeason.
         /// </summary>
-        public const string RmiName_NotifyEndJackpotKingSeason = "";
+        public const string RmiName_NotifyEndJackpotKingSeason = "NotifyEndJackpotKingSeason";
         
         /// <summary>
         /// The rmiID of RMI LeaveJackpotKingGameAck.
         /// </summary>
-        public const string RmiName_LeaveJackpotKingGameAck = "";
+        public const string RmiName_LeaveJackpotKingGameAck = "LeaveJackpotKingGameAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyStartTournamentMatch.
         /// </summary>
-        public const string RmiName_NotifyStartTournamentMatch = "";
+        public const string RmiName_NotifyStartTournamentMatch = "NotifyStartTournamentMatch";
         
         /// <summary>
         /// The rmiID of RMI NotifyBinaryTurnPathForTournament.
         /// </summary>
-        public const string RmiName_NotifyBinaryTurnPathForTournament = "";
+        public const string RmiName_NotifyBinaryTurnPathForTournament = "NotifyBinaryTurnPathForTournament";
         
         /// <summary>
         /// The rmiID of RMI NotifyResultTurnForTournament.
         /// </summary>
-        public const string RmiName_NotifyResultTurnForTournament = "";
+        public const string RmiName_NotifyResultTurnForTournament = "NotifyResultTurnForTournament";
         
         /// <summary>
         /// The rmiID of RMI NotifyStartDeathMatchForTournament.
         /// </summary>
-        public const string RmiName_NotifyStartDeathMatchForTournament = "";
+        public const string RmiName_NotifyStartDeathMatchForTournament = "NotifyStartDeathMatchForTournament";
         
         /// <summary>
         /// The rmiID of RMI NotifyResultMatchForTournament.
         /// </summary>
-        public const string RmiName_NotifyResultMatchForTournament = "";
+        public const string RmiName_NotifyResultMatchForTournament = "NotifyResultMatchForTournament";
         
         /// <summary>
         /// The rmiID of RMI NotifyResultTournament.
         /// </summary>
-        public const string RmiName_NotifyResultTournament = "";
+        public const string RmiName_NotifyResultTournament = "NotifyResultTournament";
         
         /// <summary>
         /// The rmiID of RMI NotifyEndTournament.
         /// </summary>
-        public const string RmiName_NotifyEndTournament = "";
+        public const string RmiName_NotifyEndTournament = "NotifyEndTournament";
         
         /// <summary>
         /// The rmiID of RMI NotifyReadyToStartTournamentMatch.
         /// </summary>
-        public const string RmiName_NotifyReadyToStartTournamentMatch = "";
+        public const string RmiName_NotifyReadyToStartTournamentMatch = "NotifyReadyToStartTournamentMatch";
         
         /// <summary>
         /// The rmiID of RMI NotifyThrowBallPathForTournament.
         /// </summary>
-        public const string RmiName_NotifyThrowBallPathForTournament = "";
+        public const string RmiName_NotifyThrowBallPathForTournament = "NotifyThrowBallPathForTournament";
         
         /// <summary>
         /// The rmiID of RMI NotifyFallPinPathForTournament.
         /// </summary>
-        public const string RmiName_NotifyFallPinPathForTournament = "";
+        public const string RmiName_NotifyFallPinPathForTournament = "NotifyFallPinPathForTournament";
         
         /// <summary>
         /// The rmiID of RMI NotifyTournamentMatchHistory.
         /// </summary>
-        public const string RmiName_NotifyTournamentMatchHistory = "";
+        public const string RmiName_NotifyTournamentMatchHistory = "NotifyTournamentMatchHistory";
         
         /// <summary>
         /// The rmiID of RMI JoinTournamentAck.
         /// </summary>
-        public const string RmiName_JoinTournamentAck = "";
+        public const string RmiName_JoinTournamentAck = "JoinTournamentAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyCompleteJoinTournament.
         /// </summary>
-        public const string RmiName_NotifyCompleteJoinTournament = "";
+        public const string RmiName_NotifyCompleteJoinTournament = "NotifyCompleteJoinTournament";
         
         /// <summary>
         /// The rmiID of RMI NotifyChangeTournament2RoundTicket.
         /// </summary>
-        public const string RmiName_NotifyChangeTournament2RoundTicket = "";
+        public const string RmiName_NotifyChangeTournament2RoundTicket = "NotifyChangeTournament2RoundTicket";
         
         /// <summary>
         /// The rmiID of RMI NotifyNewBallPathForTrickShot.
         /// </summary>
-        public const string RmiName_NotifyNewBallPathForTrickShot = "";
+        public const string RmiName_NotifyNewBallPathForTrickShot = "NotifyNewBallPathForTrickShot";
         
         /// <summary>
         /// The rmiID of RMI RequestBowlingRushGameInfoAck.
         /// </summary>
-        public const string RmiName_RequestBowlingRushGameInfoAck = "";
+        public const string RmiName_RequestBowlingRushGameInfoAck = "RequestBowlingRushGameInfoAck";
         
         /// <summary>
         /// The rmiID of RMI ContinueBowlingRushGameAck.
         /// </summary>
-        public const string RmiName_ContinueBowlingRushGameAck = "";
+        public const string RmiName_ContinueBowlingRushGameAck = "ContinueBowlingRushGameAck";
         
         /// <summary>
         /// The rmiID of RMI JoinBowlingRushGameAck.
         /// </summary>
-        public const string RmiName_JoinBowlingRushGameAck = "";
+        public const string RmiName_JoinBowlingRushGameAck = "JoinBowlingRushGameAck";
         
         /// <summary>
         /// The rmiID of RMI EndBowlingRushGameAck.
         /// </summary>
-        public const string RmiName_EndBowlingRushGameAck = "";
+        public const string RmiName_EndBowlingRushGameAck = "EndBowlingRushGameAck";
         
         /// <summary>
         /// The rmiID of RMI RequestJackpotKingSeasonInfoAckVer2.
         /// </summary>
-        public const string RmiName_RequestJackpotKingSeasonInfoAckVer2 = "";
+        public const string RmiName_RequestJackpotKingSeasonInfoAckVer2 = "RequestJackpotKingSeasonInfoAckVer2";
         
         /// <summary>
         /// The rmiID of RMI RequestJackpotKingTopRankingAckVer2.
         /// </summary>
-        public const string RmiName_RequestJackpotKingTopRankingAckVer2 = "";
+        public const string RmiName_RequestJackpotKingTopRankingAckVer2 = "RequestJackpotKingTopRankingAckVer2";
         
         /// <summary>
         /// The rmiID of RMI RewardFyberAck.
         /// </summary>
-        public const string RmiName_RewardFyberAck = "";
+        public const string RmiName_RewardFyberAck = "RewardFyberAck";
         
         /// <summary>
         /// The rmiID of RMI ChangeGameServerReq.
         /// </summary>
-        public const string RmiName_ChangeGameServerReq = "";
+        public const string RmiName_ChangeGameServerReq = "ChangeGameServerReq";
         
         /// <summary>
         /// The rmiID of RMI ChallengeSagaSynchronizationAck.
         /// </summary>
-        public const string RmiName_ChallengeSagaSynchronizationAck = "";
+        public const string RmiName_ChallengeSagaSynchronizationAck = "ChallengeSagaSynchronizationAck";
         
         /// <summary>
         /// The rmiID of RMI JoinChallengeSagaGameAck.
         /// </summary>
-        public const string RmiName_JoinChallengeSagaGameAck = "";
+        public const string RmiName_JoinChallengeSagaGameAck = "JoinChallengeSagaGameAck";
         
         /// <summary>
         /// The rmiID of RMI EndChallengeSagaGameAck.
         /// </summary>
-        public const string RmiName_EndChallengeSagaGameAck = "";
+        public const string RmiName_EndChallengeSagaGameAck = "EndChallengeSagaGameAck";
         
         /// <summary>
         /// The rmiID of RMI ContinueChallengeSagaGameAck.
         /// </summary>
-        public const string RmiName_ContinueChallengeSagaGameAck = "";
+        public const string RmiName_ContinueChallengeSagaGameAck = "ContinueChallengeSagaGameAck";
         
         /// <summary>
         /// The rmiID of RMI SearchChallengeSagaMapInfoAck.
         /// </summary>
-        public const string RmiName_SearchChallengeSagaMapInfoAck = "";
+        public const string RmiName_SearchChallengeSagaMapInfoAck = "SearchChallengeSagaMapInfoAck";
         
         /// <summary>
         /// The rmiID of RMI RestoreReceiptAck.
         /// </summary>
-        public const string RmiName_RestoreReceiptAck = "";
+        public const string RmiName_RestoreReceiptAck = "RestoreReceiptAck";
         
         /// <summary>
         /// The rmiID of RMI ReadyToStartVer2Req.
         /// </summary>
-        public const string RmiName_ReadyToStartVer2Req = "";
+        public const string RmiName_ReadyToStartVer2Req = "ReadyToStartVer2Req";
         
         /// <summary>
         /// The rmiID of RMI NotifyStartTournamentMatchVer2.
         /// </summary>
-        public const string RmiName_NotifyStartTournamentMatchVer2 = "";
+        public const string RmiName_NotifyStartTournamentMatchVer2 = "NotifyStartTournamentMatchVer2";
         
         /// <summary>
         /// The rmiID of RMI BuyEquipGroupAck.
         /// </summary>
-        public const string RmiName_BuyEquipGroupAck = "";
+        public const string RmiName_BuyEquipGroupAck = "BuyEquipGroupAck";
         
         /// <summary>
         /// The rmiID of RMI ChangeEquipGroupAck.
         /// </summary>
-        public const string RmiName_ChangeEquipGroupAck = "";
+        public const string RmiName_ChangeEquipGroupAck = "ChangeEquipGroupAck";
         
         /// <summary>
         /// The rmiID of RMI ChangeEquipInteriorAck.
         /// </summary>
-        public const string RmiName_ChangeEquipInteriorAck = "";
+        public const string RmiName_ChangeEquipInteriorAck = "ChangeEquipInteriorAck";
         
         /// <summary>
         /// The rmiID of RMI PayNonExpendableItemAck.
         /// </summary>
-        public const string RmiName_PayNonExpendableItemAck = "";
+        public const string RmiName_PayNonExpendableItemAck = "PayNonExpendableItemAck";
         
         /// <summary>
         /// The rmiID of RMI NotifyChangeStage.
         /// </summary>
-        public const string RmiName_NotifyChangeStage = "";
+        public const string RmiName_NotifyChangeStage = "NotifyChangeStage";
         
         /// <summary>
         /// The rmiID of RMI NotifyLoginPushToFBFriend.
         /// </summary>
-        public const string RmiName_NotifyLoginPushToFBFriend = "";
+        public const string RmiName_NotifyLoginPushToFBFriend = "NotifyLoginPushToFBFriend";
         
         /// <summary>
         /// The rmiID of RMI NotifyOnlineFriendsVer2.
         /// </summary>
-        public const string RmiName_NotifyOnlineFriendsVer2 = "";
+        public const string RmiName_NotifyOnlineFriendsVer2 = "NotifyOnlineFriendsVer2";
         
         /// <summary>
         /// The rmiID of RMI NotifyAbsentMessageFriend.
         /// </summary>
-        public const string RmiName_NotifyAbsentMessageFriend = "";
+        public const string RmiName_NotifyAbsentMessageFriend = "NotifyAbsentMessageFriend";
         
         /// <summary>
         /// The rmiID of RMI NotifyPlayPinExpansionResult.
         /// </summary>
-        public const string RmiName_NotifyPlayPinExpansionResult = "";
+        public const string RmiName_NotifyPlayPinExpansionResult = "NotifyPlayPinExpansionResult";
         
         /// <summary>
         /// The rmiID of RMI NotifyStartQuickFireGame.
         /// </summary>
-        public const string RmiName_NotifyStartQuickFireGame = "";
+        public const string RmiName_NotifyStartQuickFireGame = "NotifyStartQuickFireGame";
         
         /// <summary>
         /// The rmiID of RMI NotifyPlayQuickFireResult.
         /// </summary>
-        public const string RmiName_NotifyPlayQuickFireResult = "";
+        public const string RmiName_NotifyPlayQuickFireResult = "NotifyPlayQuickFireResult";
         
         /// <summary>
         /// The rmiID of RMI NotifyOpponentPlayQuickFireResult.
         /// </summary>
-        public const string RmiName_NotifyOpponentPlayQuickFireResult = "";
+        public const string RmiName_NotifyOpponentPlayQuickFireResult = "NotifyOpponentPlayQuickFireResult";
         
         /// <summary>
         /// The rmiID of RMI NotifyQuickFireGameResult.
         /// </summary>
-        public const string RmiName_NotifyQuickFireGameResult = "";
+        public const string RmiName_NotifyQuickFireGameResult = "NotifyQuickFireGameResult";
         
         /// <summary>
         /// The rmiID of RMI NotifyFirstPurchaseState.
         /// </summary>
-        public const string RmiName_NotifyFirstPurchaseState = "";
+        public const string RmiName_NotifyFirstPurchaseState = "NotifyFirstPurchaseState";
         
         /// <summary>
         /// The rmiID of RMI First.
         /// </summary>
-        public const string RmiName_First = "";
+        public const string RmiName_First = RmiName_RequestLoginAck;
         
         /// <summary>
-        /// Both invocation hooks and every handler slot below are private static fields. There is
-        /// one copy per process, shared by every Stub instance. A value stored through one instance
-        /// replaces the value that all others see, so two stubs in the same process cannot hold
-        /// different handlers for the same message. This hook's type comes from the RmiStub base
-        /// class rather than from this class.
+        /// Both invocation hooks are private static fields, one copy per process. The decoders do
+        /// not read them: they report to BeforeRmiInvocation and AfterRmiInvocation of the RmiStub
+        /// base class. This hook's type comes from the RmiStub base class rather than from this
+        /// class.
         /// </summary>
         private static RmiStub.AfterRmiInvocationDelegate m_afterInvocation;
         
@@ -764,39 +763,41 @@ namespace BowlingKingGS2C
         
         /// <summary>
         /// One slot per received message, in the same order as the RmiName constants above. That
-        /// gives 147 slots, and every constant except RmiName_First has one. As static reference
-        /// fields they start out null and stay null until something assigns them. Keeping this
+        /// gives 147 slots, and every constant except RmiName_First has one. Each is a public
+        /// instance field that the decoder of the same name calls, set by the game on its own stub
+        /// (m_stub.RequestLoginAck = OnRequestLoginAck). Until set it returns false, so the decoder
+        /// only raises the not-implemented warning. Keeping this
         /// order matched to the constants makes a missing or extra slot easy to spot when a message
         /// is added.
         /// </summary>
-        private static RequestLoginAckDelegate m_RequestLoginAck;
+        public RequestLoginAckDelegate RequestLoginAck = delegate { return false; };
         
-        private static NotifySendChatDelegate m_NotifySendChat;
+        public NotifySendChatDelegate NotifySendChat = delegate { return false; };
         
-        private static JoinLaneAckDelegate m_JoinLaneAck;
+        public JoinLaneAckDelegate JoinLaneAck = delegate { return false; };
         
         /// <summary>
         /// The name ends in Req, but this slot still handles a message arriving from the server,
-        /// like every slot in this stub. It is separate from m_ReadyToStartVer2Req, so a handler
+        /// like every slot in this stub. It is separate from ReadyToStartVer2Req, so a handler
         /// set on one never sees the other's messages.
         /// </summary>
-        private static ReadyToStartReqDelegate m_ReadyToStartReq;
+        public ReadyToStartReqDelegate ReadyToStartReq = delegate { return false; };
         
-        private static NotifyStartGameDelegate m_NotifyStartGame;
+        public NotifyStartGameDelegate NotifyStartGame = delegate { return false; };
         
-        private static NotifyExpiredReadyTimeDelegate m_NotifyExpiredReadyTime;
+        public NotifyExpiredReadyTimeDelegate NotifyExpiredReadyTime = delegate { return false; };
         
-        private static NotifyExpiredStartAckTimeDelegate m_NotifyExpiredStartAckTime;
+        public NotifyExpiredStartAckTimeDelegate NotifyExpiredStartAckTime = delegate { return false; };
         
-        private static NotifyPlayerLeaveDelegate m_NotifyPlayerLeave;
+        public NotifyPlayerLeaveDelegate NotifyPlayerLeave = delegate { return false; };
         
-        private static NotifyExpiredRemainTimeDelegate m_NotifyExpiredRemainTime;
+        public NotifyExpiredRemainTimeDelegate NotifyExpiredRemainTime = delegate { return false; };
         
-        private static ReBattleAckDelegate m_ReBattleAck;
+        public ReBattleAckDelegate ReBattleAck = delegate { return false; };
         
-        private static NotifyExpiredReBattleWaittingTimeDelegate m_NotifyExpiredReBattleWaittingTime;
+        public NotifyExpiredReBattleWaittingTimeDelegate NotifyExpiredReBattleWaittingTime = delegate { return false; };
         
-        private static UseItemAckDelegate m_UseItemAck;
+        public UseItemAckDelegate UseItemAck = delegate { return false; };
         
         /// <summary>
         /// Ball and pin paths arrive through several distinct messages: plain, Binary, New, round,
@@ -804,74 +805,74 @@ namespace BowlingKingGS2C
         /// stored here receives only this one form, so code that must react to every path update
         /// has to be set on each slot it needs.
         /// </summary>
-        private static NotifyBallPathDelegate m_NotifyBallPath;
+        public NotifyBallPathDelegate NotifyBallPath = delegate { return false; };
         
-        private static NotifyPinPathDelegate m_NotifyPinPath;
+        public NotifyPinPathDelegate NotifyPinPath = delegate { return false; };
         
-        private static NotifyPlayResultDelegate m_NotifyPlayResult;
+        public NotifyPlayResultDelegate NotifyPlayResult = delegate { return false; };
         
-        private static NotifyNextPlayerDelegate m_NotifyNextPlayer;
+        public NotifyNextPlayerDelegate NotifyNextPlayer = delegate { return false; };
         
-        private static NotifyGameResultDelegate m_NotifyGameResult;
+        public NotifyGameResultDelegate NotifyGameResult = delegate { return false; };
         
         /// <summary>
         /// Each balance change has its own slot: chip, gold, exp, ticket, ladder point and grade
         /// here, with level-up between them. Diamond, stamina, consumable items and the tournament
         /// round ticket have slots further down. No single slot covers all currency changes.
         /// </summary>
-        private static NotifyChangeChipDelegate m_NotifyChangeChip;
+        public NotifyChangeChipDelegate NotifyChangeChip = delegate { return false; };
         
-        private static NotifyChangeGoldDelegate m_NotifyChangeGold;
+        public NotifyChangeGoldDelegate NotifyChangeGold = delegate { return false; };
         
-        private static NotifyChangeExpDelegate m_NotifyChangeExp;
+        public NotifyChangeExpDelegate NotifyChangeExp = delegate { return false; };
         
-        private static NotifyLevelUpDelegate m_NotifyLevelUp;
+        public NotifyLevelUpDelegate NotifyLevelUp = delegate { return false; };
         
-        private static NotifyChangeTicketDelegate m_NotifyChangeTicket;
+        public NotifyChangeTicketDelegate NotifyChangeTicket = delegate { return false; };
         
-        private static NotifyChangeLadderPointDelegate m_NotifyChangeLadderPoint;
+        public NotifyChangeLadderPointDelegate NotifyChangeLadderPoint = delegate { return false; };
         
-        private static NotifyChangeGradeDelegate m_NotifyChangeGrade;
+        public NotifyChangeGradeDelegate NotifyChangeGrade = delegate { return false; };
         
-        private static StageUserCntAckDelegate m_StageUserCntAck;
+        public StageUserCntAckDelegate StageUserCntAck = delegate { return false; };
         
         /// <summary>
         /// The Binary path slots are separate from the plain NotifyBallPath and NotifyPinPath slots
-        /// above. Filling one pair leaves the other pair null.
+        /// above. Filling one pair leaves the other pair unset.
         /// </summary>
-        private static NotifyBinaryBallPathDelegate m_NotifyBinaryBallPath;
+        public NotifyBinaryBallPathDelegate NotifyBinaryBallPath = delegate { return false; };
         
-        private static NotifyBinaryPinPathDelegate m_NotifyBinaryPinPath;
+        public NotifyBinaryPinPathDelegate NotifyBinaryPinPath = delegate { return false; };
         
-        private static RefreshActorDataAckDelegate m_RefreshActorDataAck;
+        public RefreshActorDataAckDelegate RefreshActorDataAck = delegate { return false; };
         
-        private static PlaySlotMachineAckDelegate m_PlaySlotMachineAck;
+        public PlaySlotMachineAckDelegate PlaySlotMachineAck = delegate { return false; };
         
-        private static CollectChipAckDelegate m_CollectChipAck;
+        public CollectChipAckDelegate CollectChipAck = delegate { return false; };
         
-        private static NotifyPayRewardDelegate m_NotifyPayReward;
+        public NotifyPayRewardDelegate NotifyPayReward = delegate { return false; };
         
-        private static NotifyAchievementCompleteDelegate m_NotifyAchievementComplete;
+        public NotifyAchievementCompleteDelegate NotifyAchievementComplete = delegate { return false; };
         
-        private static SendFriendsInfoDelegate m_SendFriendsInfo;
+        public SendFriendsInfoDelegate SendFriendsInfo = delegate { return false; };
         
         /// <summary>
-        /// Kept apart from m_NotifyOnlineFriendsVer2. The two are independent fields, and setting
+        /// Kept apart from NotifyOnlineFriendsVer2. The two are independent fields, and setting
         /// one has no effect on the other.
         /// </summary>
-        private static NotifyOnlineFriendsDelegate m_NotifyOnlineFriends;
+        public NotifyOnlineFriendsDelegate NotifyOnlineFriends = delegate { return false; };
         
-        private static NotifyChangeFriendOnlineStateDelegate m_NotifyChangeFriendOnlineState;
+        public NotifyChangeFriendOnlineStateDelegate NotifyChangeFriendOnlineState = delegate { return false; };
         
-        private static InviteInGameFriendAckDelegate m_InviteInGameFriendAck;
+        public InviteInGameFriendAckDelegate InviteInGameFriendAck = delegate { return false; };
         
-        private static AcceptInviteInGameFriendAckDelegate m_AcceptInviteInGameFriendAck;
+        public AcceptInviteInGameFriendAckDelegate AcceptInviteInGameFriendAck = delegate { return false; };
         
-        private static RefuseInviteInGameFriendAckDelegate m_RefuseInviteInGameFriendAck;
+        public RefuseInviteInGameFriendAckDelegate RefuseInviteInGameFriendAck = delegate { return false; };
         
-        private static BlockFriendAckDelegate m_BlockFriendAck;
+        public BlockFriendAckDelegate BlockFriendAck = delegate { return false; };
         
-        private static UnBlockFriendAckDelegate m_UnBlockFriendAck;
+        public UnBlockFriendAckDelegate UnBlockFriendAck = delegate { return false; };
         
         /// <summary>
         /// The friend-battle messages each get their own slot, from the join acknowledgement
@@ -879,304 +880,304 @@ namespace BowlingKingGS2C
         /// an outcome has to cover every one of these slots it relies on, because each ending
         /// arrives through a different field.
         /// </summary>
-        private static JoinFriendBattleAckDelegate m_JoinFriendBattleAck;
+        public JoinFriendBattleAckDelegate JoinFriendBattleAck = delegate { return false; };
         
-        private static NotifyReceiveFriendBattleDelegate m_NotifyReceiveFriendBattle;
+        public NotifyReceiveFriendBattleDelegate NotifyReceiveFriendBattle = delegate { return false; };
         
-        private static AcceptFriendBattleAckDelegate m_AcceptFriendBattleAck;
+        public AcceptFriendBattleAckDelegate AcceptFriendBattleAck = delegate { return false; };
         
-        private static RefuseFriendBattleAckDelegate m_RefuseFriendBattleAck;
+        public RefuseFriendBattleAckDelegate RefuseFriendBattleAck = delegate { return false; };
         
-        private static NotifyRefuseFriendBattleDelegate m_NotifyRefuseFriendBattle;
+        public NotifyRefuseFriendBattleDelegate NotifyRefuseFriendBattle = delegate { return false; };
         
-        private static NotifyExpiredFriendBattleWaittingTimeDelegate m_NotifyExpiredFriendBattleWaittingTime;
+        public NotifyExpiredFriendBattleWaittingTimeDelegate NotifyExpiredFriendBattleWaittingTime = delegate { return false; };
         
-        private static NotifyCancelFriendBattleByRequesterDelegate m_NotifyCancelFriendBattleByRequester;
+        public NotifyCancelFriendBattleByRequesterDelegate NotifyCancelFriendBattleByRequester = delegate { return false; };
         
-        private static ChangeInGameEquipBallAckDelegate m_ChangeInGameEquipBallAck;
+        public ChangeInGameEquipBallAckDelegate ChangeInGameEquipBallAck = delegate { return false; };
         
-        private static NotifyRankingSeasonInfoAckDelegate m_NotifyRankingSeasonInfoAck;
+        public NotifyRankingSeasonInfoAckDelegate NotifyRankingSeasonInfoAck = delegate { return false; };
         
-        private static NotifyPlayerRankingInfoAckDelegate m_NotifyPlayerRankingInfoAck;
+        public NotifyPlayerRankingInfoAckDelegate NotifyPlayerRankingInfoAck = delegate { return false; };
         
-        private static NotifyRankingListDelegate m_NotifyRankingList;
+        public NotifyRankingListDelegate NotifyRankingList = delegate { return false; };
         
-        private static NotifyPlayerRankingHistoryAckDelegate m_NotifyPlayerRankingHistoryAck;
+        public NotifyPlayerRankingHistoryAckDelegate NotifyPlayerRankingHistoryAck = delegate { return false; };
         
-        private static NotifyPayPeriodicRewardDelegate m_NotifyPayPeriodicReward;
+        public NotifyPayPeriodicRewardDelegate NotifyPayPeriodicReward = delegate { return false; };
         
         /// <summary>
         /// The New path slots are a third pair, beside the plain and Binary ones. Each pair is
         /// stored and replaced on its own.
         /// </summary>
-        private static NotifyNewBallPathDelegate m_NotifyNewBallPath;
+        public NotifyNewBallPathDelegate NotifyNewBallPath = delegate { return false; };
         
-        private static NotifyNewPinPathDelegate m_NotifyNewPinPath;
+        public NotifyNewPinPathDelegate NotifyNewPinPath = delegate { return false; };
         
-        private static NotifyBinaryRoundPathDelegate m_NotifyBinaryRoundPath;
+        public NotifyBinaryRoundPathDelegate NotifyBinaryRoundPath = delegate { return false; };
         
         /// <summary>
-        /// This is distinct from m_ChangeGameServerReq further down. The two server-move messages
+        /// This is distinct from ChangeGameServerReq further down. The two server-move messages
         /// never share a handler through these fields.
         /// </summary>
-        private static NotifyMoveGameServerDelegate m_NotifyMoveGameServer;
+        public NotifyMoveGameServerDelegate NotifyMoveGameServer = delegate { return false; };
         
-        private static NotifyRouletteDelegate m_NotifyRoulette;
+        public NotifyRouletteDelegate NotifyRoulette = delegate { return false; };
         
-        private static NotifySingleStagePlayInfoDelegate m_NotifySingleStagePlayInfo;
+        public NotifySingleStagePlayInfoDelegate NotifySingleStagePlayInfo = delegate { return false; };
         
-        private static BuyInGameEquipBallAckDelegate m_BuyInGameEquipBallAck;
+        public BuyInGameEquipBallAckDelegate BuyInGameEquipBallAck = delegate { return false; };
         
-        private static NotifyChangeConsumeItemDelegate m_NotifyChangeConsumeItem;
+        public NotifyChangeConsumeItemDelegate NotifyChangeConsumeItem = delegate { return false; };
         
-        private static NotifySystemPopUpDelegate m_NotifySystemPopUp;
+        public NotifySystemPopUpDelegate NotifySystemPopUp = delegate { return false; };
         
-        private static NotifySearchPlayerDelegate m_NotifySearchPlayer;
+        public NotifySearchPlayerDelegate NotifySearchPlayer = delegate { return false; };
         
-        private static UserPingAckDelegate m_UserPingAck;
+        public UserPingAckDelegate UserPingAck = delegate { return false; };
         
-        private static RollBackFrameAckDelegate m_RollBackFrameAck;
+        public RollBackFrameAckDelegate RollBackFrameAck = delegate { return false; };
         
-        private static ChangeInGameEquipPinAckDelegate m_ChangeInGameEquipPinAck;
+        public ChangeInGameEquipPinAckDelegate ChangeInGameEquipPinAck = delegate { return false; };
         
-        private static BuyInGameEquipPinAckDelegate m_BuyInGameEquipPinAck;
+        public BuyInGameEquipPinAckDelegate BuyInGameEquipPinAck = delegate { return false; };
         
-        private static NotifyMissionProgressDelegate m_NotifyMissionProgress;
+        public NotifyMissionProgressDelegate NotifyMissionProgress = delegate { return false; };
         
-        private static ChangeInGameEquipLaneAckDelegate m_ChangeInGameEquipLaneAck;
+        public ChangeInGameEquipLaneAckDelegate ChangeInGameEquipLaneAck = delegate { return false; };
         
-        private static BuyInGameEquipLaneAckDelegate m_BuyInGameEquipLaneAck;
+        public BuyInGameEquipLaneAckDelegate BuyInGameEquipLaneAck = delegate { return false; };
         
-        private static RewardPinPieceAckDelegate m_RewardPinPieceAck;
+        public RewardPinPieceAckDelegate RewardPinPieceAck = delegate { return false; };
         
-        private static RewardLanePieceAckDelegate m_RewardLanePieceAck;
+        public RewardLanePieceAckDelegate RewardLanePieceAck = delegate { return false; };
         
         /// <summary>
         /// The diamond change sits apart from the chip, gold and exp slots above. A balance view
         /// has to be set here too if it should track diamonds.
         /// </summary>
-        private static NotifyChangeDiamondDelegate m_NotifyChangeDiamond;
+        public NotifyChangeDiamondDelegate NotifyChangeDiamond = delegate { return false; };
         
         /// <summary>
         /// The HiLow mini-game uses three separate slots: start, play and reward. Each one holds
         /// its own handler.
         /// </summary>
-        private static MiniGameHiLowStartAckDelegate m_MiniGameHiLowStartAck;
+        public MiniGameHiLowStartAckDelegate MiniGameHiLowStartAck = delegate { return false; };
         
-        private static MiniGameHiLowPlayAckDelegate m_MiniGameHiLowPlayAck;
+        public MiniGameHiLowPlayAckDelegate MiniGameHiLowPlayAck = delegate { return false; };
         
-        private static NotifyMiniGameHiLowRewardAckDelegate m_NotifyMiniGameHiLowRewardAck;
+        public NotifyMiniGameHiLowRewardAckDelegate NotifyMiniGameHiLowRewardAck = delegate { return false; };
         
-        private static NotifyUseItemSkillAckDelegate m_NotifyUseItemSkillAck;
+        public NotifyUseItemSkillAckDelegate NotifyUseItemSkillAck = delegate { return false; };
         
-        private static NotifyChangeStaminaAckDelegate m_NotifyChangeStaminaAck;
+        public NotifyChangeStaminaAckDelegate NotifyChangeStaminaAck = delegate { return false; };
         
-        private static NotifyWeeklyChallengeInfoDelegate m_NotifyWeeklyChallengeInfo;
+        public NotifyWeeklyChallengeInfoDelegate NotifyWeeklyChallengeInfo = delegate { return false; };
         
-        private static NotifyWeeklyChallengeStateDelegate m_NotifyWeeklyChallengeState;
+        public NotifyWeeklyChallengeStateDelegate NotifyWeeklyChallengeState = delegate { return false; };
         
-        private static NotifyWeeklyChallengeRewardDelegate m_NotifyWeeklyChallengeReward;
+        public NotifyWeeklyChallengeRewardDelegate NotifyWeeklyChallengeReward = delegate { return false; };
         
-        private static NotifyWeeklyChallengeJoinWaitDelegate m_NotifyWeeklyChallengeJoinWait;
+        public NotifyWeeklyChallengeJoinWaitDelegate NotifyWeeklyChallengeJoinWait = delegate { return false; };
         
         /// <summary>
         /// The check step and the apply step of a cash purchase are separate slots. A handler set
         /// on the check slot does not receive the apply result.
         /// </summary>
-        private static BuyCashStepCheckAckDelegate m_BuyCashStepCheckAck;
+        public BuyCashStepCheckAckDelegate BuyCashStepCheckAck = delegate { return false; };
         
-        private static BuyCashStepApplyAckDelegate m_BuyCashStepApplyAck;
+        public BuyCashStepApplyAckDelegate BuyCashStepApplyAck = delegate { return false; };
         
         /// <summary>
         /// The gift-box list, new-gift notice, receive, send and pester acknowledgements each have
         /// their own slot. None of them forwards to another.
         /// </summary>
-        private static NotifyGiftBoxAckDelegate m_NotifyGiftBoxAck;
+        public NotifyGiftBoxAckDelegate NotifyGiftBoxAck = delegate { return false; };
         
-        private static NotifyInsertGiftDelegate m_NotifyInsertGift;
+        public NotifyInsertGiftDelegate NotifyInsertGift = delegate { return false; };
         
-        private static GiftBoxRecvAckDelegate m_GiftBoxRecvAck;
+        public GiftBoxRecvAckDelegate GiftBoxRecvAck = delegate { return false; };
         
-        private static GiftBoxSendAckDelegate m_GiftBoxSendAck;
+        public GiftBoxSendAckDelegate GiftBoxSendAck = delegate { return false; };
         
-        private static GiftBoxPesterAckDelegate m_GiftBoxPesterAck;
+        public GiftBoxPesterAckDelegate GiftBoxPesterAck = delegate { return false; };
         
-        private static NotifyChangeExpireTimeAckDelegate m_NotifyChangeExpireTimeAck;
+        public NotifyChangeExpireTimeAckDelegate NotifyChangeExpireTimeAck = delegate { return false; };
         
-        private static NotifyWeeklyChallengeFriendStateDelegate m_NotifyWeeklyChallengeFriendState;
+        public NotifyWeeklyChallengeFriendStateDelegate NotifyWeeklyChallengeFriendState = delegate { return false; };
         
-        private static CashShopEventInfoAckDelegate m_CashShopEventInfoAck;
+        public CashShopEventInfoAckDelegate CashShopEventInfoAck = delegate { return false; };
         
-        private static NotifyFacebookInviteFriendResultDelegate m_NotifyFacebookInviteFriendResult;
+        public NotifyFacebookInviteFriendResultDelegate NotifyFacebookInviteFriendResult = delegate { return false; };
         
         /// <summary>
         /// The first-version jackpot ranking and season slots are independent of the Ver2 slots
         /// further down. Assigning the Ver2 handlers leaves these two unchanged.
         /// </summary>
-        private static RequestJackpotKingTopRankingAckDelegate m_RequestJackpotKingTopRankingAck;
+        public RequestJackpotKingTopRankingAckDelegate RequestJackpotKingTopRankingAck = delegate { return false; };
         
-        private static RequestJackpotKingSeasonInfoAckDelegate m_RequestJackpotKingSeasonInfoAck;
+        public RequestJackpotKingSeasonInfoAckDelegate RequestJackpotKingSeasonInfoAck = delegate { return false; };
         
         /// <summary>
         /// The jackpot game and season slots run from join to leave. Each start or end notice
         /// arrives through a different field.
         /// </summary>
-        private static JoinJackpotKingGameAckDelegate m_JoinJackpotKingGameAck;
+        public JoinJackpotKingGameAckDelegate JoinJackpotKingGameAck = delegate { return false; };
         
-        private static NotifyNextPlayJackpotKingGameDelegate m_NotifyNextPlayJackpotKingGame;
+        public NotifyNextPlayJackpotKingGameDelegate NotifyNextPlayJackpotKingGame = delegate { return false; };
         
-        private static NotifyEndJackpotKingGameDelegate m_NotifyEndJackpotKingGame;
+        public NotifyEndJackpotKingGameDelegate NotifyEndJackpotKingGame = delegate { return false; };
         
-        private static NotifyJackpotKingEntityRecordDelegate m_NotifyJackpotKingEntityRecord;
+        public NotifyJackpotKingEntityRecordDelegate NotifyJackpotKingEntityRecord = delegate { return false; };
         
-        private static NotifyStartJackpotKingSeasonDelegate m_NotifyStartJackpotKingSeason;
+        public NotifyStartJackpotKingSeasonDelegate NotifyStartJackpotKingSeason = delegate { return false; };
         
-        private static NotifyEndJackpotKingSeasonDelegate m_NotifyEndJackpotKingSeason;
+        public NotifyEndJackpotKingSeasonDelegate NotifyEndJackpotKingSeason = delegate { return false; };
         
-        private static LeaveJackpotKingGameAckDelegate m_LeaveJackpotKingGameAck;
+        public LeaveJackpotKingGameAckDelegate LeaveJackpotKingGameAck = delegate { return false; };
         
         /// <summary>
-        /// This is separate from m_NotifyStartTournamentMatchVer2. Setting one leaves the other
+        /// This is separate from NotifyStartTournamentMatchVer2. Setting one leaves the other
         /// unchanged.
         /// </summary>
-        private static NotifyStartTournamentMatchDelegate m_NotifyStartTournamentMatch;
+        public NotifyStartTournamentMatchDelegate NotifyStartTournamentMatch = delegate { return false; };
         
         /// <summary>
         /// The tournament turn, throw and fall path slots are separate from the general ball and
         /// pin path slots above. A match-path handler set earlier in the list does not see
         /// tournament paths.
         /// </summary>
-        private static NotifyBinaryTurnPathForTournamentDelegate m_NotifyBinaryTurnPathForTournament;
+        public NotifyBinaryTurnPathForTournamentDelegate NotifyBinaryTurnPathForTournament = delegate { return false; };
         
-        private static NotifyResultTurnForTournamentDelegate m_NotifyResultTurnForTournament;
+        public NotifyResultTurnForTournamentDelegate NotifyResultTurnForTournament = delegate { return false; };
         
         /// <summary>
         /// Tournament results come in three levels, each with its own slot: per turn, per match and
         /// for the whole tournament. The end notice is a fourth, separate slot.
         /// </summary>
-        private static NotifyStartDeathMatchForTournamentDelegate m_NotifyStartDeathMatchForTournament;
+        public NotifyStartDeathMatchForTournamentDelegate NotifyStartDeathMatchForTournament = delegate { return false; };
         
-        private static NotifyResultMatchForTournamentDelegate m_NotifyResultMatchForTournament;
+        public NotifyResultMatchForTournamentDelegate NotifyResultMatchForTournament = delegate { return false; };
         
-        private static NotifyResultTournamentDelegate m_NotifyResultTournament;
+        public NotifyResultTournamentDelegate NotifyResultTournament = delegate { return false; };
         
-        private static NotifyEndTournamentDelegate m_NotifyEndTournament;
+        public NotifyEndTournamentDelegate NotifyEndTournament = delegate { return false; };
         
-        private static NotifyReadyToStartTournamentMatchDelegate m_NotifyReadyToStartTournamentMatch;
+        public NotifyReadyToStartTournamentMatchDelegate NotifyReadyToStartTournamentMatch = delegate { return false; };
         
-        private static NotifyThrowBallPathForTournamentDelegate m_NotifyThrowBallPathForTournament;
+        public NotifyThrowBallPathForTournamentDelegate NotifyThrowBallPathForTournament = delegate { return false; };
         
-        private static NotifyFallPinPathForTournamentDelegate m_NotifyFallPinPathForTournament;
+        public NotifyFallPinPathForTournamentDelegate NotifyFallPinPathForTournament = delegate { return false; };
         
-        private static NotifyTournamentMatchHistoryDelegate m_NotifyTournamentMatchHistory;
+        public NotifyTournamentMatchHistoryDelegate NotifyTournamentMatchHistory = delegate { return false; };
         
-        private static JoinTournamentAckDelegate m_JoinTournamentAck;
+        public JoinTournamentAckDelegate JoinTournamentAck = delegate { return false; };
         
-        private static NotifyCompleteJoinTournamentDelegate m_NotifyCompleteJoinTournament;
+        public NotifyCompleteJoinTournamentDelegate NotifyCompleteJoinTournament = delegate { return false; };
         
-        private static NotifyChangeTournament2RoundTicketDelegate m_NotifyChangeTournament2RoundTicket;
+        public NotifyChangeTournament2RoundTicketDelegate NotifyChangeTournament2RoundTicket = delegate { return false; };
         
         /// <summary>
         /// The trick-shot ball path is one more path form with its own slot, apart from the other
         /// New path slots.
         /// </summary>
-        private static NotifyNewBallPathForTrickShotDelegate m_NotifyNewBallPathForTrickShot;
+        public NotifyNewBallPathForTrickShotDelegate NotifyNewBallPathForTrickShot = delegate { return false; };
         
         /// <summary>
         /// The rush game uses four slots, for info, continue, join and end. Each one is assigned on
         /// its own.
         /// </summary>
-        private static RequestBowlingRushGameInfoAckDelegate m_RequestBowlingRushGameInfoAck;
+        public RequestBowlingRushGameInfoAckDelegate RequestBowlingRushGameInfoAck = delegate { return false; };
         
-        private static ContinueBowlingRushGameAckDelegate m_ContinueBowlingRushGameAck;
+        public ContinueBowlingRushGameAckDelegate ContinueBowlingRushGameAck = delegate { return false; };
         
-        private static JoinBowlingRushGameAckDelegate m_JoinBowlingRushGameAck;
+        public JoinBowlingRushGameAckDelegate JoinBowlingRushGameAck = delegate { return false; };
         
-        private static EndBowlingRushGameAckDelegate m_EndBowlingRushGameAck;
+        public EndBowlingRushGameAckDelegate EndBowlingRushGameAck = delegate { return false; };
         
         /// <summary>
         /// The Ver2 jackpot season and ranking slots are independent of the earlier first-version
         /// pair. Each pair is only filled if it is assigned directly.
         /// </summary>
-        private static RequestJackpotKingSeasonInfoAckVer2Delegate m_RequestJackpotKingSeasonInfoAckVer2;
+        public RequestJackpotKingSeasonInfoAckVer2Delegate RequestJackpotKingSeasonInfoAckVer2 = delegate { return false; };
         
-        private static RequestJackpotKingTopRankingAckVer2Delegate m_RequestJackpotKingTopRankingAckVer2;
+        public RequestJackpotKingTopRankingAckVer2Delegate RequestJackpotKingTopRankingAckVer2 = delegate { return false; };
         
-        private static RewardFyberAckDelegate m_RewardFyberAck;
+        public RewardFyberAckDelegate RewardFyberAck = delegate { return false; };
         
         /// <summary>
         /// Despite the Req name, this slot handles an incoming message, just like
-        /// m_ReadyToStartReq.
+        /// ReadyToStartReq.
         /// </summary>
-        private static ChangeGameServerReqDelegate m_ChangeGameServerReq;
+        public ChangeGameServerReqDelegate ChangeGameServerReq = delegate { return false; };
         
         /// <summary>
         /// The saga game uses separate slots for sync, join, end, continue and map search. None of
         /// them shares a handler with the others.
         /// </summary>
-        private static ChallengeSagaSynchronizationAckDelegate m_ChallengeSagaSynchronizationAck;
+        public ChallengeSagaSynchronizationAckDelegate ChallengeSagaSynchronizationAck = delegate { return false; };
         
-        private static JoinChallengeSagaGameAckDelegate m_JoinChallengeSagaGameAck;
+        public JoinChallengeSagaGameAckDelegate JoinChallengeSagaGameAck = delegate { return false; };
         
-        private static EndChallengeSagaGameAckDelegate m_EndChallengeSagaGameAck;
+        public EndChallengeSagaGameAckDelegate EndChallengeSagaGameAck = delegate { return false; };
         
-        private static ContinueChallengeSagaGameAckDelegate m_ContinueChallengeSagaGameAck;
+        public ContinueChallengeSagaGameAckDelegate ContinueChallengeSagaGameAck = delegate { return false; };
         
-        private static SearchChallengeSagaMapInfoAckDelegate m_SearchChallengeSagaMapInfoAck;
+        public SearchChallengeSagaMapInfoAckDelegate SearchChallengeSagaMapInfoAck = delegate { return false; };
         
-        private static RestoreReceiptAckDelegate m_RestoreReceiptAck;
+        public RestoreReceiptAckDelegate RestoreReceiptAck = delegate { return false; };
         
         /// <summary>
-        /// This is kept apart from m_ReadyToStartReq. Both slots may need handlers when either
+        /// This is kept apart from ReadyToStartReq. Both slots may need handlers when either
         /// message can arrive.
         /// </summary>
-        private static ReadyToStartVer2ReqDelegate m_ReadyToStartVer2Req;
+        public ReadyToStartVer2ReqDelegate ReadyToStartVer2Req = delegate { return false; };
         
-        private static NotifyStartTournamentMatchVer2Delegate m_NotifyStartTournamentMatchVer2;
+        public NotifyStartTournamentMatchVer2Delegate NotifyStartTournamentMatchVer2 = delegate { return false; };
         
         /// <summary>
         /// Buying and changing an equip group use two separate slots. The interior change has its
         /// own slot as well.
         /// </summary>
-        private static BuyEquipGroupAckDelegate m_BuyEquipGroupAck;
+        public BuyEquipGroupAckDelegate BuyEquipGroupAck = delegate { return false; };
         
-        private static ChangeEquipGroupAckDelegate m_ChangeEquipGroupAck;
+        public ChangeEquipGroupAckDelegate ChangeEquipGroupAck = delegate { return false; };
         
-        private static ChangeEquipInteriorAckDelegate m_ChangeEquipInteriorAck;
+        public ChangeEquipInteriorAckDelegate ChangeEquipInteriorAck = delegate { return false; };
         
-        private static PayNonExpendableItemAckDelegate m_PayNonExpendableItemAck;
+        public PayNonExpendableItemAckDelegate PayNonExpendableItemAck = delegate { return false; };
         
-        private static NotifyChangeStageDelegate m_NotifyChangeStage;
+        public NotifyChangeStageDelegate NotifyChangeStage = delegate { return false; };
         
-        private static NotifyLoginPushToFBFriendDelegate m_NotifyLoginPushToFBFriend;
+        public NotifyLoginPushToFBFriendDelegate NotifyLoginPushToFBFriend = delegate { return false; };
         
         /// <summary>
-        /// This is independent of the earlier m_NotifyOnlineFriends slot, so a handler stored there
+        /// This is independent of the earlier NotifyOnlineFriends slot, so a handler stored there
         /// is not reused for this message.
         /// </summary>
-        private static NotifyOnlineFriendsVer2Delegate m_NotifyOnlineFriendsVer2;
+        public NotifyOnlineFriendsVer2Delegate NotifyOnlineFriendsVer2 = delegate { return false; };
         
-        private static NotifyAbsentMessageFriendDelegate m_NotifyAbsentMessageFriend;
+        public NotifyAbsentMessageFriendDelegate NotifyAbsentMessageFriend = delegate { return false; };
         
-        private static NotifyPlayPinExpansionResultDelegate m_NotifyPlayPinExpansionResult;
+        public NotifyPlayPinExpansionResultDelegate NotifyPlayPinExpansionResult = delegate { return false; };
         
         /// <summary>
         /// The quick-fire game uses four slots: start, own result, opponent result and game result.
         /// The opponent's result never arrives through the own-result slot.
         /// </summary>
-        private static NotifyStartQuickFireGameDelegate m_NotifyStartQuickFireGame;
+        public NotifyStartQuickFireGameDelegate NotifyStartQuickFireGame = delegate { return false; };
         
-        private static NotifyPlayQuickFireResultDelegate m_NotifyPlayQuickFireResult;
+        public NotifyPlayQuickFireResultDelegate NotifyPlayQuickFireResult = delegate { return false; };
         
-        private static NotifyOpponentPlayQuickFireResultDelegate m_NotifyOpponentPlayQuickFireResult;
+        public NotifyOpponentPlayQuickFireResultDelegate NotifyOpponentPlayQuickFireResult = delegate { return false; };
         
-        private static NotifyQuickFireGameResultDelegate m_NotifyQuickFireGameResult;
+        public NotifyQuickFireGameResultDelegate NotifyQuickFireGameResult = delegate { return false; };
         
         /// <summary>
         /// This is the last slot, and it lines up with the last named message before RmiName_First.
         /// A newly added message keeps the one-to-one order only if its slot is added in the
         /// matching position.
         /// </summary>
-        private static NotifyFirstPurchaseStateDelegate m_NotifyFirstPurchaseState;
+        public NotifyFirstPurchaseStateDelegate NotifyFirstPurchaseState = delegate { return false; };
     }
 }
