@@ -275,4 +275,17 @@ public class PanelStageSelectStageSingleSlot : PanelStageSelectStageSlotBase
 			BackInfo();
 		}
 	}
+	protected override void OnChangeMode()
+	{
+		UpdateEntryChip();
+	}
+
+	protected override void SetCurrentStageSlot(bool curr_stage)
+	{
+		BoxCollider _collider = btnSelectStage.GetComponent<BoxCollider>();
+		if (_collider != null)
+		{
+			_collider.enabled = curr_stage;
+		}
+	}
 }
