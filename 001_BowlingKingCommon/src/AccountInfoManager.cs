@@ -71,6 +71,7 @@ public class AccountInfoManager
 	}		
 	
 	private Dictionary<int , LevelInfo> m_dictLevelInfo = new Dictionary<int, LevelInfo>();
+	private Dictionary<CommonDefine.UserGrade, GradeInfo> m_dictGradeInfo = new Dictionary<CommonDefine.UserGrade, GradeInfo>();
 	private Texture2D m_texDefaultProfile;
 	private Texture2D m_texDefaultFacebookProfile;
 		
@@ -90,6 +91,7 @@ public class AccountInfoManager
 	public void Load()
 	{
 		LoadLevelInfo();
+		LoadGradeInfo();
 		LoadDefaultProfile();
 	}
 
@@ -158,6 +160,103 @@ public class AccountInfoManager
 			}
 		}		
 	}		
+
+	// New_RefActorGrade.xts : 등급별 칩 구간
+	private void LoadGradeInfo()
+	{
+		m_dictGradeInfo.Clear();
+		byte[] decrypt_data = BraveRix.Galnevex_Xts.Decrypt( ResourceManager.Instance.GetCacheData( gradeinfo_filename ) );
+		TinyXmlReader xmlReader = new TinyXmlReader( Utility.ToString(decrypt_data ) );
+		while( xmlReader.Read() )
+		{
+			if( xmlReader.tagName.Equals("Node") && xmlReader.isOpeningTag )
+			{
+				int id = 0;
+				string name = string.Empty;
+				CommonDefine.UserGrade grade = CommonDefine.UserGrade.Invalid;
+				long minChip = 0;
+				long maxChip = 0;
+				int recommendstage = 0;
+				while( xmlReader.Read("Node") )
+				{
+					if( !xmlReader.isOpeningTag ) continue;
+					switch( xmlReader.tagName )
+					{
+					case "ID":				id = System.Convert.ToInt32( xmlReader.content ); break;
+					case "Name":			name = System.Convert.ToString( xmlReader.content ); break;
+					case "Grade":			grade = (CommonDefine.UserGrade)System.Convert.ToInt32( xmlReader.content ); break;
+					case "MinChip":			minChip = System.Convert.ToInt64( xmlReader.content ); break;
+					case "MaxChip":			maxChip = System.Convert.ToInt64( xmlReader.content ); break;
+					case "RecommendStage":	recommendstage = System.Convert.ToInt32( xmlReader.content ); break;
+					}
+				}
+				m_dictGradeInfo[grade] = new GradeInfo( id, name, grade, minChip, maxChip, recommendstage );
+			}
+		}
+	}
+
+	// 가진 칩으로 도달한 가장 높은 등급 (표가 비면 Bronze)
+	public CommonDefine.UserGrade GetGradeByChip( long chip )
+	{
+		CommonDefine.UserGrade result = CommonDefine.UserGrade.Bronze;
+		foreach( GradeInfo info in m_dictGradeInfo.Values )
+		{
+			if( chip >= info.minChip && info.grade > result )
+				result = info.grade;
+		}
+		return result;
+	}
+
+	public string GetGradeName( CommonDefine.UserGrade grade )
+	{
+		GradeInfo info;
+		if( !m_dictGradeInfo.TryGetValue( grade, out info ) )
+			return grade.ToString();
+		return DesignDataLocalization.Instance.Get( info.name );
+	}
+
+	public string GetGradeSpriteName( CommonDefine.UserGrade grade )
+	{
+		return "Grade" + grade.ToString();
+	}
+
+	public long GetGradeMinChip( CommonDefine.UserGrade grade )
+	{
+		GradeInfo info;
+		if( !m_dictGradeInfo.TryGetValue( grade, out info ) )
+			return 0;
+		return info.minChip;
+	}
+
+	public int GetGradeRecommandStage( CommonDefine.UserGrade grade )
+	{
+		GradeInfo info;
+		if( !m_dictGradeInfo.TryGetValue( grade, out info ) )
+			return 0;
+		return info.recommendstage;
+	}
+
+	// from 등급 0 ~ to 등급 1 : 등급마다 같은 간격, 등급 안에서는 다음 등급까지의 칩 비율
+	public float GetGradeGauge01( long chip, CommonDefine.UserGrade from, CommonDefine.UserGrade to )
+	{
+		if( to <= from )
+			return 1f;
+		float step = 0f;
+		for( CommonDefine.UserGrade grade = from; grade < to; grade++ )
+		{
+			long min = GetGradeMinChip( grade );
+			long next = GetGradeMinChip( grade + 1 );
+			if( chip >= next )
+			{
+				step += 1f;
+				continue;
+			}
+			if( chip > min && next > min )
+				step += (float)(chip - min) / (next - min);
+			break;
+		}
+		return Mathf.Clamp01( step / ((int)to - (int)from) );
+	}
 
 	/// <summary>
 	/// Unknown levels return 1 rather than 0.

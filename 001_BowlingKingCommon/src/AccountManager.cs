@@ -975,6 +975,11 @@ public class AccountManager
 		set { m_chip = value; }
 	}
 
+	public CommonDefine.UserGrade CurrentUserGrade
+	{
+		get { return AccountInfoManager.Instance.GetGradeByChip( m_chip ); }
+	}
+
 	public int Diamond
 	{
 		get { return m_diamond; }

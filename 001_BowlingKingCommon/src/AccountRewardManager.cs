@@ -429,6 +429,21 @@ public class AccountRewardManager
 		return m_nRewardCount[(int)_PeriodicRewardType];
 	}
 
+	private Dictionary<CommonDefine.PeriodicRewardType, AccountPeriodicRewardInfo> m_dictCurrentPeriodicRewardInfo = new Dictionary<CommonDefine.PeriodicRewardType, AccountPeriodicRewardInfo>();
+
+	// 트위터 피드 주기 보상 : 받은 횟수 다음 순서의 보상을 현재 보상으로 다시 잡는다 (서버 설정으로 받을 수 없으면 없음)
+	public void UpdatePeriodicRewardInfo()
+	{
+		m_dictCurrentPeriodicRewardInfo[CommonDefine.PeriodicRewardType.TwitterFeed] = ShardConfigInfo.Instance.CanRecvReward ? GetPeriodicReward(CommonDefine.PeriodicRewardType.TwitterFeed, GetPeriodicRewardCount(CommonDefine.PeriodicRewardType.TwitterFeed)) : null;
+	}
+
+	public AccountPeriodicRewardInfo GetCurrentPeriodicRewardInfo(CommonDefine.PeriodicRewardType _PeriodicRewardType)
+	{
+		AccountPeriodicRewardInfo info;
+		m_dictCurrentPeriodicRewardInfo.TryGetValue(_PeriodicRewardType, out info);
+		return info;
+	}
+
 	//프로그래시브가 몇개 있나?  for문 빠지려면 이놈에 필요
 	public int GetProgressiveRewardCount()
 	{

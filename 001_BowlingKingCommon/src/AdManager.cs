@@ -217,6 +217,12 @@ public class AdManager : MonoBehaviour
         }
     }
 
+    // 배너는 광고가 켜져 있을 때만 보인다
+    public void ShowBanner(bool isShow)
+    {
+        MoPubAndroid.ShowBanner("YOUR_MOPUB_AD_UNIT_ID", isShow && is_activated);
+    }
+
     public void SetGDPRForMoPub(bool isGDPRAllow)
     {
         if (isGDPRAllow)

@@ -1098,6 +1098,13 @@ public partial class BKNetwork : MonoBehaviour
         return new Vector3(Utility.ShortToFloat(bowlingVector.fPosX), Utility.ShortToFloat(bowlingVector.fPosY), Utility.ShortToFloat(bowlingVector.fPosZ));
     }
 
+    // TransformToBowlingVector 의 역변환: 위치는 ShortToFloat, 회전(오일러 각)은 ShortToFloatNoPoint 로 푼다.
+    void BowlingVectorToTransform(CBowlingVector bowlingVector, out Vector3 position, out Quaternion rotation)
+    {
+        position = new Vector3(Utility.ShortToFloat(bowlingVector.fPosX), Utility.ShortToFloat(bowlingVector.fPosY), Utility.ShortToFloat(bowlingVector.fPosZ));
+        rotation = Quaternion.Euler(Utility.ShortToFloatNoPoint(bowlingVector.fRotX), Utility.ShortToFloatNoPoint(bowlingVector.fRotY), Utility.ShortToFloatNoPoint(bowlingVector.fRotZ));
+    }
+
     /// <summary>
     /// Hands out the instance at the head of the pool and puts it straight back at the tail, so
     /// this is a ring, not a real pool. The same object comes back after as many calls as the queue

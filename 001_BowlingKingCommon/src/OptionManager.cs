@@ -173,7 +173,7 @@ public class OptionManager : MonoBehaviour
 		{
 			// bool.ToString() sends "True" or "False", which SetOption parses back with
 			// bool.TryParse.
-			BKNetwork.Instance.ChangeActorOption(BowlingKingCommon.eActorOptionType.LOGIN_PUSH_RECV, isOn.ToString());
+			BKNetwork.Instance.ChangeActorOption((byte)BowlingKingCommon.eActorOptionType.LOGIN_PUSH_RECV, isOn.ToString());
 		}
 	}
 
@@ -183,7 +183,7 @@ public class OptionManager : MonoBehaviour
 		PlayerPrefs.SetInt("myonlinepush", (!isOn) ? 1 : 0);
 		if (sendToServer)
 		{
-			BKNetwork.Instance.ChangeActorOption(BowlingKingCommon.eActorOptionType.SHOW_ONLINE_STATUS, isOn.ToString());
+			BKNetwork.Instance.ChangeActorOption((byte)BowlingKingCommon.eActorOptionType.SHOW_ONLINE_STATUS, isOn.ToString());
 		}
 	}
 
@@ -198,7 +198,7 @@ public class OptionManager : MonoBehaviour
 		PlayerPrefs.SetInt("challenge", (!isOn) ? 1 : 0);
 		if (sendToServer)
 		{
-			BKNetwork.Instance.ChangeActorOption(BowlingKingCommon.eActorOptionType.BLOCK_USER_MATCHING_ONLY_FRIEND, isOn.ToString());
+			BKNetwork.Instance.ChangeActorOption((byte)BowlingKingCommon.eActorOptionType.BLOCK_USER_MATCHING_ONLY_FRIEND, isOn.ToString());
 		}
 	}
 
@@ -208,7 +208,7 @@ public class OptionManager : MonoBehaviour
 		// updated whatever the server does with it.
 		if (sendToServer)
 		{
-			BKNetwork.Instance.ChangeActorOption(BowlingKingCommon.eActorOptionType.VIEW_TARGETED_ADS, isOn.ToString());
+			BKNetwork.Instance.ChangeActorOption((byte)BowlingKingCommon.eActorOptionType.VIEW_TARGETED_ADS, isOn.ToString());
 		}
 		m_isTargeted_AD = isOn;
 		AdManager.Instance.SetGDPRForMoPub(m_isTargeted_AD);

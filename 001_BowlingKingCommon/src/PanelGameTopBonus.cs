@@ -47,6 +47,7 @@ public class PanelGameTopBonus : MonoBehaviourObject
 
 	public void Play(QuestionBoxInfo info)
 	{		
+		m_questionBoxInfo = info;
 		// Only the object for this type is shown. An unlisted type shows the panel with every
 		// child hidden and no timer to close it.
 		cashObject.SetActive(info.type == CommonDefine.QuestionBoxType.Cash);

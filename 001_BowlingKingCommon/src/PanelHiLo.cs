@@ -13,9 +13,13 @@ public class PanelHiLo : UIPopupPanel
 	public GameObject			btnInfo;
 	public PanelPopupHiLoInfo	panelPopupHiLoInfo;
 
-	// Chips1, Chips2, Chips3 순서
-	public GameObject[]	btnEntry = new GameObject[3];
-	public UILabel[]	labelEntryFee = new UILabel[3];
+	// 입장료 Chips1, Chips2, Chips3
+	public GameObject	btnEntry1;
+	public GameObject	btnEntry2;
+	public GameObject	btnEntry3;
+	public UILabel		labelEntryFee1;
+	public UILabel		labelEntryFee2;
+	public UILabel		labelEntryFee3;
 
 	public GameObject	btnHi;
 	public GameObject	btnLo;
@@ -33,12 +37,18 @@ public class PanelHiLo : UIPopupPanel
 	private const float	nextReadyTime = 2f;
 	private const float	requestDefenceTime = 10f;
 
+	private GameObject[]				btnEntry;
+	private UILabel[]					labelEntryFee;
 	private PhaseMinigameHighLow.State	m_state = PhaseMinigameHighLow.State.None;
 	private int							m_sectionID;
 	private int							m_playStep;
 
 	private void Awake()
 	{
+		// Index i is entry type Chips(i + 1).
+		btnEntry = new GameObject[] { btnEntry1, btnEntry2, btnEntry3 };
+		labelEntryFee = new UILabel[] { labelEntryFee1, labelEntryFee2, labelEntryFee3 };
+
 		UIEventListener.Get(btnHi).onClick = OnClickFunction;
 		UIEventListener.Get(btnLo).onClick = OnClickFunction;
 		UIEventListener.Get(btnCollect).onClick = OnClickFunction;

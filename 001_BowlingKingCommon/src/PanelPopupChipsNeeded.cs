@@ -119,7 +119,7 @@ public class PanelPopupChipsNeeded : UIPopupPanel
 
 	private void OnDisable()
 	{
-		ShopManager.Instance.DeletePurchaseCompleteDelegate(PurchaseComplete);
+		ShopManager.Instance.DeletePurchaseCompleteDelegate();
 		ShopManager.Instance.CloseShop();
 	}
 
@@ -140,7 +140,7 @@ public class PanelPopupChipsNeeded : UIPopupPanel
 	/// Closes only after a successful purchase that reaches the goal's minimum chips; otherwise the
 	/// popup stays open for another purchase.
 	/// </summary>
-	private void PurchaseComplete(bool isSuccess, CashShopInfo product)
+	private void PurchaseComplete(bool isSuccess, CashShopInfo product, bool bRestore)
 	{
 		if(isSuccess)
 		{

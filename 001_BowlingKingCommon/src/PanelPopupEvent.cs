@@ -142,7 +142,7 @@ public class PanelPopupEvent : UIPopupPanel
             switch (m_CashShopInfo.buttonType)
             {
                 case CommonDefine.ButtonType.Purcahse:
-					m_LabelPrice.text = ShopInfoManager.Instance.GetStoreCost((int)m_CashShopInfo.productId, (int)m_CashShopInfo.price);
+					m_LabelPrice.text = ShopInfoManager.Instance.GetStoreCost(m_CashShopInfo.productId, (int)m_CashShopInfo.price);
 
                     m_LabelPrice.gameObject.SetActive(true);
                     m_LabelCheck.gameObject.SetActive(false);
@@ -159,7 +159,7 @@ public class PanelPopupEvent : UIPopupPanel
                     if( m_ProductType == CommonDefine.ProductType.Special
                         || m_ProductType == CommonDefine.ProductType.DailyNonPUItem)
                     {
-						m_LabelPrice.text = ShopInfoManager.Instance.GetStoreCost((int)m_CashShopInfo.productId, (int)m_CashShopInfo.price);
+						m_LabelPrice.text = ShopInfoManager.Instance.GetStoreCost(m_CashShopInfo.productId, (int)m_CashShopInfo.price);
 
                         m_LabelPrice.gameObject.SetActive( true );
                         m_LabelCheck.gameObject.SetActive( false );

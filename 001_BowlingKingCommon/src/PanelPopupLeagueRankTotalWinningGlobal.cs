@@ -131,7 +131,7 @@ public class PanelPopupLeagueRankTotalWinningGlobal : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 
 		// 데이터가 다 들어올 때까지 기다림.
-		while(RankManager.Instance.IsRankingListUpdateComplete(RankingType.Multi, RankingListType.Global) == false)
+		while(RankManager.Instance.IsRankingListUpdateComplete(RankingType.Multi, (byte)RankingListType.Global) == false)
 		{
 			yield return null;
 		}
@@ -140,7 +140,7 @@ public class PanelPopupLeagueRankTotalWinningGlobal : MonoBehaviour
 			MakePrevButtonSlot();
 
 		// 슬롯 만들기.
-		List<CRankingUserData> infos = RankManager.Instance.GetRankingList(RankingType.Multi, RankingListType.Global);
+		List<CRankingUserData> infos = RankManager.Instance.GetRankingList(RankingType.Multi, (byte)RankingListType.Global);
 
 		// An empty list still counts as one page, so no next button is made.
 		if(infos.Count == 0)

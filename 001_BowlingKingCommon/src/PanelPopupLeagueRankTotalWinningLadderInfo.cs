@@ -158,7 +158,7 @@ public class PanelPopupLeagueRankTotalWinningLadderInfo : MonoBehaviour
 				labelMyTierSeasonRewardChip.text = Localization.instance.Get("Number", myCurrentTierInfo.rewardValue);
 				break;
 				case RewardType.Ball:
-				EquipmentInfo equipmentInfo = EquipmentInfoManager.Instance.GetEquipment(myCurrentTierInfo.rewardKey);
+				BallInfo equipmentInfo = EquipmentInfoManager.Instance.GetBallInfo(myCurrentTierInfo.rewardKey);
 				if(equipmentInfo != null)
 					texMyTierSeasonRewardBall.mainTexture = DownloadAssetManager.Instance.GetAsset<Texture>(equipmentInfo.assetId, "icon");
 				labelMyTierSeasonRewardChip.text = Localization.instance.Get("NumberX", 1);
@@ -268,7 +268,7 @@ public class PanelPopupLeagueRankTotalWinningLadderInfo : MonoBehaviour
 			labelAmount.text = Localization.instance.Get("NumberX", info.rewardValue);
 			break;
 			case RewardType.Ball:
-			EquipmentInfo equipmentInfo = EquipmentInfoManager.Instance.GetEquipment(info.rewardKey);
+			BallInfo equipmentInfo = EquipmentInfoManager.Instance.GetBallInfo(info.rewardKey);
 			if(equipmentInfo != null)
 				ballObj.mainTexture = DownloadAssetManager.Instance.GetAsset<Texture>(equipmentInfo.assetId, "icon");
 			// A ball reward is a single item, so the count is always shown as 1 regardless of the

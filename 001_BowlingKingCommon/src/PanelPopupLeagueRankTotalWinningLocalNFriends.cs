@@ -92,7 +92,7 @@ public class PanelPopupLeagueRankTotalWinningLocalNFriends : MonoBehaviour
 
         yield return new WaitForSeconds(0.1f);
 
-        while (!RankManager.Instance.IsRankingListUpdateComplete(BKNetworkFrameworkCS.RankingType.Multi, m_rankType))
+        while (!RankManager.Instance.IsRankingListUpdateComplete(BKNetworkFrameworkCS.RankingType.Multi, (byte)m_rankType))
         {
             yield return null;
         }
@@ -102,7 +102,7 @@ public class PanelPopupLeagueRankTotalWinningLocalNFriends : MonoBehaviour
             MakePrevButtonSlot();
         }
 
-        List<CRankingUserData> infos = RankManager.Instance.GetRankingList(BKNetworkFrameworkCS.RankingType.Multi, m_rankType);
+        List<CRankingUserData> infos = RankManager.Instance.GetRankingList(BKNetworkFrameworkCS.RankingType.Multi, (byte)m_rankType);
 
         if (infos.Count == 0)
         {

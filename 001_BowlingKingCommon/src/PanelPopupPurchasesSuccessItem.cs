@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Shows what a purchase or restore delivered, in one of three layouts: package, equipment item, or

@@ -251,7 +251,7 @@ public class PanelPopupSeasonEnds : UIPopupPanel
 
 			case RewardType.Ball:
 				{
-					EquipmentInfo info = EquipmentInfoManager.Instance.GetEquipment(rankReward.Key);
+					BallInfo info = EquipmentInfoManager.Instance.GetBallInfo(rankReward.Key);
 					if (info != null)
 						texBall1_1.mainTexture = DownloadAssetManager.Instance.GetAsset<Texture>(info.assetId, "icon");
 					// A ball reward is a single item, so its count is always 1 whatever Value
@@ -283,7 +283,7 @@ public class PanelPopupSeasonEnds : UIPopupPanel
 
 			case RewardType.Ball:
 				{
-					EquipmentInfo info = EquipmentInfoManager.Instance.GetEquipment(tierReward.Key);
+					BallInfo info = EquipmentInfoManager.Instance.GetBallInfo(tierReward.Key);
 					if (info != null)
 						texBall1_2.mainTexture = DownloadAssetManager.Instance.GetAsset<Texture>(info.assetId, "icon");
 					labelAmount1_2.text = Localization.instance.Get("NumberX", 1);
@@ -316,7 +316,7 @@ public class PanelPopupSeasonEnds : UIPopupPanel
 
 			case RewardType.Ball:
 				{
-					EquipmentInfo info = EquipmentInfoManager.Instance.GetEquipment(reward.Key);
+					BallInfo info = EquipmentInfoManager.Instance.GetBallInfo(reward.Key);
 					if (info != null)
 						texBall2.mainTexture = DownloadAssetManager.Instance.GetAsset<Texture>(info.assetId, "icon");
 					labelAmount2.text = Localization.instance.Get("NumberX", 1);

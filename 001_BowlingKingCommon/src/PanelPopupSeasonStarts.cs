@@ -75,7 +75,7 @@ public class PanelPopupSeasonStarts : UIPopupPanel
 			case RewardType.Ball:
 				// If the equipment is not found, the ball keeps its previous texture but is still
 				// shown with a count of 1.
-				EquipmentInfo ballInfo = EquipmentInfoManager.Instance.GetEquipment(info.rewardKey);
+				BallInfo ballInfo = EquipmentInfoManager.Instance.GetBallInfo(info.rewardKey);
 				if (ballInfo != null)
 					ballObj.mainTexture = DownloadAssetManager.Instance.GetAsset<Texture>(ballInfo.assetId, "icon");
 				labelAmount.text = Localization.instance.Get("NumberX", 1);

@@ -1,4 +1,5 @@
 using UnityEngine;
+using static CommonDefine;
 
 /// <summary>
 /// Main store menu: opens each sub-store and sets sale and new badges.

@@ -83,7 +83,7 @@ public class PanelShopProductSlot : MonoBehaviourObject
 		UpdateEventTime();
 	}
 
-	public void Play(CashShopInfo info , DateTime _EndShopEventTime, bool bIsEvent = false)
+	public void Play(CashShopInfo info , DateTime _EndShopEventTime = default, bool bIsEvent = false)
     {
         m_cashShopInfo = info;
 		m_bIsEvent = bIsEvent;

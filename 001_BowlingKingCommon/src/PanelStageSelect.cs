@@ -528,7 +528,7 @@ public class PanelStageSelect : UIPopupPanel
 
         stageSlot.Play(stageInfo, OnStageSelect);
 
-		uiGrid.transform.SetParentSaveChildLocalTranform( newObject.transform );
+		Utility.SetParentSaveChildLocalTranform( uiGrid.transform, newObject.transform );
 		m_listStageSlots.Add( stageSlot );
 	}
 

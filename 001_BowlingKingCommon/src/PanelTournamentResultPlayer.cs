@@ -1,4 +1,5 @@
 using UnityEngine;
+using BKNetworkFrameworkCS;
 
 public class PanelTournamentResultPlayer : MonoBehaviour
 {

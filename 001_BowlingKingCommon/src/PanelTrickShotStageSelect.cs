@@ -86,7 +86,7 @@ public class PanelTrickShotStageSelect : UIPopupPanel
 			PanelStageSelectStageSlotBase stageSlot = newObject.GetComponent<PanelStageSelectStageSlotBase>();
 			stageSlot.Play(stageInfo, OnStageSelect);
 
-			uiGrid.transform.SetParentSaveChildLocalTranform(newObject.transform);
+			Utility.SetParentSaveChildLocalTranform(uiGrid.transform, newObject.transform);
 			m_listStageSlots.Add(stageSlot);
 		}
 

@@ -429,7 +429,7 @@ public class PhaseGameResult : PhaseBase
 			}
 		}
 
-		if (!m_isPopupCheck && panelResult.IsStopAnimation)
+		if (!m_isPopupCheck && !panelResult.IsInOrOutAnimationPlaying)
 		{
 			PopupCheck();
 		}

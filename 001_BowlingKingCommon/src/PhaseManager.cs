@@ -100,6 +100,7 @@ public class PhaseManager : MonoBehaviour
 		RegisterPhase(CommonDefine.Phase.SingleGameResult, (PhaseSingleGameResult)UnityEngine.Object.FindObjectOfType(typeof(PhaseSingleGameResult)));
 		RegisterPhase(CommonDefine.Phase.Minigame, (PhaseMinigame)UnityEngine.Object.FindObjectOfType(typeof(PhaseMinigame)));
 		RegisterPhase(CommonDefine.Phase.MinigameRullet, (PhaseMinigameRullet)UnityEngine.Object.FindObjectOfType(typeof(PhaseMinigameRullet)));
+		RegisterPhase(CommonDefine.Phase.MinigameHighLow, (PhaseMinigameHighLow)UnityEngine.Object.FindObjectOfType(typeof(PhaseMinigameHighLow)));
 		RegisterPhase(CommonDefine.Phase.OfflineGame, (PhaseOfflineGame)UnityEngine.Object.FindObjectOfType(typeof(PhaseOfflineGame)));
 		RegisterPhase(CommonDefine.Phase.OfflineGameReady, (PhaseOfflineGameReady)UnityEngine.Object.FindObjectOfType(typeof(PhaseOfflineGameReady)));
 		RegisterPhase(CommonDefine.Phase.OfflineGameResult, (PhaseOfflineGameResult)UnityEngine.Object.FindObjectOfType(typeof(PhaseOfflineGameResult)));
@@ -189,7 +190,7 @@ public class PhaseManager : MonoBehaviour
 				// MinigameRolltheBall game mode.
 				if (GameManager.Instance.CurrentGameMode != CommonDefine.GameMode.MinigameRolltheBall)
 				{
-					StageLoader.Instance.SetVisible(visible: true);
+					StageLoader.Instance.SetVisible(true);
 				}
 			}
 			if (uIPopupPanel != null)

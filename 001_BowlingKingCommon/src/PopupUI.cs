@@ -810,7 +810,7 @@ public class PopupUI : MonoBehaviour
         panelPopupFail.OpenRestorePurchaseError();
     }
 
-    public void OpenPurchaseError(PanelPopupFail.VoidDelegate continueDelegate)
+    public void OpenPurchaseError(PanelPopupFail.VoidDelegate continueDelegate = null)
     {
         panelPopupFail.OpenPurchaseError(continueDelegate);
     }
@@ -846,7 +846,7 @@ public class PopupUI : MonoBehaviour
         panelPopupFail.OpenFriendBusy(errorCode, retryDelegate, cacelDelegate, PanelPopupFail.ButtonState.RetryCancel);
     }
 
-    public void OpenFriendBusy(int errorCode, PanelPopupFail.VoidDelegate retryDelegate)
+    public void OpenFriendBusy(int errorCode, PanelPopupFail.VoidDelegate retryDelegate = null)
     {
         panelPopupFail.OpenFriendBusy(errorCode, retryDelegate, null, PanelPopupFail.ButtonState.OK);
     }
@@ -873,6 +873,21 @@ public class PopupUI : MonoBehaviour
     {
         panelPopupDiamondNeeded.SetGoalDiamond(goalDiamond);
         UIPopupPanelManager.PlayPopup(panelPopupDiamondNeeded);
+    }
+
+    /// <summary>
+    /// The goal grade is set before the panel plays, since its OnIn reads it.
+    /// </summary>
+    public void OpenChipsNeeded(CommonDefine.UserGrade goalGrade)
+    {
+        PrefabManager.Instance.panelPopupChipsNeeded.SetGoalGrade(goalGrade);
+        UIPopupPanelManager.PlayPopup(PrefabManager.Instance.panelPopupChipsNeeded);
+    }
+
+    public void OpenStageGradeErrorPopup(int stageId)
+    {
+        PrefabManager.Instance.panelPopupNotEnter.SetStage(stageId);
+        UIPopupPanelManager.PlayPopup(PrefabManager.Instance.panelPopupNotEnter);
     }
 
     public void OpenMyProfilePopup()

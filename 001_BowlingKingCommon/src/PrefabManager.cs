@@ -104,6 +104,42 @@ public class PrefabManager : MonoBehaviour
         }
     }
 
+    private PanelPopupChipsNeeded m_panelPopupChipsNeeded = null;
+    public PanelPopupChipsNeeded panelPopupChipsNeeded
+    {
+        get
+        {
+            if (null == m_panelPopupChipsNeeded)
+            {
+                GameObject prefab = Utility.InstantiatePanel("UI/Common/Prefabs/PanelPopupChipsNeeded", m_tfAnchorCenter, Vector3.zero);
+                if (null != prefab)
+                {
+                    m_panelPopupChipsNeeded = prefab.GetComponent<PanelPopupChipsNeeded>();
+                }
+            }
+
+            return m_panelPopupChipsNeeded;
+        }
+    }
+
+    private PanelPopupNotEnter m_panelPopupNotEnter = null;
+    public PanelPopupNotEnter panelPopupNotEnter
+    {
+        get
+        {
+            if (null == m_panelPopupNotEnter)
+            {
+                GameObject prefab = Utility.InstantiatePanel("UI/Common/Prefabs/PanelPopupNotEnter", m_tfAnchorCenter, Vector3.zero);
+                if (null != prefab)
+                {
+                    m_panelPopupNotEnter = prefab.GetComponent<PanelPopupNotEnter>();
+                }
+            }
+
+            return m_panelPopupNotEnter;
+        }
+    }
+
     private PanelPopupMyProfile m_panelPopupMyProfile = null;
     public PanelPopupMyProfile panelPopupMyProfile
     {

@@ -91,6 +91,8 @@ public class RankManager
 
 	private Dictionary<int, MyLeagueInfo> m_DicMyLeagueInfo = new Dictionary<int, MyLeagueInfo>();
 
+	private Dictionary<int, RankingTierInfo> m_dictRankingTierInfo = new Dictionary<int, RankingTierInfo>();
+
 	private Dictionary<RankingType, RankingSeasonInfo> m_dictCurrentSeasonInfo = new Dictionary<RankingType, RankingSeasonInfo>();
 
 	private Dictionary<RankingType, DateTime> m_dictCurrentSeasonEndTime = new Dictionary<RankingType, DateTime>();
@@ -138,6 +140,122 @@ public class RankManager
 		LoadRankingConfig();
 		LoadRankingReward();
 		LoadMyLeague();
+		LoadRankingTierInfo();
+	}
+
+	/// <summary>
+	/// Total winning tiers 1 to 20 with their score range and season reward, keyed by tier.
+	/// </summary>
+	private void LoadRankingTierInfo()
+	{
+		m_dictRankingTierInfo.Clear();
+		byte[] cacheData = ResourceManager.Instance.GetCacheData(totalwinningRankingRewardinfo_filename);
+		TinyXmlReader tinyXmlReader = new TinyXmlReader(Utility.ToString(BraveRix.Galnevex_Xts.Decrypt(cacheData)));
+		while (tinyXmlReader.Read())
+		{
+			if (!(tinyXmlReader.tagName == "Node") || !tinyXmlReader.isOpeningTag)
+			{
+				continue;
+			}
+			short tier = 0;
+			string name = string.Empty;
+			string conditionType = string.Empty;
+			long conditionValueMin = 0L;
+			long conditionValueMax = 0L;
+			RewardType rewardType = RewardType.Chip;
+			int rewardKey = 0;
+			long rewardValue = 0L;
+			while (tinyXmlReader.Read("Node"))
+			{
+				if (!tinyXmlReader.isOpeningTag)
+				{
+					continue;
+				}
+				switch (tinyXmlReader.tagName)
+				{
+				case "Tier":
+					tier = Convert.ToInt16(tinyXmlReader.content);
+					break;
+				case "Name":
+					name = Convert.ToString(tinyXmlReader.content);
+					break;
+				case "ConditionType":
+					conditionType = Convert.ToString(tinyXmlReader.content);
+					break;
+				case "ConditionValueByMin":
+					conditionValueMin = Convert.ToInt64(tinyXmlReader.content);
+					break;
+				case "ConditionValueByMax":
+					conditionValueMax = Convert.ToInt64(tinyXmlReader.content);
+					break;
+				case "RewardType":
+					Enum.TryParse(Convert.ToString(tinyXmlReader.content), out rewardType);
+					break;
+				case "RewardKey":
+					rewardKey = Convert.ToInt32(tinyXmlReader.content);
+					break;
+				case "RewardValue":
+					rewardValue = Convert.ToInt64(tinyXmlReader.content);
+					break;
+				}
+			}
+			m_dictRankingTierInfo[tier] = new RankingTierInfo(tier, name, conditionValueMin, conditionValueMax, rewardType, rewardKey, rewardValue, conditionType);
+		}
+	}
+
+	public RankingTierInfo GetRankingTierInfo(int tier)
+	{
+		RankingTierInfo info;
+		m_dictRankingTierInfo.TryGetValue(tier, out info);
+		return info;
+	}
+
+	public RankingTierInfo MyCurrentTierInfo(RankingType type)
+	{
+		CRankingInfo info = MyInfo(type);
+		return info == null ? null : GetRankingTierInfo(info.Tier);
+	}
+
+	/// <summary>
+	/// Tiers count down toward the top, so the next tier is one less; unranked goes to the lowest tier.
+	/// </summary>
+	public RankingTierInfo MyNextTierInfo(RankingType type)
+	{
+		CRankingInfo info = MyInfo(type);
+		if (info == null || info.Tier == UnrankedTier)
+		{
+			return GetRankingTierInfo(AmateurMinTier);
+		}
+		return GetRankingTierInfo(info.Tier - 1);
+	}
+
+	/// <summary>
+	/// Place on the whole ladder, 0 at the bottom of tier 20 and 1 at the top of tier 1: each tier
+	/// takes an equal share, filled by the score's place in the tier's range.
+	/// </summary>
+	public float CalcTotalRankProgress(RankingTierInfo tierInfo, long score)
+	{
+		float inTier = 1f;
+		if (tierInfo.conditionValueMax > tierInfo.conditionValueMin)
+		{
+			inTier = UnityEngine.Mathf.Clamp01((float)(score - tierInfo.conditionValueMin) / (tierInfo.conditionValueMax - tierInfo.conditionValueMin));
+		}
+		return (AmateurMinTier - tierInfo.tier + inTier) / AmateurMinTier;
+	}
+
+	/// <summary>
+	/// The rank reward rows of a type, best rank first; the play reward row (minimum 0) is left out.
+	/// </summary>
+	public RankingRewardInfo[] TopRewardInfos(RankingType type)
+	{
+		List<RankingRewardInfo> infos = new List<RankingRewardInfo>();
+		List<RankingRewardInfo> rankReward = GetRankReward(type);
+		if (rankReward != null)
+		{
+			infos.AddRange(rankReward.FindAll(info => info.conditionValueMin > 0));
+		}
+		infos.Sort(CompareSingleRewardCondition);
+		return infos.ToArray();
 	}
 
 	/// <summary>

@@ -274,6 +274,13 @@ public class StageInfoManager
 		return minEntryFee;
 	}
 
+	// 싱글 스테이지 입장료 : 표에 회차별 구분이 없으므로 스테이지 입장료(칩)
+	public EntryFeeInfo GetSingleStageEntryFee(int stageId, int playCount)
+	{
+		StageInfo info = GetStageInfo(stageId);
+		return new EntryFeeInfo(CommonDefine.CostType.Chip, info == null ? 0 : info.entryChip);
+	}
+
 	public long GetSingleStageMaxTotalScore()
 	{
 		// Sums the maximum scores of WeeklyChallenge stages. Example: two 10-frame stages give

@@ -119,5 +119,16 @@ namespace BKNetworkFrameworkCS
 
     public class CUserMatchingInfo
     {
+        public string strUID = string.Empty;
+        public int i32PID;
+        public string strNickName = string.Empty;
+        public string strFacebookUID = string.Empty;
+        public string strCountryCode = string.Empty;
+        public int i32StageID;
+        public int i32RemainSec;
+        public int i32ServerID;
+        public bool bChangeServer;
+        public string strServerIP = string.Empty;
+        public int i32Port;
     }
 }

@@ -208,8 +208,22 @@ namespace BKNetworkFrameworkCS
         public static void Write(Message msg, CPCWeeklyChallengeStatistics_CS v) { IsNull(msg, v); }
         public static void Read(Message msg, out CPCWeeklyChallengeStatistics_CS v) { v = New<CPCWeeklyChallengeStatistics_CS>(msg); }
 
-        public static void Write(Message msg, CUserMatchingInfo v) { IsNull(msg, v); }
-        public static void Read(Message msg, out CUserMatchingInfo v) { v = New<CUserMatchingInfo>(msg); }
+        public static void Write(Message msg, CUserMatchingInfo v)
+        {
+            if (IsNull(msg, v)) return;
+            Marshaler.Write(msg, v.strUID); Marshaler.Write(msg, v.i32PID); Marshaler.Write(msg, v.strNickName);
+            Marshaler.Write(msg, v.strFacebookUID); Marshaler.Write(msg, v.strCountryCode); Marshaler.Write(msg, v.i32StageID);
+            Marshaler.Write(msg, v.i32RemainSec); Marshaler.Write(msg, v.i32ServerID); Marshaler.Write(msg, v.bChangeServer);
+            Marshaler.Write(msg, v.strServerIP); Marshaler.Write(msg, v.i32Port);
+        }
+        public static void Read(Message msg, out CUserMatchingInfo v)
+        {
+            if ((v = New<CUserMatchingInfo>(msg)) == null) return;
+            Marshaler.Read(msg, out v.strUID); Marshaler.Read(msg, out v.i32PID); Marshaler.Read(msg, out v.strNickName);
+            Marshaler.Read(msg, out v.strFacebookUID); Marshaler.Read(msg, out v.strCountryCode); Marshaler.Read(msg, out v.i32StageID);
+            Marshaler.Read(msg, out v.i32RemainSec); Marshaler.Read(msg, out v.i32ServerID); Marshaler.Read(msg, out v.bChangeServer);
+            Marshaler.Read(msg, out v.strServerIP); Marshaler.Read(msg, out v.i32Port);
+        }
 
         public static void Write(Message msg, CBowlingVector v)
         {
@@ -298,8 +312,18 @@ namespace BKNetworkFrameworkCS
             Marshaler.Read(msg, out v.i32DealerCardNo);
         }
 
-        public static void Write(Message msg, CNetHiLowGamblerPlayInfo v) { IsNull(msg, v); }
-        public static void Read(Message msg, out CNetHiLowGamblerPlayInfo v) { v = New<CNetHiLowGamblerPlayInfo>(msg); }
+        public static void Write(Message msg, CNetHiLowGamblerPlayInfo v)
+        {
+            if (IsNull(msg, v)) return;
+            Marshaler.Write(msg, v.btCurSectionID); Marshaler.Write(msg, v.btCurPlayStepNo);
+            Marshaler.Write(msg, v.i32GamblerCardNo); Marshaler.Write(msg, v.bGamblerWin);
+        }
+        public static void Read(Message msg, out CNetHiLowGamblerPlayInfo v)
+        {
+            if ((v = New<CNetHiLowGamblerPlayInfo>(msg)) == null) return;
+            Marshaler.Read(msg, out v.btCurSectionID); Marshaler.Read(msg, out v.btCurPlayStepNo);
+            Marshaler.Read(msg, out v.i32GamblerCardNo); Marshaler.Read(msg, out v.bGamblerWin);
+        }
 
         public static void Write(Message msg, COmniataJackpotKing v) { IsNull(msg, v); }
         public static void Read(Message msg, out COmniataJackpotKing v) { v = New<COmniataJackpotKing>(msg); }
@@ -414,14 +438,44 @@ namespace BKNetworkFrameworkCS
             Marshaler.Read(msg, out v.i32WinnerActorID); Read(msg, out v.listMatchEntries);
         }
 
-        public static void Write(Message msg, CFriendInfo v) { IsNull(msg, v); }
-        public static void Read(Message msg, out CFriendInfo v) { v = New<CFriendInfo>(msg); }
+        public static void Write(Message msg, CFriendInfo v)
+        {
+            if (IsNull(msg, v)) return;
+            Marshaler.Write(msg, v.strUID); Marshaler.Write(msg, v.strNickName); Marshaler.Write(msg, v.strFacebookUID);
+            Marshaler.Write(msg, v.strCountryCode); Marshaler.Write(msg, v.i32PID); Marshaler.Write(msg, v.btFriendType);
+            Marshaler.Write(msg, v.bIsAccept); Marshaler.Write(msg, v.bIsBlocked); Marshaler.Write(msg, v.bIsOnline);
+            Marshaler.Write(msg, v.bIsOnLineOnOff); Marshaler.Write(msg, v.dtLastLoginTime);
+        }
+        public static void Read(Message msg, out CFriendInfo v)
+        {
+            if ((v = New<CFriendInfo>(msg)) == null) return;
+            Marshaler.Read(msg, out v.strUID); Marshaler.Read(msg, out v.strNickName); Marshaler.Read(msg, out v.strFacebookUID);
+            Marshaler.Read(msg, out v.strCountryCode); Marshaler.Read(msg, out v.i32PID); Marshaler.Read(msg, out v.btFriendType);
+            Marshaler.Read(msg, out v.bIsAccept); Marshaler.Read(msg, out v.bIsBlocked); Marshaler.Read(msg, out v.bIsOnline);
+            Marshaler.Read(msg, out v.bIsOnLineOnOff); Marshaler.Read(msg, out v.dtLastLoginTime);
+        }
 
-        public static void Write(Message msg, CFriendInfo_BattleData v) { IsNull(msg, v); }
-        public static void Read(Message msg, out CFriendInfo_BattleData v) { v = New<CFriendInfo_BattleData>(msg); }
+        public static void Write(Message msg, CFriendInfo_BattleData v)
+        {
+            if (IsNull(msg, v)) return;
+            Marshaler.Write(msg, v.i32WinCnt); Marshaler.Write(msg, v.i32LoseCnt); Marshaler.Write(msg, v.i32DrawCnt);
+        }
+        public static void Read(Message msg, out CFriendInfo_BattleData v)
+        {
+            if ((v = New<CFriendInfo_BattleData>(msg)) == null) return;
+            Marshaler.Read(msg, out v.i32WinCnt); Marshaler.Read(msg, out v.i32LoseCnt); Marshaler.Read(msg, out v.i32DrawCnt);
+        }
 
-        public static void Write(Message msg, CSendOnLineFriendInfo v) { IsNull(msg, v); }
-        public static void Read(Message msg, out CSendOnLineFriendInfo v) { v = New<CSendOnLineFriendInfo>(msg); }
+        public static void Write(Message msg, CSendOnLineFriendInfo v)
+        {
+            if (IsNull(msg, v)) return;
+            Marshaler.Write(msg, v.strUID); Marshaler.Write(msg, v.i32StageID);
+        }
+        public static void Read(Message msg, out CSendOnLineFriendInfo v)
+        {
+            if ((v = New<CSendOnLineFriendInfo>(msg)) == null) return;
+            Marshaler.Read(msg, out v.strUID); Marshaler.Read(msg, out v.i32StageID);
+        }
 
         public static void Write(Message msg, CSearchPlayerInfo v)
         {

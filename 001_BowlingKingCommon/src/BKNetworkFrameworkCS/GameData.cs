@@ -66,6 +66,10 @@ namespace BKNetworkFrameworkCS
 
     public class CNetHiLowGamblerPlayInfo
     {
+        public byte btCurSectionID;
+        public byte btCurPlayStepNo;
+        public int i32GamblerCardNo;
+        public bool bGamblerWin;
     }
 
     public class COmniataJackpotKing

@@ -9,14 +9,30 @@ namespace BKNetworkFrameworkCS
 
     public class CFriendInfo
     {
+        public string strUID = string.Empty;
+        public string strNickName = string.Empty;
+        public string strFacebookUID = string.Empty;
+        public string strCountryCode = string.Empty;
+        public int i32PID;
+        public byte btFriendType;
+        public bool bIsAccept;
+        public bool bIsBlocked;
+        public bool bIsOnline;
+        public bool bIsOnLineOnOff;
+        public DateTime dtLastLoginTime;
     }
 
     public class CFriendInfo_BattleData
     {
+        public int i32WinCnt;
+        public int i32LoseCnt;
+        public int i32DrawCnt;
     }
 
     public class CSendOnLineFriendInfo
     {
+        public string strUID = string.Empty;
+        public int i32StageID;
     }
 
     public class CSearchPlayerInfo

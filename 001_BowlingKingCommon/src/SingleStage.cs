@@ -1,0 +1,61 @@
+using UnityEngine;
+using BKNetworkFrameworkCS;
+
+/// <summary>
+/// One stage of the weekly challenge map. SetInfo binds the challenge, SetState marks it reached
+/// (cleared, or the current stage the player stands on), and friends at the stage hang under
+/// GetProfileTransform.
+/// </summary>
+public class SingleStage : MonoBehaviourObject
+{
+	public GameObject			m_OnStage;			// 도달한 스테이지
+	public GameObject			m_OffStage;			// 아직 도달하지 않은 스테이지
+	public Transform			m_ProfilePos;		// 친구 프로필을 띄울 포지션
+	public UILabel				m_labelStage;
+	public PanelSingleStarSlot	m_StarSlot;
+
+	private PanelSingleMap		m_panelSingleMap;
+
+	/// <summary>
+	/// Shows the stage as not reached; SetState follows for reached stages.
+	/// </summary>
+	public void SetInfo(CNetWeeklyChallenge info, PanelSingleMap panelSingleMap)
+	{
+		m_panelSingleMap = panelSingleMap;
+
+		m_labelStage.text = info.i32ChallengeID.ToString();
+		m_OnStage.SetActive(false);
+		m_OffStage.SetActive(true);
+		m_StarSlot.SetScore(0);
+	}
+
+	/// <summary>
+	/// A stage not yet cleared is the current one: the player's profile and the position effect
+	/// move onto it.
+	/// </summary>
+	public void SetState(CNetWeeklyChallengeState state)
+	{
+		m_OnStage.SetActive(true);
+		m_OffStage.SetActive(false);
+		m_StarSlot.SetScore(state.i32BestScore);
+
+		if (state.bIsClear == false)
+		{
+			m_panelSingleMap.SetPosMyProfile(GetProfileTransform().position);
+			m_panelSingleMap.SetCurPosEffect(_position);
+		}
+	}
+
+	/// <summary>
+	/// Every stage is cleared: the player's profile stays on this last stage.
+	/// </summary>
+	public void SetAllClearLastStage()
+	{
+		m_panelSingleMap.SetPosMyProfile(GetProfileTransform().position);
+	}
+
+	public Transform GetProfileTransform()
+	{
+		return (m_ProfilePos != null) ? m_ProfilePos : _transform;
+	}
+}
