@@ -26,7 +26,7 @@ namespace UnityEngine
 		public void RemoveClip(string clipName) { m_states.Remove(clipName); }
 		public bool IsPlaying(string name) { return false; }
 		public bool Play() { return true; }
-		public bool Play(string animation) { this[animation].time = 0f; return true; }
+		public bool Play(string animation) { if (string.IsNullOrEmpty(animation)) return false; this[animation].time = 0f; return true; }
 		public void Stop() { }
 		public void Rewind() { foreach (AnimationState s in m_states.Values) s.time = 0f; }
 		public void Stop(string name) { }

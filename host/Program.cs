@@ -1,0 +1,233 @@
+// The start: plays the engine's part for the game's scripts. It builds what the scene "Bowling" holds, starts the stand-in servers on 127.0.0.1 and
+// points the game at them, and runs the engine stand-in's frames until quit. Typed lines stand in for touch: "tap NAME", "look", "quit".
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using StandInServers;
+using UnityEngine;
+
+public static class Host
+{
+	public static Accounts accounts;
+	public static WebApiServer web;
+	public static GameServer game;
+	/// <summary>The account this device played before: the stand-in servers know it and the device keeps its UID.</summary>
+	public static Account player;
+
+	/// <summary>
+	/// Starts the web API and game server stand-ins on 127.0.0.1 with one registered account, gives the game that account's
+	/// UID as a device that played before keeps it (a returning player: the title goes on to the main menu, where a new one
+	/// would be sent to the beginner match) and points BKApi at the web server.
+	/// </summary>
+	public static void StartServers(Action<string> log)
+	{
+		accounts = new Accounts();
+		player = accounts.Register();
+		player.nickName = "Bowler";
+		player.level = 12;
+		player.exp = 340;
+		player.chip = 125000;
+		player.cash = 40;
+		player.diamond = 7;
+		player.ticket = 3;
+
+		game = new GameServer(accounts);
+		game.log = log;
+		game.Start();
+		web = new WebApiServer(accounts, () => game.Port);
+		web.log = log;
+		web.Start();
+
+		AccountManager.Instance.SetUID(player.uid);
+		BKApi.Instance.SetBaseUrl(web.BaseUrl);
+	}
+
+	public static void StopServers()
+	{
+		web.Stop();
+		game.Stop();
+	}
+
+	/// <summary>Creates the objects of the scene "Bowling" with the inspector fields the start path reads; Awake runs once each is wired.</summary>
+	public static void BuildScene()
+	{
+		GameObject prefabRoot = Inactive("PrefabManager");
+		PrefabManager prefabManager = prefabRoot.AddComponent<PrefabManager>();
+		prefabManager.m_tfAnchorCenter = Child<Transform>(prefabRoot, "AnchorCenter");
+		prefabManager.m_tfAnchorTop = Child<Transform>(prefabRoot, "AnchorTop");
+		prefabManager.m_tfAnchorBottom = Child<Transform>(prefabRoot, "AnchorBottom");
+		prefabManager.m_tfGame = Child<Transform>(prefabRoot, "Game");
+		prefabManager.UI2DCamera = Child<Camera>(prefabRoot, "UI2DCamera");
+		prefabRoot.SetActive(true);
+
+		GameObject[] managers =
+		{
+			Holding<AchievementUI>(), Holding<DownloadAssetManager>(), Holding<MissionManager>(), Holding<ChallengeUI>(),
+			Holding<AdManager>(), Holding<TournamentManager>(),
+		};
+
+		// One object per phase, as PhaseManager finds each with FindObjectOfType and shows only the current one.
+		Type[] phaseTypes = typeof(PhaseBase).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(PhaseBase)) && !t.IsAbstract).ToArray();
+		GameObject[] phases = phaseTypes.Select(t => { GameObject go = Inactive(t.Name); go.AddComponent(t); return go; }).ToArray();
+
+		PhaseTitle title = phases.Select(go => go.GetComponent<PhaseTitle>()).First(p => p != null);
+		// The scene's panels start hidden; the game shows them.
+		GameObject titlePanel = Inactive("PanelTitle");
+		titlePanel.transform.SetParent(prefabManager.m_tfAnchorCenter, false);
+		PanelTitle panelTitle = Wired(titlePanel.AddComponent<PanelTitle>());
+		panelTitle.loopAnimation = "TitleLoop";
+		title.panelTitle = panelTitle;
+
+		PhaseMainmenu mainmenu = phases.Select(go => go.GetComponent<PhaseMainmenu>()).First(p => p != null);
+		// The main menu panel from its prefab, with the two objects its code reaches through their parents nested as in the scene:
+		// the newsfeed count in its badge, the mini-game badge object under its PanelMinigameBadge.
+		PanelMainMenu panelMainMenu = prefabManager.panelMainMenu;
+		panelMainMenu.gameObject.SetActive(false);
+		panelMainMenu.labelNewsfeedCountBadge.transform.SetParent(Child<Transform>(panelMainMenu.gameObject, "NewsfeedBadge"), false);
+		panelMainMenu.goMinigameBadge.transform.SetParent(Wired(Child<PanelMinigameBadge>(panelMainMenu.gameObject, "MinigameBadge")).transform, false);
+		mainmenu.panelMainMenu = panelMainMenu;
+
+		// The other phases' own scene objects: the game and score UIs, the loading cover, buttons.
+		foreach (GameObject go in phases)
+			Wired(go.GetComponent<PhaseBase>());
+
+		foreach (GameObject go in managers.Concat(phases))
+			go.SetActive(true);
+		PhaseManager phaseManager = Inactive("PhaseManager").AddComponent<PhaseManager>();
+		phaseManager.phaseInfo = new PhaseManager.PhaseInfo[0];	// no music or back panel per phase
+		phaseManager.gameObject.SetActive(true);
+	}
+
+	static GameObject Inactive(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		return go;
+	}
+
+	static GameObject Holding<T>() where T : Component
+	{
+		GameObject go = Inactive(typeof(T).Name);
+		go.AddComponent<T>();
+		return go;
+	}
+
+	static T Child<T>(GameObject parent, string name) where T : Component
+	{
+		return (T)Child(parent, name, typeof(T));
+	}
+
+	static Component Child(GameObject parent, string name, Type type)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.SetParent(parent.transform, false);
+		return go.GetComponent(type) ?? go.AddComponent(type);
+	}
+
+	/// <summary>
+	/// Sets each empty inspector reference of the component (a GameObject or a component) to a blank child object; a game UI
+	/// is the sources' GameUI. Panel references are left to the explicit wiring (PhaseMainmenu.panelMainMenuPrev stays empty).
+	/// </summary>
+	static T Wired<T>(T component) where T : Component
+	{
+		foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			Type type = field.FieldType == typeof(GameUIBase) ? typeof(GameUI) : field.FieldType;
+			if (field.GetValue(component) != null || typeof(UIPopupPanel).IsAssignableFrom(type))
+				continue;
+			if (type == typeof(GameObject))
+				field.SetValue(component, Child<Transform>(component.gameObject, field.Name).gameObject);
+			else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+				field.SetValue(component, Child(component.gameObject, field.Name, type));
+		}
+		return component;
+	}
+
+	/// <summary>Runs one typed line: "tap NAME" clicks the active object of that name, "look" describes the screen, "quit" ends. Returns what to print.</summary>
+	public static string Command(string line)
+	{
+		string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0)
+			return string.Empty;
+		switch (words[0])
+		{
+			case "tap":
+				GameObject target = words.Length < 2 ? null : ActiveObjects().FirstOrDefault(go => go.name == words[1]);
+				if (target == null)
+					return "no active object named " + (words.Length < 2 ? "(none)" : words[1]);
+				target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				return "tapped " + target.name;
+
+			case "look":
+				return Look();
+
+			case "quit":
+				Application.Quit();
+				return "quit";
+
+			default:
+				return "commands: tap NAME, look, quit";
+		}
+	}
+
+	static GameObject[] ActiveObjects()
+	{
+		return Resources.FindObjectsOfTypeAll(typeof(GameObject)).Cast<GameObject>().Where(go => go != null && go.activeInHierarchy).ToArray();
+	}
+
+	/// <summary>The current phase, then each shown panel with the texts of its shown labels.</summary>
+	public static string Look()
+	{
+		StringBuilder text = new StringBuilder();
+		text.AppendLine("phase: " + PhaseManager.Instance.CurrentPhase);
+		foreach (GameObject go in ActiveObjects())
+		{
+			if (go.GetComponent<UIPopupPanel>() == null)
+				continue;
+			text.Append("  panel " + go.name + ":");
+			foreach (UILabel label in go.GetComponentsInChildren<UILabel>())
+				if (!string.IsNullOrEmpty(label.text))
+					text.Append(" [" + label.name + "] " + label.text.Replace("\n", " "));
+			text.AppendLine();
+		}
+		return text.ToString().TrimEnd();
+	}
+
+	public static int Main(string[] args)
+	{
+		StartServers(Console.WriteLine);
+		BuildScene();
+		// Loading "Bowling" again (a restart) rebuilds it; the back key's "Quit" scene ends the program.
+		EngineLoop.sceneLoaded = name => { if (name == "Bowling") BuildScene(); else if (name == "Quit") Application.Quit(); };
+
+		ConcurrentQueue<string> lines = new ConcurrentQueue<string>();
+		Thread reader = new Thread(() =>
+		{
+			string line;
+			while ((line = Console.In.ReadLine()) != null)
+				lines.Enqueue(line);
+			lines.Enqueue("quit");
+		});
+		reader.IsBackground = true;
+		reader.Start();
+
+		const float frame = 1f / 30f;
+		Stopwatch clock = Stopwatch.StartNew();
+		for (long n = 1; !EngineLoop.quitRequested; n++)
+		{
+			EngineLoop.Step(frame);
+			string command;
+			while (!EngineLoop.quitRequested && lines.TryDequeue(out command))
+				Console.WriteLine(Command(command));
+			int wait = (int)(n * frame * 1000f - clock.ElapsedMilliseconds);
+			if (wait > 0)
+				Thread.Sleep(wait);
+		}
+		StopServers();
+		return 0;
+	}
+}

@@ -1,0 +1,52 @@
+// Stand-in for the game's account store behind its web API and game servers: accounts kept in memory, shared by both stand-ins.
+using System.Collections.Generic;
+
+namespace StandInServers
+{
+	public class Account
+	{
+		public string uid;
+		public int pid;
+		public int token;
+		public string nickName = string.Empty;
+		public int level = 1;
+		public int exp;
+		public long chip;
+		public long cash;
+		public int diamond;
+		public int stamina;
+		public int ticket;
+	}
+
+	public class Accounts
+	{
+		readonly Dictionary<string, Account> m_byUid = new Dictionary<string, Account>();
+		int m_lastPid = 100000;
+
+		/// <summary>A new account with the values a fresh player starts with.</summary>
+		public Account Register()
+		{
+			lock (m_byUid)
+			{
+				Account account = new Account();
+				account.pid = ++m_lastPid;
+				account.uid = "U" + account.pid;
+				account.token = account.pid * 7 % 10007;
+				account.nickName = "Player" + account.pid;
+				account.chip = 1000;
+				account.stamina = 5;
+				m_byUid[account.uid] = account;
+				return account;
+			}
+		}
+
+		public Account Find(string uid)
+		{
+			lock (m_byUid)
+			{
+				Account account;
+				return uid != null && m_byUid.TryGetValue(uid, out account) ? account : null;
+			}
+		}
+	}
+}

@@ -1,0 +1,181 @@
+// Stand-in for the game server: on 127.0.0.1 over the ProudNet replacement's NetServer, plays UnBrokenSocket's session protocol and answers, through the project's own server-side RMI classes, the login and the main menu's requests.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using BKNetworkFrameworkCS;
+using Nettention.Proud;
+using UnBrokenSocket;
+
+namespace StandInServers
+{
+	public class GameServer : IDisposable
+	{
+		class Session
+		{
+			public string guid;
+			public HostID hostID;
+			public int recvCount;	// RMIs received in this session: the index acknowledged to the client
+		}
+
+		readonly Accounts m_accounts;
+		readonly NetServer m_server = new NetServer();
+		readonly BowlingKingC2GS.Stub m_stub = new BowlingKingC2GS.Stub();
+		readonly BowlingKingGS2C.Proxy m_proxy = new BowlingKingGS2C.Proxy();
+		readonly Dictionary<string, Session> m_sessions = new Dictionary<string, Session>();
+		readonly Dictionary<HostID, Session> m_byHost = new Dictionary<HostID, Session>();
+		Thread m_thread;
+		volatile bool m_running;
+
+		public int Port { get; private set; }
+
+		/// <summary>What every request logs to; the host points it at stdout.</summary>
+		public Action<string> log = delegate { };
+
+		public GameServer(Accounts accounts)
+		{
+			m_accounts = accounts;
+			m_server.AttachStub(new CountingStub(this));
+			m_server.AttachStub(m_stub);
+			m_server.AttachProxy(m_proxy);
+			m_server.ReceivedUserMessageHandler = OnSessionData;
+			m_server.ClientLeaveHandler = clientID => m_byHost.Remove(clientID);
+
+			m_stub.enableStubProfiling = true;
+			Dictionary<int, string> names = new Dictionary<int, string>();
+			foreach (System.Reflection.FieldInfo field in typeof(BowlingKingC2GS.Common).GetFields())
+				if (field.FieldType == typeof(RmiID))
+					names[(int)(RmiID)field.GetValue(null)] = field.Name;
+			m_stub.BeforeRmiInvocation = summary => log("game-server-stand-in " + names[(int)summary.rmiID] + " from host " + (int)summary.hostID);
+
+			m_stub.RequestLogin = (remote, rmiContext, uid, token) => Login(remote, uid, token);
+			m_stub.RequestLoginVer2 = (remote, rmiContext, uid, token, isReturn) => Login(remote, uid, token);
+			m_stub.StageUserCntReq = (remote, rmiContext) => m_proxy.StageUserCntAck(remote, RmiContext.SecureReliableSend, new Dictionary<int, int>());
+			m_stub.RequestOnlineFriendStageInfo = (remote, rmiContext) => m_proxy.NotifyOnlineFriends(remote, RmiContext.SecureReliableSend, new Dictionary<string, int>());
+			m_stub.RequestBowlingRushGameInfoReq = (remote, rmiContext) => m_proxy.RequestBowlingRushGameInfoAck(remote, RmiContext.SecureReliableSend, true, DateTime.Now.AddHours(1), 3, 0);
+		}
+
+		/// <summary>Listens on 127.0.0.1 (port 0 takes a free one) and serves on a thread of its own until Stop.</summary>
+		public void Start(int port = 0)
+		{
+			Port = m_server.Start(port);
+			m_running = true;
+			m_thread = new Thread(() =>
+			{
+				while (m_running)
+				{
+					m_server.FrameMove();
+					Thread.Sleep(2);
+				}
+			});
+			m_thread.IsBackground = true;
+			m_thread.Start();
+		}
+
+		public void Stop()
+		{
+			m_running = false;
+			if (m_thread != null)
+				m_thread.Join();
+			m_server.Stop();
+		}
+
+		public void Dispose()
+		{
+			Stop();
+		}
+
+		bool Login(HostID remote, string uid, int token)
+		{
+			Account account = m_accounts.Find(uid);
+			bool ok = account != null && account.token == token;
+
+			CActorInfo info = new CActorInfo();
+			if (ok)
+			{
+				info.m_i32PID = account.pid;
+				info.m_i32ActorID = account.pid;
+				info.m_strUID = account.uid;
+				info.m_strNickName = account.nickName;
+				info.m_i32Level = account.level;
+				info.m_i32Exp = account.exp;
+				info.m_i64Chip = account.chip;
+				info.m_i64Cash = account.cash;
+				info.m_i32Diamond = account.diamond;
+				info.m_i32Stamina = account.stamina;
+				info.m_i32Ticket = account.ticket;
+			}
+			return m_proxy.RequestLoginAck(remote, RmiContext.SecureReliableSend, ok, info, new List<CAchievementInProgress>(), DateTime.Now, false, new CActorInfo_Extra());
+		}
+
+		// ---- the session protocol (UnBrokenSocket.SessionData over user messages) ----
+
+		void OnSessionData(HostID sender, RmiContext rmiContext, ByteArray payload)
+		{
+			SessionData data = SessionData.ByteArrayToSessionData(payload);
+			Session session;
+			switch (data.type)
+			{
+				case SessionDataType.FirstConnection:
+					session = new Session();
+					session.guid = Guid.NewGuid().ToString();
+					m_sessions[session.guid] = session;
+					Join(sender, session);
+					break;
+
+				case SessionDataType.ReConnection:
+					if (m_sessions.TryGetValue(data.guid, out session))
+						Join(sender, session);
+					else
+						Send(sender, SessionDataType.Reject, null);
+					break;
+
+				case SessionDataType.Closed:
+					if (m_byHost.TryGetValue(sender, out session))
+						m_sessions.Remove(session.guid);
+					break;
+			}
+		}
+
+		void Join(HostID sender, Session session)
+		{
+			session.hostID = sender;
+			m_byHost[sender] = session;
+			Send(sender, SessionDataType.Success, session);
+		}
+
+		void Send(HostID to, SessionDataType type, Session session)
+		{
+			SessionData data = new SessionData();
+			data.type = type;
+			data.hostID = to;
+			if (session != null)
+			{
+				data.guid = session.guid;
+				data.recvedLastPacketIndex = session.recvCount;
+			}
+			m_server.SendUserMessage(to, RmiContext.SecureReliableSend, SessionData.SessionDataToByteArray(data));
+		}
+
+		/// <summary>Counts each RMI of a session and acknowledges it at once; leaves the RMI to the game's stub.</summary>
+		class CountingStub : RmiStub
+		{
+			readonly GameServer m_owner;
+
+			public CountingStub(GameServer owner)
+			{
+				m_owner = owner;
+			}
+
+			public override bool ProcessReceivedMessage(ReceivedMessage pa, object hostTag)
+			{
+				Session session;
+				if (m_owner.m_byHost.TryGetValue(pa.RemoteHostID, out session))
+				{
+					session.recvCount++;
+					m_owner.Send(session.hostID, SessionDataType.RecvedLastPacketIndex, session);
+				}
+				return false;
+			}
+		}
+	}
+}
