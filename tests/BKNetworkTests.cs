@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using BKNetworkFrameworkCS;
+using GALNEVEX;
 using Nettention.Proud;
 using UnityEngine;
 using Xunit;
@@ -37,6 +38,7 @@ public class BKNetworkTests : IDisposable
 			{
 				logins.Add(strUserName + "/" + nToken + "/" + bIsReTurn);
 				CActorInfo_Extra extra = new CActorInfo_Extra();
+				extra.m_listCompleteAchievement.AddRange(new[] { 1, 2, 99 });
 				extra.m_cPeriodicRewardInfo.btRewardSeq = 2;
 				proxy.RequestLoginAck(remote, RmiContext.SecureReliableSend, true, account, new List<CAchievementInProgress>(), serverTime, true, extra);
 				return true;
@@ -122,6 +124,32 @@ public class BKNetworkTests : IDisposable
 		Assert.Equal(42, AccountManager.Instance.ActorID);
 		Assert.Equal("kr", AccountManager.Instance.CountryCode);
 		Assert.InRange((net.ServerTime - server.serverTime).TotalSeconds, -5, 5);
+		Assert.Equal(3, AchievementManager.Instance.ClearCount);
+		Assert.True(AchievementManager.Instance.IsClear("99"));
+		Assert.Equal(2, AccountRewardManager.Instance.GetPeriodicRewardCount(CommonDefine.PeriodicRewardType.ePeriodicRewardType_Progressive));
+	}
+
+	[Fact]
+	public void FallingPinsPathReachesTheServer()
+	{
+		GameServer server = NewServer(7, 12345);
+		Login(server);
+		List<string> paths = new List<string>();
+		server.stub.NewSendPinPath = (remote, rmiContext, nPID, i16TimeLine, listPinPath) =>
+		{
+			paths.Add(nPID + "@" + i16TimeLine + ": " + string.Join(" ", listPinPath.Select(v => v.fPosX + "," + v.fPosY + "," + v.fPosZ)));
+			return true;
+		};
+		Transform pin1 = new GameObject("Pin1").transform;
+		pin1.position = new Vector3(1.25f, 0.5f, 18.5f);
+		Transform pin2 = new GameObject("Pin2").transform;
+		pin2.position = new Vector3(-0.25f, 0f, 19.75f);
+
+		// As the pins send their path while they fall: the time and each position in hundredths.
+		net.NewSendPinPath(0.5f, new List<Transform> { pin1, pin2 });
+		Pump(() => paths.Count == 1);
+
+		Assert.Equal(AccountManager.Instance.PID + "@50: 125,50,1850 -25,0,1975", paths[0]);
 	}
 
 	[Fact]

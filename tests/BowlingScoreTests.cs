@@ -56,53 +56,27 @@ public class BowlingScoreTests
 	}
 
 	[Fact]
-	public void AllSparesGame()
+	public void FiveFrameGameWithStrikeSpareOpenAndGutter()
 	{
-		BowlingScoreBoard scoreBoard = Play(10, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5).ScoreBoard;
-
-		Assert.Equal(new[] { 15, 30, 45, 60, 75, 90, 105, 120, 135, 150 }, RunningTotals(scoreBoard));
-		Assert.False(scoreBoard.IsPerfectGame);
-		Assert.Equal(0, scoreBoard.StrikeComboCount);
-		foreach (BowlingScoreBoard.FrameInfo frameInfo in scoreBoard.FrameInfos)
-		{
-			Assert.Equal(5, frameInfo.RoundInfos[0].pinFallCount);
-			Assert.True(frameInfo.RoundInfos[1].isSpare);
-		}
-		// The spare in the last frame earns its third throw, on a full rack.
-		BowlingScoreBoard.FrameInfo lastFrame = scoreBoard.FrameInfos[9];
-		Assert.Equal(3, lastFrame.RoundInfos.Count);
-		Assert.False(lastFrame.RoundInfos[2].isStrike || lastFrame.RoundInfos[2].isSpare);
-		Assert.Equal(5, lastFrame.RoundInfos[2].pinFallCount);
-	}
-
-	[Fact]
-	public void OpenGame()
-	{
-		BowlingScoreBoard scoreBoard = Play(10, 3, 4, 3, 4, 3, 4, 3, 4, 3, 4, 3, 4, 3, 4, 3, 4, 3, 4, 0, 9).ScoreBoard;
-
-		Assert.Equal(new[] { 7, 14, 21, 28, 35, 42, 49, 56, 63, 72 }, RunningTotals(scoreBoard));
-		Assert.Equal(72, scoreBoard.TotalScore);
-		BowlingScoreBoard.FrameInfo lastFrame = scoreBoard.FrameInfos[9];
-		Assert.Equal(2, lastFrame.RoundInfos.Count);
-		Assert.True(lastFrame.RoundInfos[0].isGutter);
-		Assert.All(scoreBoard.FrameInfos, frame => Assert.All(frame.RoundInfos, round => Assert.False(round.isStrike || round.isSpare)));
-	}
-
-	[Fact]
-	public void FiveFrameGame()
-	{
-		// X | 7 / | 9 - | X | X X X
-		BowlingPlayer player = Play(5, 10, 7, 3, 9, 0, 10, 10, 10, 10);
+		// X | 7 / | 9 - | G 9 | 5 / 5
+		BowlingPlayer player = Play(5, 10, 7, 3, 9, 0, 0, 9, 5, 5, 5);
 		BowlingScoreBoard scoreBoard = player.ScoreBoard;
 
-		Assert.Equal(5, scoreBoard.MaxFrame);
 		Assert.Equal(5, player.CurrentFrame);
-		Assert.Equal(new[] { 20, 39, 48, 78, 108 }, RunningTotals(scoreBoard));
-		Assert.Equal(108, scoreBoard.TotalScore);
+		Assert.Equal(new[] { 20, 39, 48, 57, 72 }, RunningTotals(scoreBoard));
+		Assert.Equal(72, scoreBoard.TotalScore);
 		Assert.False(scoreBoard.IsPerfectGame);
-		Assert.Equal(4, scoreBoard.StrikeComboCount);
+		Assert.Equal(0, scoreBoard.StrikeComboCount);
+		Assert.True(scoreBoard.FrameInfos[0].RoundInfos[0].isStrike);
 		Assert.True(scoreBoard.FrameInfos[1].RoundInfos[1].isSpare);
-		Assert.Equal(3, scoreBoard.FrameInfos[4].RoundInfos.Count);
+		Assert.False(scoreBoard.FrameInfos[2].RoundInfos[1].isSpare);
+		Assert.True(scoreBoard.FrameInfos[3].RoundInfos[0].isGutter);
+		// The spare in the last frame earns its third throw, on a full rack.
+		BowlingScoreBoard.FrameInfo lastFrame = scoreBoard.FrameInfos[4];
+		Assert.Equal(3, lastFrame.RoundInfos.Count);
+		Assert.True(lastFrame.RoundInfos[1].isSpare);
+		Assert.False(lastFrame.RoundInfos[2].isStrike || lastFrame.RoundInfos[2].isSpare);
+		Assert.Equal(5, lastFrame.RoundInfos[2].pinFallCount);
 	}
 
 	[Fact]

@@ -84,42 +84,19 @@ public class ScreenTests
 			Host.BuildScene();
 			Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
 
-			// The ready phases register the player with the equipped ball, pin and lane. The tables
-			// shipped here list no equipment, so the default catalogue the game falls back on is used.
-			if (EquipmentInfoManager.Instance.GetBallInfo(ShardConfigInfo.Instance.DefalutBallID) == null)
-				EquipmentInfoManager.Instance.LoadOffLine();
-			if (EquipmentManager.Instance.CurrentBallInfo == null)
-			{
-				EquipmentManager.Instance.AddBall(ShardConfigInfo.Instance.DefalutBallID);
-				EquipmentManager.Instance.ChangeBall(ShardConfigInfo.Instance.DefalutBallID);
-			}
-			if (EquipmentManager.Instance.CurrentPinInfo == null)
-			{
-				EquipmentManager.Instance.AddPin(ShardConfigInfo.Instance.DefalutPinID);
-				EquipmentManager.Instance.SetActiveCollectEquipment(ShardConfigInfo.Instance.DefalutPinID, true);
-				EquipmentManager.Instance.ChangePin(ShardConfigInfo.Instance.DefalutPinID);
-			}
-			if (EquipmentManager.Instance.CurrentLaneInfo == null)
-			{
-				EquipmentManager.Instance.AddLane(ShardConfigInfo.Instance.DefalutLaneID);
-				EquipmentManager.Instance.SetActiveCollectEquipment(ShardConfigInfo.Instance.DefalutLaneID, true);
-				EquipmentManager.Instance.ChangeLane(ShardConfigInfo.Instance.DefalutLaneID);
-			}
-
-			// The high-low entry fees and rewards, as a patched table in the cache (the shipped one is
-			// empty); the title loaded the tables already, so this one is loaded again.
-			File.WriteAllText(Path.Combine(Application.temporaryCachePath, "New_RefHiLow.xts"),
-				"<Table><Node><SectionID>1</SectionID><StepID>1</StepID><EntryFee>100</EntryFee><RewardChip>200</RewardChip></Node>"
-				+ "<Node><SectionID>2</SectionID><StepID>1</StepID><EntryFee>200</EntryFee><RewardChip>400</RewardChip></Node>"
-				+ "<Node><SectionID>3</SectionID><StepID>1</StepID><EntryFee>300</EntryFee><RewardChip>600</RewardChip></Node></Table>");
-			HighLowManager.Instance.Load();
+			// The ready phases register the player with the equipped ball, pin and lane. The game's tables list the default ones,
+			// but nothing on the login path equips an online account, so they are equipped here as AccountManager.LoadOffline does.
+			ShardConfigInfo config = ShardConfigInfo.Instance;
+			EquipmentManager.Instance.AddBall(config.DefalutBallID);
+			EquipmentManager.Instance.AddPin(config.DefalutPinID);
+			EquipmentManager.Instance.AddLane(config.DefalutLaneID);
+			EquipmentManager.Instance.SetActiveCollectEquipment(config.DefalutPinID, true);
+			EquipmentManager.Instance.SetActiveCollectEquipment(config.DefalutLaneID, true);
+			EquipmentManager.Instance.ChangeBall(config.DefalutBallID);
+			EquipmentManager.Instance.ChangePin(config.DefalutPinID);
+			EquipmentManager.Instance.ChangeLane(config.DefalutLaneID);
 
 			PhaseQuickfire quickfire = Find<PhaseQuickfire>();
-			// The quick-fire game's score UI, an inspector field of the scene's phase.
-			if (quickfire.gameUI == null)
-				quickfire.gameUI = new GameObject("GameUI").AddComponent<GameUI>();
-			if (quickfire.gameUIScore == null)
-				quickfire.gameUIScore = new GameObject("GameUIScore").AddComponent<GameUIScoreBase>();
 
 			// TournamentResult is left out: its score panel builds its frames from templates that the
 			// blank prefab placeholders give no PanelScoreFrame.
@@ -136,14 +113,12 @@ public class ScreenTests
 			PhaseBase last = Find<PhaseMainmenu>();
 			foreach ((CommonDefine.Phase phase, PhaseBase phaseBase) in phases)
 			{
-				// The quick-fire game is played in its own game mode on the stage picked for it. The
-				// tables shipped here list no stage, so the game's built-in offline stage is used.
+				// The quick-fire game is played in its own game mode on the stage picked in its stage list, as
+				// PanelRank and PanelQuickFireStageSelect set them.
 				if (phase == CommonDefine.Phase.Quickfire)
 				{
-					if (StageInfoManager.Instance.GetStageInfos().Length == 0)
-						StageInfoManager.Instance.LoadOffLine();
-					StageManager.Instance.SetStageIndex(StageInfoManager.Instance.GetStageInfos()[0].id, CommonDefine.StageObjectKeys.My, EquipmentManager.Instance.CurrentLaneId);
 					GameManager.Instance.ChangeGameMode(CommonDefine.GameMode.Quickfire);
+					StageManager.Instance.SetStageIndex(StageInfoManager.Instance.GetStageInfos(CommonDefine.StageType.Quickfire)[0].id, CommonDefine.StageObjectKeys.My, EquipmentManager.Instance.CurrentLaneId);
 				}
 
 				CommonDefine.Phase lastPhase = PhaseManager.Instance.CurrentPhase;

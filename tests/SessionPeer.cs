@@ -7,7 +7,7 @@ using UnBrokenSocket;
 /// <summary>
 /// Answers FirstConnection with a new session and ReConnection of a known session with Success,
 /// carrying the count of RMIs received so far; an unknown or closed session gets Reject. Every
-/// RMI from a client is counted (and kept) before the stubs attached after it see it. Attach the
+/// RMI from a client is counted before the stubs attached after it see it. Attach the
 /// game's server-side stubs and proxies to <see cref="server"/>; call FrameMove every frame.
 /// </summary>
 public class SessionPeer : IDisposable
@@ -19,7 +19,6 @@ public class SessionPeer : IDisposable
 		/// <summary>RMIs received in this session: the index the peer acknowledges.</summary>
 		public int recvCount;
 		public bool closed;
-		public List<ByteArray> received = new List<ByteArray>();
 	}
 
 	public readonly NetServer server = new NetServer();
@@ -116,7 +115,6 @@ public class SessionPeer : IDisposable
 			if (session != null)
 			{
 				session.recvCount++;
-				session.received.Add(pa.ReadOnlyMessage.Data);
 				if (m_peer.ackEvery > 0 && session.recvCount % m_peer.ackEvery == 0)
 					m_peer.Ack(session);
 			}

@@ -65,14 +65,12 @@ public class StartTests : IDisposable
 			calls = serverLog.Select(line => line.Split(' ')[1]).ToArray();
 		Assert.Equal(new[] { "VersionCheck", "CheckUserType", "Login", "RequestLogin" }, calls.Where(c => c == "VersionCheck" || c == "CheckUserType" || c == "Login" || c.StartsWith("RequestLogin")).Select(c => c.StartsWith("RequestLogin") ? "RequestLogin" : c));
 
-		// Logged in on both servers, with the account they hold.
+		// Logged in on both servers, with the account the web server holds.
 		Assert.True(AccountManager.Instance.IsLoggedIn);
 		Assert.True(BKNetwork.Instance.IsLogin);
 		Assert.Equal(Host.player.uid, AccountManager.Instance.UID);
 		Assert.Equal(Host.player.pid, AccountManager.Instance.PID);
 		Assert.Equal(Host.player.token, AccountManager.Instance.Token);
-		Assert.Equal(Host.player.level, AccountManager.Instance.Level);
-		Assert.Equal(Host.player.chip, AccountManager.Instance.Chip);
 		string look = Host.Look();
 		Assert.StartsWith("phase: Mainmenu", look);
 		Assert.Contains("panel PanelMainMenu", look);

@@ -8,52 +8,27 @@ using UnBrokenSocket;
 using Xunit;
 
 /// <summary>
-/// UnBrokenSocket.Client over the ProudNet replacement against a SessionPeer on 127.0.0.1. The
-/// owner's part is done as BKNetwork does it: OnReConnectionProc calls ReConnection(param), and
-/// every RMI goes through a proxy that asks NotifySendByProxy first (as BowlingKingC2GSProxy).
+/// UnBrokenSocket.Client over the ProudNet replacement against a SessionPeer on 127.0.0.1, joined as BKNetwork joins it:
+/// the game's BowlingKingC2GSProxy and BowlingKingGS2CStub attached, OnReConnectionProc calling ReConnection(param). Each
+/// peer reads what arrives with the server-side BowlingKingC2GS.Stub; the RMI sent is NotifyLeaveLane, carrying a number.
 /// </summary>
 public class UnBrokenSocketTests : IDisposable
 {
-	const RmiID TestRmiID = (RmiID)3001;
-
-	// Stands where BowlingKingC2GSProxy stands: one generated-style RMI carrying an int.
-	class TestProxy : RmiProxy
-	{
-		Client client;
-
-		public TestProxy(Client _client)
-		{
-			client = _client;
-		}
-
-		public bool Send(int value)
-		{
-			Message msg = new Message();
-			msg.Write(TestRmiID);
-			Nettention.Proud.Marshaler.Write(msg, value);
-			return RmiSend(new HostID[] { HostID.HostID_Server }, RmiContext.SecureReliableSend, msg, "", TestRmiID);
-		}
-
-		public override bool RmiSend(HostID[] remotes, RmiContext rmiContext, Message msg, string rmiName, RmiID rmiID)
-		{
-			if (!client.NotifySendByProxy(remotes, rmiName, rmiID, rmiContext, msg))
-				return false;
-			return base.RmiSend(remotes, rmiContext, msg, rmiName, rmiID);
-		}
-	}
-
 	List<SessionPeer> peers = new List<SessionPeer>();
 	Client client = new Client();
-	TestProxy proxy;
+	BowlingKingC2GSProxy proxy;
 	ConnectionParam param = new ConnectionParam();
 	int joins, unhappyBegins, unhappyEnds, changeEnds;
 	List<ErrorInfo> leaves = new List<ErrorInfo>();
 	List<string> log = new List<string>();
+	// The numbers each session's server stub read, in order of arrival.
+	List<KeyValuePair<SessionPeer.Session, int>> received = new List<KeyValuePair<SessionPeer.Session, int>>();
 
 	public UnBrokenSocketTests()
 	{
-		proxy = new TestProxy(client);
+		proxy = new BowlingKingC2GSProxy(client);
 		param.attachProxy = proxy;
+		param.attachStub = new BowlingKingGS2CStub(client);
 		client.OnReConnectionProc += p => client.ReConnection(p);
 		client.OnJoinServerComplete += info => joins++;
 		client.OnLeaveServer += info => leaves.Add(info);
@@ -74,6 +49,9 @@ public class UnBrokenSocketTests : IDisposable
 	SessionPeer NewPeer()
 	{
 		SessionPeer peer = new SessionPeer();
+		BowlingKingC2GS.Stub stub = new BowlingKingC2GS.Stub();
+		stub.NotifyLeaveLane = (remote, rmiContext, nPID) => { received.Add(new KeyValuePair<SessionPeer.Session, int>(peer.SessionOf(remote), nPID)); return true; };
+		peer.server.AttachStub(stub);
 		peers.Add(peer);
 		return peer;
 	}
@@ -101,18 +79,14 @@ public class UnBrokenSocketTests : IDisposable
 		return peer.sessions.Values.Single();
 	}
 
-	static int[] Values(SessionPeer.Session session)
+	bool Send(int value)
 	{
-		return session.received.Select(data =>
-		{
-			Message msg = new Message(data);
-			RmiID rmiID;
-			int value;
-			msg.Read(out rmiID);
-			Nettention.Proud.Marshaler.Read(msg, out value);
-			Assert.Equal(TestRmiID, rmiID);
-			return value;
-		}).ToArray();
+		return proxy.NotifyLeaveLane(HostID.HostID_Server, RmiContext.SecureReliableSend, value);
+	}
+
+	int[] Values(SessionPeer.Session session)
+	{
+		return received.Where(r => r.Key == session).Select(r => r.Value).ToArray();
 	}
 
 	[Fact]
@@ -135,9 +109,9 @@ public class UnBrokenSocketTests : IDisposable
 		param.accRecvPacketOverCount = 2;
 		SessionPeer.Session session = Connect(peer);
 
-		Assert.True(proxy.Send(1));
-		Assert.True(proxy.Send(2));
-		Assert.False(proxy.Send(3));
+		Assert.True(Send(1));
+		Assert.True(Send(2));
+		Assert.False(Send(3));
 
 		Pump(() => session.recvCount == 2);
 		Assert.Equal(new[] { 1, 2 }, Values(session));
@@ -153,7 +127,7 @@ public class UnBrokenSocketTests : IDisposable
 
 		for (int i = 1; i <= 5; i++)
 		{
-			Assert.True(proxy.Send(i));
+			Assert.True(Send(i));
 			Pump(() => log.Any(line => line.Contains("LastIndex " + i + " ")));
 		}
 
@@ -168,21 +142,21 @@ public class UnBrokenSocketTests : IDisposable
 		SessionPeer peer = NewPeer();
 		peer.ackEvery = 0;
 		SessionPeer.Session session = Connect(peer);
-		Assert.True(proxy.Send(1));
-		Assert.True(proxy.Send(2));
+		Assert.True(Send(1));
+		Assert.True(Send(2));
 		Pump(() => session.recvCount == 2);
 
 		peer.server.CloseConnection(session.hostID);
 		Pump(() => unhappyBegins == 1);
 		// Sent while the link is down: queued, not sent.
-		Assert.False(proxy.Send(3));
+		Assert.False(Send(3));
 		Pump(() => unhappyEnds == 1);
 		Pump(() => session.recvCount == 3);
 
 		// A second drop must not send anything again.
 		peer.server.CloseConnection(session.hostID);
 		Pump(() => unhappyEnds == 2);
-		Assert.True(proxy.Send(4));
+		Assert.True(Send(4));
 		Pump(() => session.recvCount >= 4);
 
 		Assert.Equal(new[] { 1, 2, 3, 4 }, Values(session));
@@ -203,7 +177,7 @@ public class UnBrokenSocketTests : IDisposable
 
 		Assert.Equal(ErrorType.ErrorType_Ok, leaves[0].errorType);
 		Assert.False(client.IsConnectWating());
-		Assert.False(proxy.Send(1));
+		Assert.False(Send(1));
 		Assert.Empty(peer.sessions);
 	}
 
@@ -213,11 +187,11 @@ public class UnBrokenSocketTests : IDisposable
 		SessionPeer oldPeer = NewPeer();
 		SessionPeer newPeer = NewPeer();
 		SessionPeer.Session oldSession = Connect(oldPeer);
-		Assert.True(proxy.Send(1));
+		Assert.True(Send(1));
 
 		Assert.True(client.ChangeServer("127.0.0.1", (ushort)newPeer.port));
 		Pump(() => changeEnds == 1);
-		Assert.True(proxy.Send(2));
+		Assert.True(Send(2));
 		Pump(() => newPeer.sessions.Count == 1 && newPeer.sessions.Values.Single().recvCount == 1);
 
 		Pump(() => oldSession.closed);
@@ -239,7 +213,7 @@ public class UnBrokenSocketTests : IDisposable
 		Pump(() => session.closed);
 
 		Assert.Single(leaves);
-		Assert.False(proxy.Send(1));
-		Assert.Empty(session.received);
+		Assert.False(Send(1));
+		Assert.Empty(received);
 	}
 }

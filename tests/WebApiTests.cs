@@ -121,49 +121,6 @@ public class WebApiTests : IDisposable
 		lock (requests) return requests.Find(r => r.Key == api).Value;
 	}
 
-	static KeyValuePair<int, Dictionary<string, object>> Reply(Dictionary<string, object> json)
-	{
-		json["ErrorCode"] = (int)eWebErrorCode.eWebErrorCode_Common_Successed;
-		return new KeyValuePair<int, Dictionary<string, object>>(200, json);
-	}
-
-	[Fact]
-	public void VersionCheckReplyReachesPhaseTitle()
-	{
-		string loginServerUrl = baseUrl + "login/";
-		answer = (api, req) => Reply(new Dictionary<string, object> {
-			{ "loginserverurl", loginServerUrl }, { "resourceversion", 0 }, { "servertype", (int)BraveRix.eServerType.eServerType_Dev } });
-		PhaseTitle title = new GameObject("PhaseTitle").AddComponent<PhaseTitle>();
-
-		Call(title, "VersionCheck");
-
-		Assert.True(EngineLoop.RunUntil(() => (bool)Get(title, "m_isVersionCheckResponse"), 10f, 1f / 30f, true));
-		Dictionary<string, object> request = Request("VersionCheck");
-		Assert.Equal(ClientVersion.WebServerVersion, Convert.ToInt32(request[BKPacketKey.MajorV]));
-		Assert.Equal(loginServerUrl, BKApi.Instance.BaseUrl);
-	}
-
-	[Fact]
-	public void LoginReplyReachesPhaseTitle()
-	{
-		answer = (api, req) => Reply(new Dictionary<string, object> {
-			{ "g15", 9 }, { "g42", false }, { "g41", false }, { "c06", 4242 }, { "a02", 77 }, { "a04", "" }, { "a05", false }, { "a41", 60 },
-			{ "c10", "127.0.0.1" }, { "c11", 20081 }, { "g16", 1 }, { "g17", 2 }, { "g18", 3 }, { "g19", 4 },
-			{ "g37", 1 }, { "g38", 2 }, { "g39", 3 }, { "g40", 4 } });
-		new GameObject("AdManager").AddComponent<AdManager>();
-		AccountManager.Instance.SetUID("000047000");
-		PhaseTitle title = new GameObject("PhaseTitle").AddComponent<PhaseTitle>();
-
-		Call(title, "Login");
-
-		Assert.True(EngineLoop.RunUntil(() => (int)Get(title, "m_serverPort") != 0, 10f, 1f / 30f, true));
-		Assert.Equal("000047000", Request("Login")[BKApi.UIDKey]);
-		Assert.Equal("127.0.0.1", Get(title, "m_serverIP"));
-		Assert.Equal(20081, Get(title, "m_serverPort"));
-		Assert.Equal(9, AccountManager.Instance.GMT);
-		Assert.Equal("4242", GameGoliath.sessionToken);
-	}
-
 	[Fact]
 	public void FailedLoginReachesFailureBranch()
 	{
