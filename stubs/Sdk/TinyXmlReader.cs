@@ -1,7 +1,8 @@
 // Replacement for the TinyXmlReader script over System.Xml: a pull reader that steps from tag to tag.
 // Read() moves to the next opening or closing tag and returns false at the end of the text; Read(endTag) also
 // returns false on the closing tag endTag. After an opening tag, content holds the text that follows it up to the
-// next tag (empty after a closing tag); <X/> reads as <X></X>.
+// next tag; a closing tag right after its opening tag keeps that text (the loaders that read a tag's content
+// without checking isOpeningTag read it there too); <X/> reads as <X></X>.
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -24,6 +25,7 @@ public class TinyXmlReader
 
 	public bool Read()
 	{
+		string leaf = isOpeningTag ? content : string.Empty;
 		content = string.Empty;
 		if( m_closeEmpty )
 		{
@@ -34,8 +36,10 @@ public class TinyXmlReader
 		if( !m_onTag && !NextTag() )
 			return false;
 		m_onTag = false;
-		tagName = m_reader.Name;
 		isOpeningTag = m_reader.NodeType == XmlNodeType.Element;
+		if( !isOpeningTag && m_reader.Name == tagName )
+			content = leaf;
+		tagName = m_reader.Name;
 		if( isOpeningTag && m_reader.IsEmptyElement )
 			m_closeEmpty = true;
 		else if( isOpeningTag )
