@@ -686,6 +686,9 @@ public partial class BKNetwork : MonoBehaviour
             return true;
         }
 
+        // 받은 횟수를 세어 IsRewardPossible 의 최대 횟수를 지킨다.
+        AccountRewardManager.Instance.Reward((CommonDefine.RewardType)btRewardType);
+
         // OnNotifyPayPeriodicReward 와 같이 소모 아이템과 공만 여기서 더한다. 재화는 NotifyChange 로 온다.
         CommonDefine.RewardCostType rewardCostType = (CommonDefine.RewardCostType)btRewardCostType;
         if (rewardCostType == CommonDefine.RewardCostType.ConsumeItem)

@@ -5,5 +5,4 @@ using UnityEngine;
 /// </summary>
 public class PanelTurnMarkQuickFire : MonoBehaviourObject
 {
-	public UILabel m_labelFrame;					// 플레이어의 턴 라벨
 }

@@ -32,6 +32,9 @@ public class PhasePrivacyPolicy : PhaseBase
 
 	protected override void OnLeave(CommonDefine.Phase phase)
 	{
+		// 버튼(뒤로 포함)으로 답하면 메인 메뉴로 간다: 이 버전에 답한 것으로 남긴다
+		if (phase == CommonDefine.Phase.Mainmenu)
+			GDPRManager.Instance.GDPRState = true;
 		panelPrivacyPolicy.OutNow();
 	}
 }

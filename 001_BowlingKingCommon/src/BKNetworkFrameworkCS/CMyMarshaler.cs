@@ -286,12 +286,6 @@ namespace BKNetworkFrameworkCS
             Marshaler.Read(msg, out v.RepurchaseBonusType); Marshaler.Read(msg, out v.i64BonusAmount);
         }
 
-        public static void Write(Message msg, CCashShopEventInfo v)
-        {
-            if (IsNull(msg, v)) return;
-            Marshaler.Write(msg, v.i32ProductID); Marshaler.Write(msg, v.dtStartTime);
-            Marshaler.Write(msg, v.dtEndTime);
-        }
         public static void Read(Message msg, out CCashShopEventInfo v)
         {
             if ((v = New<CCashShopEventInfo>(msg)) == null) return;
@@ -325,10 +319,8 @@ namespace BKNetworkFrameworkCS
             Marshaler.Read(msg, out v.i32GamblerCardNo); Marshaler.Read(msg, out v.bGamblerWin);
         }
 
-        public static void Write(Message msg, COmniataJackpotKing v) { IsNull(msg, v); }
         public static void Read(Message msg, out COmniataJackpotKing v) { v = New<COmniataJackpotKing>(msg); }
 
-        public static void Write(Message msg, COmniataTournament v) { IsNull(msg, v); }
         public static void Read(Message msg, out COmniataTournament v) { v = New<COmniataTournament>(msg); }
 
         public static void Write(Message msg, CRankingInfo v)
@@ -615,10 +607,8 @@ namespace BKNetworkFrameworkCS
             Marshaler.Read(msg, out v.i64TotalPrize); Read(msg, out v.listTopRankers);
         }
 
-        public static void Write(Message msg, CJackpotKingTopRankInfo v) { IsNull(msg, v); }
         public static void Read(Message msg, out CJackpotKingTopRankInfo v) { v = New<CJackpotKingTopRankInfo>(msg); }
 
-        public static void Write(Message msg, CJackpotKingSeasonHistory v) { IsNull(msg, v); }
         public static void Read(Message msg, out CJackpotKingSeasonHistory v) { v = New<CJackpotKingSeasonHistory>(msg); }
 
         // Lists of data objects
@@ -626,7 +616,6 @@ namespace BKNetworkFrameworkCS
         public static void Read(Message msg, out List<CAchievementInProgress> v) { ReadList(msg, out v, Read); }
         public static void Write(Message msg, List<CBowlingVector> v) { WriteList(msg, v, Write); }
         public static void Read(Message msg, out List<CBowlingVector> v) { ReadList(msg, out v, Read); }
-        public static void Write(Message msg, List<CCashShopEventInfo> v) { WriteList(msg, v, Write); }
         public static void Read(Message msg, out List<CCashShopEventInfo> v) { ReadList(msg, out v, Read); }
         public static void Write(Message msg, List<CFriendInfo> v) { WriteList(msg, v, Write); }
         public static void Read(Message msg, out List<CFriendInfo> v) { ReadList(msg, out v, Read); }
