@@ -84,18 +84,6 @@ public class ScreenTests
 			Host.BuildScene();
 			Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
 
-			// The ready phases register the player with the equipped ball, pin and lane. The game's tables list the default ones,
-			// but nothing on the login path equips an online account, so they are equipped here as AccountManager.LoadOffline does.
-			ShardConfigInfo config = ShardConfigInfo.Instance;
-			EquipmentManager.Instance.AddBall(config.DefalutBallID);
-			EquipmentManager.Instance.AddPin(config.DefalutPinID);
-			EquipmentManager.Instance.AddLane(config.DefalutLaneID);
-			EquipmentManager.Instance.SetActiveCollectEquipment(config.DefalutPinID, true);
-			EquipmentManager.Instance.SetActiveCollectEquipment(config.DefalutLaneID, true);
-			EquipmentManager.Instance.ChangeBall(config.DefalutBallID);
-			EquipmentManager.Instance.ChangePin(config.DefalutPinID);
-			EquipmentManager.Instance.ChangeLane(config.DefalutLaneID);
-
 			PhaseQuickfire quickfire = Find<PhaseQuickfire>();
 
 			// TournamentResult is left out: its score panel builds its frames from templates that the

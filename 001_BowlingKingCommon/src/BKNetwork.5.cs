@@ -431,6 +431,16 @@ public partial class BKNetwork : MonoBehaviour
         AchievementManager.Instance.LoadProgressAchievementList(listID, listProgress);
 
         RewardCenterManager.Instance.LoadInfo(ActorInfo_Extra.m_cPeriodicRewardInfo);
+
+        // 가진 장비를 넣고 장착한 것을 고른다 (AccountManager.LoadOffline 처럼). 가진 핀과 레인은 컬렉션에서 활성.
+        EquipmentManager equipment = EquipmentManager.Instance;
+        ActorInfo_Extra.m_listBallID.ForEach(id => equipment.AddBall(id));
+        ActorInfo_Extra.m_listPinID.ForEach(id => { equipment.AddPin(id); equipment.SetActiveCollectEquipment(id, true); });
+        ActorInfo_Extra.m_listLaneID.ForEach(id => { equipment.AddLane(id); equipment.SetActiveCollectEquipment(id, true); });
+        equipment.ChangeBall(ActorInfo_Extra.m_cEquipBall.m_i32BallID);
+        equipment.ChangePin(ActorInfo_Extra.m_cEquipPin.m_i32ID);
+        equipment.ChangeLane(ActorInfo_Extra.m_cEquipLane.m_i32ID);
+
         JackpotKingUI._bIsViewADForJackpotKing = bIsViewADForJackpotKing;
 
         ChangeNetState(NetState.Login);

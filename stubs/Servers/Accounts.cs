@@ -16,6 +16,13 @@ namespace StandInServers
 		public int diamond;
 		public int stamina;
 		public int ticket;
+		// Owned and equipped ball, pins and lanes: the defaults of the game's New_RefShardConfig table.
+		public List<int> balls = new List<int> { 1001 };
+		public List<int> pins = new List<int> { 2001 };
+		public List<int> lanes = new List<int> { 3001 };
+		public int ball = 1001;
+		public int pin = 2001;
+		public int lane = 3001;
 	}
 
 	public class Accounts

@@ -1,5 +1,6 @@
-// Stand-in for the game server: on 127.0.0.1 over the ProudNet replacement's NetServer, plays UnBrokenSocket's session protocol and answers, through the project's own server-side RMI classes, the login and the main menu's requests.
+// Stand-in for the game server: on 127.0.0.1 over the ProudNet replacement's NetServer, plays UnBrokenSocket's session protocol and answers, through the project's own server-side RMI classes, the login, the main menu's requests and a lane join (the player waits).
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading;
 using BKNetworkFrameworkCS;
@@ -15,6 +16,7 @@ namespace StandInServers
 			public string guid;
 			public HostID hostID;
 			public int recvCount;	// RMIs received in this session: the index acknowledged to the client
+			public Account account;	// set by a successful login
 		}
 
 		readonly Accounts m_accounts;
@@ -27,6 +29,9 @@ namespace StandInServers
 		volatile bool m_running;
 
 		public int Port { get; private set; }
+
+		/// <summary>Players waiting in a lane for an opponent: PID to the stage of their JoinLaneReq. None is ever paired: that is the real server's matching and game relay.</summary>
+		public readonly ConcurrentDictionary<int, int> waiting = new ConcurrentDictionary<int, int>();
 
 		/// <summary>What every request logs to; the host points it at stdout.</summary>
 		public Action<string> log = delegate { };
@@ -49,6 +54,8 @@ namespace StandInServers
 
 			m_stub.RequestLogin = (remote, rmiContext, uid, token) => Login(remote, uid, token);
 			m_stub.RequestLoginVer2 = (remote, rmiContext, uid, token, isReturn) => Login(remote, uid, token);
+			m_stub.JoinLaneReq = (remote, rmiContext, btGameType, nStageID, bIsNewJoin, bIsPrePay, i32ChallengeID) => JoinLane(remote, nStageID);
+			m_stub.NotifyCancelJoinLane = (remote, rmiContext, nPID) => { waiting.TryRemove(nPID, out int stageID); return true; };
 			m_stub.StageUserCntReq = (remote, rmiContext) => m_proxy.StageUserCntAck(remote, RmiContext.SecureReliableSend, new Dictionary<int, int>());
 			m_stub.RequestOnlineFriendStageInfo = (remote, rmiContext) => m_proxy.NotifyOnlineFriends(remote, RmiContext.SecureReliableSend, new Dictionary<string, int>());
 			m_stub.RequestBowlingRushGameInfoReq = (remote, rmiContext) => m_proxy.RequestBowlingRushGameInfoAck(remote, RmiContext.SecureReliableSend, true, DateTime.Now.AddHours(1), 3, 0);
@@ -90,8 +97,10 @@ namespace StandInServers
 			bool ok = account != null && account.token == token;
 
 			CActorInfo info = new CActorInfo();
+			CActorInfo_Extra extra = new CActorInfo_Extra();
 			if (ok)
 			{
+				m_byHost[remote].account = account;
 				info.m_i32PID = account.pid;
 				info.m_i32ActorID = account.pid;
 				info.m_strUID = account.uid;
@@ -103,8 +112,23 @@ namespace StandInServers
 				info.m_i32Diamond = account.diamond;
 				info.m_i32Stamina = account.stamina;
 				info.m_i32Ticket = account.ticket;
+				extra.m_listBallID.AddRange(account.balls);
+				extra.m_listPinID.AddRange(account.pins);
+				extra.m_listLaneID.AddRange(account.lanes);
+				extra.m_cEquipBall.m_i32BallID = account.ball;
+				extra.m_cEquipPin.m_i32ID = account.pin;
+				extra.m_cEquipLane.m_i32ID = account.lane;
 			}
-			return m_proxy.RequestLoginAck(remote, RmiContext.SecureReliableSend, ok, info, new List<CAchievementInProgress>(), DateTime.Now, false, new CActorInfo_Extra());
+			return m_proxy.RequestLoginAck(remote, RmiContext.SecureReliableSend, ok, info, new List<CAchievementInProgress>(), DateTime.Now, false, extra);
+		}
+
+		/// <summary>A logged-in player waits in the lane of the stage; no opponent comes.</summary>
+		bool JoinLane(HostID remote, int stageID)
+		{
+			Account account = m_byHost[remote].account;
+			if (account != null)
+				waiting[account.pid] = stageID;
+			return m_proxy.JoinLaneAck(remote, RmiContext.SecureReliableSend, account != null, 0);
 		}
 
 		// ---- the session protocol (UnBrokenSocket.SessionData over user messages) ----

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's Resources: a TextAsset from a file under <app>/Resources, and for a prefab path listed in Resources/placeholders.tsv
-// a blank placeholder GameObject carrying the named component(s), its UnityEngine.Object fields filled by blank placeholders of their types.
+// a blank placeholder GameObject carrying the named component(s), its UnityEngine.Object fields filled by blank placeholders of their types; a third column's
+// "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,7 +13,7 @@ namespace UnityEngine
 	public static class Resources
 	{
 		internal static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
-		static Dictionary<string, string> s_placeholders;
+		static Dictionary<string, string[]> s_placeholders;
 		const int MaxFillDepth = 4;
 
 		static string Root { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }
@@ -65,26 +66,33 @@ namespace UnityEngine
 		{
 			if (s_placeholders == null)
 			{
-				s_placeholders = new Dictionary<string, string>();
+				s_placeholders = new Dictionary<string, string[]>();
 				string tsv = Path.Combine(Root, "placeholders.tsv");
 				if (File.Exists(tsv))
 					foreach (string line in File.ReadAllLines(tsv))
 					{
 						string[] parts = line.Split('\t');
-						if (parts.Length >= 2 && !line.StartsWith("#")) s_placeholders[parts[0].Trim()] = parts[1].Trim();
+						if (parts.Length >= 2 && !line.StartsWith("#")) s_placeholders[parts[0].Trim()] = parts;
 					}
 			}
-			if (!s_placeholders.TryGetValue(path, out string typeNames)) return null;
+			if (!s_placeholders.TryGetValue(path, out string[] columns)) return null;
 			bool building = Engine.s_buildingAsset;
 			Engine.s_buildingAsset = true;
 			try
 			{
 				GameObject go = new GameObject(Path.GetFileName(path));
-				foreach (string typeName in typeNames.Split(','))
+				foreach (string typeName in columns[1].Split(','))
 				{
 					Type type = FindType(typeName.Trim());
 					if (type == null) { Debug.LogWarning("Resources.Load: no component type " + typeName + " for " + path); continue; }
 					Fill(go.GetComponent(type) ?? go.AddComponent(type), 0, new HashSet<Type> { type });
+				}
+				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',') : new string[0]).Select(p => p.Split('=')))
+				{
+					Type type = FindType(pair[1].Trim());
+					foreach (Component comp in go.m_components.ToArray())
+						if (comp.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(comp) is GameObject template)
+							Fill(template.GetComponent(type) ?? template.AddComponent(type), 1, new HashSet<Type> { type });
 				}
 				return go;
 			}

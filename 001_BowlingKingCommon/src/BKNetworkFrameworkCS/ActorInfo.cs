@@ -29,13 +29,20 @@ namespace BKNetworkFrameworkCS
 
     /// <summary>
     /// What login carries besides CActorInfo: the completed achievements
-    /// (AchievementManager.LoadCompleteAchievementList) and the periodic reward step
-    /// (RewardCenterManager.LoadInfo).
+    /// (AchievementManager.LoadCompleteAchievementList), the periodic reward step
+    /// (RewardCenterManager.LoadInfo), and the owned and equipped ball, pins and lanes
+    /// (EquipmentManager).
     /// </summary>
     public class CActorInfo_Extra
     {
         public List<int> m_listCompleteAchievement = new List<int>();
         public CActorInfo_PeriodicRewardInfo m_cPeriodicRewardInfo = new CActorInfo_PeriodicRewardInfo();
+        public List<int> m_listBallID = new List<int>();
+        public List<int> m_listPinID = new List<int>();
+        public List<int> m_listLaneID = new List<int>();
+        public CEquipBallInfo m_cEquipBall = new CEquipBallInfo();
+        public CEquipPinInfo m_cEquipPin = new CEquipPinInfo();
+        public CEquipLaneInfo m_cEquipLane = new CEquipLaneInfo();
     }
 
     public class CActorInfo_PeriodicRewardInfo

@@ -82,11 +82,15 @@ namespace BKNetworkFrameworkCS
         {
             if (IsNull(msg, v)) return;
             Marshaler.Write(msg, v.m_listCompleteAchievement); Write(msg, v.m_cPeriodicRewardInfo);
+            Marshaler.Write(msg, v.m_listBallID); Marshaler.Write(msg, v.m_listPinID); Marshaler.Write(msg, v.m_listLaneID);
+            Write(msg, v.m_cEquipBall); Write(msg, v.m_cEquipPin); Write(msg, v.m_cEquipLane);
         }
         public static void Read(Message msg, out CActorInfo_Extra v)
         {
             if ((v = New<CActorInfo_Extra>(msg)) == null) return;
             Marshaler.Read(msg, out v.m_listCompleteAchievement); Read(msg, out v.m_cPeriodicRewardInfo);
+            Marshaler.Read(msg, out v.m_listBallID); Marshaler.Read(msg, out v.m_listPinID); Marshaler.Read(msg, out v.m_listLaneID);
+            Read(msg, out v.m_cEquipBall); Read(msg, out v.m_cEquipPin); Read(msg, out v.m_cEquipLane);
         }
 
         public static void Write(Message msg, CActorInfo_PeriodicRewardInfo v)
