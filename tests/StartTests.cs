@@ -92,5 +92,54 @@ public class StartTests : IDisposable
 		Assert.Equal("tapped btnPlayOffline", Host.Command("tap btnPlayOffline"));
 		Assert.True(RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.OfflineGameReady, phases, titleStates));
 		Assert.Equal(CommonDefine.GameMode.OffLineGame, GameManager.Instance.CurrentGameMode);
+
+		// The offline stage's five frames, thrown by a swipe; the stand-in has no physics, so the test tips over the pins each throw
+		// knocks down before the game reads them: a strike, 3 and 1, two misses, 0 and 1, two misses.
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.OfflineGame, 5f));
+		foreach (int fallCount in new[] { 10, 3, 1, 0, 0, 0, 1, 0, 0 })
+			Throw(fallCount);
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.OfflineGameResult, 5f));
+
+		BowlingScoreBoard board = BowlingPlayerManager.Instance.CurrentPlayer.ScoreBoard;
+		Assert.Equal(5, board.MaxFrame);
+		Assert.Equal(new[] { 14, 4, 0, 1, 0 }, board.FrameInfos.Select(f => f.Score));
+		Assert.True(board.FrameInfos[0].RoundInfos.Single().isStrike);
+		Assert.Equal(19, board.TotalScore);
+		// The score bar as last shown, before the last throw: frames 1 to 5 and the totals of the frames complete by then.
+		PanelScoreFrame[] cells = PrefabManager.Instance.panelSingleScoreB.panelScorePlayerMy.gameObject.GetComponentsInChildren<PanelScoreFrame>(true).Where(c => c.gameObject.activeSelf).ToArray();
+		Assert.Equal(new[] { "1", "2", "3", "4", "5" }, cells.Select(c => c.labelFrameNumber.text));
+		Assert.Equal(new[] { "14", "18", "18", "19", "" }, cells.Select(c => c.labelScore.text));
+		// 19 is short of the offline challenge's 20: the failed popup, with the offline choices.
+		PanelPopupSingleFailed failed = PrefabManager.Instance.panelPopupSingleFailed;
+		Assert.True(failed.gameObject.activeInHierarchy);
+		Assert.Equal("19", failed.m_LBMyScore.text);
+		Assert.Equal("20", failed.m_LBClearScore.text);
+		Assert.True(failed.btnOffLineRetry.activeSelf && failed.btnConnect.activeSelf);
+		Assert.False(failed.btnRetry.activeSelf || failed.btnClose.activeSelf);
+
+		Assert.Equal("tapped btnOffLineRetry", Host.Command("tap btnOffLineRetry"));
+		Assert.Equal(CommonDefine.Phase.OfflineGameReady, PhaseManager.Instance.CurrentPhase);
+		Assert.False(failed.gameObject.activeSelf);
+		// and on to a new game on a new board.
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.OfflineGame, 5f));
+		Assert.Equal(1, BowlingPlayerManager.Instance.CurrentPlayer.ScoreBoard.FrameCount);
+		Assert.Equal(0, BowlingPlayerManager.Instance.CurrentPlayer.ScoreBoard.TotalScore);
+	}
+
+	// One throw by touch, as the ball controller reads it: a finger down, then dragged up the screen; once the ball rolls, the
+	// first fallCount standing pins are tipped over. Returns when the next round starts or the game ends.
+	static void Throw(int fallCount)
+	{
+		int round = BowlingGameSystem.Instance.TotalPlayRoundCount;
+		for (int y = 100; y <= 400; y += 60)
+		{
+			EngineLoop.SetTouches(new Touch { position = new Vector2(640, y) });
+			EngineLoop.Step(Frame);
+		}
+		EngineLoop.SetTouches();
+		Assert.True(PrefabManager.Instance.bowlingBall.IsRoll);
+		foreach (Transform pin in PrefabManager.Instance.bowlingPins.pins.Where(p => p.gameObject.activeSelf).Take(fallCount))
+			pin.localRotation = Quaternion.Euler(90f, 0f, 0f);
+		Assert.True(EngineLoop.RunUntil(() => BowlingGameSystem.Instance.TotalPlayRoundCount != round || PhaseManager.Instance.CurrentPhase != CommonDefine.Phase.OfflineGame, 10f));
 	}
 }

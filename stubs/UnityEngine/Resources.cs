@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's Resources: a TextAsset from a file under <app>/Resources, and for a prefab path listed in Resources/placeholders.tsv
 // a blank placeholder GameObject carrying the named component(s), its UnityEngine.Object fields filled by blank placeholders of their types; a third column's
-// "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component).
+// "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component) of any
+// component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -90,9 +91,10 @@ namespace UnityEngine
 				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',') : new string[0]).Select(p => p.Split('=')))
 				{
 					Type type = FindType(pair[1].Trim());
-					foreach (Component comp in go.m_components.ToArray())
-						if (comp.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(comp) is GameObject template)
-							Fill(template.GetComponent(type) ?? template.AddComponent(type), 1, new HashSet<Type> { type });
+					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c) as GameObject).Where(t => t != null).ToList();
+					if (templates.Count == 0) { templates.Add(new GameObject(pair[0].Trim())); templates[0].transform.SetParent(go.transform, false); }
+					foreach (GameObject template in templates)
+						Fill(template.GetComponent(type) ?? template.AddComponent(type), 1, new HashSet<Type> { type });
 				}
 				return go;
 			}
