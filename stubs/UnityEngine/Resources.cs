@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's Resources: a TextAsset from a file under <app>/Resources, and for a prefab path listed in Resources/placeholders.tsv
 // a blank placeholder GameObject carrying the named component(s), its UnityEngine.Object fields filled by blank placeholders of their types; a third column's
 // "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component) of any
-// component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name).
+// component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); a fourth column
+// "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -88,7 +89,7 @@ namespace UnityEngine
 					if (type == null) { Debug.LogWarning("Resources.Load: no component type " + typeName + " for " + path); continue; }
 					Fill(go.GetComponent(type) ?? go.AddComponent(type), 0, new HashSet<Type> { type });
 				}
-				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',') : new string[0]).Select(p => p.Split('=')))
+				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Select(p => p.Split('=')))
 				{
 					Type type = FindType(pair[1].Trim());
 					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c) as GameObject).Where(t => t != null).ToList();
@@ -96,6 +97,7 @@ namespace UnityEngine
 					foreach (GameObject template in templates)
 						Fill(template.GetComponent(type) ?? template.AddComponent(type), 1, new HashSet<Type> { type });
 				}
+				go.m_activeSelf = columns.Length < 4 || columns[3].Trim() != "inactive";
 				return go;
 			}
 			finally { Engine.s_buildingAsset = building; }
