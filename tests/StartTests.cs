@@ -74,6 +74,9 @@ public class StartTests : IDisposable
 		string look = Host.Look();
 		Assert.StartsWith("phase: Mainmenu", look);
 		Assert.Contains("panel PanelMainMenu", look);
+		// The top bar shows the account the game server sent.
+		Assert.Contains("[labelLevel] " + Host.player.level + " ", look);
+		Assert.Contains("[labelChip] " + Host.player.chip.ToString("N0") + " ", look);
 	}
 
 	[Fact]
