@@ -87,7 +87,7 @@ public class AchievementInfo
                         amount = (amount/100 *100) + 100;
                 }
                 else
-                    amount = Mathf.RoundToInt((amount * ShardConfigInfo.Instance.ABTest_Achievement_RewardPercent) + 0.5f);   //  반올림 값                    
+                    amount = Mathf.RoundToInt(amount * ShardConfigInfo.Instance.ABTest_Achievement_RewardPercent);   //  반올림 값                    
             } 
             return amount;
         }

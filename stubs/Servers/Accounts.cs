@@ -1,4 +1,5 @@
 // Stand-in for the game's account store behind its web API and game servers: accounts kept in memory, shared by both stand-ins.
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 
 namespace StandInServers
@@ -23,6 +24,10 @@ namespace StandInServers
 		public int ball = 1001;
 		public int pin = 2001;
 		public int lane = 3001;
+		/// <summary>Progress of achievements under way, by achievement ID, sent with the login.</summary>
+		public Dictionary<int, int> achievementProgress = new Dictionary<int, int>();
+		/// <summary>The options the game server was told (ChangeActorOption): option type to value.</summary>
+		public ConcurrentDictionary<byte, string> options = new ConcurrentDictionary<byte, string>();
 	}
 
 	public class Accounts

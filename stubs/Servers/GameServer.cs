@@ -1,4 +1,4 @@
-// Stand-in for the game server: on 127.0.0.1 over the ProudNet replacement's NetServer, plays UnBrokenSocket's session protocol and answers, through the project's own server-side RMI classes, the login, the main menu's requests and a lane join (the player waits).
+// Stand-in for the game server: on 127.0.0.1 over the ProudNet replacement's NetServer, plays UnBrokenSocket's session protocol and answers, through the project's own server-side RMI classes, the login (with the account's achievement progress), the main menu's requests, option changes (kept on the account) and a lane join (the player waits).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -58,6 +58,7 @@ namespace StandInServers
 			m_stub.NotifyCancelJoinLane = (remote, rmiContext, nPID) => { waiting.TryRemove(nPID, out int stageID); return true; };
 			m_stub.StageUserCntReq = (remote, rmiContext) => m_proxy.StageUserCntAck(remote, RmiContext.SecureReliableSend, new Dictionary<int, int>());
 			m_stub.RequestOnlineFriendStageInfo = (remote, rmiContext) => m_proxy.NotifyOnlineFriends(remote, RmiContext.SecureReliableSend, new Dictionary<string, int>());
+			m_stub.ChangeActorOption = (remote, rmiContext, btOptionType, strValue) => { if (m_byHost[remote].account != null) m_byHost[remote].account.options[btOptionType] = strValue; return true; };
 			m_stub.RequestBowlingRushGameInfoReq = (remote, rmiContext) => m_proxy.RequestBowlingRushGameInfoAck(remote, RmiContext.SecureReliableSend, true, DateTime.Now.AddHours(1), 3, 0);
 		}
 
@@ -98,6 +99,7 @@ namespace StandInServers
 
 			CActorInfo info = new CActorInfo();
 			CActorInfo_Extra extra = new CActorInfo_Extra();
+			List<CAchievementInProgress> progress = new List<CAchievementInProgress>();
 			if (ok)
 			{
 				m_byHost[remote].account = account;
@@ -118,8 +120,10 @@ namespace StandInServers
 				extra.m_cEquipBall.m_i32BallID = account.ball;
 				extra.m_cEquipPin.m_i32ID = account.pin;
 				extra.m_cEquipLane.m_i32ID = account.lane;
+				foreach (KeyValuePair<int, int> pair in account.achievementProgress)
+					progress.Add(new CAchievementInProgress { i32AchievementID = pair.Key, i32Progress = pair.Value });
 			}
-			return m_proxy.RequestLoginAck(remote, RmiContext.SecureReliableSend, ok, info, new List<CAchievementInProgress>(), DateTime.Now, false, extra);
+			return m_proxy.RequestLoginAck(remote, RmiContext.SecureReliableSend, ok, info, progress, DateTime.Now, false, extra);
 		}
 
 		/// <summary>A logged-in player waits in the lane of the stage; no opponent comes.</summary>

@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Two jobs of the main menu's option bar as the host runs them: the settings, whose toggles switch the sound and music off
+/// and tell the stand-in game server the push option, and the achievement list, filled from the tables and the login's progress.
+/// </summary>
+[Collection("Engine")]
+public class MenuJobsTests : IDisposable
+{
+	const float Frame = 1f / 30f;
+	readonly string oldDataFolder = EngineLoop.dataFolder;
+
+	public MenuJobsTests()
+	{
+		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "menu-jobs-tests-" + Guid.NewGuid().ToString("N"));
+		EngineLoop.Reset();
+		Host.StartServers(line => { });
+		Host.BuildScene();
+	}
+
+	public void Dispose()
+	{
+		Host.StopServers();
+		EngineLoop.Reset();
+		EngineLoop.dataFolder = oldDataFolder;
+	}
+
+	[Fact]
+	public void SettingsTogglesTurnSoundAndMusicOffAndSendFriendPushToTheServer()
+	{
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		Assert.Equal("tapped btnOption", Host.Command("tap btnOption"));
+		PanelSettingsGameOptions options = UnityEngine.Object.FindObjectOfType<PanelSettingsGameOptions>();
+		// A fresh device: every option on.
+		Assert.True(options.checkboxSound.value && options.checkboxOutgameBGM.value && options.checkboxFriendPush.value);
+
+		Assert.Equal("tapped checkboxSound", Host.Command("tap checkboxSound"));
+		Assert.Equal("tapped checkboxOutgameBGM", Host.Command("tap checkboxOutgameBGM"));
+		Assert.Equal("tapped checkboxFriendPush", Host.Command("tap checkboxFriendPush"));
+
+		// Kept with 1 for off; the options not touched stay on.
+		Assert.Equal(new[] { 1, 1, 1, 0, 0 }, new[] { "sound", "OutgameBGM", "friendpush", "IngameBGM", "Voice" }.Select(key => PlayerPrefs.GetInt(key)));
+		Assert.False(OptionManager.Instance.IsSoundOn || OptionManager.Instance.IsOutgameBGMOn || OptionManager.Instance.IsFriendPush);
+		// With the sound off an effect takes no audio source; on again, it does.
+		AudioClip clip = new AudioClip();
+		AudioManager.Instance.PlayAudioClip(clip);
+		AudioManager.Instance.FindAudioSource(clip, out AudioSource source);
+		Assert.Null(source);
+		Host.Command("tap checkboxSound");
+		AudioManager.Instance.PlayAudioClip(clip);
+		AudioManager.Instance.FindAudioSource(clip, out source);
+		Assert.Same(clip, source.clip);
+
+		// The game server holds the friend push as switched off.
+		string value = null;
+		Assert.True(EngineLoop.RunUntil(() => Host.player.options.TryGetValue((byte)BowlingKingCommon.eActorOptionType.LOGIN_PUSH_RECV, out value) && value == "False", 5f, Frame, true));
+	}
+
+	[Fact]
+	public void AchievementListShowsTheTablesAchievementsWithTheProgressTheLoginSent()
+	{
+		Host.player.achievementProgress[101] = 4;
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+
+		Assert.Equal("tapped btnAchievement", Host.Command("tap btnAchievement"));
+		PanelPopupAchievementList list = UnityEngine.Object.FindObjectOfType<PanelPopupAchievementList>();
+		Assert.Equal("1 / 1", list.labelPage.text);
+		// The two achievements of New_RefAchievement.xts in their sort order, the first 4 of 10 on its way as the login said.
+		PanelPopupAchievementSlot[] slots = UnityEngine.Object.FindObjectsOfType<PanelPopupAchievementSlot>().OrderBy(s => s.transform.localPosition.x).ToArray();
+		Assert.Equal(new[] { "Ten Strikes", "Trophy Room" }, slots.Select(s => s.labelTitleLarge.text));
+		Assert.Equal(new[] { "4/10", "0/1" }, slots.Select(s => s.labelProgressInfo.text));
+		Assert.Equal(0.4f, slots[0].spriteGauge.fillAmount, 4);
+		Assert.Equal(new[] { "x500", "x1" }, slots.Select(s => s.labelItemRewardInfo.text));
+		Assert.Equal(new[] { "Chip", "AchievementTicket" }, slots.Select(s => s.spriteItemRewardIcon.spriteName));
+	}
+}
