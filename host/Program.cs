@@ -176,7 +176,7 @@ public static class Host
 
 	static GameObject[] ActiveObjects()
 	{
-		return Resources.FindObjectsOfTypeAll(typeof(GameObject)).Cast<GameObject>().Where(go => go != null && go.activeInHierarchy).ToArray();
+		return UnityEngine.Object.FindObjectsOfType<GameObject>();
 	}
 
 	/// <summary>The current phase, then each shown panel with the texts of its shown labels.</summary>

@@ -13,14 +13,9 @@ public static class Localization
 	public static readonly Instance instance = new Instance();
 
 	static readonly Dictionary<string, Dictionary<string, string>> s_tables = new Dictionary<string, Dictionary<string, string>>();
-	static string s_language = "English";
 
 	/// <summary>The table in use; a table not yet loaded is read from Resources under the language's name.</summary>
-	public static string language
-	{
-		get { return s_language; }
-		set { s_language = value; }
-	}
+	public static string language { get; set; } = "English";
 
 	/// <summary>Reads the lines "key = value" of asset into the table named asset.name; "//" lines are comments.</summary>
 	public static void Load(TextAsset asset) { s_tables[asset.name] = Parse(asset.text); }
@@ -42,11 +37,11 @@ public static class Localization
 	public static string Get(string key)
 	{
 		Dictionary<string, string> table;
-		if (!s_tables.TryGetValue(s_language, out table))
+		if (!s_tables.TryGetValue(language, out table))
 		{
-			TextAsset asset = Resources.Load(s_language) as TextAsset;
+			TextAsset asset = Resources.Load(language) as TextAsset;
 			table = asset != null ? Parse(asset.text) : new Dictionary<string, string>();
-			s_tables[s_language] = table;
+			s_tables[language] = table;
 		}
 		string val;
 		return key != null && table.TryGetValue(key, out val) ? val : key;

@@ -4,16 +4,7 @@ using UnityEngine;
 
 public static class NGUITools
 {
-	public static T FindInParents<T>(GameObject go) where T : Component
-	{
-		if (go == null) return null;
-		for (Transform t = go.transform; t != null; t = t.parent)
-		{
-			T c = t.GetComponent<T>();
-			if (c != null) return c;
-		}
-		return null;
-	}
+	public static T FindInParents<T>(GameObject go) where T : Component { return go == null ? null : go.GetComponentInParent<T>(); }
 
 	// The active children of t, in sibling order or by name.
 	internal static List<Transform> ActiveChildren(Transform t, bool byName)

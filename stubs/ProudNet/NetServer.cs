@@ -10,10 +10,8 @@ namespace Nettention.Proud
 {
 	public class NetServer : NetCore, IDisposable
 	{
-		public delegate void ClientJoinDelegate(HostID clientID);
 		public delegate void ClientLeaveDelegate(HostID clientID);
 
-		public ClientJoinDelegate ClientJoinHandler;
 		public ClientLeaveDelegate ClientLeaveHandler;
 
 		TcpListener m_listener;
@@ -21,17 +19,13 @@ namespace Nettention.Proud
 		ConcurrentQueue<Frame> m_events = new ConcurrentQueue<Frame>();
 		int m_lastHostID = (int)HostID.HostID_Server;
 
-		/// <summary>The port accepted on, once started.</summary>
-		public int Port { get; private set; }
-
 		/// <summary>Listens on 127.0.0.1; port 0 picks a free port. Returns the port.</summary>
 		public int Start(int port)
 		{
 			m_listener = new TcpListener(IPAddress.Loopback, port);
 			m_listener.Start();
-			Port = ((IPEndPoint)m_listener.LocalEndpoint).Port;
 			Task.Run(AcceptLoop);
-			return Port;
+			return ((IPEndPoint)m_listener.LocalEndpoint).Port;
 		}
 
 		async Task AcceptLoop()
@@ -51,7 +45,6 @@ namespace Nettention.Proud
 				HostID id = (HostID)Interlocked.Increment(ref m_lastHostID);
 				Link link = new Link(id, m_events, tcp);
 				m_clients[id] = link;
-				m_events.Enqueue(new Frame { link = link, kind = KindJoin });
 				Message join = new Message();
 				join.Write((int)id);
 				link.Send(KindJoin, join.Data);
@@ -66,11 +59,6 @@ namespace Nettention.Proud
 			{
 				switch (f.kind)
 				{
-					case KindJoin:
-						if (ClientJoinHandler != null)
-							ClientJoinHandler(f.link.host);
-						break;
-
 					case KindLeave:
 						m_clients.TryRemove(f.link.host, out _);
 						if (ClientLeaveHandler != null)

@@ -10,15 +10,11 @@ namespace Nettention.Proud
 		HostID_Server = 1,
 	}
 
-	public enum RmiID
-	{
-		RmiID_None = 0,
-	}
+	public enum RmiID { }
 
 	public enum EncryptMode
 	{
 		EM_None,
-		EM_Secure,
 		EM_Fast,
 	}
 

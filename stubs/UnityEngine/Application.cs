@@ -12,7 +12,6 @@ namespace UnityEngine
 			Directory.CreateDirectory(path);
 			return path;
 		}
-		public static string persistentDataPath { get { return Folder("persistent"); } }
 		public static string temporaryCachePath { get { return Folder("cache"); } }
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
@@ -26,13 +25,12 @@ namespace UnityEngine
 		{
 			if (EngineLoop.quitRequested) return;
 			EngineLoop.quitRequested = true;
-			Engine.BroadcastAll("OnApplicationQuit", null);
-			PlayerPrefs.Save();
+			Engine.BroadcastAll("OnApplicationQuit");
 		}
 		public static void LoadLevel(string name) { EngineLoop.s_pendingScene = name; EngineLoop.s_pendingOp = null; }
 		public static AsyncOperation LoadLevelAsync(string name)
 		{
-			AsyncOperation op = new AsyncOperation { m_progress = 0.9f };
+			AsyncOperation op = new AsyncOperation();
 			EngineLoop.s_pendingScene = name;
 			EngineLoop.s_pendingOp = op;
 			return op;
@@ -49,12 +47,10 @@ namespace UnityEngine
 		public static float fixedDeltaTime { get { return 0.02f; } }
 		public static float realtimeSinceStartup { get { return (float)s_realtime; } }
 		public static int frameCount { get { return s_frameCount; } }
-		public static float timeScale { get; set; } = 1f;
 	}
 
 	public static class Debug
 	{
-		public static void Log(object message) { Console.WriteLine(message); }
 		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 		public static void LogException(Exception exception) { Console.WriteLine("Exception: " + exception); }

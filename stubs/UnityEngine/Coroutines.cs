@@ -1,12 +1,10 @@
-// Stand-in for the Unity engine's coroutine types: Coroutine, YieldInstruction, WaitForSeconds, WaitForEndOfFrame, AsyncOperation.
+// Stand-in for the Unity engine's coroutine types: Coroutine, WaitForSeconds, WaitForEndOfFrame, AsyncOperation.
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class YieldInstruction { }
-
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour m_owner;
 		internal IEnumerator m_root;
@@ -18,27 +16,19 @@ namespace UnityEngine
 		internal bool m_done;
 	}
 
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float m_seconds;
 		public WaitForSeconds(float seconds) { m_seconds = seconds; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForEndOfFrame { }
 
-	public class AsyncOperation : YieldInstruction
+	public class AsyncOperation
 	{
 		internal bool m_done;
-		internal float m_progress;
-		bool m_allow = true;
-		internal System.Action m_onActivate;
 
 		public bool isDone { get { return m_done; } }
-		public float progress { get { return m_progress; } }
-		public bool allowSceneActivation
-		{
-			get { return m_allow; }
-			set { m_allow = value; if (value && m_onActivate != null) { System.Action a = m_onActivate; m_onActivate = null; a(); } }
-		}
+		public bool allowSceneActivation { get; set; } = true;
 	}
 }

@@ -112,9 +112,9 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in s_objects.ToArray())
 			{
-				if (!Object.IsAlive(go) || !go.activeInHierarchy) continue;
+				if (!Object.IsAlive(go)) continue;
 				foreach (Component c in go.m_components.ToArray())
-					if (c is MonoBehaviour mb && mb.m_enabled && mb.m_awoken && Object.IsAlive(mb)) yield return mb;
+					if (c is MonoBehaviour mb && mb.m_enabled && mb.m_awoken && Object.IsAlive(mb) && go.activeInHierarchy) yield return mb;
 			}
 		}
 
@@ -122,23 +122,23 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour mb in LiveBehaviours())
 			{
-				if (mb.m_started || !Object.IsAlive(mb) || !mb.m_enabled || !mb.m_gameObject.activeInHierarchy) continue;
+				if (mb.m_started) continue;
 				mb.m_started = true;
 				if (Message(mb, "Start") is IEnumerator e) StartCoroutine(mb, e, "Start");
 			}
 		}
 
-		internal static void Broadcast(string message, bool startedOnly)
+		internal static void Broadcast(string message)
 		{
 			foreach (MonoBehaviour mb in LiveBehaviours())
-				if ((!startedOnly || mb.m_started) && Object.IsAlive(mb) && mb.m_enabled && mb.m_gameObject.activeInHierarchy) Message(mb, message);
+				if (mb.m_started) Message(mb, message);
 		}
 
-		internal static void BroadcastAll(string message, object arg)
+		internal static void BroadcastAll(string message)
 		{
 			foreach (GameObject go in s_objects.ToArray())
 				foreach (MonoBehaviour mb in go.m_components.OfType<MonoBehaviour>().ToArray())
-					if (Object.IsAlive(mb)) CallMethod(mb, message, arg, out bool found);
+					if (Object.IsAlive(mb)) Message(mb, message);
 		}
 
 		// ---- destroy ----

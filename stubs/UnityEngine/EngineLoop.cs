@@ -17,33 +17,31 @@ namespace UnityEngine
 		/// <summary>Called with the scene name after LoadLevel(Async) has unloaded the scene, so the host can build it again.</summary>
 		public static Action<string> sceneLoaded;
 
-		/// <summary>Folder holding PlayerPrefs, persistentDataPath and temporaryCachePath.</summary>
+		/// <summary>Folder holding PlayerPrefs and temporaryCachePath.</summary>
 		public static string dataFolder = System.IO.Path.Combine(AppContext.BaseDirectory, "engine-data");
 
-		/// <summary>Runs one frame with the given (unscaled) delta time in seconds.</summary>
+		/// <summary>Runs one frame with the given delta time in seconds.</summary>
 		public static void Step(float deltaTime)
 		{
 			Time.s_frameCount++;
 			Time.s_realtime += deltaTime;
-			float scaled = deltaTime * Time.timeScale;
-			s_fixedAccum += scaled;
+			s_fixedAccum += deltaTime;
 			while (s_fixedAccum >= Time.fixedDeltaTime)
 			{
 				s_fixedAccum -= Time.fixedDeltaTime;
 				Time.s_deltaTime = Time.fixedDeltaTime;
-				Engine.Broadcast("FixedUpdate", true);
+				Engine.Broadcast("FixedUpdate");
 			}
-			Time.s_time += scaled;
-			Time.s_deltaTime = scaled;
+			Time.s_time += deltaTime;
+			Time.s_deltaTime = deltaTime;
 			Engine.RunStarts();
-			Engine.Broadcast("Update", true);
+			Engine.Broadcast("Update");
 			Engine.RunInvokes();
 			Engine.RunCoroutines(false);
-			Engine.Broadcast("LateUpdate", true);
+			Engine.Broadcast("LateUpdate");
 			Engine.RunCoroutines(true);
 			Engine.RunDestroyQueue();
 			if (s_pendingScene != null && (s_pendingOp == null || s_pendingOp.allowSceneActivation)) LoadPendingScene();
-			Input.s_keysDown.Clear();
 		}
 
 		static void LoadPendingScene()
@@ -53,7 +51,7 @@ namespace UnityEngine
 			s_pendingScene = null; s_pendingOp = null;
 			Engine.UnloadScene();
 			sceneLoaded?.Invoke(name);
-			if (op != null) { op.m_progress = 1f; op.m_done = true; }
+			if (op != null) op.m_done = true;
 		}
 
 		/// <summary>Runs frames of deltaTime until the condition holds (checked before each frame), Application.Quit, or maxSeconds of frame time; realTime paces frames to the wall clock. Returns whether the condition held.</summary>
@@ -78,23 +76,17 @@ namespace UnityEngine
 		/// <summary>Runs frames of deltaTime for the given seconds of frame time.</summary>
 		public static void RunFor(float seconds, float deltaTime = 1f / 30f) { RunUntil(null, seconds, deltaTime); }
 
-		/// <summary>Sends OnApplicationPause(paused) to every script, as a device pause/resume would.</summary>
-		public static void SetPaused(bool paused) { Engine.BroadcastAll("OnApplicationPause", paused); }
-
 		/// <summary>Gives the touches that Input.touchCount/GetTouch report until changed (none by default).</summary>
 		public static void SetTouches(params Touch[] touches) { Input.s_touches.Clear(); Input.s_touches.AddRange(touches); }
-
-		/// <summary>Makes Input.GetKeyDown(key) true during the next frame.</summary>
-		public static void PressKey(KeyCode key) { Input.s_keysDown.Add(key); }
 
 		/// <summary>For tests: drops every live object (each then counts as destroyed, without OnDestroy), coroutines, invokes, time, input and loaded resources; PlayerPrefs are read again from dataFolder.</summary>
 		public static void Reset()
 		{
 			Engine.Reset();
 			Time.s_time = Time.s_realtime = 0.0; Time.s_deltaTime = 0f;
-			Time.s_frameCount = 0; Time.timeScale = 1f;
+			Time.s_frameCount = 0;
 			s_fixedAccum = 0f; s_pendingScene = null; s_pendingOp = null; quitRequested = false;
-			Input.s_touches.Clear(); Input.s_keysDown.Clear();
+			Input.s_touches.Clear();
 			PlayerPrefs.s_prefs = null;
 			Resources.s_cache.Clear();
 		}

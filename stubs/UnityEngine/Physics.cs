@@ -1,13 +1,9 @@
-// Stand-in for the Unity engine's physics queries and input: Physics (every query hits nothing), Ray, RaycastHit, Input (no input unless EngineLoop.SetTouches/PressKey gives it), Touch.
+// Stand-in for the Unity engine's physics queries and input: Physics (every query hits nothing), Ray, RaycastHit, Input (no keys; no touches unless EngineLoop.SetTouches gives them), Touch.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public struct Ray
-	{
-		public Vector3 origin, direction;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-	}
+	public struct Ray { }
 
 	public struct RaycastHit
 	{
@@ -35,10 +31,9 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static readonly List<Touch> s_touches = new List<Touch>();
-		internal static readonly HashSet<KeyCode> s_keysDown = new HashSet<KeyCode>();
 		public static Vector3 acceleration { get { return Vector3.zero; } }
 		public static int touchCount { get { return s_touches.Count; } }
 		public static Touch GetTouch(int index) { return s_touches[index]; }
-		public static bool GetKeyDown(KeyCode key) { return s_keysDown.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return false; }
 	}
 }

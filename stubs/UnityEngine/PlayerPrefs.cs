@@ -25,7 +25,7 @@ namespace UnityEngine
 			}
 		}
 
-		public static void Save()
+		static void Save()
 		{
 			if (s_prefs == null) return;
 			Directory.CreateDirectory(EngineLoop.dataFolder);

@@ -47,7 +47,7 @@ namespace UnityEngine
 			return result;
 		}
 
-		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { m_done = true, m_progress = 1f }; }
+		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { m_done = true }; }
 
 		static Object LoadFile(string path, Type type)
 		{

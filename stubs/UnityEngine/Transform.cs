@@ -31,11 +31,8 @@ namespace UnityEngine
 		}
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
-		public Vector3 InverseTransformPoint(Vector3 p)
-		{
-			Vector3 s = lossyScale, v = Quaternion.Inverse(rotation) * (p - position);
-			return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
-		}
+		public Vector3 InverseTransformPoint(Vector3 p) { return Divide(Quaternion.Inverse(rotation) * (p - position), lossyScale); }
+		static Vector3 Divide(Vector3 v, Vector3 s) { return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z); }
 
 		public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
 		{
@@ -60,8 +57,7 @@ namespace UnityEngine
 			if (worldPositionStays)
 			{
 				position = pos; rotation = rot;
-				Vector3 ps = p == null ? Vector3.one : p.lossyScale;
-				m_localScale = new Vector3(ps.x == 0 ? 0 : scale.x / ps.x, ps.y == 0 ? 0 : scale.y / ps.y, ps.z == 0 ? 0 : scale.z / ps.z);
+				m_localScale = Divide(scale, p == null ? Vector3.one : p.lossyScale);
 			}
 			if (wasActive != m_gameObject.activeInHierarchy) Engine.HierarchyActiveChanged(m_gameObject, !wasActive);
 		}
