@@ -6,12 +6,13 @@ using System.Threading;
 using BKNetworkFrameworkCS;
 using GALNEVEX;
 using Nettention.Proud;
+using StandInServers;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// BKNetwork as the game makes it (a component whose Awake builds the client, frames run by the
-/// engine stand-in's loop) against loopback game servers: a SessionPeer answering the session
+/// engine stand-in's loop) against loopback game servers: a SessionServer answering the session
 /// protocol, with the project's server-side RMI classes on it (BowlingKingC2GS.Stub receives,
 /// BowlingKingGS2C.Proxy answers).
 /// </summary>
@@ -23,7 +24,7 @@ public class BKNetworkTests : IDisposable
 	/// <summary>A game server on 127.0.0.1 that logs in anyone with the account it is given.</summary>
 	class GameServer : IDisposable
 	{
-		public readonly SessionPeer peer = new SessionPeer();
+		public readonly SessionServer peer = new SessionServer();
 		public readonly BowlingKingC2GS.Stub stub = new BowlingKingC2GS.Stub();
 		public readonly BowlingKingGS2C.Proxy proxy = new BowlingKingGS2C.Proxy();
 		public readonly List<string> logins = new List<string>();
@@ -45,7 +46,7 @@ public class BKNetworkTests : IDisposable
 			};
 		}
 
-		public SessionPeer.Session Session { get { return peer.sessions.Values.Single(); } }
+		public SessionServer.Session Session { get { return peer.sessions.Values.Single(); } }
 
 		public void Dispose() { peer.Dispose(); }
 	}

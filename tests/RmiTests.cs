@@ -5,23 +5,24 @@ using System.Linq;
 using System.Threading;
 using BKNetworkFrameworkCS;
 using Nettention.Proud;
+using StandInServers;
 using UnBrokenSocket;
 using Xunit;
 
 /// <summary>
 /// The generated RMI classes end to end on 127.0.0.1: the client's BowlingKingC2GSProxy and
 /// BowlingKingGS2CStub over UnBrokenSocket.Client (as BKNetwork makes them), against the
-/// server-side BowlingKingGS2C.Proxy and BowlingKingC2GS.Stub on a SessionPeer's NetServer.
+/// server-side BowlingKingGS2C.Proxy and BowlingKingC2GS.Stub on a SessionServer's NetServer.
 /// </summary>
 public class RmiTests : IDisposable
 {
-	SessionPeer peer = new SessionPeer();
+	SessionServer peer = new SessionServer();
 	BowlingKingGS2C.Proxy serverProxy = new BowlingKingGS2C.Proxy();
 	BowlingKingC2GS.Stub serverStub = new BowlingKingC2GS.Stub();
 	Client client = new Client();
 	BowlingKingC2GSProxy proxy;
 	BowlingKingGS2CStub stub;
-	SessionPeer.Session session;
+	SessionServer.Session session;
 	List<RmiID> noRmi = new List<RmiID>();
 
 	public RmiTests()

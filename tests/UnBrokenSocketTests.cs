@@ -4,17 +4,18 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using Nettention.Proud;
+using StandInServers;
 using UnBrokenSocket;
 using Xunit;
 
 /// <summary>
-/// UnBrokenSocket.Client over the ProudNet replacement against a SessionPeer on 127.0.0.1, joined as BKNetwork joins it:
+/// UnBrokenSocket.Client over the ProudNet replacement against a SessionServer on 127.0.0.1, joined as BKNetwork joins it:
 /// the game's BowlingKingC2GSProxy and BowlingKingGS2CStub attached, OnReConnectionProc calling ReConnection(param). Each
 /// peer reads what arrives with the server-side BowlingKingC2GS.Stub; the RMI sent is NotifyLeaveLane, carrying a number.
 /// </summary>
 public class UnBrokenSocketTests : IDisposable
 {
-	List<SessionPeer> peers = new List<SessionPeer>();
+	List<SessionServer> peers = new List<SessionServer>();
 	Client client = new Client();
 	BowlingKingC2GSProxy proxy;
 	ConnectionParam param = new ConnectionParam();
@@ -22,7 +23,7 @@ public class UnBrokenSocketTests : IDisposable
 	List<ErrorInfo> leaves = new List<ErrorInfo>();
 	List<string> log = new List<string>();
 	// The numbers each session's server stub read, in order of arrival.
-	List<KeyValuePair<SessionPeer.Session, int>> received = new List<KeyValuePair<SessionPeer.Session, int>>();
+	List<KeyValuePair<SessionServer.Session, int>> received = new List<KeyValuePair<SessionServer.Session, int>>();
 
 	public UnBrokenSocketTests()
 	{
@@ -42,15 +43,15 @@ public class UnBrokenSocketTests : IDisposable
 	{
 		client.Close();
 		client.FrameMove();
-		foreach (SessionPeer peer in peers)
+		foreach (SessionServer peer in peers)
 			peer.Dispose();
 	}
 
-	SessionPeer NewPeer()
+	SessionServer NewPeer()
 	{
-		SessionPeer peer = new SessionPeer();
+		SessionServer peer = new SessionServer();
 		BowlingKingC2GS.Stub stub = new BowlingKingC2GS.Stub();
-		stub.NotifyLeaveLane = (remote, rmiContext, nPID) => { received.Add(new KeyValuePair<SessionPeer.Session, int>(peer.SessionOf(remote), nPID)); return true; };
+		stub.NotifyLeaveLane = (remote, rmiContext, nPID) => { received.Add(new KeyValuePair<SessionServer.Session, int>(peer.SessionOf(remote), nPID)); return true; };
 		peer.server.AttachStub(stub);
 		peers.Add(peer);
 		return peer;
@@ -63,14 +64,14 @@ public class UnBrokenSocketTests : IDisposable
 		while (!done() && watch.ElapsedMilliseconds < 5000)
 		{
 			client.FrameMove();
-			foreach (SessionPeer peer in peers)
+			foreach (SessionServer peer in peers)
 				peer.FrameMove();
 			Thread.Sleep(1);
 		}
 		Assert.True(done(), "timed out");
 	}
 
-	SessionPeer.Session Connect(SessionPeer peer)
+	SessionServer.Session Connect(SessionServer peer)
 	{
 		param.param.serverIP = "127.0.0.1";
 		param.param.serverPort = (ushort)peer.port;
@@ -84,7 +85,7 @@ public class UnBrokenSocketTests : IDisposable
 		return proxy.NotifyLeaveLane(HostID.HostID_Server, RmiContext.SecureReliableSend, value);
 	}
 
-	int[] Values(SessionPeer.Session session)
+	int[] Values(SessionServer.Session session)
 	{
 		return received.Where(r => r.Key == session).Select(r => r.Value).ToArray();
 	}
@@ -92,8 +93,8 @@ public class UnBrokenSocketTests : IDisposable
 	[Fact]
 	public void ConnectJoinsOnceTheServerAnswersSuccess()
 	{
-		SessionPeer peer = NewPeer();
-		SessionPeer.Session session = Connect(peer);
+		SessionServer peer = NewPeer();
+		SessionServer.Session session = Connect(peer);
 
 		Assert.NotEqual(HostID.HostID_None, session.hostID);
 		Assert.False(session.closed);
@@ -104,10 +105,10 @@ public class UnBrokenSocketTests : IDisposable
 	[Fact]
 	public void UnacknowledgedSendsStayQueuedUntilTheLimitClosesTheSession()
 	{
-		SessionPeer peer = NewPeer();
+		SessionServer peer = NewPeer();
 		peer.ackEvery = 0;
 		param.accRecvPacketOverCount = 2;
-		SessionPeer.Session session = Connect(peer);
+		SessionServer.Session session = Connect(peer);
 
 		Assert.True(Send(1));
 		Assert.True(Send(2));
@@ -121,9 +122,9 @@ public class UnBrokenSocketTests : IDisposable
 	[Fact]
 	public void AcknowledgementEmptiesTheQueue()
 	{
-		SessionPeer peer = NewPeer();
+		SessionServer peer = NewPeer();
 		param.accRecvPacketOverCount = 2;
-		SessionPeer.Session session = Connect(peer);
+		SessionServer.Session session = Connect(peer);
 
 		for (int i = 1; i <= 5; i++)
 		{
@@ -139,9 +140,9 @@ public class UnBrokenSocketTests : IDisposable
 	[Fact]
 	public void DroppedLinkReconnectsAndResendsOnlyWhatWasNotReceived()
 	{
-		SessionPeer peer = NewPeer();
+		SessionServer peer = NewPeer();
 		peer.ackEvery = 0;
-		SessionPeer.Session session = Connect(peer);
+		SessionServer.Session session = Connect(peer);
 		Assert.True(Send(1));
 		Assert.True(Send(2));
 		Pump(() => session.recvCount == 2);
@@ -167,8 +168,8 @@ public class UnBrokenSocketTests : IDisposable
 	[Fact]
 	public void RejectClosesTheSession()
 	{
-		SessionPeer peer = NewPeer();
-		SessionPeer.Session session = Connect(peer);
+		SessionServer peer = NewPeer();
+		SessionServer.Session session = Connect(peer);
 
 		// The server no longer knows the session, so the reconnection is rejected.
 		peer.sessions.Clear();
@@ -184,9 +185,9 @@ public class UnBrokenSocketTests : IDisposable
 	[Fact]
 	public void ChangeServerJoinsTheNewServer()
 	{
-		SessionPeer oldPeer = NewPeer();
-		SessionPeer newPeer = NewPeer();
-		SessionPeer.Session oldSession = Connect(oldPeer);
+		SessionServer oldPeer = NewPeer();
+		SessionServer newPeer = NewPeer();
+		SessionServer.Session oldSession = Connect(oldPeer);
 		Assert.True(Send(1));
 
 		Assert.True(client.ChangeServer("127.0.0.1", (ushort)newPeer.port));
@@ -207,8 +208,8 @@ public class UnBrokenSocketTests : IDisposable
 		// BKNetwork.OnDestroy closes even a client that never connected.
 		new Client().Close();
 
-		SessionPeer peer = NewPeer();
-		SessionPeer.Session session = Connect(peer);
+		SessionServer peer = NewPeer();
+		SessionServer.Session session = Connect(peer);
 		client.Close();
 		Pump(() => session.closed);
 

@@ -1,34 +1,24 @@
-// Stand-in for the game server: on 127.0.0.1 over the ProudNet replacement's NetServer, plays UnBrokenSocket's session protocol and answers, through the project's own server-side RMI classes, the login (with the account's achievement progress), the main menu's requests, option changes (kept on the account) and a lane join (the player waits).
+// Stand-in for the game server: on 127.0.0.1 over the session layer of SessionServer (UnBrokenSocket's session protocol), answers, through the project's own server-side RMI classes, the login (with the account's achievement progress), the main menu's requests, option changes (kept on the account) and a lane join (the player waits).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading;
 using BKNetworkFrameworkCS;
 using Nettention.Proud;
-using UnBrokenSocket;
 
 namespace StandInServers
 {
 	public class GameServer : IDisposable
 	{
-		class Session
-		{
-			public string guid;
-			public HostID hostID;
-			public int recvCount;	// RMIs received in this session: the index acknowledged to the client
-			public Account account;	// set by a successful login
-		}
-
 		readonly Accounts m_accounts;
-		readonly NetServer m_server = new NetServer();
+		readonly SessionServer m_sessions = new SessionServer();
 		readonly BowlingKingC2GS.Stub m_stub = new BowlingKingC2GS.Stub();
 		readonly BowlingKingGS2C.Proxy m_proxy = new BowlingKingGS2C.Proxy();
-		readonly Dictionary<string, Session> m_sessions = new Dictionary<string, Session>();
-		readonly Dictionary<HostID, Session> m_byHost = new Dictionary<HostID, Session>();
+		readonly Dictionary<SessionServer.Session, Account> m_logins = new Dictionary<SessionServer.Session, Account>();	// set by a successful login
 		Thread m_thread;
 		volatile bool m_running;
 
-		public int Port { get; private set; }
+		public int Port { get { return m_sessions.port; } }
 
 		/// <summary>Players waiting in a lane for an opponent: PID to the stage of their JoinLaneReq. None is ever paired: that is the real server's matching and game relay.</summary>
 		public readonly ConcurrentDictionary<int, int> waiting = new ConcurrentDictionary<int, int>();
@@ -39,11 +29,8 @@ namespace StandInServers
 		public GameServer(Accounts accounts)
 		{
 			m_accounts = accounts;
-			m_server.AttachStub(new CountingStub(this));
-			m_server.AttachStub(m_stub);
-			m_server.AttachProxy(m_proxy);
-			m_server.ReceivedUserMessageHandler = OnSessionData;
-			m_server.ClientLeaveHandler = clientID => m_byHost.Remove(clientID);
+			m_sessions.server.AttachStub(m_stub);
+			m_sessions.server.AttachProxy(m_proxy);
 
 			m_stub.enableStubProfiling = true;
 			Dictionary<int, string> names = new Dictionary<int, string>();
@@ -58,20 +45,19 @@ namespace StandInServers
 			m_stub.NotifyCancelJoinLane = (remote, rmiContext, nPID) => { waiting.TryRemove(nPID, out int stageID); return true; };
 			m_stub.StageUserCntReq = (remote, rmiContext) => m_proxy.StageUserCntAck(remote, RmiContext.SecureReliableSend, new Dictionary<int, int>());
 			m_stub.RequestOnlineFriendStageInfo = (remote, rmiContext) => m_proxy.NotifyOnlineFriends(remote, RmiContext.SecureReliableSend, new Dictionary<string, int>());
-			m_stub.ChangeActorOption = (remote, rmiContext, btOptionType, strValue) => { if (m_byHost[remote].account != null) m_byHost[remote].account.options[btOptionType] = strValue; return true; };
+			m_stub.ChangeActorOption = (remote, rmiContext, btOptionType, strValue) => { Account account = AccountOf(remote); if (account != null) account.options[btOptionType] = strValue; return true; };
 			m_stub.RequestBowlingRushGameInfoReq = (remote, rmiContext) => m_proxy.RequestBowlingRushGameInfoAck(remote, RmiContext.SecureReliableSend, true, DateTime.Now.AddHours(1), 3, 0);
 		}
 
-		/// <summary>Listens on 127.0.0.1 (port 0 takes a free one) and serves on a thread of its own until Stop.</summary>
-		public void Start(int port = 0)
+		/// <summary>Serves (on 127.0.0.1, a free port) on a thread of its own until Stop.</summary>
+		public void Start()
 		{
-			Port = m_server.Start(port);
 			m_running = true;
 			m_thread = new Thread(() =>
 			{
 				while (m_running)
 				{
-					m_server.FrameMove();
+					m_sessions.FrameMove();
 					Thread.Sleep(2);
 				}
 			});
@@ -84,7 +70,7 @@ namespace StandInServers
 			m_running = false;
 			if (m_thread != null)
 				m_thread.Join();
-			m_server.Stop();
+			m_sessions.Dispose();
 		}
 
 		public void Dispose()
@@ -102,7 +88,7 @@ namespace StandInServers
 			List<CAchievementInProgress> progress = new List<CAchievementInProgress>();
 			if (ok)
 			{
-				m_byHost[remote].account = account;
+				m_logins[m_sessions.SessionOf(remote)] = account;
 				info.m_i32PID = account.pid;
 				info.m_i32ActorID = account.pid;
 				info.m_strUID = account.uid;
@@ -129,81 +115,17 @@ namespace StandInServers
 		/// <summary>A logged-in player waits in the lane of the stage; no opponent comes.</summary>
 		bool JoinLane(HostID remote, int stageID)
 		{
-			Account account = m_byHost[remote].account;
+			Account account = AccountOf(remote);
 			if (account != null)
 				waiting[account.pid] = stageID;
 			return m_proxy.JoinLaneAck(remote, RmiContext.SecureReliableSend, account != null, 0);
 		}
 
-		// ---- the session protocol (UnBrokenSocket.SessionData over user messages) ----
-
-		void OnSessionData(HostID sender, RmiContext rmiContext, ByteArray payload)
+		Account AccountOf(HostID remote)
 		{
-			SessionData data = SessionData.ByteArrayToSessionData(payload);
-			Session session;
-			switch (data.type)
-			{
-				case SessionDataType.FirstConnection:
-					session = new Session();
-					session.guid = Guid.NewGuid().ToString();
-					m_sessions[session.guid] = session;
-					Join(sender, session);
-					break;
-
-				case SessionDataType.ReConnection:
-					if (m_sessions.TryGetValue(data.guid, out session))
-						Join(sender, session);
-					else
-						Send(sender, SessionDataType.Reject, null);
-					break;
-
-				case SessionDataType.Closed:
-					if (m_byHost.TryGetValue(sender, out session))
-						m_sessions.Remove(session.guid);
-					break;
-			}
-		}
-
-		void Join(HostID sender, Session session)
-		{
-			session.hostID = sender;
-			m_byHost[sender] = session;
-			Send(sender, SessionDataType.Success, session);
-		}
-
-		void Send(HostID to, SessionDataType type, Session session)
-		{
-			SessionData data = new SessionData();
-			data.type = type;
-			data.hostID = to;
-			if (session != null)
-			{
-				data.guid = session.guid;
-				data.recvedLastPacketIndex = session.recvCount;
-			}
-			m_server.SendUserMessage(to, RmiContext.SecureReliableSend, SessionData.SessionDataToByteArray(data));
-		}
-
-		/// <summary>Counts each RMI of a session and acknowledges it at once; leaves the RMI to the game's stub.</summary>
-		class CountingStub : RmiStub
-		{
-			readonly GameServer m_owner;
-
-			public CountingStub(GameServer owner)
-			{
-				m_owner = owner;
-			}
-
-			public override bool ProcessReceivedMessage(ReceivedMessage pa, object hostTag)
-			{
-				Session session;
-				if (m_owner.m_byHost.TryGetValue(pa.RemoteHostID, out session))
-				{
-					session.recvCount++;
-					m_owner.Send(session.hostID, SessionDataType.RecvedLastPacketIndex, session);
-				}
-				return false;
-			}
+			Account account;
+			m_logins.TryGetValue(m_sessions.SessionOf(remote), out account);
+			return account;
 		}
 	}
 }
