@@ -1,5 +1,6 @@
 // The start: plays the engine's part for the game's scripts. It builds what the scene "Bowling" holds, starts the stand-in servers on 127.0.0.1 and
-// points the game at them, and runs the engine stand-in's frames until quit. Typed lines stand in for touch: "tap NAME", "look", "quit".
+// points the game at them, and runs the engine stand-in's frames until quit. Typed lines stand in for touch: "tap NAME", "type NAME TEXT", "throw N",
+// "look", "quit".
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -147,7 +148,10 @@ public static class Host
 		return component;
 	}
 
-	/// <summary>Runs one typed line: "tap NAME" clicks the active object of that name, "look" describes the screen, "quit" ends. Returns what to print.</summary>
+	/// <summary>
+	/// Runs one typed line: "tap NAME" clicks the active object of that name, "type NAME TEXT" sets the value of the active input of
+	/// that name, "throw N" throws the ball and knocks down N pins, "look" describes the screen, "quit" ends. Returns what to print.
+	/// </summary>
 	public static string Command(string line)
 	{
 		string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
@@ -162,6 +166,20 @@ public static class Host
 				target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 				return "tapped " + target.name;
 
+			case "type":
+				string[] nameAndText = words.Length < 2 ? new string[0] : words[1].Split(new[] { ' ' }, 2);
+				UIInput input = nameAndText.Length < 1 ? null : UnityEngine.Object.FindObjectsOfType<UIInput>().FirstOrDefault(i => i.name == nameAndText[0]);
+				if (input == null)
+					return "no active input named " + (nameAndText.Length < 1 ? "(none)" : nameAndText[0]);
+				input.value = nameAndText.Length < 2 ? string.Empty : nameAndText[1];
+				return "typed " + input.name;
+
+			case "throw":
+				int fallCount;
+				if (words.Length < 2 || !int.TryParse(words[1], out fallCount) || fallCount < 0 || fallCount > 10)
+					return "throw takes a pin count from 0 to 10";
+				return Throw(fallCount);
+
 			case "look":
 				return Look();
 
@@ -170,7 +188,7 @@ public static class Host
 				return "quit";
 
 			default:
-				return "commands: tap NAME, look, quit";
+				return "commands: tap NAME, type NAME TEXT, throw N, look, quit";
 		}
 	}
 
@@ -179,11 +197,53 @@ public static class Host
 		return UnityEngine.Object.FindObjectsOfType<GameObject>();
 	}
 
-	/// <summary>The current phase, then each shown panel with the texts of its shown labels.</summary>
+	/// <summary>
+	/// One throw by touch, as the ball controller reads it: a finger down, then dragged up the screen; once the ball rolls, the first
+	/// fallCount standing pins are tipped over (the engine stand-in has no physics). Returns, with the score bar, when the next round
+	/// starts or the game ends.
+	/// </summary>
+	static string Throw(int fallCount)
+	{
+		if (UnityEngine.Object.FindObjectOfType<BowlingBallController>() == null || !BowlingGameSystem.Instance.IsPlaying)
+			return "no game is on";
+		CommonDefine.Phase phase = PhaseManager.Instance.CurrentPhase;
+		int round = BowlingGameSystem.Instance.TotalPlayRoundCount;
+		for (int y = 100; y <= 400; y += 60)
+		{
+			EngineLoop.SetTouches(new Touch { position = new Vector2(640, y) });
+			EngineLoop.Step(1f / 30f);
+		}
+		EngineLoop.SetTouches();
+		if (!PrefabManager.Instance.bowlingBall.IsRoll)
+			return "the ball did not roll: not your turn";
+		foreach (Transform pin in PrefabManager.Instance.bowlingPins.pins.Where(p => p.gameObject.activeSelf).Take(fallCount))
+			pin.localRotation = Quaternion.Euler(90f, 0f, 0f);
+		EngineLoop.RunUntil(() => BowlingGameSystem.Instance.TotalPlayRoundCount != round || PhaseManager.Instance.CurrentPhase != phase, 10f, 1f / 30f, true);
+		BowlingScoreBoard board = BowlingPlayerManager.Instance.AllPlayers.First(p => p.IsMine).ScoreBoard;
+		return ("phase: " + PhaseManager.Instance.CurrentPhase + ", frame " + board.FrameCount + " of " + board.MaxFrame + ", score " + board.TotalScore + "\n" + ScoreBar()).TrimEnd();
+	}
+
+	/// <summary>The score bar's shown cells, a row a player: frame number and score.</summary>
+	static string ScoreBar()
+	{
+		StringBuilder text = new StringBuilder();
+		foreach (IGrouping<Transform, PanelScoreFrame> row in UnityEngine.Object.FindObjectsOfType<PanelScoreFrame>().GroupBy(cell => cell.transform.parent.parent))
+		{
+			text.Append("  score " + row.Key.name + ":");
+			foreach (PanelScoreFrame cell in row)
+				text.Append(" [" + cell.labelFrameNumber.text + ": " + cell.labelScore.text + "]");
+			text.AppendLine();
+		}
+		return text.ToString().TrimEnd();
+	}
+
+	/// <summary>The current phase, the score bar while a game is on, then each shown panel with the texts of its shown labels.</summary>
 	public static string Look()
 	{
 		StringBuilder text = new StringBuilder();
 		text.AppendLine("phase: " + PhaseManager.Instance.CurrentPhase);
+		if (BowlingGameSystem.Instance.IsPlaying && UnityEngine.Object.FindObjectOfType<BowlingBallController>() != null)
+			text.AppendLine(ScoreBar());
 		foreach (GameObject go in ActiveObjects())
 		{
 			if (go.GetComponent<UIPopupPanel>() == null)
@@ -200,6 +260,9 @@ public static class Host
 	public static int Main(string[] args)
 	{
 		StartServers(Console.WriteLine);
+		// "--offline": no web server, as without a network; the title offers the offline game.
+		if (args.Contains("--offline"))
+			web.Stop();
 		BuildScene();
 		// Loading "Bowling" again (a restart) rebuilds it; the back key's "Quit" scene ends the program.
 		EngineLoop.sceneLoaded = name => { if (name == "Bowling") BuildScene(); else if (name == "Quit") Application.Quit(); };

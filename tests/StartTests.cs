@@ -77,6 +77,7 @@ public class StartTests : IDisposable
 		// The top bar shows the account the game server sent.
 		Assert.Contains("[labelLevel] " + Host.player.level + " ", look);
 		Assert.Contains("[labelChip] " + Host.player.chip.ToString("N0") + " ", look);
+		Assert.Equal("no game is on", Host.Command("throw 3"));
 	}
 
 	[Fact]
@@ -96,12 +97,13 @@ public class StartTests : IDisposable
 		Assert.True(RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.OfflineGameReady, phases, titleStates));
 		Assert.Equal(CommonDefine.GameMode.OffLineGame, GameManager.Instance.CurrentGameMode);
 
-		// The offline stage's five frames, thrown by a swipe; the stand-in has no physics, so the test tips over the pins each throw
-		// knocks down before the game reads them: a strike, 3 and 1, two misses, 0 and 1, two misses.
+		// The offline stage's five frames, thrown as typed: a strike, 3 and 1, two misses, 0 and 1, two misses.
 		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.OfflineGame, 5f));
+		string shown = null;
 		foreach (int fallCount in new[] { 10, 3, 1, 0, 0, 0, 1, 0, 0 })
-			Throw(fallCount);
+			shown = Host.Command("throw " + fallCount);
 		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.OfflineGameResult, 5f));
+		Assert.Equal("phase: OfflineGameResult, frame 5 of 5, score 19", shown);
 
 		BowlingScoreBoard board = BowlingPlayerManager.Instance.CurrentPlayer.ScoreBoard;
 		Assert.Equal(5, board.MaxFrame);
@@ -127,22 +129,8 @@ public class StartTests : IDisposable
 		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.OfflineGame, 5f));
 		Assert.Equal(1, BowlingPlayerManager.Instance.CurrentPlayer.ScoreBoard.FrameCount);
 		Assert.Equal(0, BowlingPlayerManager.Instance.CurrentPlayer.ScoreBoard.TotalScore);
-	}
-
-	// One throw by touch, as the ball controller reads it: a finger down, then dragged up the screen; once the ball rolls, the
-	// first fallCount standing pins are tipped over. Returns when the next round starts or the game ends.
-	static void Throw(int fallCount)
-	{
-		int round = BowlingGameSystem.Instance.TotalPlayRoundCount;
-		for (int y = 100; y <= 400; y += 60)
-		{
-			EngineLoop.SetTouches(new Touch { position = new Vector2(640, y) });
-			EngineLoop.Step(Frame);
-		}
-		EngineLoop.SetTouches();
-		Assert.True(PrefabManager.Instance.bowlingBall.IsRoll);
-		foreach (Transform pin in PrefabManager.Instance.bowlingPins.pins.Where(p => p.gameObject.activeSelf).Take(fallCount))
-			pin.localRotation = Quaternion.Euler(90f, 0f, 0f);
-		Assert.True(EngineLoop.RunUntil(() => BowlingGameSystem.Instance.TotalPlayRoundCount != round || PhaseManager.Instance.CurrentPhase != CommonDefine.Phase.OfflineGame, 10f));
+		Host.Command("throw 3");
+		Assert.StartsWith("phase: OfflineGame, frame 2 of 5, score 7", Host.Command("throw 4"));
+		Assert.Contains("score panelScorePlayerMy: [1: 7] [2: ] [3: ]", Host.Look());
 	}
 }

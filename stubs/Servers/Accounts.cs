@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace StandInServers
 {
-	public class Account
+	public partial class Account
 	{
 		public string uid;
 		public int pid;

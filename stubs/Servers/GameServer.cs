@@ -2,13 +2,14 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using BKNetworkFrameworkCS;
 using Nettention.Proud;
 
 namespace StandInServers
 {
-	public class GameServer : IDisposable
+	public partial class GameServer : IDisposable
 	{
 		readonly Accounts m_accounts;
 		readonly SessionServer m_sessions = new SessionServer();
@@ -47,6 +48,46 @@ namespace StandInServers
 			m_stub.RequestOnlineFriendStageInfo = (remote, rmiContext) => m_proxy.NotifyOnlineFriends(remote, RmiContext.SecureReliableSend, new Dictionary<string, int>());
 			m_stub.ChangeActorOption = (remote, rmiContext, btOptionType, strValue) => { Account account = AccountOf(remote); if (account != null) account.options[btOptionType] = strValue; return true; };
 			m_stub.RequestBowlingRushGameInfoReq = (remote, rmiContext) => m_proxy.RequestBowlingRushGameInfoAck(remote, RmiContext.SecureReliableSend, true, DateTime.Now.AddHours(1), 3, 0);
+
+			// Each job group's file (GameServer.<Group>.cs) sets the stub's handlers of its requests here.
+			AttachMatch();
+			AttachSingle();
+			AttachQuickFire();
+			AttachTournament();
+			AttachMinigames();
+			AttachJackpotRush();
+			AttachShop();
+			AttachFriends();
+			AttachRanking();
+			AttachDaily();
+		}
+
+		partial void AttachMatch();
+		partial void AttachSingle();
+		partial void AttachQuickFire();
+		partial void AttachTournament();
+		partial void AttachMinigames();
+		partial void AttachJackpotRush();
+		partial void AttachShop();
+		partial void AttachFriends();
+		partial void AttachRanking();
+		partial void AttachDaily();
+
+		readonly List<KeyValuePair<DateTime, Action>> m_later = new List<KeyValuePair<DateTime, Action>>();
+
+		/// <summary>Runs the action on the server's thread once the seconds have passed (a stand-in player's pause, a wait for an opponent).</summary>
+		public void Later(double seconds, Action action)
+		{
+			m_later.Add(new KeyValuePair<DateTime, Action>(DateTime.Now.AddSeconds(seconds), action));
+		}
+
+		void RunDue()
+		{
+			foreach (KeyValuePair<DateTime, Action> due in m_later.Where(pair => pair.Key <= DateTime.Now).ToList())
+			{
+				m_later.Remove(due);
+				due.Value();
+			}
 		}
 
 		/// <summary>Serves (on 127.0.0.1, a free port) on a thread of its own until Stop.</summary>
@@ -58,6 +99,7 @@ namespace StandInServers
 				while (m_running)
 				{
 					m_sessions.FrameMove();
+					RunDue();
 					Thread.Sleep(2);
 				}
 			});
