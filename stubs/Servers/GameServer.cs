@@ -73,6 +73,11 @@ namespace StandInServers
 		partial void AttachRanking();
 		partial void AttachDaily();
 
+		/// <summary>A player's throw in a game the server keeps (the match groups call it): the day's missions count it (Daily).</summary>
+		partial void Thrown(HostID remote, Account account, int fallPins, bool isStrike);
+		/// <summary>A player's game has ended on the server (the match groups call it): the day's missions count it (Daily).</summary>
+		partial void GameEnded(HostID remote, Account account, int score, bool isWin);
+
 		readonly List<KeyValuePair<DateTime, Action>> m_later = new List<KeyValuePair<DateTime, Action>>();
 
 		/// <summary>Runs the action on the server's thread once the seconds have passed (a stand-in player's pause, a wait for an opponent).</summary>
