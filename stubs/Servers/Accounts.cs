@@ -30,7 +30,7 @@ namespace StandInServers
 		public ConcurrentDictionary<byte, string> options = new ConcurrentDictionary<byte, string>();
 	}
 
-	public class Accounts
+	public partial class Accounts
 	{
 		readonly Dictionary<string, Account> m_byUid = new Dictionary<string, Account>();
 		int m_lastPid = 100000;

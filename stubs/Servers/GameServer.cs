@@ -73,6 +73,8 @@ namespace StandInServers
 		partial void AttachRanking();
 		partial void AttachDaily();
 
+		/// <summary>What a job group sends a player as the login is answered (the standings of the rankings).</summary>
+		partial void LoggedIn(HostID remote, Account account);
 		/// <summary>A player's throw in a game the server keeps (the match groups call it): the day's missions count it (Daily).</summary>
 		partial void Thrown(HostID remote, Account account, int fallPins, bool isStrike);
 		/// <summary>A player's game has ended on the server (the match groups call it): the day's missions count it (Daily).</summary>
@@ -156,7 +158,10 @@ namespace StandInServers
 				foreach (KeyValuePair<int, int> pair in account.achievementProgress)
 					progress.Add(new CAchievementInProgress { i32AchievementID = pair.Key, i32Progress = pair.Value });
 			}
-			return m_proxy.RequestLoginAck(remote, RmiContext.SecureReliableSend, ok, info, progress, DateTime.Now, false, extra);
+			m_proxy.RequestLoginAck(remote, RmiContext.SecureReliableSend, ok, info, progress, DateTime.Now, false, extra);
+			if (ok)
+				LoggedIn(remote, account);
+			return true;
 		}
 
 		/// <summary>A logged-in player waits in the lane of the stage; no opponent comes.</summary>
