@@ -168,9 +168,10 @@ public static class Host
 
 			case "type":
 				string[] nameAndText = words.Length < 2 ? new string[0] : words[1].Split(new[] { ' ' }, 2);
-				UIInput input = nameAndText.Length < 1 ? null : UnityEngine.Object.FindObjectsOfType<UIInput>().FirstOrDefault(i => i.name == nameAndText[0]);
+				UIInput input = nameAndText.Length < 1 ? null : UnityEngine.Object.FindObjectsOfType<UIInput>().LastOrDefault(i => i.name == nameAndText[0]);
 				if (input == null)
 					return "no active input named " + (nameAndText.Length < 1 ? "(none)" : nameAndText[0]);
+				input.isSelected = true;
 				input.value = nameAndText.Length < 2 ? string.Empty : nameAndText[1];
 				return "typed " + input.name;
 

@@ -1060,6 +1060,8 @@ public partial class BKNetwork : MonoBehaviour
     {
         if (bResult == false)
             OpenErrorMessage(nErrorCode);
+        else
+            PopupUI.Instance.OpenAddFriendRequest(PopupUI.Instance.panelPopupSearchNew.AddUserName, nFriendPID);	// 확인하면 요청한 곳의 델리게이트가 불린다.
 
         return true;
     }

@@ -95,7 +95,11 @@ namespace UnityEngine
 					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c) as GameObject).Where(t => t != null).ToList();
 					if (templates.Count == 0) { templates.Add(new GameObject(pair[0].Trim())); templates[0].transform.SetParent(go.transform, false); }
 					foreach (GameObject template in templates)
+					{
 						Fill(template.GetComponent(type) ?? template.AddComponent(type), 1, new HashSet<Type> { type });
+						// "field=Component=asset": the field holds a prefab asset, not an object of the scene.
+						if (pair.Length > 2 && pair[2].Trim() == "asset") template.m_activeSelf = false;
+					}
 				}
 				go.m_activeSelf = columns.Length < 4 || columns[3].Trim() != "inactive";
 				return go;

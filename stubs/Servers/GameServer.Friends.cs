@@ -1,0 +1,177 @@
+// Stand-in for the game server's friends and gift box: per account, friends, invitations received, blocks and gifts; an account with no
+// client on line plays a stand-in player that accepts an invitation unless it has blocked the one who sent it.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BKNetworkFrameworkCS;
+using BowlingKingCommon;
+using Nettention.Proud;
+
+namespace StandInServers
+{
+	public class Friendship
+	{
+		/// <summary>False while it is an invitation received from that player.</summary>
+		public bool accepted;
+		public bool blocked;
+	}
+
+	public partial class Account
+	{
+		/// <summary>Friends and invitations received, by the other player's PID.</summary>
+		public Dictionary<int, Friendship> friends = new Dictionary<int, Friendship>();
+		public List<CGiftBoxInfo> gifts = new List<CGiftBoxInfo>();
+		/// <summary>The gifts sent and asked for, each with the end of its cool-down.</summary>
+		public List<CGiftBoxHistory> giftsSent = new List<CGiftBoxHistory>();
+		public List<CGiftBoxHistory> giftsAsked = new List<CGiftBoxHistory>();
+	}
+
+	public partial class GameServer
+	{
+		/// <summary>The chips a friend's chip gift carries.</summary>
+		const int FriendChipGift = 100;
+		long m_lastGiftIdx;
+
+		partial void AttachFriends()
+		{
+			m_stub.RequestFriendsInfo = (remote, rmiContext, listFacebookFriends) => SendFriends(AccountOf(remote));
+			m_stub.ReqeuestSearchPlayer = (remote, rmiContext, strName) =>
+			{
+				Account account = AccountOf(remote);
+				List<CSearchPlayerInfo> found = m_accounts.All().Where(other => other != account && !account.friends.ContainsKey(other.pid)
+					&& (other.uid == strName || other.nickName.IndexOf(strName, StringComparison.OrdinalIgnoreCase) >= 0))
+					.Select(other => new CSearchPlayerInfo { i32PID = other.pid, strUID = other.uid, strNickName = other.nickName }).ToList();
+				return m_proxy.NotifySearchPlayer(remote, RmiContext.SecureReliableSend, found);
+			};
+			m_stub.InviteInGameFriendReq = (remote, rmiContext, nFriendPID) =>
+			{
+				Account account = AccountOf(remote);
+				Account friend = m_accounts.All().FirstOrDefault(other => other.pid == nFriendPID);
+				Friendship mine;
+				if (friend == null || friend == account || (friend.friends.TryGetValue(account.pid, out mine) && mine.blocked))
+					return m_proxy.InviteInGameFriendAck(remote, RmiContext.SecureReliableSend, nFriendPID, false, (int)COMMON_ERROR_CODE.ERROR_FRIEND_BLOCK_MY_ACCOUNT);
+				if (!friend.friends.ContainsKey(account.pid))
+					friend.friends[account.pid] = new Friendship();
+				HostID friendHost = HostOf(friend);
+				if (friendHost != HostID.HostID_None)
+					SendFriends(friend);
+				else
+					Later(1, () => { Befriend(friend, account); SendFriends(account); });	// the stand-in player accepts
+				return m_proxy.InviteInGameFriendAck(remote, RmiContext.SecureReliableSend, nFriendPID, true, 0);
+			};
+			m_stub.AcceptInviteInGameFriendReq = (remote, rmiContext, strFriendUID, nFriendPID) =>
+			{
+				Account account = AccountOf(remote);
+				Account friend = m_accounts.Find(strFriendUID);
+				bool ok = friend != null && account.friends.ContainsKey(friend.pid);
+				if (ok)
+				{
+					Befriend(account, friend);
+					if (HostOf(friend) != HostID.HostID_None)
+						SendFriends(friend);
+				}
+				return m_proxy.AcceptInviteInGameFriendAck(remote, RmiContext.SecureReliableSend, strFriendUID, ok, 0);
+			};
+			m_stub.RefuseInviteInGameFriendReq = (remote, rmiContext, strFriendUID, nFriendPID) =>
+				m_proxy.RefuseInviteInGameFriendAck(remote, RmiContext.SecureReliableSend, strFriendUID, AccountOf(remote).friends.Remove(nFriendPID), 0);
+			m_stub.BlockFriendReq = (remote, rmiContext, strFriendUID) => m_proxy.BlockFriendAck(remote, RmiContext.SecureReliableSend, strFriendUID, Block(AccountOf(remote), strFriendUID, true), 0);
+			m_stub.UnBlockFriendReq = (remote, rmiContext, strFriendUID) => m_proxy.UnBlockFriendAck(remote, RmiContext.SecureReliableSend, strFriendUID, Block(AccountOf(remote), strFriendUID, false), 0);
+
+			m_stub.GiftBoxInfoReq = (remote, rmiContext) =>
+			{
+				Account account = AccountOf(remote);
+				account.gifts.RemoveAll(gift => gift.bCanExpired && gift.dtExpireDate < DateTime.Now);
+				return m_proxy.NotifyGiftBoxAck(remote, RmiContext.SecureReliableSend, true, account.gifts.ToList(), account.giftsSent.ToList(), account.giftsAsked.ToList());
+			};
+			m_stub.GiftBoxRecvReq = (remote, rmiContext, i64GiftIDX) =>
+			{
+				Account account = AccountOf(remote);
+				CGiftBoxInfo gift = account.gifts.FirstOrDefault(g => g.i64GiftIdx == i64GiftIDX);
+				if (gift == null)
+					return m_proxy.GiftBoxRecvAck(remote, RmiContext.SecureReliableSend, false, 0, i64GiftIDX);
+				account.gifts.Remove(gift);
+				if (!gift.bIsPester && gift.rewardType == RewardType.Chip)
+				{
+					account.chip += gift.i32ItemCnt;
+					m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip);
+				}
+				else if (!gift.bIsPester && gift.rewardType == RewardType.Stamina)
+				{
+					account.stamina += gift.i32ItemCnt;
+					m_proxy.NotifyChangeStaminaAck(remote, RmiContext.SecureReliableSend, account.stamina, 0);
+				}
+				return m_proxy.GiftBoxRecvAck(remote, RmiContext.SecureReliableSend, true, 0, i64GiftIDX);
+			};
+			m_stub.GiftBoxSendReq = (remote, rmiContext, strRecvUID, rewardType) =>
+			{
+				CGiftBoxHistory sent = Gift(AccountOf(remote), strRecvUID, rewardType, false);
+				return m_proxy.GiftBoxSendAck(remote, RmiContext.SecureReliableSend, sent != null, 0, sent ?? new CGiftBoxHistory { rewardType = rewardType, strFriendUID = strRecvUID });
+			};
+			m_stub.GiftBoxPesterReq = (remote, rmiContext, strTargetUID, rewardType) =>
+			{
+				CGiftBoxHistory asked = Gift(AccountOf(remote), strTargetUID, rewardType, true);
+				return m_proxy.GiftBoxPesterAck(remote, RmiContext.SecureReliableSend, asked != null, 0, asked ?? new CGiftBoxHistory { rewardType = rewardType, strFriendUID = strTargetUID });
+			};
+		}
+
+		bool SendFriends(Account account)
+		{
+			List<CFriendInfo> list = account.friends.Select(pair =>
+			{
+				Account friend = m_accounts.All().First(other => other.pid == pair.Key);
+				return new CFriendInfo
+				{
+					strUID = friend.uid, strNickName = friend.nickName, i32PID = friend.pid, btFriendType = (byte)CommonDefine.FriendType.InGameFriend,
+					bIsAccept = pair.Value.accepted, bIsBlocked = pair.Value.blocked, bIsOnline = HostOf(friend) != HostID.HostID_None, dtLastLoginTime = DateTime.Now,
+				};
+			}).ToList();
+			return m_proxy.SendFriendsInfo(HostOf(account), RmiContext.SecureReliableSend, list, new Dictionary<string, CFriendInfo_BattleData>());
+		}
+
+		/// <summary>The invitation the account received from the friend accepted: friends on both sides.</summary>
+		static void Befriend(Account account, Account friend)
+		{
+			account.friends[friend.pid] = new Friendship { accepted = true };
+			friend.friends[account.pid] = new Friendship { accepted = true };
+		}
+
+		bool Block(Account account, string friendUID, bool blocked)
+		{
+			Account friend = m_accounts.Find(friendUID);
+			Friendship friendship;
+			if (friend == null || !account.friends.TryGetValue(friend.pid, out friendship))
+				return false;
+			friendship.blocked = blocked;
+			return true;
+		}
+
+		/// <summary>
+		/// A gift (or, asked, a request for one) put in a friend's box, once the cool-down of the last one to that friend has run out
+		/// (New_RefShardConfig ChipGiftPeriodpHours, StaminaGiftPeriodpHours); the history with the new cool-down, null if refused.
+		/// </summary>
+		CGiftBoxHistory Gift(Account account, string friendUID, RewardType rewardType, bool asked)
+		{
+			Account friend = m_accounts.Find(friendUID);
+			List<CGiftBoxHistory> history = asked ? account.giftsAsked : account.giftsSent;
+			if (friend == null || !account.friends.ContainsKey(friend.pid) || history.Any(h => h.strFriendUID == friendUID && h.rewardType == rewardType && h.dtExpireDate > DateTime.Now))
+				return null;
+			Dictionary<string, int> config = Tables.Rows("New_RefShardConfig").ToDictionary(row => row["ConfigName"], row => Convert.ToInt32(row["Value"]));
+			CGiftBoxInfo gift = new CGiftBoxInfo
+			{
+				i64GiftIdx = ++m_lastGiftIdx, rewardType = rewardType, i32ItemCnt = rewardType == RewardType.Chip ? FriendChipGift : 1, strSenderUID = account.uid,
+				bIsPester = asked, bCanExpired = true, dtExpireDate = DateTime.Now.AddHours(config["GiftChipExpireHours"]),
+			};
+			friend.gifts.Add(gift);
+			if (HostOf(friend) != HostID.HostID_None)
+				m_proxy.NotifyInsertGift(HostOf(friend), RmiContext.SecureReliableSend, true, gift);
+			history.RemoveAll(h => h.strFriendUID == friendUID && h.rewardType == rewardType);
+			CGiftBoxHistory entry = new CGiftBoxHistory
+			{
+				rewardType = rewardType, strFriendUID = friendUID,
+				dtExpireDate = DateTime.Now.AddHours(rewardType == RewardType.Chip ? config["ChipGiftPeriodpHours"] : config["StaminaGiftPeriodpHours"]),
+			};
+			history.Add(entry);
+			return entry;
+		}
+	}
+}
