@@ -120,15 +120,20 @@ namespace UnityEngine
 			return null;
 		}
 
-		// Gives each empty UnityEngine.Object field a blank placeholder: a Component on a child GameObject, a GameObject child, a blank asset; arrays and lists empty.
+		// Gives each empty UnityEngine.Object field a blank placeholder: a Component on a child GameObject, a GameObject child, a blank asset; arrays and lists empty, strings empty (as a prefab serializes them).
 		static void Fill(Component comp, int depth, HashSet<Type> path)
 		{
 			foreach (FieldInfo f in Cloner.SerializedFields(comp.GetType()))
 			{
 				Type ft = f.FieldType;
-				if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
+				if (ft.IsArray)
 				{
 					if (f.GetValue(comp) == null) f.SetValue(comp, Array.CreateInstance(ft.GetElementType(), 0));
+					continue;
+				}
+				if (ft == typeof(string))
+				{
+					if (f.GetValue(comp) == null) f.SetValue(comp, string.Empty);
 					continue;
 				}
 				if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(ft.GetGenericArguments()[0]))
