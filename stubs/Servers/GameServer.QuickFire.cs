@@ -58,7 +58,7 @@ namespace StandInServers
 			return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", "New_RefStage.xts")).Root.Elements("Node");
 		}
 
-		/// <summary>Takes both entry fees and shows each client its opponent; the game starts once every client is ready.</summary>
+		/// <summary>Shows each client its opponent and takes both entry fees; the game starts once every client is ready.</summary>
 		void PairQuickFire(XElement stage, Seat first, Seat second)
 		{
 			QuickFireGame game = new QuickFireGame
@@ -68,19 +68,11 @@ namespace StandInServers
 				prize = (long)stage.Element("Prize"),
 				seconds = (int)stage.Element("PlayLimitPeriod") / 1000,
 			};
-			foreach (Seat seat in game.seats)
-			{
-				seat.account.chip -= game.entryFee;
-				m_quickFires[seat.account] = game;
-				if (seat.IsStandIn)
-					game.ready++;
-			}
 			for (int i = 0; i < 2; i++)
 			{
 				Seat seat = game.seats[i], other = game.seats[1 - i];
 				if (seat.IsStandIn)
 					continue;
-				m_proxy.NotifyChangeChip(seat.remote, RmiContext.SecureReliableSend, seat.account.chip);
 				CActorInfo_Opponent info = new CActorInfo_Opponent
 				{
 					m_i32PID = other.account.pid, m_i32ActorID = other.account.pid, m_strUID = other.account.uid, m_strNickName = other.account.nickName,
@@ -90,6 +82,14 @@ namespace StandInServers
 				m_proxy.ReadyToStartReq(seat.remote, RmiContext.SecureReliableSend, info, new CEquipBallInfo { m_i32BallID = other.account.ball },
 					new CEquipPinInfo { m_i32ID = other.account.pin }, new CEquipLaneInfo { m_i32ID = other.account.lane },
 					0, new List<int>(), new Dictionary<byte, int>(), new Dictionary<byte, int>(), 0, 0, 0, 0);
+			}
+			// The entries are staked at the pairing; a client counts its own off the chips it shows and hears of its chips at the result.
+			foreach (Seat seat in game.seats)
+			{
+				seat.account.chip -= game.entryFee;
+				m_quickFires[seat.account] = game;
+				if (seat.IsStandIn)
+					game.ready++;
 			}
 		}
 

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's Resources: a TextAsset from a file under <app>/Resources, and for a prefab path listed in Resources/placeholders.tsv
 // a blank placeholder GameObject carrying the named component(s), its UnityEngine.Object fields filled by blank placeholders of their types; a third column's
 // "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component) of any
-// component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); a fourth column
+// component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name), and "field=N" gives an
+// array field of assets N blank ones (a prefab's list of clips the code indexes); a fourth column
 // "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
 using System;
 using System.Collections;
@@ -91,6 +92,17 @@ namespace UnityEngine
 				}
 				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Select(p => p.Split('=')))
 				{
+					if (int.TryParse(pair[1], out int count))
+					{
+						foreach (Component c in go.GetComponentsInChildren<Component>(true))
+							if (c.GetType().GetField(pair[0].Trim()) is FieldInfo array && array.FieldType.IsArray)
+							{
+								Array blanks = Array.CreateInstance(array.FieldType.GetElementType(), count);
+								for (int i = 0; i < count; i++) blanks.SetValue(Activator.CreateInstance(array.FieldType.GetElementType(), true), i);
+								array.SetValue(c, blanks);
+							}
+						continue;
+					}
 					Type type = FindType(pair[1].Trim());
 					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c) as GameObject).Where(t => t != null).ToList();
 					if (templates.Count == 0) { templates.Add(new GameObject(pair[0].Trim())); templates[0].transform.SetParent(go.transform, false); }
