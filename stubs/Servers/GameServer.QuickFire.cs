@@ -159,7 +159,9 @@ namespace StandInServers
 		{
 			game.ended = true;
 			int winner = game.totals[0] == game.totals[1] ? -1 : game.totals[0] > game.totals[1] ? 0 : 1;
-			int loser = winner == 0 ? 1 : 0;
+			// A draw is sent with no winner's and loser's PID (the client compares the totals).
+			int first = Math.Max(winner, 0);
+			int winnerPID = winner == -1 ? 0 : game.seats[first].account.pid, loserPID = winner == -1 ? 0 : game.seats[1 - first].account.pid;
 			for (int i = 0; i < 2; i++)
 			{
 				Seat seat = game.seats[i];
@@ -170,8 +172,7 @@ namespace StandInServers
 				m_proxy.NotifyChangeChip(seat.remote, RmiContext.SecureReliableSend, seat.account.chip);
 				GameEnded(seat.remote, seat.account, game.totals[i], winner == i);
 				m_proxy.NotifyQuickFireGameResult(seat.remote, RmiContext.SecureReliableSend, (byte)eLaneEndType.eLaneEndType_ShowDown,
-					winner == -1 ? 0 : game.seats[winner].account.pid, game.totals[winner == -1 ? 0 : winner],
-					winner == -1 ? 0 : game.seats[loser].account.pid, game.totals[winner == -1 ? 1 : loser], game.entryFee);
+					winnerPID, game.totals[first], loserPID, game.totals[1 - first], game.entryFee);
 			}
 		}
 	}
