@@ -32,10 +32,6 @@ namespace StandInServers
 		partial void AttachQuickFire()
 		{
 			m_stub.SendScore_QuickFire = (remote, rmiContext, nPID, btPinFallCount, listPinState, bIsGutter) => QuickFireBall(remote, btPinFallCount, bIsGutter);
-			// TEMPORARY dispatch of the shared requests until Match's handlers call these (not in the final commit).
-			m_stub.JoinLaneReq = (remote, rmiContext, btGameType, nStageID, bIsNewJoin, bIsPrePay, i32ChallengeID) => btGameType == (byte)eGameMode.QuickFire ? JoinQuickFire(remote, AccountOf(remote), nStageID) : JoinLane(remote, nStageID);
-			m_stub.ReadyToStartAck = (remote, rmiContext, nPID, bResult) => ReadyQuickFire(remote, AccountOf(remote));
-			m_stub.NotifyCancelJoinLane = (remote, rmiContext, nPID) => Unpair(AccountOf(remote)) || true;
 		}
 
 		/// <summary>
