@@ -152,8 +152,8 @@ public class PanelMiniGamesMenu : UIPopupPanel
         SetFreeSlotMachineTime();
         InitJackpotReplayTime();
 
-        // With no stored mode the menu falls back to the slot-machine phase.
-        if (_eMiniGameMode == CommonDefine.MiniGameMode.None)
+        // A stored mode reopens its game; with none the menu stays open.
+        if (_eMiniGameMode == CommonDefine.MiniGameMode.SlotMachine)
             PhaseManager.Instance.ChangePhase(CommonDefine.Phase.Minigame);
         else if (_eMiniGameMode == CommonDefine.MiniGameMode.Roulette)
             PhaseManager.Instance.ChangePhase(CommonDefine.Phase.MinigameRullet);

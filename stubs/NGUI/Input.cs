@@ -1,4 +1,4 @@
-// Stand-in for NGUI's input parts (UIEventListener, UICamera, UIToggle, EventDelegate, UIInput, the buttons): a tap is the OnClick/OnPress/OnDrag message sent to the object; no touch hit-testing.
+// Stand-in for NGUI's input parts (UIEventListener, UICamera, UIToggle, EventDelegate, UIInput, the buttons): a tap is the OnClick/OnPress/OnDrag message sent to the object; a touch hits only the collider of the object named as touched.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -29,8 +29,18 @@ public class UICamera : MonoBehaviour
 {
 	public static RaycastHit lastHit;
 
-	// Nothing is rendered here, so a screen point hits no UI.
-	public static bool Raycast(Vector3 inPos) { return false; }
+	/// <summary>
+	/// The object the finger is on. Nothing is rendered here to hit-test, so whoever puts the finger down (a drag by the host) names it;
+	/// null: a screen point hits no UI.
+	/// </summary>
+	public static GameObject touchedObject;
+
+	/// <summary>Hits the collider of touchedObject, if it has one.</summary>
+	public static bool Raycast(Vector3 inPos)
+	{
+		lastHit = new RaycastHit { point = inPos, collider = touchedObject == null ? null : touchedObject.GetComponent<Collider>() };
+		return lastHit.collider != null;
+	}
 }
 
 public class EventDelegate

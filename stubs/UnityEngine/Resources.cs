@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine's Resources: a TextAsset from a file under <app>/Resources, and for a prefab path listed in Resources/placeholders.tsv
 // a blank placeholder GameObject carrying the named component(s), its UnityEngine.Object fields filled by blank placeholders of their types; a third column's
 // "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component) of any
-// component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); a fourth column
+// component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); the same column's
+// "field=N" gives an array field N blank elements, "field=value" sets a number, enum or string field, "field[i].member=value" a member of an
+// element (the prefab's serialized data); a fourth column
 // "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
 using System;
 using System.Collections;
@@ -91,6 +93,7 @@ namespace UnityEngine
 				}
 				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Select(p => p.Split('=')))
 				{
+					if (SetValue(go, pair[0].Trim(), pair[1].Trim())) continue;
 					Type type = FindType(pair[1].Trim());
 					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c) as GameObject).Where(t => t != null).ToList();
 					if (templates.Count == 0) { templates.Add(new GameObject(pair[0].Trim())); templates[0].transform.SetParent(go.transform, false); }
@@ -120,18 +123,86 @@ namespace UnityEngine
 			return null;
 		}
 
-		// Gives each empty UnityEngine.Object field a blank placeholder: a Component on a child GameObject, a GameObject child, a blank asset; arrays and lists empty.
+		/// <summary>
+		/// A third-column pair that gives a value rather than a template's component: "field=N" for an array field (N elements: blank
+		/// children for objects and components, new filled instances for serializable classes), "field=value" for a number, enum or
+		/// string field, "field[i].member=value" for a member of an array's element; on every component of the placeholder with that field.
+		/// </summary>
+		static bool SetValue(GameObject go, string name, string value)
+		{
+			int bracket = name.IndexOf('[');
+			string fieldName = bracket < 0 ? name : name.Substring(0, bracket);
+			bool any = false;
+			foreach (Component c in go.GetComponentsInChildren<Component>(true))
+			{
+				FieldInfo f = c.GetType().GetField(fieldName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				if (f == null) continue;
+				Type ft = f.FieldType;
+				if (bracket >= 0)
+				{
+					object element = ((Array)f.GetValue(c)).GetValue(int.Parse(name.Substring(bracket + 1, name.IndexOf(']') - bracket - 1)));
+					FieldInfo member = element.GetType().GetField(name.Substring(name.IndexOf("].") + 2));
+					member.SetValue(element, Parse(member.FieldType, value));
+				}
+				else if (ft.IsArray)
+				{
+					Array array = Array.CreateInstance(ft.GetElementType(), int.Parse(value));
+					for (int i = 0; i < array.Length; i++) array.SetValue(NewElement(ft.GetElementType(), c.transform, fieldName + i), i);
+					f.SetValue(c, array);
+				}
+				else if (ft.IsPrimitive || ft.IsEnum || ft == typeof(string)) f.SetValue(c, Parse(ft, value));
+				else continue;
+				any = true;
+			}
+			return any;
+		}
+
+		static object Parse(Type type, string value)
+		{
+			return type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		static object NewElement(Type type, Transform parent, string name)
+		{
+			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+			{
+				GameObject child = new GameObject(name);
+				child.transform.SetParent(parent, false);
+				if (type == typeof(GameObject)) return child;
+				Component c = child.GetComponent(type) ?? child.AddComponent(type);
+				Fill(c, 1, new HashSet<Type> { type });
+				return c;
+			}
+			if (type.IsValueType) return Activator.CreateInstance(type);
+			if (type == typeof(string) || typeof(Object).IsAssignableFrom(type)) return null;
+			object element = Activator.CreateInstance(type);
+			Fill(element, parent, 1, new HashSet<Type>());
+			return element;
+		}
+
 		static void Fill(Component comp, int depth, HashSet<Type> path)
+		{
+			Fill(comp, comp.transform, depth, path);
+		}
+
+		// Gives each empty UnityEngine.Object field of a component (or of a serializable class in one) a blank placeholder: a Component on a child
+		// GameObject, a GameObject child, a blank asset; strings, arrays and lists empty, as Unity deserializes them.
+		static void Fill(object comp, Transform parent, int depth, HashSet<Type> path)
 		{
 			foreach (FieldInfo f in Cloner.SerializedFields(comp.GetType()))
 			{
 				Type ft = f.FieldType;
-				if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
+				if (ft.IsArray)
 				{
 					if (f.GetValue(comp) == null) f.SetValue(comp, Array.CreateInstance(ft.GetElementType(), 0));
 					continue;
 				}
-				if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(ft.GetGenericArguments()[0]))
+				if (ft == typeof(string))
+				{
+					if (f.GetValue(comp) == null) f.SetValue(comp, string.Empty);
+					continue;
+				}
+				if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
 				{
 					if (f.GetValue(comp) == null) f.SetValue(comp, Activator.CreateInstance(ft));
 					continue;
@@ -142,7 +213,7 @@ namespace UnityEngine
 				{
 					if (typeof(Component).IsAssignableFrom(ft) && ft != typeof(Transform) && (depth >= MaxFillDepth || path.Contains(ft))) continue;
 					GameObject child = new GameObject(f.Name);
-					child.transform.SetParent(comp.transform, false);
+					child.transform.SetParent(parent, false);
 					if (ft == typeof(GameObject)) value = child;
 					else if (ft == typeof(Transform)) value = child.transform;
 					else
