@@ -21,6 +21,8 @@ public class MinigamesTests : IDisposable
 		EngineLoop.Reset();
 		Host.StartServers(line => { });
 		Host.BuildScene();
+		// As a new start of the app knows it: no free-spin time told yet (the game keeps it for the whole run).
+		AccountManager.Instance.RemainFreeSlotMachineTime = default(DateTime);
 	}
 
 	public void Dispose()
@@ -85,7 +87,7 @@ public class MinigamesTests : IDisposable
 		Assert.True(RunUntil(() => winning.gameObject.activeSelf));
 		Assert.True(RunUntil(() => !AccountManager.Instance.CanPlayFreeSlotMachine));
 		long prize = Host.player.chip - chip;
-		Assert.Equal(prize.ToString("N0"), winning.labelChipFree.text);
+		Assert.Equal(prize.ToString(), winning.labelChipFree.text);
 		int multiple = int.Parse(winning.labelBounsFree.text.Substring(1));
 		// A base prize of one of the table's free rows times one of the free row's extra multiples.
 		Assert.Contains(multiple, SlotMachineInfoManager.Instance.GetBonusList(0));
@@ -103,8 +105,99 @@ public class MinigamesTests : IDisposable
 		Assert.Equal(ticket - 2, Host.player.ticket);
 		Assert.Equal(prize, SlotMachineInfoManager.Instance.LastTotalWinning);
 		UILabel shown = new[] { winning.labelChipNormal, winning.labelChipBigwin, winning.labelChipMegawin }[(int)SlotMachineInfoManager.Instance.LastResultType];
-		Assert.Equal(prize.ToString("N0"), shown.text);
+		Assert.Equal(prize.ToString(), shown.text);
 		Assert.True(RunUntil(() => PrefabManager.Instance.panelTopMenu.labelTicket.text == Host.player.ticket.ToString("N0")));
 		Assert.True(RunUntil(() => PrefabManager.Instance.panelTopMenu.labelChip.text == Host.player.chip.ToString("N0")));
+	}
+
+	[Fact]
+	public void SlotMachineRefusesAFreeSpinNotYetDue()
+	{
+		// The account's free spin comes in an hour; the game, not told at login, offers one all the same.
+		DateTime due = DateTime.Now.AddHours(1);
+		Host.player.nextFreeSlotMachine = due;
+		OpenMinigamesMenu();
+		Host.Command("tap btnSlotmachine");
+		Assert.True(RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Minigame));
+		long chip = Host.player.chip;
+
+		Drag("btnHandle");
+		PanelPopupFail notice = null;
+		Assert.True(RunUntil(() => (notice = Shown<PanelPopupFail>()) != null));
+		Assert.Equal("No free spin is due yet.", notice.labelNoticeMsg.text);
+		Assert.False(AccountManager.Instance.CanPlayFreeSlotMachine);
+		Assert.Equal(due, AccountManager.Instance.RemainFreeSlotMachineTime);
+		Assert.Equal(chip, Host.player.chip);
+		Assert.Equal(3, Host.player.ticket);
+
+		// Its OK goes back to the main menu.
+		Assert.Equal("tapped btnOkCenter", Host.Command("tap btnOkCenter"));
+		Assert.True(RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu));
+	}
+
+	[Fact]
+	public void RouletteTurnTakesItsCashAndAddsTheDrawnReward()
+	{
+		OpenMinigamesMenu();
+		Assert.Equal("tapped btnRoulette", Host.Command("tap btnRoulette"));
+		Assert.True(RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.MinigameRullet));
+		PanelRoulette roulette = PrefabManager.Instance.panelRoulette;
+		long cash = Host.player.cash, chip = Host.player.chip;
+		int ticket = Host.player.ticket;
+		Assert.Equal("5", roulette.labelSpinCost.text);
+
+		Assert.Equal("tapped btnSpin", Host.Command("tap btnSpin"));
+		Assert.True(RunUntil(() => roulette.goResultReward.activeSelf));
+		// Roulette_SubtractingTheCount of New_RefShardConfig taken; one reward of the table's section 1 added and shown.
+		Assert.Equal(cash - 5, Host.player.cash);
+		long chips = Host.player.chip - chip, tickets = Host.player.ticket - ticket;
+		BKNetworkFrameworkCS.CReward reward = chips > 0
+			? new BKNetworkFrameworkCS.CReward { Type = BKNetworkFrameworkCS.RewardType.Chip, Value = (int)chips }
+			: new BKNetworkFrameworkCS.CReward { Type = BKNetworkFrameworkCS.RewardType.Ticket, Value = (int)tickets };
+		Assert.Contains(RouletteInfoManager.Instance.GetRewardInfos(eRouletteType.Ball), r => r.Type == reward.Type && r.Value == reward.Value);
+		Assert.Equal(chips > 0 ? "You won " + chips.ToString("N0") + " chips!" : "You won " + tickets + " tickets!", roulette.panelResultReward.labelResult.text);
+		Assert.True(chips == 0 || tickets == 0);
+		Assert.True(RunUntil(() => PrefabManager.Instance.panelTopMenu.labelCash.text == Host.player.cash.ToString("N0")));
+	}
+
+	[Fact]
+	public void HighLowRoundPaysTheStepsRewardAfterItsEntryFee()
+	{
+		// The notice whose move is high-low, shown while the title logs in (PhaseTitle's panelPopupNotice), as its opener would.
+		PanelPopupNotice popup = PrefabManager.Instance.panelPopupNotice;
+		popup.SetTexture(null, CommonDefine.NoticeMove.HighLow);
+		UIPopupPanelManager.PlayPopup(popup);
+		Assert.True(RunUntil(() => Shown<PanelPopupNotice>() != null));
+		Assert.Equal("tapped btnGo", Host.Command("tap btnGo"));
+		Assert.True(RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.MinigameHighLow, 30f));
+		PanelHiLo hiLo = PrefabManager.Instance.panelHiLo;
+		Assert.True(RunUntil(() => hiLo.btnEntry1.activeSelf));
+		Assert.Equal("100", hiLo.labelEntryFee1.text);
+		long chip = Host.player.chip;
+
+		// Rounds at the first entry fee until a call is right (a wrong one loses the fee); then the win is collected.
+		int rounds = 0;
+		while (rounds < 10)
+		{
+			rounds++;
+			Assert.Equal("tapped btnEntry1", Host.Command("tap btnEntry1"));
+			Assert.True(RunUntil(() => hiLo.btnHi.activeSelf));
+			Assert.Equal(chip - 100 * rounds, Host.player.chip);
+			int dealer = int.Parse(hiLo.labelDealerCard.text);
+			Host.Command(dealer <= 7 ? "tap btnHi" : "tap btnLo");
+			Assert.True(RunUntil(() => hiLo.labelGamblerCard.text != string.Empty));
+			int card = int.Parse(hiLo.labelGamblerCard.text);
+			if (dealer <= 7 ? card > dealer : card < dealer)
+				break;
+			Assert.True(RunUntil(() => hiLo.btnEntry1.activeSelf));
+		}
+		Assert.True(RunUntil(() => hiLo.btnCollect.activeSelf));
+		Assert.Equal("1", hiLo.labelStep.text);
+		Assert.Equal("200", hiLo.labelReward.text);
+
+		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
+		Assert.True(RunUntil(() => Host.player.chip == chip - 100 * rounds + 200));
+		Assert.True(RunUntil(() => PrefabManager.Instance.panelTopMenu.labelChip.text == Host.player.chip.ToString("N0")));
+		Assert.Equal("200", hiLo.labelReward.text);
 	}
 }
