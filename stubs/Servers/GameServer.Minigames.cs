@@ -22,7 +22,7 @@ namespace StandInServers
 	public partial class GameServer
 	{
 		/// <summary>The error the slot machine answers a free spin with when none is due.</summary>
-		public const int NoFreeSlotMachineError = 1502;
+		const int NoFreeSlotMachineError = 1502;
 		const int InvalidTicketTypeError = 1501;
 		const int NotEnoughTicketsError = 1503;
 
