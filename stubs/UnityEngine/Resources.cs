@@ -169,7 +169,8 @@ namespace UnityEngine
 				GameObject child = new GameObject(name);
 				child.transform.SetParent(parent, false);
 				if (type == typeof(GameObject)) return child;
-				Component c = child.GetComponent(type) ?? child.AddComponent(type);
+				if (type == typeof(Transform)) return child.transform;
+				Component c = child.AddComponent(type);
 				Fill(c, 1, new HashSet<Type> { type });
 				return c;
 			}
