@@ -1,5 +1,5 @@
 // The start: plays the engine's part for the game's scripts. It builds what the scene "Bowling" holds, starts the stand-in servers on 127.0.0.1 and
-// points the game at them, and runs the engine stand-in's frames until quit. Typed lines stand in for touch: "tap NAME", "type NAME TEXT", "throw N",
+// points the game at them, and runs the engine stand-in's frames until quit. Typed lines stand in for touch: "tap NAME", "type NAME TEXT", "drag NAME", "throw N",
 // "look", "quit".
 using System;
 using System.Collections.Concurrent;
@@ -150,7 +150,7 @@ public static class Host
 
 	/// <summary>
 	/// Runs one typed line: "tap NAME" clicks the active object of that name, "type NAME TEXT" sets the value of the active input of
-	/// that name, "throw N" throws the ball and knocks down N pins, "look" describes the screen, "quit" ends. Returns what to print.
+	/// that name, "drag NAME" pulls the active object of that name up the screen, "throw N" throws the ball and knocks down N pins, "look" describes the screen, "quit" ends. Returns what to print.
 	/// </summary>
 	public static string Command(string line)
 	{
@@ -175,6 +175,17 @@ public static class Host
 				input.value = nameAndText.Length < 2 ? string.Empty : nameAndText[1];
 				return "typed " + input.name;
 
+			case "drag":
+				GameObject touched = words.Length < 2 ? null : ActiveObjects().FirstOrDefault(go => go.name == words[1]);
+				if (touched == null)
+					return "no active object named " + (words.Length < 2 ? "(none)" : words[1]);
+				// A finger put on the object and moved up the screen, then lifted (a lever is pulled, not tapped).
+				UICamera.touchedObject = touched;
+				Swipe();
+				EngineLoop.Step(1f / 30f);
+				UICamera.touchedObject = null;
+				return "dragged " + touched.name;
+
 			case "throw":
 				int fallCount;
 				if (words.Length < 2 || !int.TryParse(words[1], out fallCount) || fallCount < 0 || fallCount > 10)
@@ -189,7 +200,7 @@ public static class Host
 				return "quit";
 
 			default:
-				return "commands: tap NAME, type NAME TEXT, throw N, look, quit";
+				return "commands: tap NAME, type NAME TEXT, drag NAME, throw N, look, quit";
 		}
 	}
 
@@ -209,12 +220,7 @@ public static class Host
 			return "no game is on";
 		CommonDefine.Phase phase = PhaseManager.Instance.CurrentPhase;
 		int round = BowlingGameSystem.Instance.TotalPlayRoundCount;
-		for (int y = 100; y <= 400; y += 60)
-		{
-			EngineLoop.SetTouches(new Touch { position = new Vector2(640, y) });
-			EngineLoop.Step(1f / 30f);
-		}
-		EngineLoop.SetTouches();
+		Swipe();
 		if (!PrefabManager.Instance.bowlingBall.IsRoll)
 			return "the ball did not roll: not your turn";
 		foreach (Transform pin in PrefabManager.Instance.bowlingPins.pins.Where(p => p.gameObject.activeSelf).Take(fallCount))
@@ -222,6 +228,17 @@ public static class Host
 		EngineLoop.RunUntil(() => BowlingGameSystem.Instance.TotalPlayRoundCount != round || PhaseManager.Instance.CurrentPhase != phase, 10f, 1f / 30f, true);
 		BowlingScoreBoard board = BowlingPlayerManager.Instance.AllPlayers.First(p => p.IsMine).ScoreBoard;
 		return ("phase: " + PhaseManager.Instance.CurrentPhase + ", frame " + board.FrameCount + " of " + board.MaxFrame + ", score " + board.TotalScore + "\n" + ScoreBar()).TrimEnd();
+	}
+
+	/// <summary>A finger down at the bottom of the screen, dragged up it over six frames, then lifted.</summary>
+	static void Swipe()
+	{
+		for (int y = 100; y <= 400; y += 60)
+		{
+			EngineLoop.SetTouches(new Touch { position = new Vector2(640, y) });
+			EngineLoop.Step(1f / 30f);
+		}
+		EngineLoop.SetTouches();
 	}
 
 	/// <summary>The score bar's shown cells, a row a player: frame number and score.</summary>
