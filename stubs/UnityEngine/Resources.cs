@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine's Resources: a TextAsset from a file under <app>/Resources, and for a prefab path listed in Resources/placeholders.tsv
 // a blank placeholder GameObject carrying the named component(s), its UnityEngine.Object fields filled by blank placeholders of their types; a third column's
 // "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component) of any
-// component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); a fourth column
+// component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name), and "field=a|b|c" gives a
+// string[] field of the placeholder's component those names (inspector data such as animation clip names), "field>holder" puts the blank GameObject of a
+// field under a child object of that name (an object the code reaches through its parent, as a button in its slot); a fourth column
 // "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
 using System;
 using System.Collections;
@@ -89,8 +91,17 @@ namespace UnityEngine
 					if (type == null) { Debug.LogWarning("Resources.Load: no component type " + typeName + " for " + path); continue; }
 					Fill(go.GetComponent(type) ?? go.AddComponent(type), 0, new HashSet<Type> { type });
 				}
-				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Select(p => p.Split('=')))
+				foreach (string[] nest in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Where(p => p.Contains('>')).Select(p => p.Split('>')))
+					foreach (GameObject nested in go.GetComponents<Component>().Select(c => c.GetType().GetField(nest[0].Trim())?.GetValue(c) as GameObject).Where(n => n != null))
+					{
+						GameObject holder = new GameObject(nest[1].Trim());
+						holder.transform.SetParent(nested.transform.parent, false);
+						nested.transform.SetParent(holder.transform, false);
+					}
+				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Where(p => !p.Contains('>')).Select(p => p.Split('=')))
 				{
+					FieldInfo names = go.GetComponents<Component>().Select(c => c.GetType().GetField(pair[0].Trim())).FirstOrDefault(f => f != null && f.FieldType == typeof(string[]));
+					if (names != null) { names.SetValue(go.GetComponent(names.DeclaringType), pair[1].Split('|')); continue; }
 					Type type = FindType(pair[1].Trim());
 					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c) as GameObject).Where(t => t != null).ToList();
 					if (templates.Count == 0) { templates.Add(new GameObject(pair[0].Trim())); templates[0].transform.SetParent(go.transform, false); }

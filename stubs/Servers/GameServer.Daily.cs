@@ -1,0 +1,312 @@
+// Stand-in for the game servers' daily jobs: the chips collected in the reward center and its periodic rewards, the day's missions counted from the games the server keeps, and the login keys of attendance, privacy policy and the main event.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using BowlingKingCommon;
+using BowlingKingWebCommon;
+using Nettention.Proud;
+
+namespace StandInServers
+{
+	public partial class Account
+	{
+		/// <summary>When the reward center's chips may next be collected (CollectChipReq after the cool time); due at once for a new account.</summary>
+		public DateTime nextCollectTime = DateTime.MinValue;
+		/// <summary>Periodic rewards (New_RefPeriodicReward) received, by reward type: how many of its sequence, and when the next is due.</summary>
+		public Dictionary<byte, int> periodicRewardCount = new Dictionary<byte, int>();
+		public Dictionary<byte, DateTime> nextPeriodicReward = new Dictionary<byte, DateTime>();
+
+		/// <summary>Days attended in the attendance cycle and the last day attended (the web login counts the first login of a day; the day of registering counts as attended).</summary>
+		public int attendanceDays;
+		public DateTime lastAttendance = DateTime.Today;
+
+		/// <summary>The privacy policy the login asks consent to (g99 on, h02 its version; h01 the targeted-ad consent popup).</summary>
+		public bool privacyPolicyOn;
+		public int privacyPolicyVersion = 1;
+		public bool consentTargetedAd;
+
+		/// <summary>The main event popup the login offers (g20): its EPOPUP_TYPE, cash shop ID and image URL; none while the URL is null.</summary>
+		public int mainEventType;
+		public int mainEventShopID;
+		public string mainEventUrl;
+		/// <summary>The main menu's new-marks the login sends (ArrMainMenuBadge): EMAIN_MENU_ID to count.</summary>
+		public Dictionary<byte, int> mainMenuBadges = new Dictionary<byte, int>();
+
+		/// <summary>The day's missions: the day they count for, the mission under way (New_RefMission ID, 0 for none yet), its progress and the missions cleared that day.</summary>
+		public DateTime missionDay = DateTime.MinValue;
+		public int missionID;
+		public int missionProgress;
+		public int missionClears;
+
+		/// <summary>
+		/// The keys of the web login that this account's daily state gives: the privacy policy (g99, h01-h08), on the first login of a
+		/// day the attendance (g27, whose day's reward is added to the account here), the main event (g20) and the main menu badges.
+		/// </summary>
+		public void AddDailyLoginKeys(Dictionary<string, object> reply)
+		{
+			reply[BKPacketKey.IsShowPrivacyPolicyPopup] = privacyPolicyOn;
+			reply[BKPacketKey.IsShowConsentTargetedAdPopup] = consentTargetedAd;
+			reply[BKPacketKey.PrivacyPolicyPopupVersion] = privacyPolicyVersion;
+			foreach (string key in new[] { "h03", "h04", "h05", "h06", "h07", "h08" })
+				reply[key] = 0;
+
+			DateTime now = DateTime.Now;
+			List<XElement> days = GameServer.TableRows("New_RefAttendance").ToList();
+			if (lastAttendance.Date != now.Date && days.Count > 0)
+			{
+				attendanceDays = attendanceDays % days.Count + 1;
+				lastAttendance = now;
+				XElement day = days.First(row => GameServer.Int(row, "Day") == attendanceDays);
+				AddAttendanceReward((CommonDefine.AttendanceRewardType)GameServer.Int(day, "RewardType"), GameServer.Int(day, "Count"));
+
+				int untilTomorrow = (int)(now.Date.AddDays(1) - now).TotalSeconds;
+				reply["g27"] = new Dictionary<string, object>
+				{
+					{ "g28", attendanceDays },
+					{ "g29", untilTomorrow },
+					{ "g30", untilTomorrow + (days.Count - attendanceDays) * 86400 },
+					{ "ArrAttendanceReward", days.Select(row => (object)new Dictionary<string, object>
+						{ { "g28", GameServer.Int(row, "Day") }, { "d10", GameServer.Int(row, "RewardType") }, { "d06", GameServer.Int(row, "ItemID") }, { "d07", GameServer.Int(row, "Count") } }).ToList() },
+				};
+			}
+
+			if (mainEventUrl != null)
+				reply["g20"] = new Dictionary<string, object> { { "g21", mainEventType }, { "g22", mainEventShopID }, { "g23", mainEventUrl } };
+			reply["ArrMainMenuBadge"] = mainMenuBadges.Select(pair => (object)new Dictionary<string, object> { { "g24", pair.Key }, { "g25", pair.Value } }).ToList();
+		}
+
+		void AddAttendanceReward(CommonDefine.AttendanceRewardType type, int count)
+		{
+			switch (type)
+			{
+				case CommonDefine.AttendanceRewardType.Chip: chip += count; break;
+				case CommonDefine.AttendanceRewardType.Ticket: ticket += count; break;
+				case CommonDefine.AttendanceRewardType.Cash: cash += count; break;
+				case CommonDefine.AttendanceRewardType.Diamond: diamond += count; break;
+				case CommonDefine.AttendanceRewardType.Stamina: stamina += count; break;
+			}
+		}
+	}
+
+	public partial class GameServer
+	{
+		/// <summary>The refusal of a collect or periodic reward asked for before its time (the game's error codes name none for it).</summary>
+		const int NotYetDue = 100;
+
+		partial void AttachDaily()
+		{
+			m_stub.CollectChipReq = (remote, rmiContext, btCollectType) => CollectChip(remote, (CommonDefine.CollectType)btCollectType);
+			m_stub.PeriodicRewardReq = (remote, rmiContext, btPeriodicRewardType) => PeriodicReward(remote, btPeriodicRewardType);
+		}
+
+		/// <summary>The rows (Node elements) of one of the game's data tables under Resources/Res/xts.</summary>
+		internal static IEnumerable<XElement> TableRows(string table)
+		{
+			return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", table + ".xts")).Root.Elements("Node");
+		}
+
+		internal static int Int(XElement row, string tag)
+		{
+			XElement value = row.Element(tag);
+			return value == null ? 0 : Convert.ToInt32(value.Value);
+		}
+
+		static string Config(string name)
+		{
+			return TableRows("New_RefShardConfig").Where(row => (string)row.Element("ConfigName") == name).Select(row => (string)row.Element("Value")).FirstOrDefault();
+		}
+
+		/// <summary>
+		/// The reward center's chips (New_RefShardConfig Collecting_*): after the cool time, Collecting_Reward; before it, for the
+		/// reset's cost, Collecting_CoolTimeReset_Reward. Asked for after the cool time while it still runs, or without the cost, refused.
+		/// </summary>
+		bool CollectChip(HostID remote, CommonDefine.CollectType collectType)
+		{
+			Account account = AccountOf(remote);
+			if (account == null)
+				return m_proxy.CollectChipAck(remote, RmiContext.SecureReliableSend, false, NotYetDue);
+			DateTime now = DateTime.Now;
+			long reward;
+			if (collectType == CommonDefine.CollectType.Befor_CoolTime)
+			{
+				CommonDefine.CostType costType = (CommonDefine.CostType)Convert.ToInt32(Config("Collecting_CoolTimeReset_CostType"));
+				long cost = Convert.ToInt64(Config("Collecting_CoolTimeReset_Cost"));
+				if (!Pay(remote, account, costType, cost))
+					return m_proxy.CollectChipAck(remote, RmiContext.SecureReliableSend, false, (int)COMMON_ERROR_CODE.ERROR_PAYMENT_FAILED_DB);
+				reward = Convert.ToInt64(Config("Collecting_CoolTimeReset_Reward"));
+			}
+			else if (now < account.nextCollectTime)
+				return m_proxy.CollectChipAck(remote, RmiContext.SecureReliableSend, false, NotYetDue);
+			else
+				reward = Convert.ToInt64(Config("Collecting_Reward"));
+
+			account.chip += reward;
+			account.nextCollectTime = now.AddMilliseconds(Convert.ToDouble(Config("Collecting_CoolTime")));
+			m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip);
+			return m_proxy.CollectChipAck(remote, RmiContext.SecureReliableSend, true, 0);
+		}
+
+		/// <summary>Takes the cost from the account and tells the client its new amount; false if the account has too little.</summary>
+		bool Pay(HostID remote, Account account, CommonDefine.CostType costType, long cost)
+		{
+			switch (costType)
+			{
+				case CommonDefine.CostType.Cash:
+					if (account.cash < cost) return false;
+					account.cash -= cost;
+					return m_proxy.NotifyChangeGold(remote, RmiContext.SecureReliableSend, account.cash) || true;
+				case CommonDefine.CostType.Chip:
+					if (account.chip < cost) return false;
+					account.chip -= cost;
+					return m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip) || true;
+				default:
+					return false;
+			}
+		}
+
+		/// <summary>Adds a reward of the tables' RewardCostType to the account and tells the client its new amount.</summary>
+		void Give(HostID remote, Account account, CommonDefine.RewardCostType costType, long amount)
+		{
+			switch (costType)
+			{
+				case CommonDefine.RewardCostType.Chip:
+					account.chip += amount;
+					m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip);
+					break;
+				case CommonDefine.RewardCostType.Gold:
+					account.cash += amount;
+					m_proxy.NotifyChangeGold(remote, RmiContext.SecureReliableSend, account.cash);
+					break;
+				case CommonDefine.RewardCostType.Ticket:
+					account.ticket += (int)amount;
+					m_proxy.NotifyChangeTicket(remote, RmiContext.SecureReliableSend, account.ticket);
+					break;
+				case CommonDefine.RewardCostType.Diamond:
+					account.diamond += (int)amount;
+					m_proxy.NotifyChangeDiamond(remote, RmiContext.SecureReliableSend, account.diamond);
+					break;
+			}
+		}
+
+		/// <summary>
+		/// The next reward of the type's sequence in New_RefPeriodicReward, once its time has come (RewardCycle seconds after the last);
+		/// refused before, and once the whole sequence is received.
+		/// </summary>
+		bool PeriodicReward(HostID remote, byte rewardType)
+		{
+			Account account = AccountOf(remote);
+			List<XElement> rows = TableRows("New_RefPeriodicReward").Where(row => Int(row, "RewardType") == rewardType).OrderBy(row => Int(row, "RewardSequence")).ToList();
+			int count;
+			DateTime due;
+			if (account == null)
+				return m_proxy.NotifyPayPeriodicReward(remote, RmiContext.SecureReliableSend, false, NotYetDue, rewardType, 0, 0, 0, 0, 0);
+			account.periodicRewardCount.TryGetValue(rewardType, out count);
+			account.nextPeriodicReward.TryGetValue(rewardType, out due);
+			DateTime now = DateTime.Now;
+			if (count >= rows.Count)
+				return m_proxy.NotifyPayPeriodicReward(remote, RmiContext.SecureReliableSend, false, (int)COMMON_ERROR_CODE.ERROR_PERIODIC_REWARD_ALREADY_RECEIVED_ALL_REWARD, rewardType, 0, 0, 0, (byte)count, 0);
+			if (now < due)
+				return m_proxy.NotifyPayPeriodicReward(remote, RmiContext.SecureReliableSend, false, NotYetDue, rewardType, 0, 0, 0, (byte)count, (int)(due - now).TotalSeconds);
+
+			XElement reward = rows[count];
+			CommonDefine.RewardCostType costType = (CommonDefine.RewardCostType)Int(reward, "RewardCostType");
+			int cost = Int(reward, "RewardCost");
+			int cycle = Int(reward, "RewardCycle");
+			account.periodicRewardCount[rewardType] = ++count;
+			account.nextPeriodicReward[rewardType] = now.AddSeconds(cycle);
+			Give(remote, account, costType, cost);
+			return m_proxy.NotifyPayPeriodicReward(remote, RmiContext.SecureReliableSend, true, 0, rewardType, (byte)costType, Int(reward, "RewardItemID"), cost, (byte)count, cycle);
+		}
+
+		/// <summary>
+		/// The day's mission under way for the account, drawn from New_RefMission when none is (a new day, or the last one cleared);
+		/// the match groups send it as ReadyToStartReq's nMissionID so that the client shows it and reads its progress.
+		/// </summary>
+		internal int MissionOf(Account account)
+		{
+			if (account.missionDay != DateTime.Today)
+			{
+				account.missionDay = DateTime.Today;
+				account.missionClears = 0;
+				account.missionID = 0;
+			}
+			if (account.missionID == 0)
+			{
+				List<XElement> missions = TableRows("New_RefMission").ToList();
+				if (missions.Count == 0)
+					return 0;
+				account.missionID = Int(missions[m_random.Next(missions.Count)], "ID");
+				account.missionProgress = 0;
+			}
+			return account.missionID;
+		}
+
+		// The mission types the stand-in counts (MissionType of New_RefMission; Value is the goal, IsWin asks for the game won too).
+		const int MissionStrikes = 1;		// strikes thrown
+		const int MissionPins = 2;			// pins knocked down
+		const int MissionScore = 3;		// a game's score
+
+		partial void Thrown(HostID remote, Account account, int fallPins, bool isStrike)
+		{
+			XElement mission = remote == HostID.HostID_None ? null : CurrentMission(account);
+			if (mission == null)
+				return;
+			int type = Int(mission, "MissionType");
+			int added = type == MissionStrikes ? (isStrike ? 1 : 0) : type == MissionPins ? fallPins : 0;
+			if (added == 0)
+				return;
+			int goal = Int(mission, "Value");
+			account.missionProgress = Math.Min(goal, account.missionProgress + added);
+			MissionProgress(remote, account, mission, account.missionProgress >= goal && Int(mission, "IsWin") != 1);
+		}
+
+		partial void GameEnded(HostID remote, Account account, int score, bool isWin)
+		{
+			XElement mission = remote == HostID.HostID_None ? null : CurrentMission(account);
+			if (mission == null)
+				return;
+			int goal = Int(mission, "Value");
+			bool won = isWin || Int(mission, "IsWin") != 1;
+			if (Int(mission, "MissionType") == MissionScore)
+			{
+				if (score >= goal && won)
+				{
+					account.missionProgress = goal;
+					MissionProgress(remote, account, mission, true);
+				}
+			}
+			else if (account.missionProgress >= goal && won)
+				MissionProgress(remote, account, mission, true);
+			else if (Int(mission, "IsProgress") != 1)
+				account.missionProgress = 0;	// a mission of one game starts again with the next
+		}
+
+		/// <summary>The mission of the game under way: the one MissionOf gave at its start, unless cleared since or of another day.</summary>
+		XElement CurrentMission(Account account)
+		{
+			if (account.missionID == 0 || account.missionDay != DateTime.Today)
+				return null;
+			return TableRows("New_RefMission").FirstOrDefault(row => Int(row, "ID") == account.missionID);
+		}
+
+		/// <summary>
+		/// Tells the client the mission's progress; cleared, the day's next reward of New_RefMission_Reward (the sequence of the
+		/// missions cleared that day) is added, and the next game's MissionOf draws a new mission.
+		/// </summary>
+		void MissionProgress(HostID remote, Account account, XElement mission, bool cleared)
+		{
+			int id = Int(mission, "ID");
+			if (cleared)
+			{
+				account.missionClears++;
+				account.missionID = 0;
+				XElement reward = TableRows("New_RefMission_Reward").FirstOrDefault(row => Int(row, "Sequence") == account.missionClears);
+				if (reward != null)
+					Give(remote, account, (CommonDefine.RewardCostType)Int(reward, "RewardType"), Int(reward, "Amount"));
+			}
+			m_proxy.NotifyMissionProgress(remote, RmiContext.SecureReliableSend, id, account.missionProgress, cleared);
+		}
+	}
+}

@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The daily jobs as the host runs them: the reward center's chips collected once due and refused before, the attendance of
+/// the first login of a day, and the privacy policy asked by the login before the main menu.
+/// </summary>
+[Collection("Engine")]
+public class DailyTests : IDisposable
+{
+	const float Frame = 1f / 30f;
+	readonly string oldDataFolder = EngineLoop.dataFolder;
+
+	public DailyTests()
+	{
+		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "daily-tests-" + Guid.NewGuid().ToString("N"));
+		EngineLoop.Reset();
+		Host.StartServers(line => { });
+		Host.BuildScene();
+	}
+
+	public void Dispose()
+	{
+		Host.StopServers();
+		EngineLoop.Reset();
+		EngineLoop.dataFolder = oldDataFolder;
+	}
+
+	bool ReachMainmenu()
+	{
+		return EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true);
+	}
+
+	[Fact(Skip = "needs the host's tap to take, of objects of one name, the one of the focused popup (the bottom bar has a btnCollect too)")]
+	public void FreeChipsAreCollectedOnceDueAndThenWaitForTheCoolTime()
+	{
+		Assert.True(ReachMainmenu());
+		long chip = Host.player.chip;
+
+		Assert.Equal("tapped btnFreeChips", Host.Command("tap btnFreeChips"));
+		Assert.Contains("panel PanelPopupRewardCenter", Host.Look());
+		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
+		// Collecting_Reward of New_RefShardConfig, on the account and on the top bar.
+		Assert.True(EngineLoop.RunUntil(() => AccountManager.Instance.Chip == chip + 5000, 5f, Frame, true));
+		Assert.Equal(chip + 5000, Host.player.chip);
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] " + (chip + 5000).ToString("N0") + " "), 5f, Frame, true));
+		Assert.Contains("[labelChip] " + (chip + 5000).ToString("N0") + " ", Host.Look());
+
+		// Again before the cool time (4 hours): the game asks to wait, or to pay cash for the reset's chips.
+		Assert.False(AccountManager.Instance.IsInCollectTime);
+		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
+		Assert.Contains("panel PanelPopupWhyWait", Host.Look());
+		Assert.Equal(chip + 5000, Host.player.chip);
+	}
+
+	[Fact(Skip = "needs the host's tap to take, of objects of one name, the one of the focused popup (the bottom bar has a btnCollect too)")]
+	public void ChipsCollectedAgainBeforeTheServersCoolTimeAreRefused()
+	{
+		// Collected on another device an hour ago: this one does not know the cool time runs.
+		Host.player.nextCollectTime = DateTime.Now.AddHours(3);
+		long chip = Host.player.chip;
+		Assert.True(ReachMainmenu());
+
+		Host.Command("tap btnFreeChips");
+		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
+		EngineLoop.RunUntil(() => Host.Look().Contains("[labelServerMessageTitle] Error_Title"), 5f, Frame, true);
+		Assert.Contains("[labelServerMessageTitle] Error_Title", Host.Look());
+		Assert.Equal(chip, Host.player.chip);
+		Assert.Equal(chip, AccountManager.Instance.Chip);
+	}
+
+	[Fact]
+	public void TheFirstLoginOfADayCountsTheAttendanceAndAddsTheDaysReward()
+	{
+		// Last attended yesterday, on day 1 of the cycle: today is day 2 of New_RefAttendance, 2000 chips.
+		Host.player.attendanceDays = 1;
+		Host.player.lastAttendance = DateTime.Today.AddDays(-1);
+		long chip = Host.player.chip;
+		Assert.True(ReachMainmenu());
+
+		// The login's attendance: the cycle's days and rewards, today's day counted.
+		Assert.Equal(2, AttendanceManager.Instance.GetCurrentDays);
+		Assert.Equal(1000, AttendanceManager.Instance.GetRewardInfo("1").Count);
+		Assert.Equal(2000, AttendanceManager.Instance.GetRewardInfo("2").Count);
+		Assert.Equal(chip + 2000, Host.player.chip);
+		Assert.Equal(2, Host.player.attendanceDays);
+		Assert.Contains("[labelChip] " + (chip + 2000).ToString("N0") + " ", Host.Look());
+		// The popup is due (it opens once the login tells the beginner tutorial cleared, which it does not yet).
+		Assert.True(AccountManager.Instance.CanPlayAttendance);
+	}
+
+	[Fact]
+	public void ThePrivacyPolicyIsAskedBeforeTheMainMenuAndAcceptedOnce()
+	{
+		Host.player.privacyPolicyOn = true;
+		Host.player.privacyPolicyVersion = 1;
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.PrivacyPolicy, 30f, Frame, true));
+		Assert.Contains("panel PanelPopupPrivacyPolicy", Host.Look());
+		Assert.False(GDPRManager.Instance.GDPRState);
+
+		Assert.Equal("tapped btnOkAndGoToGame", Host.Command("tap btnOkAndGoToGame"));
+		Assert.True(ReachMainmenu());
+		// Accepted for this version: kept on the device, the targeted ads consented to, not asked again.
+		Assert.True(GDPRManager.Instance.GDPRState);
+		Assert.Equal(1, PlayerPrefs.GetInt("GDPR_Version"));
+		Assert.True(OptionManager.Instance.IsTargetedAD);
+		Assert.DoesNotContain("PanelPopupPrivacyPolicy", Host.Look());
+	}
+}
