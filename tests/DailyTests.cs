@@ -34,29 +34,31 @@ public class DailyTests : IDisposable
 		return EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true);
 	}
 
-	[Fact(Skip = "needs the host's tap to take, of objects of one name, the one of the focused popup (the bottom bar has a btnCollect too)")]
+	[Fact(Skip = "needs the host's tap to take, of active objects of one name, the one in the focused popup (the bottom bar and the top bar have a btnCollect and a btnCash too)")]
 	public void FreeChipsAreCollectedOnceDueAndThenWaitForTheCoolTime()
 	{
 		Assert.True(ReachMainmenu());
 		long chip = Host.player.chip;
 
 		Assert.Equal("tapped btnFreeChips", Host.Command("tap btnFreeChips"));
-		Assert.Contains("panel PanelPopupRewardCenter", Host.Look());
+		// Collecting_Reward of New_RefShardConfig, due at once.
+		Assert.Contains("[labelNewCollectChip] Collect 5,000 chips", Host.Look());
 		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
-		// Collecting_Reward of New_RefShardConfig, on the account and on the top bar.
-		Assert.True(EngineLoop.RunUntil(() => AccountManager.Instance.Chip == chip + 5000, 5f, Frame, true));
-		Assert.Equal(chip + 5000, Host.player.chip);
 		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] " + (chip + 5000).ToString("N0") + " "), 5f, Frame, true));
-		Assert.Contains("[labelChip] " + (chip + 5000).ToString("N0") + " ", Host.Look());
+		Assert.Equal(chip + 5000, Host.player.chip);
 
-		// Again before the cool time (4 hours): the game asks to wait, or to pay cash for the reset's chips.
+		// Again before the cool time (4 hours): the game asks to wait, or to pay the reset's cash for its chips.
 		Assert.False(AccountManager.Instance.IsInCollectTime);
 		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
 		Assert.Contains("panel PanelPopupWhyWait", Host.Look());
-		Assert.Equal(chip + 5000, Host.player.chip);
+		Assert.Equal("tapped btnCash", Host.Command("tap btnCash"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupWhyWait"), 5f, Frame, true));
+		Assert.Equal(chip + 10000, Host.player.chip);
+		Assert.Equal(30, Host.player.cash);
+		Assert.Equal(30, AccountManager.Instance.Cash);
 	}
 
-	[Fact(Skip = "needs the host's tap to take, of objects of one name, the one of the focused popup (the bottom bar has a btnCollect too)")]
+	[Fact(Skip = "needs the host's tap to take, of active objects of one name, the one in the focused popup (the bottom bar and the top bar have a btnCollect and a btnCash too)")]
 	public void ChipsCollectedAgainBeforeTheServersCoolTimeAreRefused()
 	{
 		// Collected on another device an hour ago: this one does not know the cool time runs.
@@ -66,8 +68,7 @@ public class DailyTests : IDisposable
 
 		Host.Command("tap btnFreeChips");
 		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
-		EngineLoop.RunUntil(() => Host.Look().Contains("[labelServerMessageTitle] Error_Title"), 5f, Frame, true);
-		Assert.Contains("[labelServerMessageTitle] Error_Title", Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelServerMessageTitle] Error "), 5f, Frame, true));
 		Assert.Equal(chip, Host.player.chip);
 		Assert.Equal(chip, AccountManager.Instance.Chip);
 	}
@@ -108,5 +109,18 @@ public class DailyTests : IDisposable
 		Assert.Equal(1, PlayerPrefs.GetInt("GDPR_Version"));
 		Assert.True(OptionManager.Instance.IsTargetedAD);
 		Assert.DoesNotContain("PanelPopupPrivacyPolicy", Host.Look());
+	}
+
+	[Fact]
+	public void TheMainEventTheLoginOffersOpensOnTheMainMenu()
+	{
+		Host.player.mainEventType = (int)BowlingKingWebCommon.EPOPUP_TYPE.Normal;
+		Host.player.mainEventUrl = Host.web.BaseUrl + "MainEvent";
+		Assert.True(ReachMainmenu());
+		// Its image from the URL the login gave; closed, it is not offered again this session.
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
+		Assert.False(PopupUI.Instance.CanOpenMainEventPopup);
+		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
 	}
 }
