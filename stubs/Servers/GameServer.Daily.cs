@@ -53,13 +53,13 @@ namespace StandInServers
 				reply[key] = 0;
 
 			DateTime now = DateTime.Now;
-			List<XElement> days = GameServer.TableRows("New_RefAttendance").ToList();
+			List<XElement> days = GameServer.DailyTableRows("New_RefAttendance").ToList();
 			if (lastAttendance.Date != now.Date && days.Count > 0)
 			{
 				attendanceDays = attendanceDays % days.Count + 1;
 				lastAttendance = now;
-				XElement day = days.First(row => GameServer.Int(row, "Day") == attendanceDays);
-				AddAttendanceReward((CommonDefine.AttendanceRewardType)GameServer.Int(day, "RewardType"), GameServer.Int(day, "Count"));
+				XElement day = days.First(row => GameServer.DailyInt(row, "Day") == attendanceDays);
+				AddAttendanceReward((CommonDefine.AttendanceRewardType)GameServer.DailyInt(day, "RewardType"), GameServer.DailyInt(day, "Count"));
 
 				int untilTomorrow = (int)(now.Date.AddDays(1) - now).TotalSeconds;
 				reply["g27"] = new Dictionary<string, object>
@@ -68,7 +68,7 @@ namespace StandInServers
 					{ "g29", untilTomorrow },
 					{ "g30", untilTomorrow + (days.Count - attendanceDays) * 86400 },
 					{ "ArrAttendanceReward", days.Select(row => (object)new Dictionary<string, object>
-						{ { "g28", GameServer.Int(row, "Day") }, { "d10", GameServer.Int(row, "RewardType") }, { "d06", GameServer.Int(row, "ItemID") }, { "d07", GameServer.Int(row, "Count") } }).ToList() },
+						{ { "g28", GameServer.DailyInt(row, "Day") }, { "d10", GameServer.DailyInt(row, "RewardType") }, { "d06", GameServer.DailyInt(row, "ItemID") }, { "d07", GameServer.DailyInt(row, "Count") } }).ToList() },
 				};
 			}
 
@@ -102,20 +102,20 @@ namespace StandInServers
 		}
 
 		/// <summary>The rows (Node elements) of one of the game's data tables under Resources/Res/xts.</summary>
-		internal static IEnumerable<XElement> TableRows(string table)
+		internal static IEnumerable<XElement> DailyTableRows(string table)
 		{
 			return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", table + ".xts")).Root.Elements("Node");
 		}
 
-		internal static int Int(XElement row, string tag)
+		internal static int DailyInt(XElement row, string tag)
 		{
 			XElement value = row.Element(tag);
 			return value == null ? 0 : Convert.ToInt32(value.Value);
 		}
 
-		static string Config(string name)
+		static string DailyConfig(string name)
 		{
-			return TableRows("New_RefShardConfig").Where(row => (string)row.Element("ConfigName") == name).Select(row => (string)row.Element("Value")).FirstOrDefault();
+			return DailyTableRows("New_RefShardConfig").Where(row => (string)row.Element("ConfigName") == name).Select(row => (string)row.Element("Value")).FirstOrDefault();
 		}
 
 		/// <summary>
@@ -131,43 +131,43 @@ namespace StandInServers
 			long reward;
 			if (collectType == CommonDefine.CollectType.Befor_CoolTime)
 			{
-				CommonDefine.CostType costType = (CommonDefine.CostType)Convert.ToInt32(Config("Collecting_CoolTimeReset_CostType"));
-				long cost = Convert.ToInt64(Config("Collecting_CoolTimeReset_Cost"));
-				if (!Pay(remote, account, costType, cost))
+				CommonDefine.CostType costType = (CommonDefine.CostType)Convert.ToInt32(DailyConfig("Collecting_CoolTimeReset_CostType"));
+				long cost = Convert.ToInt64(DailyConfig("Collecting_CoolTimeReset_Cost"));
+				if (!PayCollectReset(remote, account, costType, cost))
 					return m_proxy.CollectChipAck(remote, RmiContext.SecureReliableSend, false, (int)COMMON_ERROR_CODE.ERROR_PAYMENT_FAILED_DB);
-				reward = Convert.ToInt64(Config("Collecting_CoolTimeReset_Reward"));
+				reward = Convert.ToInt64(DailyConfig("Collecting_CoolTimeReset_Reward"));
 			}
 			else if (now < account.nextCollectTime)
 				return m_proxy.CollectChipAck(remote, RmiContext.SecureReliableSend, false, NotYetDue);
 			else
-				reward = Convert.ToInt64(Config("Collecting_Reward"));
+				reward = Convert.ToInt64(DailyConfig("Collecting_Reward"));
 
 			account.chip += reward;
-			account.nextCollectTime = now.AddMilliseconds(Convert.ToDouble(Config("Collecting_CoolTime")));
+			account.nextCollectTime = now.AddMilliseconds(Convert.ToDouble(DailyConfig("Collecting_CoolTime")));
 			m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip);
 			return m_proxy.CollectChipAck(remote, RmiContext.SecureReliableSend, true, 0);
 		}
 
 		/// <summary>Takes the cost from the account and tells the client its new amount; false if the account has too little.</summary>
-		bool Pay(HostID remote, Account account, CommonDefine.CostType costType, long cost)
+		bool PayCollectReset(HostID remote, Account account, CommonDefine.CostType costType, long cost)
 		{
-			switch (costType)
+			if (costType == CommonDefine.CostType.Cash && account.cash >= cost)
 			{
-				case CommonDefine.CostType.Cash:
-					if (account.cash < cost) return false;
-					account.cash -= cost;
-					return m_proxy.NotifyChangeGold(remote, RmiContext.SecureReliableSend, account.cash) || true;
-				case CommonDefine.CostType.Chip:
-					if (account.chip < cost) return false;
-					account.chip -= cost;
-					return m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip) || true;
-				default:
-					return false;
+				account.cash -= cost;
+				m_proxy.NotifyChangeGold(remote, RmiContext.SecureReliableSend, account.cash);
+				return true;
 			}
+			if (costType == CommonDefine.CostType.Chip && account.chip >= cost)
+			{
+				account.chip -= cost;
+				m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip);
+				return true;
+			}
+			return false;
 		}
 
 		/// <summary>Adds a reward of the tables' RewardCostType to the account and tells the client its new amount.</summary>
-		void Give(HostID remote, Account account, CommonDefine.RewardCostType costType, long amount)
+		void AddDailyReward(HostID remote, Account account, CommonDefine.RewardCostType costType, long amount)
 		{
 			switch (costType)
 			{
@@ -197,7 +197,7 @@ namespace StandInServers
 		bool PeriodicReward(HostID remote, byte rewardType)
 		{
 			Account account = AccountOf(remote);
-			List<XElement> rows = TableRows("New_RefPeriodicReward").Where(row => Int(row, "RewardType") == rewardType).OrderBy(row => Int(row, "RewardSequence")).ToList();
+			List<XElement> rows = DailyTableRows("New_RefPeriodicReward").Where(row => DailyInt(row, "RewardType") == rewardType).OrderBy(row => DailyInt(row, "RewardSequence")).ToList();
 			int count;
 			DateTime due;
 			if (account == null)
@@ -211,13 +211,13 @@ namespace StandInServers
 				return m_proxy.NotifyPayPeriodicReward(remote, RmiContext.SecureReliableSend, false, NotYetDue, rewardType, 0, 0, 0, (byte)count, (int)(due - now).TotalSeconds);
 
 			XElement reward = rows[count];
-			CommonDefine.RewardCostType costType = (CommonDefine.RewardCostType)Int(reward, "RewardCostType");
-			int cost = Int(reward, "RewardCost");
-			int cycle = Int(reward, "RewardCycle");
+			CommonDefine.RewardCostType costType = (CommonDefine.RewardCostType)DailyInt(reward, "RewardCostType");
+			int cost = DailyInt(reward, "RewardCost");
+			int cycle = DailyInt(reward, "RewardCycle");
 			account.periodicRewardCount[rewardType] = ++count;
 			account.nextPeriodicReward[rewardType] = now.AddSeconds(cycle);
-			Give(remote, account, costType, cost);
-			return m_proxy.NotifyPayPeriodicReward(remote, RmiContext.SecureReliableSend, true, 0, rewardType, (byte)costType, Int(reward, "RewardItemID"), cost, (byte)count, cycle);
+			AddDailyReward(remote, account, costType, cost);
+			return m_proxy.NotifyPayPeriodicReward(remote, RmiContext.SecureReliableSend, true, 0, rewardType, (byte)costType, DailyInt(reward, "RewardItemID"), cost, (byte)count, cycle);
 		}
 
 		/// <summary>
@@ -234,10 +234,10 @@ namespace StandInServers
 			}
 			if (account.missionID == 0)
 			{
-				List<XElement> missions = TableRows("New_RefMission").ToList();
+				List<XElement> missions = DailyTableRows("New_RefMission").ToList();
 				if (missions.Count == 0)
 					return 0;
-				account.missionID = Int(missions[m_random.Next(missions.Count)], "ID");
+				account.missionID = DailyInt(missions[m_random.Next(missions.Count)], "ID");
 				account.missionProgress = 0;
 			}
 			return account.missionID;
@@ -253,13 +253,13 @@ namespace StandInServers
 			XElement mission = remote == HostID.HostID_None ? null : CurrentMission(account);
 			if (mission == null)
 				return;
-			int type = Int(mission, "MissionType");
+			int type = DailyInt(mission, "MissionType");
 			int added = type == MissionStrikes ? (isStrike ? 1 : 0) : type == MissionPins ? fallPins : 0;
 			if (added == 0)
 				return;
-			int goal = Int(mission, "Value");
+			int goal = DailyInt(mission, "Value");
 			account.missionProgress = Math.Min(goal, account.missionProgress + added);
-			MissionProgress(remote, account, mission, account.missionProgress >= goal && Int(mission, "IsWin") != 1);
+			MissionProgress(remote, account, mission, account.missionProgress >= goal && DailyInt(mission, "IsWin") != 1);
 		}
 
 		partial void GameEnded(HostID remote, Account account, int score, bool isWin)
@@ -267,9 +267,9 @@ namespace StandInServers
 			XElement mission = remote == HostID.HostID_None ? null : CurrentMission(account);
 			if (mission == null)
 				return;
-			int goal = Int(mission, "Value");
-			bool won = isWin || Int(mission, "IsWin") != 1;
-			if (Int(mission, "MissionType") == MissionScore)
+			int goal = DailyInt(mission, "Value");
+			bool won = isWin || DailyInt(mission, "IsWin") != 1;
+			if (DailyInt(mission, "MissionType") == MissionScore)
 			{
 				if (score >= goal && won)
 				{
@@ -279,7 +279,7 @@ namespace StandInServers
 			}
 			else if (account.missionProgress >= goal && won)
 				MissionProgress(remote, account, mission, true);
-			else if (Int(mission, "IsProgress") != 1)
+			else if (DailyInt(mission, "IsProgress") != 1)
 				account.missionProgress = 0;	// a mission of one game starts again with the next
 		}
 
@@ -288,7 +288,7 @@ namespace StandInServers
 		{
 			if (account.missionID == 0 || account.missionDay != DateTime.Today)
 				return null;
-			return TableRows("New_RefMission").FirstOrDefault(row => Int(row, "ID") == account.missionID);
+			return DailyTableRows("New_RefMission").FirstOrDefault(row => DailyInt(row, "ID") == account.missionID);
 		}
 
 		/// <summary>
@@ -297,14 +297,14 @@ namespace StandInServers
 		/// </summary>
 		void MissionProgress(HostID remote, Account account, XElement mission, bool cleared)
 		{
-			int id = Int(mission, "ID");
+			int id = DailyInt(mission, "ID");
 			if (cleared)
 			{
 				account.missionClears++;
 				account.missionID = 0;
-				XElement reward = TableRows("New_RefMission_Reward").FirstOrDefault(row => Int(row, "Sequence") == account.missionClears);
+				XElement reward = DailyTableRows("New_RefMission_Reward").FirstOrDefault(row => DailyInt(row, "Sequence") == account.missionClears);
 				if (reward != null)
-					Give(remote, account, (CommonDefine.RewardCostType)Int(reward, "RewardType"), Int(reward, "Amount"));
+					AddDailyReward(remote, account, (CommonDefine.RewardCostType)DailyInt(reward, "RewardType"), DailyInt(reward, "Amount"));
 			}
 			m_proxy.NotifyMissionProgress(remote, RmiContext.SecureReliableSend, id, account.missionProgress, cleared);
 		}
