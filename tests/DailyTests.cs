@@ -6,7 +6,8 @@ using Xunit;
 
 /// <summary>
 /// The daily jobs as the host runs them: the reward center's chips collected once due and refused before, the attendance of
-/// the first login of a day, and the privacy policy asked by the login before the main menu.
+/// the first login of a day, the privacy policy asked by the login before the main menu, and the main event and badges the
+/// login offers.
 /// </summary>
 [Collection("Engine")]
 public class DailyTests : IDisposable
@@ -112,8 +113,9 @@ public class DailyTests : IDisposable
 	}
 
 	[Fact]
-	public void TheMainEventTheLoginOffersOpensOnTheMainMenu()
+	public void TheMainEventAndBadgesTheLoginOffersShowOnTheMainMenu()
 	{
+		Host.player.mainMenuBadges[(byte)BowlingKingWebCommon.EMAIN_MENU_ID.Match] = 2;
 		Host.player.mainEventType = (int)BowlingKingWebCommon.EPOPUP_TYPE.Normal;
 		Host.player.mainEventUrl = Host.web.BaseUrl + "MainEvent";
 		Assert.True(ReachMainmenu());
@@ -122,5 +124,7 @@ public class DailyTests : IDisposable
 		Assert.False(PopupUI.Instance.CanOpenMainEventPopup);
 		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
 		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
+		// The one-on-one button's badge: 2 is HOT.
+		Assert.Contains("[labelVsBadge] HOT", Host.Look());
 	}
 }
