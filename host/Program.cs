@@ -149,7 +149,7 @@ public static class Host
 	}
 
 	/// <summary>
-	/// Runs one typed line: "tap NAME" clicks the active object of that name, "type NAME TEXT" sets the value of the active input of
+	/// Runs one typed line: "tap NAME" clicks the active object of that name (one in the focused popup first), "type NAME TEXT" sets the value of the active input of
 	/// that name, "drag NAME" pulls the active object of that name up the screen, "throw N" throws the ball and knocks down N pins, "look" describes the screen, "quit" ends. Returns what to print.
 	/// </summary>
 	public static string Command(string line)
@@ -160,7 +160,8 @@ public static class Host
 		switch (words[0])
 		{
 			case "tap":
-				GameObject target = words.Length < 2 ? null : ActiveObjects().FirstOrDefault(go => go.name == words[1]);
+				// Of objects of one name, one in a popup that has not the focus comes last (a bar's button under an open popup).
+				GameObject target = words.Length < 2 ? null : ActiveObjects().Where(go => go.name == words[1]).OrderBy(go => go.GetComponentInParent<UIPopupPanel>() != null && !go.GetComponentInParent<UIPopupPanel>().IsFocus ? 1 : 0).FirstOrDefault();
 				if (target == null)
 					return "no active object named " + (words.Length < 2 ? "(none)" : words[1]);
 				target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);

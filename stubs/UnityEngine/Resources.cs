@@ -3,7 +3,8 @@
 // "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component) of any
 // component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); the same column's
 // "field=N" gives an array field N blank elements (blank assets for an array of assets: a prefab's list of clips the code indexes), "field=value" sets a number, enum or string field, "field[i].member=value" a member of an
-// element (the prefab's serialized data); a fourth column
+// element (the prefab's serialized data), "field=a|b|c" gives a string[] field those names (inspector data such as animation clip names), "field>holder" puts
+// the blank GameObject of a field under a child object of that name (an object the code reaches through its parent, as a button in its slot); a fourth column
 // "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
 using System;
 using System.Collections;
@@ -91,8 +92,17 @@ namespace UnityEngine
 					if (type == null) { Debug.LogWarning("Resources.Load: no component type " + typeName + " for " + path); continue; }
 					Fill(go.GetComponent(type) ?? go.AddComponent(type), 0, new HashSet<Type> { type });
 				}
-				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Select(p => p.Split('=')))
+				foreach (string[] nest in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Where(p => p.Contains('>')).Select(p => p.Split('>')))
+					foreach (GameObject nested in go.GetComponents<Component>().Select(c => c.GetType().GetField(nest[0].Trim())?.GetValue(c) as GameObject).Where(n => n != null))
+					{
+						GameObject holder = new GameObject(nest[1].Trim());
+						holder.transform.SetParent(nested.transform.parent, false);
+						nested.transform.SetParent(holder.transform, false);
+					}
+				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Where(p => !p.Contains('>')).Select(p => p.Split('=')))
 				{
+					FieldInfo names = go.GetComponents<Component>().Select(c => c.GetType().GetField(pair[0].Trim())).FirstOrDefault(f => f != null && f.FieldType == typeof(string[]));
+					if (names != null) { names.SetValue(go.GetComponent(names.DeclaringType), pair[1].Split('|')); continue; }
 					if (SetValue(go, pair[0].Trim(), pair[1].Trim())) continue;
 					Type type = FindType(pair[1].Trim());
 					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c) as GameObject).Where(t => t != null).ToList();

@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The daily jobs as the host runs them: the reward center's chips collected once due and refused before, the attendance of
+/// the first login of a day, the privacy policy asked by the login before the main menu, and the main event and badges the
+/// login offers.
+/// </summary>
+[Collection("Engine")]
+public class DailyTests : IDisposable
+{
+	const float Frame = 1f / 30f;
+	readonly string oldDataFolder = EngineLoop.dataFolder;
+
+	public DailyTests()
+	{
+		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "daily-tests-" + Guid.NewGuid().ToString("N"));
+		EngineLoop.Reset();
+		Host.StartServers(line => { });
+		Host.BuildScene();
+	}
+
+	public void Dispose()
+	{
+		Host.StopServers();
+		EngineLoop.Reset();
+		EngineLoop.dataFolder = oldDataFolder;
+	}
+
+	bool ReachMainmenu()
+	{
+		return EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true);
+	}
+
+	[Fact]
+	public void FreeChipsAreCollectedOnceDueAndThenWaitForTheCoolTime()
+	{
+		Assert.True(ReachMainmenu());
+		long chip = Host.player.chip;
+
+		Assert.Equal("tapped btnFreeChips", Host.Command("tap btnFreeChips"));
+		// Collecting_Reward of New_RefShardConfig, due at once.
+		Assert.Contains("[labelNewCollectChip] Collect 5,000 chips", Host.Look());
+		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] " + (chip + 5000).ToString("N0") + " "), 5f, Frame, true));
+		Assert.Equal(chip + 5000, Host.player.chip);
+
+		// Again before the cool time (4 hours): the game asks to wait, or to pay the reset's cash for its chips.
+		Assert.False(AccountManager.Instance.IsInCollectTime);
+		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
+		Assert.Contains("panel PanelPopupWhyWait", Host.Look());
+		Assert.Equal("tapped btnCash", Host.Command("tap btnCash"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupWhyWait"), 5f, Frame, true));
+		Assert.Equal(chip + 10000, Host.player.chip);
+		Assert.Equal(30, Host.player.cash);
+		Assert.Equal(30, AccountManager.Instance.Cash);
+	}
+
+	[Fact]
+	public void ChipsCollectedAgainBeforeTheServersCoolTimeAreRefused()
+	{
+		// Collected on another device an hour ago: this one does not know the cool time runs.
+		Host.player.nextCollectTime = DateTime.Now.AddHours(3);
+		long chip = Host.player.chip;
+		Assert.True(ReachMainmenu());
+
+		Host.Command("tap btnFreeChips");
+		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelServerMessageTitle] Error "), 5f, Frame, true));
+		Assert.Equal(chip, Host.player.chip);
+		Assert.Equal(chip, AccountManager.Instance.Chip);
+	}
+
+	[Fact]
+	public void TheFirstLoginOfADayCountsTheAttendanceAndAddsTheDaysReward()
+	{
+		// Last attended yesterday, on day 1 of the cycle: today is day 2 of New_RefAttendance, 2000 chips.
+		Host.player.attendanceDays = 1;
+		Host.player.lastAttendance = DateTime.Today.AddDays(-1);
+		long chip = Host.player.chip;
+		Assert.True(ReachMainmenu());
+
+		// The login's attendance: the cycle's days and rewards, today's day counted.
+		Assert.Equal(2, AttendanceManager.Instance.GetCurrentDays);
+		Assert.Equal(1000, AttendanceManager.Instance.GetRewardInfo("1").Count);
+		Assert.Equal(2000, AttendanceManager.Instance.GetRewardInfo("2").Count);
+		Assert.Equal(chip + 2000, Host.player.chip);
+		Assert.Equal(2, Host.player.attendanceDays);
+		Assert.Contains("[labelChip] " + (chip + 2000).ToString("N0") + " ", Host.Look());
+		// The popup is due (it opens once the login tells the beginner tutorial cleared, which it does not yet).
+		Assert.True(AccountManager.Instance.CanPlayAttendance);
+	}
+
+	[Fact]
+	public void ThePrivacyPolicyIsAskedBeforeTheMainMenuAndAcceptedOnce()
+	{
+		Host.player.privacyPolicyOn = true;
+		Host.player.privacyPolicyVersion = 1;
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.PrivacyPolicy, 30f, Frame, true));
+		Assert.Contains("panel PanelPopupPrivacyPolicy", Host.Look());
+		Assert.False(GDPRManager.Instance.GDPRState);
+
+		Assert.Equal("tapped btnOkAndGoToGame", Host.Command("tap btnOkAndGoToGame"));
+		Assert.True(ReachMainmenu());
+		// Accepted for this version: kept on the device, the targeted ads consented to, not asked again.
+		Assert.True(GDPRManager.Instance.GDPRState);
+		Assert.Equal(1, PlayerPrefs.GetInt("GDPR_Version"));
+		Assert.True(OptionManager.Instance.IsTargetedAD);
+		Assert.DoesNotContain("PanelPopupPrivacyPolicy", Host.Look());
+	}
+
+	[Fact]
+	public void TheMainEventAndBadgesTheLoginOffersShowOnTheMainMenu()
+	{
+		Host.player.mainMenuBadges[(byte)BowlingKingWebCommon.EMAIN_MENU_ID.Match] = 2;
+		Host.player.mainEventType = (int)BowlingKingWebCommon.EPOPUP_TYPE.Normal;
+		Host.player.mainEventUrl = Host.web.BaseUrl + "MainEvent";
+		Assert.True(ReachMainmenu());
+		// Its image from the URL the login gave; closed, it is not offered again this session.
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
+		Assert.False(PopupUI.Instance.CanOpenMainEventPopup);
+		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
+		// The one-on-one button's badge: 2 is HOT.
+		Assert.Contains("[labelVsBadge] HOT", Host.Look());
+	}
+}
