@@ -47,7 +47,17 @@ public class UIPopupPanel : MonoBehaviourObject
 		m_isFirstCall = false;
 
 		m_animationState = AnimationState.In;
+		PhaseManager phaseManager = (PhaseManager)FindObjectOfType(typeof(PhaseManager));
+		CommonDefine.Phase phase = phaseManager != null ? phaseManager.CurrentPhase : CommonDefine.Phase.None;
 		OnIn(isFirstCall);
+		// A panel whose OnIn changes the phase (the mini-game menu opening the slot machine under it) was hidden by the
+		// old phase's leave; its in animation shows it again over the new phase.
+		if (_activeSelf == false && phaseManager != null && phaseManager.CurrentPhase != phase)
+		{
+			SetActive(true);
+			UIPopupPanelManager.Instance.AddPanel(this);
+			m_animationState = AnimationState.In;
+		}
 		PlayAnimation(inAnimationName);
 	}
 

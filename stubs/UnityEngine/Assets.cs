@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's assets: Texture, Texture2D, RenderTexture, Material, AudioClip, Font, Shader, TextAsset, AssetBundle (blank placeholders; a TextAsset holds its file's contents).
+// Stand-in for the Unity engine's assets: Texture, Texture2D, RenderTexture, Material, AudioClip, Font, Shader, TextAsset, AssetBundle (blank placeholders; a TextAsset holds its file's contents; a bundle's assets are placeholders).
 using System;
 using System.Text;
 
@@ -42,6 +42,7 @@ namespace UnityEngine
 
 	public sealed class AssetBundle : Object
 	{
-		public Object LoadAsset(string name) { return null; }
+		/// <summary>A bundle's assets are missing art: the blank placeholder listed as "AssetBundles/BUNDLE/ASSET" in placeholders.tsv, else none.</summary>
+		public Object LoadAsset(string name) { return Resources.Load("AssetBundles/" + this.name + "/" + name); }
 	}
 }

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's Resources: a TextAsset from a file under <app>/Resources, and for a prefab path listed in Resources/placeholders.tsv
 // a blank placeholder GameObject carrying the named component(s), its UnityEngine.Object fields filled by blank placeholders of their types; a third column's
 // "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component) of any
-// component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); a fourth column
+// component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name), and "field=Type*N" makes an
+// array field N blank objects; a fourth column
 // "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
 using System;
 using System.Collections;
@@ -91,6 +92,20 @@ namespace UnityEngine
 				}
 				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Select(p => p.Split('=')))
 				{
+					string[] typeAndCount = pair[1].Split('*');
+					if (typeAndCount.Length == 2)
+					{
+						// "field=Type*N": an array field of N blank objects of that type (GameObject or a component), as the prefab holds them.
+						foreach (Component c in go.GetComponentsInChildren<Component>(true))
+						{
+							FieldInfo f = c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+							if (f == null || !f.FieldType.IsArray) continue;
+							Array array = Array.CreateInstance(f.FieldType.GetElementType(), Convert.ToInt32(typeAndCount[1]));
+							for (int i = 0; i < array.Length; i++) array.SetValue(Blank(c, f.Name + i, f.FieldType.GetElementType(), 1, new HashSet<Type>()), i);
+							f.SetValue(c, array);
+						}
+						continue;
+					}
 					Type type = FindType(pair[1].Trim());
 					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c) as GameObject).Where(t => t != null).ToList();
 					if (templates.Count == 0) { templates.Add(new GameObject(pair[0].Trim())); templates[0].transform.SetParent(go.transform, false); }
@@ -120,7 +135,8 @@ namespace UnityEngine
 			return null;
 		}
 
-		// Gives each empty UnityEngine.Object field a blank placeholder: a Component on a child GameObject, a GameObject child, a blank asset; arrays and lists empty.
+		// Gives each empty UnityEngine.Object field a blank placeholder: a Component on a child GameObject, a GameObject child, a blank asset; arrays and lists empty,
+		// but an array's empty entries (an array a field starts with) each a blank placeholder; a serialized plain class an instance.
 		static void Fill(Component comp, int depth, HashSet<Type> path)
 		{
 			foreach (FieldInfo f in Cloner.SerializedFields(comp.GetType()))
@@ -128,7 +144,9 @@ namespace UnityEngine
 				Type ft = f.FieldType;
 				if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
 				{
-					if (f.GetValue(comp) == null) f.SetValue(comp, Array.CreateInstance(ft.GetElementType(), 0));
+					Array array = (Array)f.GetValue(comp);
+					if (array == null) f.SetValue(comp, Array.CreateInstance(ft.GetElementType(), 0));
+					else for (int i = 0; i < array.Length; i++) if (array.GetValue(i) == null) array.SetValue(Blank(comp, f.Name + i, ft.GetElementType(), depth, path), i);
 					continue;
 				}
 				if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(ft.GetGenericArguments()[0]))
@@ -136,31 +154,64 @@ namespace UnityEngine
 					if (f.GetValue(comp) == null) f.SetValue(comp, Activator.CreateInstance(ft));
 					continue;
 				}
+				if ((ft.IsArray || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))) && f.GetValue(comp) == null)
+				{
+					// Serialized arrays and lists of plain classes come empty, never null.
+					f.SetValue(comp, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
+					continue;
+				}
+				if (ft.IsClass && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string) && f.GetValue(comp) == null)
+				{
+					// A serialized plain class comes as an instance with its defaults, never null.
+					f.SetValue(comp, Plain(ft, depth));
+					continue;
+				}
 				if (!typeof(Object).IsAssignableFrom(ft) || ft.IsAbstract || f.GetValue(comp) is Object) continue;
-				Object value = null;
-				if (ft == typeof(GameObject) || ft == typeof(Transform) || typeof(Component).IsAssignableFrom(ft))
-				{
-					if (typeof(Component).IsAssignableFrom(ft) && ft != typeof(Transform) && (depth >= MaxFillDepth || path.Contains(ft))) continue;
-					GameObject child = new GameObject(f.Name);
-					child.transform.SetParent(comp.transform, false);
-					if (ft == typeof(GameObject)) value = child;
-					else if (ft == typeof(Transform)) value = child.transform;
-					else
-					{
-						Component c = child.AddComponent(ft);
-						path.Add(ft);
-						Fill(c, depth + 1, path);
-						path.Remove(ft);
-						value = c;
-					}
-				}
-				else
-				{
-					try { value = (Object)Activator.CreateInstance(ft, true); value.m_name = f.Name; }
-					catch (MissingMethodException) { }
-				}
+				Object value = Blank(comp, f.Name, ft, depth, path);
 				if (value != null) f.SetValue(comp, value);
 			}
+		}
+
+		// A serialized plain class as the engine deserializes it: its null arrays and lists empty, its plain classes instances too.
+		static object Plain(Type type, int depth)
+		{
+			object value = Activator.CreateInstance(type, true);
+			foreach (FieldInfo f in Cloner.SerializedFields(type))
+			{
+				Type ft = f.FieldType;
+				if (f.GetValue(value) != null || typeof(Object).IsAssignableFrom(ft) || ft == typeof(string) || !ft.IsClass) continue;
+				if (ft.IsArray) f.SetValue(value, Array.CreateInstance(ft.GetElementType(), 0));
+				else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(value, Activator.CreateInstance(ft));
+				else if (depth < MaxFillDepth) f.SetValue(value, Plain(ft, depth + 1));
+			}
+			return value;
+		}
+
+		static Object Blank(Component comp, string name, Type ft, int depth, HashSet<Type> path)
+		{
+			Object value = null;
+			if (ft == typeof(GameObject) || ft == typeof(Transform) || typeof(Component).IsAssignableFrom(ft))
+			{
+				if (typeof(Component).IsAssignableFrom(ft) && ft != typeof(Transform) && (depth >= MaxFillDepth || path.Contains(ft))) return null;
+				GameObject child = new GameObject(name);
+				child.transform.SetParent(comp.transform, false);
+				if (ft == typeof(GameObject)) value = child;
+				else if (ft == typeof(Transform)) value = child.transform;
+				else
+				{
+					Component c = child.AddComponent(ft);
+					path.Add(ft);
+					Fill(c, depth + 1, path);
+					path.Remove(ft);
+					value = c;
+				}
+			}
+			else
+			{
+				try { value = (Object)Activator.CreateInstance(ft, true); value.m_name = name; }
+				catch (MissingMethodException) { }
+			}
+			return value;
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's WWW and WWWForm: real HTTP through HttpClient (GET, or POST of the form's fields); a coroutine yielding it waits until it is done.
+// Stand-in for the Unity engine's WWW and WWWForm: real HTTP through HttpClient (GET, or POST of the form's fields); a coroutine yielding it waits until it is done; an asset bundle (no content server) arrives at once, blank.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -33,13 +33,18 @@ namespace UnityEngine
 		public string error { get { return isDone ? m_error : null; } }
 		public byte[] bytes { get { m_task.Wait(); return m_bytes; } }
 		public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
-		public AssetBundle assetBundle { get { m_task.Wait(); return m_isBundle && m_error == null ? new AssetBundle { name = m_url } : null; } }
+		public AssetBundle assetBundle { get { m_task.Wait(); return m_isBundle && m_error == null ? new AssetBundle { name = m_url.Substring(m_url.LastIndexOf('/') + 1) } : null; } }
 
+		/// <summary>No content server stands in: the bundle arrives at once, blank; its assets fall back to the built-in ones, as missing art does.</summary>
 		public static WWW LoadFromCacheOrDownload(string url, int version)
 		{
-			WWW www = new WWW(url);
-			www.m_isBundle = true;
-			return www;
+			return new WWW(url, Task.CompletedTask) { m_isBundle = true };
+		}
+
+		WWW(string url, Task done)
+		{
+			m_url = url;
+			m_task = done;
 		}
 
 		async Task Fetch(string url, WWWForm form)

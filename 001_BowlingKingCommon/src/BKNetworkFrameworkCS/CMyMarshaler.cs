@@ -323,6 +323,7 @@ namespace BKNetworkFrameworkCS
             Marshaler.Read(msg, out v.i32GamblerCardNo); Marshaler.Read(msg, out v.bGamblerWin);
         }
 
+        public static void Write(Message msg, COmniataJackpotKing v) { IsNull(msg, v); }
         public static void Read(Message msg, out COmniataJackpotKing v) { v = New<COmniataJackpotKing>(msg); }
 
         public static void Read(Message msg, out COmniataTournament v) { v = New<COmniataTournament>(msg); }

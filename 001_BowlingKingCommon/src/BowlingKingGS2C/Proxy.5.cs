@@ -594,5 +594,62 @@ namespace BowlingKingGS2C
 			return RmiSend(__remotes, rmiContext, __msg,"",(Nettention.Proud.RmiID)4126);
 		}
 
+		/// <summary>
+		/// Error code (1 is success), stage, trick shot preset ID by frame, refresh time; read by
+		/// the stub as RMI 4096.
+		/// </summary>
+		public bool JoinJackpotKingGameAck(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext ,int i32ErrorCode , int i32StageID , System.Collections.Generic.Dictionary<byte, int> DicTrickShotPresetID , System.DateTime dtRefreshPlayTime)
+		{
+			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
+			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
+
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)4096;
+			__msg.Write(__rmiID);
+			Nettention.Proud.Marshaler.Write(__msg, i32ErrorCode);
+			Nettention.Proud.Marshaler.Write(__msg, i32StageID);
+			BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, DicTrickShotPresetID);
+			BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, dtRefreshPlayTime);
+			Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
+			__remotes[ 0 ] = remote;
+			return RmiSend(__remotes, rmiContext, __msg,"",(Nettention.Proud.RmiID)4096);
+		}
+
+		/// <summary>
+		/// Error code, then the next frame and turn type, one byte each (RMI 4097).
+		/// </summary>
+		public bool NotifyNextPlayJackpotKingGame(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext ,int i32ErrorCode , byte btNextFrame , byte btTurnType)
+		{
+			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
+			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
+
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)4097;
+			__msg.Write(__rmiID);
+			Nettention.Proud.Marshaler.Write(__msg, i32ErrorCode);
+			Nettention.Proud.Marshaler.Write(__msg, btNextFrame);
+			Nettention.Proud.Marshaler.Write(__msg, btTurnType);
+			Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
+			__remotes[ 0 ] = remote;
+			return RmiSend(__remotes, rmiContext, __msg,"",(Nettention.Proud.RmiID)4097);
+		}
+
+		/// <summary>
+		/// Error code, the Int16 score, the reward chips, then the analytics object (RMI 4098).
+		/// </summary>
+		public bool NotifyEndJackpotKingGame(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext ,int i32ErrorCode , short i16Score , int i32RewardChip , BKNetworkFrameworkCS.COmniataJackpotKing cOmniata)
+		{
+			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
+			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
+
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)4098;
+			__msg.Write(__rmiID);
+			Nettention.Proud.Marshaler.Write(__msg, i32ErrorCode);
+			Nettention.Proud.Marshaler.Write(__msg, i16Score);
+			Nettention.Proud.Marshaler.Write(__msg, i32RewardChip);
+			BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, cOmniata);
+			Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
+			__remotes[ 0 ] = remote;
+			return RmiSend(__remotes, rmiContext, __msg,"",(Nettention.Proud.RmiID)4098);
+		}
+
 	}
 }
