@@ -49,7 +49,7 @@ namespace StandInServers
 			m_stub.RequestBowlingRushGameInfoReq = (remote, rmiContext) => BowlingRushInfo(remote);
 			m_stub.JoinBowlingRushGameReq = (remote, rmiContext, btMiniGameCostType) => JoinBowlingRush(remote, (EMINI_GAME_COST_TYPE)btMiniGameCostType);
 			m_stub.ContinueBowlingRushGameReq = (remote, rmiContext) => ContinueBowlingRush(remote);
-			m_stub.EndBowlingRushGameReq = (remote, rmiContext, i32TotalScore, i32TotalChip, i32Distance, i32FallPinCnt, i32ObtainChipCnt) => EndBowlingRush(remote, i32TotalScore, i32ObtainChipCnt);
+			m_stub.EndBowlingRushGameReq = (remote, rmiContext, i32TotalScore, i32TotalChip, i32Distance, i32FallPinCnt, i32ObtainChipCnt) => EndBowlingRush(remote, i32TotalScore, i32TotalChip);
 		}
 
 		/// <summary>The rows of one of the game's tables (Resources/Res/xts beside the program), each as its tag-to-text map.</summary>
@@ -225,7 +225,15 @@ namespace StandInServers
 			if (account == null)
 				return m_proxy.RequestBowlingRushGameInfoAck(remote, RmiContext.SecureReliableSend, false, DateTime.Now, 0, 0);
 			RefillBowlingRush(account);
+			BowlingRushRanking(remote, account);
 			return m_proxy.RequestBowlingRushGameInfoAck(remote, RmiContext.SecureReliableSend, true, account.rushRefreshTime, account.rushFreePlays, account.rushAdPlays);
+		}
+
+		/// <summary>The player's Bowling Rush standing: the best score (the rush's result compares its score with it).</summary>
+		bool BowlingRushRanking(HostID remote, Account account)
+		{
+			CRankingInfo info = new CRankingInfo { Type = RankingType.BowlingRush, State = RankingState.Started, Score = account.rushBestScore };
+			return m_proxy.NotifyPlayerRankingInfoAck(remote, RmiContext.SecureReliableSend, info, 2);
 		}
 
 		/// <summary>
@@ -272,7 +280,7 @@ namespace StandInServers
 			return m_proxy.ContinueBowlingRushGameAck(remote, RmiContext.SecureReliableSend, (int)(paid ? COMMON_ERROR_CODE.ERROR_SUCCESS : COMMON_ERROR_CODE.ERROR_PAYMENT_FAILED_DB));
 		}
 
-		/// <summary>The run's end: the chips picked up are added, the best score kept; the answer carries the score and the account's chips.</summary>
+		/// <summary>The run's end: the chips picked up on the lane are added, the best score kept; the answer carries the score and the account's chips.</summary>
 		bool EndBowlingRush(HostID remote, int score, int obtainedChips)
 		{
 			Account account = AccountOf(remote);
@@ -281,6 +289,7 @@ namespace StandInServers
 			account.rushPlaying = false;
 			account.chip += obtainedChips;
 			account.rushBestScore = Math.Max(account.rushBestScore, score);
+			BowlingRushRanking(remote, account);
 			return m_proxy.EndBowlingRushGameAck(remote, RmiContext.SecureReliableSend, (int)COMMON_ERROR_CODE.ERROR_SUCCESS, score, (int)account.chip);
 		}
 	}

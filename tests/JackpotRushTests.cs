@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The two mini-games of the stand-in game server's Jackpot King and Bowling Rush, as the host runs them: from the main menu
+/// through the mini-game menu (after the age check) to Jackpot King's 100-pin game and its result, and to Bowling Rush's entry.
+/// </summary>
+[Collection("Engine")]
+public class JackpotRushTests : IDisposable
+{
+	const float Frame = 1f / 30f;
+	readonly string oldDataFolder = EngineLoop.dataFolder;
+
+	public JackpotRushTests()
+	{
+		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "jackpot-rush-tests-" + Guid.NewGuid().ToString("N"));
+		EngineLoop.Reset();
+		Host.StartServers(line => { });
+		Host.BuildScene();
+	}
+
+	public void Dispose()
+	{
+		Host.StopServers();
+		EngineLoop.Reset();
+		EngineLoop.dataFolder = oldDataFolder;
+	}
+
+	/// <summary>The main menu's mini-game button and the age check answered 19: the mini-game menu shows.</summary>
+	static void OpenMiniGames()
+	{
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		Assert.Equal("tapped btnMiniGame", Host.Command("tap btnMiniGame"));
+		for (int i = 0; i < 5; i++)
+			Assert.Equal("tapped btnPlus", Host.Command("tap btnPlus"));
+		Assert.Equal("19", UnityEngine.Object.FindObjectOfType<PanelCheckAge>().labelAge.value);
+		Assert.Equal("tapped btnOk", Host.Command("tap btnOk"));
+		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<PanelMiniGamesMenu>() != null, 5f, Frame, true));
+	}
+
+	static string Label(UIPopupPanel panel, string name)
+	{
+		return panel.GetComponentsInChildren<UILabel>().First(label => label.name == name).text;
+	}
+
+	[Fact]
+	public void JackpotKingTakesTheFeePlaysTwoFramesOfAHundredPinsAndPaysThePinsKnockedDown()
+	{
+		OpenMiniGames();
+		Assert.Equal("tapped btnJackpotKing", Host.Command("tap btnJackpotKing"));
+		PanelJackpotKing panel = null;
+		Assert.True(EngineLoop.RunUntil(() => (panel = UnityEngine.Object.FindObjectOfType<PanelJackpotKing>()) != null, 5f, Frame, true));
+		Assert.Equal("300", panel.m_labelChip.text);
+
+		// The chip entry: JackpotKingEntryFee of New_RefShardConfig, taken and put into the jackpot.
+		Assert.Equal("tapped btnPlay", Host.Command("tap btnPlay"));
+		Assert.True(EngineLoop.RunUntil(() => BowlingGameSystem.Instance.TotalPlayRoundCount > 0, 10f, Frame, true));
+		Assert.Equal(CommonDefine.Phase.MinigameJackpotKing, PhaseManager.Instance.CurrentPhase);
+		Assert.Equal(125000 - 300, Host.player.chip);
+		Assert.Equal(300, Host.game.jackpotPool);
+		Assert.Equal(201, StageManager.Instance.CurrentStageId);
+
+		// Two frames of the Jackpot King stage: 10 and 5, then 10 and 10 (no strike, no spare: the game ends).
+		Assert.StartsWith("phase: MinigameJackpotKing, frame 1 of 2, score 10", Host.Command("throw 10"));
+		Assert.StartsWith("phase: MinigameJackpotKing, frame 2 of 2, score 15", Host.Command("throw 5"));
+		Assert.StartsWith("phase: MinigameJackpotKing, frame 2 of 2, score 25", Host.Command("throw 10"));
+		Assert.StartsWith("phase: MinigameJackpotKingResult", Host.Command("throw 10"));
+
+		// 35 pins, a hundredth of the fee a pin: 105 chips, shown and added.
+		PanelJackpotResult result = UnityEngine.Object.FindObjectOfType<PanelJackpotResult>();
+		Assert.Equal("35", result.labelScore.text);
+		Assert.Equal("105", result.labelRewardChip.text);
+		Assert.Equal(125000 - 300 + 105, Host.player.chip);
+		Assert.Equal(35, Host.player.jackpotBestScore);
+		Assert.Equal(1, Host.player.jackpotPlayCount);
+	}
+
+	[Fact]
+	public void BowlingRushJoinWithoutTheChipsIsRefused()
+	{
+		OpenMiniGames();
+		// The client saw the chips at login; the server's account has spent them since.
+		Host.player.chip = 100;
+		Assert.Equal("tapped btnRolltheBall", Host.Command("tap btnRolltheBall"));
+		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<PanelBowlingRush>() != null, 5f, Frame, true));
+		Assert.Equal("tapped m_btnPlay", Host.Command("tap m_btnPlay"));
+
+		// br_freechance_entryfee_amount is 300: the free play is refused, nothing is taken and the game does not start.
+		PanelPopupFail notice = null;
+		Assert.True(EngineLoop.RunUntil(() => (notice = UnityEngine.Object.FindObjectOfType<PanelPopupFail>()) != null, 5f, Frame, true));
+		Assert.Contains("ERROR_PAYMENT_FAILED_DB", Host.Look());
+		Assert.Equal(CommonDefine.Phase.Minigame, PhaseManager.Instance.CurrentPhase);
+		Assert.Equal(100, Host.player.chip);
+		Assert.Equal(1, Host.player.rushFreePlays);
+	}
+}
