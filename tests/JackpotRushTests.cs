@@ -57,8 +57,7 @@ public class JackpotRushTests : IDisposable
 
 		// The chip entry: JackpotKingEntryFee of New_RefShardConfig, taken and put into the jackpot.
 		Assert.Equal("tapped btnPlay", Host.Command("tap btnPlay"));
-		Assert.True(EngineLoop.RunUntil(() => BowlingGameSystem.Instance.TotalPlayRoundCount > 0, 10f, Frame, true));
-		Assert.Equal(CommonDefine.Phase.MinigameJackpotKing, PhaseManager.Instance.CurrentPhase);
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.MinigameJackpotKing && BowlingGameSystem.Instance.TotalPlayRoundCount > 0, 10f, Frame, true));
 		Assert.Equal(125000 - 300, Host.player.chip);
 		Assert.Equal(300, Host.game.jackpotPool);
 		Assert.Equal(201, StageManager.Instance.CurrentStageId);
