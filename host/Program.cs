@@ -189,8 +189,8 @@ public static class Host
 
 			case "throw":
 				int fallCount;
-				if (words.Length < 2 || !int.TryParse(words[1], out fallCount) || fallCount < 0 || fallCount > 10)
-					return "throw takes a pin count from 0 to 10";
+				if (words.Length < 2 || !int.TryParse(words[1], out fallCount) || fallCount < 0 || fallCount > 100)
+					return "throw takes a pin count from 0 to 100";
 				return Throw(fallCount);
 
 			case "look":
@@ -217,13 +217,20 @@ public static class Host
 	/// </summary>
 	static string Throw(int fallCount)
 	{
-		if (UnityEngine.Object.FindObjectOfType<BowlingBallController>() == null || !BowlingGameSystem.Instance.IsPlaying)
+		// The rush is a run, not a game of frames: the throw starts the ball down the lane, and the run goes on until it stops.
+		bool isRush = PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.MinigameRolltheBall;
+		if (UnityEngine.Object.FindObjectOfType<BowlingBallController>() == null || !(BowlingGameSystem.Instance.IsPlaying || isRush))
 			return "no game is on";
 		CommonDefine.Phase phase = PhaseManager.Instance.CurrentPhase;
 		int round = BowlingGameSystem.Instance.TotalPlayRoundCount;
 		Swipe();
 		if (!PrefabManager.Instance.bowlingBall.IsRoll)
 			return "the ball did not roll: not your turn";
+		if (isRush)
+		{
+			EngineLoop.RunUntil(() => PrefabManager.Instance.bowlingBall.IsBallStop || PhaseManager.Instance.CurrentPhase != phase, 60f, 1f / 30f, true);
+			return "phase: " + PhaseManager.Instance.CurrentPhase + ", the run stopped";
+		}
 		foreach (Transform pin in PrefabManager.Instance.bowlingPins.pins.Where(p => p.gameObject.activeSelf).Take(fallCount))
 			pin.localRotation = Quaternion.Euler(90f, 0f, 0f);
 		EngineLoop.RunUntil(() => BowlingGameSystem.Instance.TotalPlayRoundCount != round || PhaseManager.Instance.CurrentPhase != phase, 10f, 1f / 30f, true);

@@ -210,7 +210,10 @@ namespace UnityEngine
 				Type ft = f.FieldType;
 				if (ft.IsArray)
 				{
-					if (f.GetValue(comp) == null) f.SetValue(comp, Array.CreateInstance(ft.GetElementType(), 0));
+					// An array a field starts with (new T[n] in the script) has its empty entries filled as the prefab holds them.
+					Array array = (Array)f.GetValue(comp);
+					if (array == null) f.SetValue(comp, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (depth < MaxFillDepth) for (int i = 0; i < array.Length; i++) if (array.GetValue(i) == null) array.SetValue(NewElement(ft.GetElementType(), parent, f.Name + i), i);
 					continue;
 				}
 				if (ft == typeof(string))
@@ -221,6 +224,14 @@ namespace UnityEngine
 				if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
 				{
 					if (f.GetValue(comp) == null) f.SetValue(comp, Activator.CreateInstance(ft));
+					continue;
+				}
+				if (ft.IsClass && !typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && f.GetValue(comp) == null && depth < MaxFillDepth && ft.GetConstructor(Type.EmptyTypes) != null)
+				{
+					// A serialized plain class comes as an instance with its defaults, never null.
+					object plain = Activator.CreateInstance(ft);
+					Fill(plain, parent, depth + 1, path);
+					f.SetValue(comp, plain);
 					continue;
 				}
 				if (!typeof(Object).IsAssignableFrom(ft) || ft.IsAbstract || f.GetValue(comp) is Object) continue;
