@@ -30,7 +30,7 @@ namespace UnityEngine
 		public void Stop() { }
 		public void Rewind() { foreach (AnimationState s in m_states.Values) s.time = 0f; }
 		public void Stop(string name) { }
-		public AnimationState PlayQueued(string animation, QueueMode queue = QueueMode.CompleteOthers) { Play(animation); return this[animation]; }
+		public AnimationState PlayQueued(string animation, QueueMode queue = QueueMode.CompleteOthers) { return Play(animation) ? this[animation] : null; }
 		public IEnumerator GetEnumerator() { return new List<AnimationState>(m_states.Values).GetEnumerator(); }
 	}
 

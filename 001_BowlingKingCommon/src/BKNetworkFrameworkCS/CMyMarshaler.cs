@@ -290,6 +290,12 @@ namespace BKNetworkFrameworkCS
             Marshaler.Read(msg, out v.RepurchaseBonusType); Marshaler.Read(msg, out v.i64BonusAmount);
         }
 
+        public static void Write(Message msg, CCashShopEventInfo v)
+        {
+            if (IsNull(msg, v)) return;
+            Marshaler.Write(msg, v.i32ProductID); Marshaler.Write(msg, v.dtStartTime);
+            Marshaler.Write(msg, v.dtEndTime);
+        }
         public static void Read(Message msg, out CCashShopEventInfo v)
         {
             if ((v = New<CCashShopEventInfo>(msg)) == null) return;
@@ -620,6 +626,7 @@ namespace BKNetworkFrameworkCS
         public static void Read(Message msg, out List<CAchievementInProgress> v) { ReadList(msg, out v, Read); }
         public static void Write(Message msg, List<CBowlingVector> v) { WriteList(msg, v, Write); }
         public static void Read(Message msg, out List<CBowlingVector> v) { ReadList(msg, out v, Read); }
+        public static void Write(Message msg, List<CCashShopEventInfo> v) { WriteList(msg, v, Write); }
         public static void Read(Message msg, out List<CCashShopEventInfo> v) { ReadList(msg, out v, Read); }
         public static void Write(Message msg, List<CFriendInfo> v) { WriteList(msg, v, Write); }
         public static void Read(Message msg, out List<CFriendInfo> v) { ReadList(msg, out v, Read); }

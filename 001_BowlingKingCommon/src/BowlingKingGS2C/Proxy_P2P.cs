@@ -512,5 +512,18 @@ namespace BowlingKingGS2C
 			Nettention.Proud.HostID[] __remoteTemp19 = new Nettention.Proud.HostID[1] { remote };
 			return RmiSend(__remoteTemp19, rmiContext, __msg, "", Common.NotifyWeeklyChallengeFriendState);
 		}
+		/// <summary>
+		/// Sends the cash shop's running events to one host as a single list after the ID.
+		/// </summary>
+		public bool CashShopEventInfoAck(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Collections.Generic.List<BKNetworkFrameworkCS.CCashShopEventInfo> listCashShopEventInfo)
+		{
+			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
+			__msg.SimplePacketMode = base.core.IsSimplePacketMode() ;
+			Nettention.Proud.RmiID __msgid = Common.CashShopEventInfoAck;
+			__msg.Write(__msgid);
+			BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, listCashShopEventInfo);
+			Nettention.Proud.HostID[] __remoteTemp20 = new Nettention.Proud.HostID[1] { remote };
+			return RmiSend(__remoteTemp20, rmiContext, __msg, "", Common.CashShopEventInfoAck);
+		}
 	}
 }
