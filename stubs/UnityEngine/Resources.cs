@@ -3,6 +3,7 @@
 // "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component) of any
 // component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); a fourth column
 // "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
+// A list of [Serializable] settings rows gets one blank row.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -120,6 +121,24 @@ namespace UnityEngine
 			return null;
 		}
 
+		// One blank row of a list of [Serializable] settings (a prefab's configured rows): its GameObject and Component fields blank children of the component; a Transform stays empty.
+		static Array BlankRow(Component comp, Type rowType, int depth, HashSet<Type> path)
+		{
+			object row = Activator.CreateInstance(rowType);
+			foreach (FieldInfo f in rowType.GetFields(BindingFlags.Instance | BindingFlags.Public))
+			{
+				Type ft = f.FieldType;
+				if (ft != typeof(GameObject) && !(typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && ft != typeof(Transform))) continue;
+				GameObject child = new GameObject(f.Name);
+				child.transform.SetParent(comp.transform, false);
+				if (ft == typeof(GameObject)) f.SetValue(row, child);
+				else { Component c = child.AddComponent(ft); Fill(c, depth + 1, path); f.SetValue(row, c); }
+			}
+			Array rows = Array.CreateInstance(rowType, 1);
+			rows.SetValue(row, 0);
+			return rows;
+		}
+
 		// Gives each empty UnityEngine.Object field a blank placeholder: a Component on a child GameObject, a GameObject child, a blank asset; arrays and lists empty.
 		static void Fill(Component comp, int depth, HashSet<Type> path)
 		{
@@ -134,6 +153,11 @@ namespace UnityEngine
 				if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(ft.GetGenericArguments()[0]))
 				{
 					if (f.GetValue(comp) == null) f.SetValue(comp, Activator.CreateInstance(ft));
+					continue;
+				}
+				if (ft.IsArray && ft.GetElementType().IsClass && ft.GetElementType().IsSerializable && !typeof(Object).IsAssignableFrom(ft.GetElementType()))
+				{
+					if (f.GetValue(comp) == null) f.SetValue(comp, BlankRow(comp, ft.GetElementType(), depth, path));
 					continue;
 				}
 				if (!typeof(Object).IsAssignableFrom(ft) || ft.IsAbstract || f.GetValue(comp) is Object) continue;

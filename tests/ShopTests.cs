@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The shop as the host runs it from the main menu: the equipment shop lists the balls of New_RefBallShop, a ball bought with
+/// chips on the stand-in game server and equipped; a cash product tapped goes to the store, which pays nothing; a ball the
+/// account has too few chips for sends the player to the chip shop instead.
+/// </summary>
+[Collection("Engine")]
+public class ShopTests : IDisposable
+{
+	const float Frame = 1f / 30f;
+	readonly string oldDataFolder = EngineLoop.dataFolder;
+
+	public ShopTests()
+	{
+		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "shop-tests-" + Guid.NewGuid().ToString("N"));
+		EngineLoop.Reset();
+		Host.StartServers(line => { });
+		Host.BuildScene();
+	}
+
+	public void Dispose()
+	{
+		Host.StopServers();
+		EngineLoop.Reset();
+		EngineLoop.dataFolder = oldDataFolder;
+	}
+
+	static PanelShopBallSlot[] BallSlots()
+	{
+		// The slots the list made (their template, hidden, has no ball).
+		return UnityEngine.Object.FindObjectsOfType<PanelShopBallSlot>().Where(s => !string.IsNullOrEmpty(s.labelName.text)).OrderBy(s => s.ViewID).ToArray();
+	}
+
+	[Fact]
+	public void ABallBoughtWithChipsIsOwnedAndEquipped()
+	{
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+
+		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
+		EngineLoop.Step(Frame);	// the list's first frame hides its slot template, as the host's frames do between typed lines
+		PanelShopBallSlot[] slots = BallSlots();
+		Assert.Equal(new[] { "DefaultBall", "Comet", "Thunder" }, slots.Select(s => s.labelName.text));
+		Assert.Equal(new[] { "0", "5,000", "300,000" }, slots.Select(s => s.labelPrice.text));
+		Assert.True(slots[0].inUse.activeSelf);
+
+		// The first ball for sale, Comet, at its 5,000 chips.
+		Assert.Equal("tapped btnBuy", Host.Command("tap btnBuy"));
+		Assert.True(EngineLoop.RunUntil(() => EquipmentManager.Instance.IsMyBall(1002), 5f, Frame, true));
+		Assert.Equal(new[] { 1001, 1002 }, Host.player.balls);
+		Assert.Equal(120000, Host.player.chip);
+		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<PanelMyInfo>().labelChip.text == "120,000", 5f, Frame, true));
+		Assert.True(BallSlots()[1].btnSelect.activeSelf);
+
+		Assert.Equal("tapped btnSelect", Host.Command("tap btnSelect"));
+		Assert.True(EngineLoop.RunUntil(() => EquipmentManager.Instance.CurrentBallId == 1002, 5f, Frame, true));
+		Assert.Equal(1002, Host.player.ball);
+		EngineLoop.Step(Frame);
+		Assert.Equal(new[] { false, true, false }, BallSlots().Select(s => s.inUse.activeSelf));
+
+		// Closing the shop asks for the account again: the top bar keeps the server's chips.
+		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
+		Assert.True(EngineLoop.RunUntil(() => !ShopUI.Instance.IsOpenShop && BallSlots().Length == 0, 5f, Frame, true));
+		EngineLoop.RunUntil(null, 0.5f, Frame, true);
+		Assert.Equal(120000, AccountManager.Instance.Chip);
+		Assert.Contains("[labelChip] 120,000", Host.Look());
+	}
+
+	[Fact]
+	public void ACashProductTappedEndsUnpaidWithNothingAdded()
+	{
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+
+		Assert.Equal("tapped btnShop", Host.Command("tap btnShop"));
+		Assert.True(EngineLoop.RunUntil(() => ShopUI.Instance.IsOpenShop, 5f, Frame, true));
+		Assert.Equal("tapped btnCash", Host.Command("tap btnCash"));
+		PanelShopProductSlot product = null;
+		Assert.True(EngineLoop.RunUntil(() => (product = UnityEngine.Object.FindObjectOfType<PanelShopProductSlot>()) != null, 5f, Frame, true));
+		// The cash pouch of New_RefCashShop: 50 cash from the store.
+		Assert.Equal("cash_50", product.m_cashShopInfo.productId);
+		Assert.Contains("[labelOneLineOfferAmount] 50", Host.Look());
+
+		Assert.Equal("tapped btnBuy", Host.Command("tap btnBuy"));
+		Assert.True(ShopManager.Instance.IsProcessing);
+		EngineLoop.RunUntil(null, 1f, Frame, true);
+		// The store pays nothing (without Android the game has no store to ask): the purchase stays open, nothing is added.
+		Assert.Contains("[labelMsg] PopupIng_Purchasing", Host.Look());
+		Assert.Equal(40, Host.player.cash);
+		Assert.Equal(40, AccountManager.Instance.Cash);
+		Assert.Equal(0, ShopManager.Instance.GetPurchaseCount(101));
+	}
+
+	[Fact]
+	public void ABallTooDearForTheChipsOpensTheChipShopAndBuysNothing()
+	{
+		Host.player.chip = 1000;
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+
+		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
+		EngineLoop.Step(Frame);	// the list's first frame hides its slot template, as the host's frames do between typed lines
+		Assert.Equal("tapped btnBuy", Host.Command("tap btnBuy"));
+		Assert.True(EngineLoop.RunUntil(() => ShopUI.Instance.panelShopChip._activeSelf, 5f, Frame, true), Host.Look());
+		EngineLoop.RunUntil(null, 0.5f, Frame, true);
+		Assert.Equal(new[] { 1001 }, Host.player.balls);
+		Assert.Equal(1000, Host.player.chip);
+		Assert.False(EquipmentManager.Instance.IsMyBall(1002));
+	}
+}
