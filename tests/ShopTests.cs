@@ -47,6 +47,7 @@ public class ShopTests : IDisposable
 		Assert.Equal(new[] { "DefaultBall", "Comet", "Thunder" }, slots.Select(s => s.labelName.text));
 		Assert.Equal(new[] { "0", "5,000", "300,000" }, slots.Select(s => s.labelPrice.text));
 		Assert.True(slots[0].inUse.activeSelf);
+		Assert.Contains("[labelState] Equipment", Host.Look());
 
 		// The first ball for sale, Comet, at its 5,000 chips.
 		Assert.Equal("tapped btnBuy", Host.Command("tap btnBuy"));
@@ -82,13 +83,13 @@ public class ShopTests : IDisposable
 		Assert.True(EngineLoop.RunUntil(() => (product = UnityEngine.Object.FindObjectOfType<PanelShopProductSlot>()) != null, 5f, Frame, true));
 		// The cash pouch of New_RefCashShop: 50 cash from the store.
 		Assert.Equal("cash_50", product.m_cashShopInfo.productId);
-		Assert.Contains("[labelOneLineOfferAmount] 50", Host.Look());
+		Assert.Contains("[labelPrice] USD 4.99 [labelOneLineOfferAmount] 50", Host.Look());
 
 		Assert.Equal("tapped btnBuy", Host.Command("tap btnBuy"));
 		Assert.True(ShopManager.Instance.IsProcessing);
 		EngineLoop.RunUntil(null, 1f, Frame, true);
 		// The store pays nothing (without Android the game has no store to ask): the purchase stays open, nothing is added.
-		Assert.Contains("[labelMsg] PopupIng_Purchasing", Host.Look());
+		Assert.Contains("[labelMsg] Purchasing...", Host.Look());
 		Assert.Equal(40, Host.player.cash);
 		Assert.Equal(40, AccountManager.Instance.Cash);
 		Assert.Equal(0, ShopManager.Instance.GetPurchaseCount(101));
