@@ -6,7 +6,7 @@ using Xunit;
 
 /// <summary>
 /// The shop as the host runs it from the main menu: the equipment shop lists the balls of New_RefBallShop, a ball bought with
-/// chips on the stand-in game server and equipped; a cash product tapped goes to the store, which pays nothing; a ball the
+/// chips on the stand-in game server and equipped, then rolled in the next game; a cash product tapped goes to the store, which pays nothing; a ball the
 /// account has too few chips for sends the player to the chip shop instead.
 /// </summary>
 [Collection("Engine")]
@@ -69,6 +69,13 @@ public class ShopTests : IDisposable
 		EngineLoop.RunUntil(null, 0.5f, Frame, true);
 		Assert.Equal(120000, AccountManager.Instance.Chip);
 		Assert.Contains("[labelChip] 120,000", Host.Look());
+
+		// The next game rolls the equipped ball.
+		Assert.Equal("tapped btnOneOnOne", Host.Command("tap btnOneOnOne"));
+		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<PanelStageSelectStageSlot>() != null, 5f, Frame, true));
+		Assert.Equal("tapped btnSelectStage", Host.Command("tap btnSelectStage"));
+		Assert.True(EngineLoop.RunUntil(() => BowlingPlayerManager.Instance.AllPlayers.Any(p => p.IsMine), 10f, Frame, true));
+		Assert.Equal(1002, BowlingPlayerManager.Instance.AllPlayers.Single(p => p.IsMine).BallId);
 	}
 
 	[Fact]
