@@ -27,34 +27,34 @@ namespace StandInServers
 		{
 			// No cash shop event runs: the list is empty.
 			m_stub.CashShopEventInfoReq = (remote, rmiContext) => m_proxy.CashShopEventInfoAck(remote, RmiContext.SecureReliableSend, new List<CCashShopEventInfo>());
-			m_stub.RefreshActorDataReq = (remote, rmiContext, listActorDataType) => RefreshActorData(remote);
+			m_stub.RefreshActorDataReq = (remote, rmiContext, listActorDataType) => ShopRefreshActorData(remote);
 
 			m_stub.BuyInGameEquipBallReq = (remote, rmiContext, i32BallID, btPurchaseSpot) =>
 			{
 				Account account = AccountOf(remote);
-				bool ok = account != null && !account.balls.Contains(i32BallID) && BuyBall(remote, account, i32BallID);
+				bool ok = account != null && !account.balls.Contains(i32BallID) && ShopBuyBall(remote, account, i32BallID);
 				return m_proxy.BuyInGameEquipBallAck(remote, RmiContext.SecureReliableSend, ok, ok ? 0 : ShopRefused, i32BallID);
 			};
 			m_stub.BuyInGameEquipPinReq = (remote, rmiContext, i32PinID, bDirectBuy, btPurchaseSpot) =>
 			{
 				Account account = AccountOf(remote);
-				bool ok = account != null && BuyCollectEquipment(remote, account, "New_RefPinShop.xts", "PinID", i32PinID, bDirectBuy, account.pins);
+				bool ok = account != null && ShopBuyCollectEquipment(remote, account, "New_RefPinShop.xts", "PinID", i32PinID, bDirectBuy, account.pins);
 				return m_proxy.BuyInGameEquipPinAck(remote, RmiContext.SecureReliableSend, ok, ok ? 0 : ShopRefused, i32PinID);
 			};
 			m_stub.BuyInGameEquipLaneReq = (remote, rmiContext, i32LaneID, bDirectBuy, btPurchaseSpot) =>
 			{
 				Account account = AccountOf(remote);
-				bool ok = account != null && BuyCollectEquipment(remote, account, "New_RefLaneShop.xts", "LaneID", i32LaneID, bDirectBuy, account.lanes);
+				bool ok = account != null && ShopBuyCollectEquipment(remote, account, "New_RefLaneShop.xts", "LaneID", i32LaneID, bDirectBuy, account.lanes);
 				return m_proxy.BuyInGameEquipLaneAck(remote, RmiContext.SecureReliableSend, ok, ok ? 0 : ShopRefused, i32LaneID);
 			};
 			m_stub.BuyEquipGroupReq = (remote, rmiContext, i32GroupID) =>
 			{
 				Account account = AccountOf(remote);
 				XElement group = ShopRows("New_RefEquipGroupShop.xts").FirstOrDefault(row => ShopInt(row, "ID") == i32GroupID);
-				bool ok = account != null && group != null && Pay(remote, account, ShopInt(group, "CostType"), ShopInt(group, "Cost"));
+				bool ok = account != null && group != null && ShopPay(remote, account, ShopInt(group, "CostType"), ShopInt(group, "Cost"));
 				if (ok)
-					foreach (XElement item in PackageItems(ShopInt(group, "PackageItemID")))
-						AddPackageItem(remote, account, item);
+					foreach (XElement item in ShopPackageItems(ShopInt(group, "PackageItemID")))
+						ShopAddPackageItem(remote, account, item);
 				return m_proxy.BuyEquipGroupAck(remote, RmiContext.SecureReliableSend, ok, ok ? 0 : ShopRefused, i32GroupID);
 			};
 
@@ -85,11 +85,11 @@ namespace StandInServers
 			m_stub.ChangeEquipGroupReq = (remote, rmiContext, i32PackageItemID) =>
 			{
 				Account account = AccountOf(remote);
-				List<XElement> items = PackageItems(i32PackageItemID);
-				bool ok = account != null && items.Count > 0 && items.All(item => OwnedOf(account, ShopInt(item, "ItemType"))?.Contains(ShopInt(item, "ItemID")) ?? true);
+				List<XElement> items = ShopPackageItems(i32PackageItemID);
+				bool ok = account != null && items.Count > 0 && items.All(item => ShopOwnedOf(account, ShopInt(item, "ItemType"))?.Contains(ShopInt(item, "ItemID")) ?? true);
 				if (ok)
 					foreach (XElement item in items)
-						Equip(account, ShopInt(item, "ItemType"), ShopInt(item, "ItemID"));
+						ShopEquip(account, ShopInt(item, "ItemType"), ShopInt(item, "ItemID"));
 				return m_proxy.ChangeEquipGroupAck(remote, RmiContext.SecureReliableSend, ok, ok ? 0 : ShopRefused, i32PackageItemID);
 			};
 			m_stub.ChangeEquipInteriorReq = (remote, rmiContext, i32InteriorID, bIsRelease) =>
@@ -105,7 +105,7 @@ namespace StandInServers
 			m_stub.BuyCashStepCheckReqVer2 = (remote, rmiContext, strToUID, i32ProductID, bBonusUser) =>
 			{
 				Account account = AccountOf(remote);
-				bool ok = account != null && CashProduct(i32ProductID) != null;
+				bool ok = account != null && ShopCashProduct(i32ProductID) != null;
 				if (ok)
 					account.purchaseToken = m_random.Next().ToString("x8") + m_random.Next().ToString("x8");
 				return m_proxy.BuyCashStepCheckAck(remote, RmiContext.SecureReliableSend, ok, ok ? account.purchaseToken : string.Empty, ok ? 0 : ShopRefused);
@@ -113,20 +113,20 @@ namespace StandInServers
 			m_stub.BuyCashStepApplyReq = (remote, rmiContext, strToUID, i32ProductID, btStoreType, strPurchaseToken, strPurchaseInfo) =>
 			{
 				Account account = AccountOf(remote);
-				XElement product = CashProduct(i32ProductID);
+				XElement product = ShopCashProduct(i32ProductID);
 				bool ok = account != null && product != null && account.purchaseToken != null && account.purchaseToken == strPurchaseToken;
 				if (ok)
 				{
 					account.purchaseToken = null;
-					foreach (XElement item in PackageItems(ShopInt(product, "PackageItemID")))
-						AddPackageItem(remote, account, item);
+					foreach (XElement item in ShopPackageItems(ShopInt(product, "PackageItemID")))
+						ShopAddPackageItem(remote, account, item);
 				}
 				return m_proxy.BuyCashStepApplyAck(remote, RmiContext.SecureReliableSend, ok, strPurchaseToken, ok ? 0 : (int)COMMON_ERROR_CODE.ERROR_PAYMENT_FAILED_CONNECT_IAP_SERVER, ok ? ShopInt(product, "Price") : 0, new CRepurchaseBonusInfo());
 			};
 		}
 
 		/// <summary>The account's chips, cash, tickets and diamonds sent again, then the refresh answered.</summary>
-		bool RefreshActorData(HostID remote)
+		bool ShopRefreshActorData(HostID remote)
 		{
 			Account account = AccountOf(remote);
 			if (account != null)
@@ -140,32 +140,32 @@ namespace StandInServers
 		}
 
 		/// <summary>A ball of New_RefBallShop bought at its price, the unlock price below its buy level.</summary>
-		bool BuyBall(HostID remote, Account account, int ballID)
+		bool ShopBuyBall(HostID remote, Account account, int ballID)
 		{
 			XElement row = ShopRows("New_RefBallShop.xts").FirstOrDefault(r => ShopInt(r, "RefBallID") == ballID);
 			if (row == null)
 				return false;
 			bool locked = ShopInt(row, "BuyLevel") > account.level;
-			if (!Pay(remote, account, ShopInt(row, locked ? "UnlockCostType" : "BuyCostType"), ShopInt(row, locked ? "UnlockCost" : "BuyCost")))
+			if (!ShopPay(remote, account, ShopInt(row, locked ? "UnlockCostType" : "BuyCostType"), ShopInt(row, locked ? "UnlockCost" : "BuyCost")))
 				return false;
 			account.balls.Add(ballID);
 			return true;
 		}
 
 		/// <summary>A pin or lane of its shop table bought at its direct or its buy price.</summary>
-		bool BuyCollectEquipment(HostID remote, Account account, string table, string idTag, int id, bool directBuy, List<int> owned)
+		bool ShopBuyCollectEquipment(HostID remote, Account account, string table, string idTag, int id, bool directBuy, List<int> owned)
 		{
 			XElement row = ShopRows(table).FirstOrDefault(r => ShopInt(r, idTag) == id);
 			if (row == null || owned.Contains(id))
 				return false;
-			if (!Pay(remote, account, ShopInt(row, directBuy ? "DirectCostType" : "BuyCostType"), ShopInt(row, directBuy ? "DirectCost" : "BuyCost")))
+			if (!ShopPay(remote, account, ShopInt(row, directBuy ? "DirectCostType" : "BuyCostType"), ShopInt(row, directBuy ? "DirectCost" : "BuyCost")))
 				return false;
 			owned.Add(id);
 			return true;
 		}
 
 		/// <summary>Takes the cost (CommonDefine.CostType: 0 cash, 1 chip, 2 ticket, 5 diamond) and tells the client its new amount; false if the account has too little.</summary>
-		bool Pay(HostID remote, Account account, int costType, int cost)
+		bool ShopPay(HostID remote, Account account, int costType, int cost)
 		{
 			switch (costType)
 			{
@@ -194,7 +194,7 @@ namespace StandInServers
 		}
 
 		/// <summary>One row of New_RefPackageItem added to the account (CommonDefine.PackageItemType: 0 cash, 1 chip, 2 ticket, 6 diamond, 4 ball, 10 pin, 11 lane, 12 interior).</summary>
-		void AddPackageItem(HostID remote, Account account, XElement item)
+		void ShopAddPackageItem(HostID remote, Account account, XElement item)
 		{
 			int type = ShopInt(item, "ItemType");
 			long amount = ShopInt(item, "Amount");
@@ -205,14 +205,14 @@ namespace StandInServers
 				case 2: account.ticket += (int)amount; m_proxy.NotifyChangeTicket(remote, RmiContext.SecureReliableSend, account.ticket); break;
 				case 6: account.diamond += (int)amount; m_proxy.NotifyChangeDiamond(remote, RmiContext.SecureReliableSend, account.diamond); break;
 				default:
-					List<int> owned = OwnedOf(account, type);
+					List<int> owned = ShopOwnedOf(account, type);
 					if (owned != null && !owned.Contains(ShopInt(item, "ItemID")))
 						owned.Add(ShopInt(item, "ItemID"));
 					break;
 			}
 		}
 
-		static List<int> OwnedOf(Account account, int packageItemType)
+		static List<int> ShopOwnedOf(Account account, int packageItemType)
 		{
 			switch (packageItemType)
 			{
@@ -224,7 +224,7 @@ namespace StandInServers
 			return null;
 		}
 
-		static void Equip(Account account, int packageItemType, int id)
+		static void ShopEquip(Account account, int packageItemType, int id)
 		{
 			switch (packageItemType)
 			{
@@ -235,12 +235,12 @@ namespace StandInServers
 			}
 		}
 
-		static XElement CashProduct(int id)
+		static XElement ShopCashProduct(int id)
 		{
 			return ShopRows("New_RefCashShop.xts").FirstOrDefault(row => ShopInt(row, "ID") == id);
 		}
 
-		static List<XElement> PackageItems(int id)
+		static List<XElement> ShopPackageItems(int id)
 		{
 			return ShopRows("New_RefPackageItem.xts").Where(row => ShopInt(row, "ID") == id).ToList();
 		}
