@@ -235,6 +235,8 @@ namespace UnityEngine
 					continue;
 				}
 				if (!typeof(Object).IsAssignableFrom(ft) || ft.IsAbstract || f.GetValue(comp) is Object) continue;
+				// A settings row's Transform points into the prefab at an object the stand-in cannot know: it stays empty.
+				if (ft == typeof(Transform) && !(comp is Component)) continue;
 				Object value = null;
 				if (ft == typeof(GameObject) || ft == typeof(Transform) || typeof(Component).IsAssignableFrom(ft))
 				{
