@@ -288,6 +288,8 @@ public partial class BKNetwork : MonoBehaviour
             eMode = eGameMode.TrickShotBattle;
         else if (gameMode == CommonDefine.GameMode.Quickfire)
             eMode = eGameMode.QuickFire;
+        else if (gameMode == CommonDefine.GameMode.Single)
+            eMode = eGameMode.WeeklyChallenge;
         else if (GameManager.Instance.IsMatchingPin100())
             eMode = eGameMode.PinExpansionBattle;
 

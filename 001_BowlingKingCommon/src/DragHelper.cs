@@ -30,6 +30,8 @@ public static class DragHelper
     static void Sample()
     {
         if (s_lastFrame == Time.frameCount) return;
+        // Samples older than last frame may belong to a touch that ended unread.
+        bool isFollowing = s_lastFrame == Time.frameCount - 1;
         s_lastFrame = Time.frameCount;
 
         float now = TimeHelper.time;
@@ -39,7 +41,7 @@ public static class DragHelper
             s_dragVector = Vector3.zero;
             return;
         }
-        if (InputHelper.IsPressed || s_samples.Count == 0)
+        if (InputHelper.IsPressed || s_samples.Count == 0 || isFollowing == false)
         {
             s_samples.Clear();
             s_dragStartTime = now;

@@ -12,9 +12,10 @@ public static class InputHelper
     static void Sample()
     {
         if (s_lastFrame == Time.frameCount) return;
+        // A press seen last frame is still held; one seen longer ago may have ended unread.
+        s_wasPress = s_isPress && s_lastFrame == Time.frameCount - 1;
         s_lastFrame = Time.frameCount;
 
-        s_wasPress = s_isPress;
         s_isPress = Input.touchCount > 0;
     }
 

@@ -1,4 +1,6 @@
 using UnityEngine;
+using System.Collections.Generic;
+using BKNetworkFrameworkCS;
 
 /// <summary>
 /// Result of a single-player challenge game. A game played to the end shows the stage-success
@@ -53,6 +55,8 @@ public class PhaseSingleGameResult : PhaseBase
 
 		if (nScore >= nClearScore)
 		{
+			// The first clear's reward arrives after the result; it shows over the success popup.
+			BKNetwork.Instance.SetNotifyWeeklyChallengeReward(OnNotifyWeeklyChallengeReward);
 			panelPopupSingleStageSuccess.SetSingleGameResult(this);
 			PopupUI.Instance.OpenSingleStageSuccess(nScore);
 		}
@@ -66,12 +70,22 @@ public class PhaseSingleGameResult : PhaseBase
 
 	protected override void OnLeave(CommonDefine.Phase phase)
 	{
+		BKNetwork.Instance.SetNotifyWeeklyChallengeReward(null);
+
 		// The popups are cleared of this phase first: the success popup calls back when hidden.
 		panelPopupSingleStageSuccess.SetSingleGameResult(null);
 		panelPopupSingleFailed.SetSingleGameResult(null);
 
 		panelPopupSingleStageSuccess.OutNow();
 		panelPopupSingleFailed.OutNow();
+	}
+
+	private void OnNotifyWeeklyChallengeReward(List<CReward> listReward)
+	{
+		if (listReward.Count > 0)
+		{
+			PopupUI.Instance.OpenSingleRewardPopup(listReward[0]);
+		}
 	}
 
 	public void BackBtnClick()

@@ -4,7 +4,7 @@ using BKNetworkFrameworkCS;
 /// <summary>
 /// One stage of the weekly challenge map. SetInfo binds the challenge, SetState marks it reached
 /// (cleared, or the current stage the player stands on), and friends at the stage hang under
-/// GetProfileTransform.
+/// GetProfileTransform. Tapping a reached stage opens its play popup.
 /// </summary>
 public class SingleStage : MonoBehaviourObject
 {
@@ -15,6 +15,13 @@ public class SingleStage : MonoBehaviourObject
 	public PanelSingleStarSlot	m_StarSlot;
 
 	private PanelSingleMap		m_panelSingleMap;
+	private CNetWeeklyChallenge	m_info;
+	private CNetWeeklyChallengeState	m_state;
+
+	void Awake()
+	{
+		UIEventListener.Get(gameObject).onClick = OnClickStage;
+	}
 
 	/// <summary>
 	/// Shows the stage as not reached; SetState follows for reached stages.
@@ -22,6 +29,8 @@ public class SingleStage : MonoBehaviourObject
 	public void SetInfo(CNetWeeklyChallenge info, PanelSingleMap panelSingleMap)
 	{
 		m_panelSingleMap = panelSingleMap;
+		m_info = info;
+		m_state = null;
 
 		m_labelStage.text = info.i32ChallengeID.ToString();
 		m_OnStage.SetActive(false);
@@ -35,6 +44,7 @@ public class SingleStage : MonoBehaviourObject
 	/// </summary>
 	public void SetState(CNetWeeklyChallengeState state)
 	{
+		m_state = state;
 		m_OnStage.SetActive(true);
 		m_OffStage.SetActive(false);
 		m_StarSlot.SetScore(state.i32BestScore);
@@ -52,6 +62,17 @@ public class SingleStage : MonoBehaviourObject
 	public void SetAllClearLastStage()
 	{
 		m_panelSingleMap.SetPosMyProfile(GetProfileTransform().position);
+	}
+
+	/// <summary>
+	/// A stage not reached yet does nothing; a reached one is played with its best score shown.
+	/// </summary>
+	void OnClickStage(GameObject go)
+	{
+		if (m_state != null)
+		{
+			PopupUI.Instance.OpenSingleStagePlay(m_info.i32ChallengeID, m_info.i32StageID, 0, m_state.i32BestScore);
+		}
 	}
 
 	public Transform GetProfileTransform()

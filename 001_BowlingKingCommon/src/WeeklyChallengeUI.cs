@@ -52,9 +52,12 @@ public class WeeklyChallengeUI : MonoBehaviour
 		s_instance = this;
 	}
 
+	/// <summary>
+	/// The map a phase change has closed (a game started from it) is not open.
+	/// </summary>
 	public bool IsOpen
 	{
-		get { return bIsOpend; }
+		get { return bIsOpend && PanelSingleMap.IsPopup; }
 	}
 
 	/// <summary>
@@ -68,6 +71,8 @@ public class WeeklyChallengeUI : MonoBehaviour
 
 	public void OpenWeeklyChallenge()
 	{
+		// Opened again after a game the map left without Close: the back button keeps one delegate.
+		panelBtnBack.DeleteBackBtnClickDelegate(BackBtnClick);
 		panelBtnBack.AddBackBtnClickDelegate(BackBtnClick);
 
 		UIPopupPanelManager.PlayPopup(panelSingleMain, new UIPopupPanel[] { panelBtnBack });

@@ -92,7 +92,7 @@ namespace UnityEngine
 				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Select(p => p.Split('=')))
 				{
 					Type type = FindType(pair[1].Trim());
-					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c) as GameObject).Where(t => t != null).ToList();
+					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c)).Select(v => v as GameObject ?? (v as Component)?.gameObject).Where(t => t != null).ToList();
 					if (templates.Count == 0) { templates.Add(new GameObject(pair[0].Trim())); templates[0].transform.SetParent(go.transform, false); }
 					foreach (GameObject template in templates)
 						Fill(template.GetComponent(type) ?? template.AddComponent(type), 1, new HashSet<Type> { type });
@@ -120,7 +120,8 @@ namespace UnityEngine
 			return null;
 		}
 
-		// Gives each empty UnityEngine.Object field a blank placeholder: a Component on a child GameObject, a GameObject child, a blank asset; arrays and lists empty.
+		// Gives each empty UnityEngine.Object field a blank placeholder: a Component on a child GameObject, a GameObject child, a blank asset; an unset array or list
+		// empty, and each empty slot of a sized array (the objects a prefab's array holds) a placeholder named after the field and its index, under one child named after the field.
 		static void Fill(Component comp, int depth, HashSet<Type> path)
 		{
 			foreach (FieldInfo f in Cloner.SerializedFields(comp.GetType()))
@@ -128,7 +129,15 @@ namespace UnityEngine
 				Type ft = f.FieldType;
 				if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
 				{
-					if (f.GetValue(comp) == null) f.SetValue(comp, Array.CreateInstance(ft.GetElementType(), 0));
+					Array array = (Array)f.GetValue(comp);
+					if (array == null) f.SetValue(comp, Array.CreateInstance(ft.GetElementType(), 0));
+					Transform holder = null;
+					for (int i = 0; array != null && i < array.Length; i++)
+					{
+						if (array.GetValue(i) != null) continue;
+						if (holder == null) { holder = new GameObject(f.Name).transform; holder.SetParent(comp.transform, false); }
+						array.SetValue(Blank(holder, f.Name + i, ft.GetElementType(), depth, path), i);
+					}
 					continue;
 				}
 				if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(ft.GetGenericArguments()[0]))
@@ -136,31 +145,56 @@ namespace UnityEngine
 					if (f.GetValue(comp) == null) f.SetValue(comp, Activator.CreateInstance(ft));
 					continue;
 				}
-				if (!typeof(Object).IsAssignableFrom(ft) || ft.IsAbstract || f.GetValue(comp) is Object) continue;
-				Object value = null;
-				if (ft == typeof(GameObject) || ft == typeof(Transform) || typeof(Component).IsAssignableFrom(ft))
+				if (!typeof(Object).IsAssignableFrom(ft))
 				{
-					if (typeof(Component).IsAssignableFrom(ft) && ft != typeof(Transform) && (depth >= MaxFillDepth || path.Contains(ft))) continue;
-					GameObject child = new GameObject(f.Name);
-					child.transform.SetParent(comp.transform, false);
-					if (ft == typeof(GameObject)) value = child;
-					else if (ft == typeof(Transform)) value = child.transform;
-					else
-					{
-						Component c = child.AddComponent(ft);
-						path.Add(ft);
-						Fill(c, depth + 1, path);
-						path.Remove(ft);
-						value = c;
-					}
+					if (f.GetValue(comp) == null) f.SetValue(comp, Plain(ft, 0));
+					continue;
 				}
-				else
-				{
-					try { value = (Object)Activator.CreateInstance(ft, true); value.m_name = f.Name; }
-					catch (MissingMethodException) { }
-				}
+				if (ft.IsAbstract || f.GetValue(comp) is Object) continue;
+				Object value = Blank(comp.transform, f.Name, ft, depth, path);
 				if (value != null) f.SetValue(comp, value);
 			}
+		}
+
+		// What Unity deserializes for an unset field of a plain serializable type: an empty array or list, an instance of a [Serializable] class
+		// with its own such fields filled (strings stay unset).
+		static object Plain(Type t, int depth)
+		{
+			if (t.IsArray) return Array.CreateInstance(t.GetElementType(), 0);
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
+			if (!t.IsClass || t == typeof(string) || t.IsAbstract || !t.IsSerializable || depth > 7 || t.GetConstructor(Type.EmptyTypes) == null) return null;
+			object obj = Activator.CreateInstance(t);
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !typeof(Object).IsAssignableFrom(f.FieldType) && f.GetValue(obj) == null)
+					f.SetValue(obj, Plain(f.FieldType, depth + 1));
+			return obj;
+		}
+
+		static Object Blank(Transform parent, string name, Type ft, int depth, HashSet<Type> path)
+		{
+			Object value = null;
+			if (ft == typeof(GameObject) || ft == typeof(Transform) || typeof(Component).IsAssignableFrom(ft))
+			{
+				if (typeof(Component).IsAssignableFrom(ft) && ft != typeof(Transform) && (ft.IsAbstract || depth >= MaxFillDepth || path.Contains(ft))) return null;
+				GameObject child = new GameObject(name);
+				child.transform.SetParent(parent, false);
+				if (ft == typeof(GameObject)) value = child;
+				else if (ft == typeof(Transform)) value = child.transform;
+				else
+				{
+					Component c = child.AddComponent(ft);
+					path.Add(ft);
+					Fill(c, depth + 1, path);
+					path.Remove(ft);
+					value = c;
+				}
+			}
+			else if (!ft.IsAbstract)
+			{
+				try { value = (Object)Activator.CreateInstance(ft, true); value.m_name = name; }
+				catch (MissingMethodException) { }
+			}
+			return value;
 		}
 	}
 }

@@ -522,12 +522,12 @@ namespace BKNetworkFrameworkCS
         public static void Write(Message msg, CNetWeeklyChallenge v)
         {
             if (IsNull(msg, v)) return;
-            Marshaler.Write(msg, v.i32ChallengeID);
+            Marshaler.Write(msg, v.i32ChallengeID); Marshaler.Write(msg, v.i32StageID);
         }
         public static void Read(Message msg, out CNetWeeklyChallenge v)
         {
             if ((v = New<CNetWeeklyChallenge>(msg)) == null) return;
-            Marshaler.Read(msg, out v.i32ChallengeID);
+            Marshaler.Read(msg, out v.i32ChallengeID); Marshaler.Read(msg, out v.i32StageID);
         }
 
         public static void Write(Message msg, CNetWeeklyChallengeState v)

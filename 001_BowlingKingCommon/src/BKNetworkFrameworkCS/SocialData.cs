@@ -67,6 +67,7 @@ namespace BKNetworkFrameworkCS
     public class CNetWeeklyChallenge
     {
         public int i32ChallengeID;
+        public int i32StageID;
     }
 
     public class CNetWeeklyChallengeState
