@@ -131,13 +131,13 @@ public static class Host
 
 	/// <summary>
 	/// Sets each empty inspector reference of the component (a GameObject or a component) to a blank child object; a game UI
-	/// is the sources' GameUI. Panel references are left to the explicit wiring (PhaseMainmenu.panelMainMenuPrev stays empty).
+	/// is the sources' GameUI (the single game's, SingleGameUI). Panel references are left to the explicit wiring (PhaseMainmenu.panelMainMenuPrev stays empty).
 	/// </summary>
 	static T Wired<T>(T component) where T : Component
 	{
 		foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 		{
-			Type type = field.FieldType == typeof(GameUIBase) ? typeof(GameUI) : field.FieldType;
+			Type type = field.FieldType == typeof(GameUIBase) ? (component is PhaseSingleGame ? typeof(SingleGameUI) : typeof(GameUI)) : field.FieldType;
 			if (field.GetValue(component) != null || typeof(UIPopupPanel).IsAssignableFrom(type))
 				continue;
 			if (type == typeof(GameObject))

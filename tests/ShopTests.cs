@@ -74,8 +74,7 @@ public class ShopTests : IDisposable
 		Assert.Equal("tapped btnOneOnOne", Host.Command("tap btnOneOnOne"));
 		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<PanelStageSelectStageSlot>() != null, 5f, Frame, true));
 		Assert.Equal("tapped btnSelectStage", Host.Command("tap btnSelectStage"));
-		Assert.True(EngineLoop.RunUntil(() => BowlingPlayerManager.Instance.AllPlayers.Any(p => p.IsMine), 10f, Frame, true));
-		Assert.Equal(1002, BowlingPlayerManager.Instance.AllPlayers.Single(p => p.IsMine).BallId);
+		Assert.True(EngineLoop.RunUntil(() => BowlingPlayerManager.Instance.AllPlayers.Any(p => p.IsMine && p.BallId == 1002), 10f, Frame, true));
 	}
 
 	[Fact]

@@ -105,7 +105,7 @@ namespace UnityEngine
 					if (names != null) { names.SetValue(go.GetComponent(names.DeclaringType), pair[1].Split('|')); continue; }
 					if (SetValue(go, pair[0].Trim(), pair[1].Trim())) continue;
 					Type type = FindType(pair[1].Trim());
-					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c) as GameObject).Where(t => t != null).ToList();
+					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c)).Select(v => v as GameObject ?? (v as Component)?.gameObject).Where(t => t != null).ToList();
 					if (templates.Count == 0) { templates.Add(new GameObject(pair[0].Trim())); templates[0].transform.SetParent(go.transform, false); }
 					foreach (GameObject template in templates)
 					{
@@ -210,10 +210,18 @@ namespace UnityEngine
 				Type ft = f.FieldType;
 				if (ft.IsArray)
 				{
-					// An array a field starts with (new T[n] in the script) has its empty entries filled as the prefab holds them.
+					// An array a field starts with (new T[n] in the script) has its empty entries filled as the prefab holds them, under one
+					// child named after the field (code that hides an element's parent hides that group, not the panel).
 					Array array = (Array)f.GetValue(comp);
+					Transform holder = null;
 					if (array == null) f.SetValue(comp, Array.CreateInstance(ft.GetElementType(), 0));
-					else if (depth < MaxFillDepth) for (int i = 0; i < array.Length; i++) if (array.GetValue(i) == null) array.SetValue(NewElement(ft.GetElementType(), parent, f.Name + i), i);
+					else if (depth < MaxFillDepth)
+						for (int i = 0; i < array.Length; i++)
+							if (array.GetValue(i) == null)
+							{
+								if (holder == null) { holder = new GameObject(f.Name).transform; holder.SetParent(parent, false); }
+								array.SetValue(NewElement(ft.GetElementType(), holder, f.Name + i), i);
+							}
 					continue;
 				}
 				if (ft == typeof(string))
