@@ -21,7 +21,7 @@ namespace UnityEngine
 				return s;
 			}
 		}
-		public AnimationClip GetClip(string name) { return this[name].clip; }
+		public AnimationClip GetClip(string name) { return name == null ? null : this[name].clip; }
 		public void AddClip(AnimationClip clip, string newName) { m_states[newName] = new AnimationState { name = newName, clip = clip }; }
 		public void RemoveClip(string clipName) { m_states.Remove(clipName); }
 		public bool IsPlaying(string name) { return false; }

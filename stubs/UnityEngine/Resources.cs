@@ -126,7 +126,7 @@ namespace UnityEngine
 			foreach (FieldInfo f in Cloner.SerializedFields(comp.GetType()))
 			{
 				Type ft = f.FieldType;
-				if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
+				if (ft.IsArray)
 				{
 					if (f.GetValue(comp) == null) f.SetValue(comp, Array.CreateInstance(ft.GetElementType(), 0));
 					continue;

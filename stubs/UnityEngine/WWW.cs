@@ -35,11 +35,16 @@ namespace UnityEngine
 		public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
 		public AssetBundle assetBundle { get { m_task.Wait(); return m_isBundle && m_error == null ? new AssetBundle { name = m_url } : null; } }
 
+		/// <summary>No content server stands in: the bundle arrives at once, blank; its assets fall back to the built-in ones, as missing art does.</summary>
 		public static WWW LoadFromCacheOrDownload(string url, int version)
 		{
-			WWW www = new WWW(url);
-			www.m_isBundle = true;
-			return www;
+			return new WWW(url, Task.CompletedTask) { m_isBundle = true };
+		}
+
+		WWW(string url, Task done)
+		{
+			m_url = url;
+			m_task = done;
 		}
 
 		async Task Fetch(string url, WWWForm form)

@@ -1,0 +1,118 @@
+using System;
+using System.IO;
+using System.Linq;
+using StandInServers;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The one-on-one match as the host runs it: from the main menu a stage picked, the stand-in game server seats a stand-in
+/// opponent, the two throw in turn (the player with "throw N", the stand-in as the server draws), the result moves the stage's
+/// chips, and the main menu shows them.
+/// </summary>
+[Collection("Engine")]
+public class MatchTests : IDisposable
+{
+	const float Frame = 1f / 30f;
+	readonly string oldDataFolder = EngineLoop.dataFolder;
+
+	public MatchTests()
+	{
+		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "match-tests-" + Guid.NewGuid().ToString("N"));
+		EngineLoop.Reset();
+		Host.StartServers(line => { });
+		Host.BuildScene();
+		Host.game.standInAfter = 0.2;
+		Host.game.standInThrowAfter = 0.1;
+	}
+
+	public void Dispose()
+	{
+		Host.StopServers();
+		EngineLoop.Reset();
+		EngineLoop.dataFolder = oldDataFolder;
+	}
+
+	/// <summary>The player's ball is ready to roll on its turn (a stand-in's turns run while waiting for it).</summary>
+	static bool MyTurn()
+	{
+		BowlingPlayer current = BowlingPlayerManager.Instance.CurrentPlayer;
+		return current != null && current.IsMine && !PrefabManager.Instance.bowlingBall.IsRoll;
+	}
+
+	static void ToStageList()
+	{
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		Assert.Equal("tapped btnOneOnOne", Host.Command("tap btnOneOnOne"));
+		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<PanelStageSelectStageSlot>().Length > 0, 5f, Frame, true));
+	}
+
+	[Fact]
+	public void OneOnOneMatchIsPlayedToItsResultAgainstAStandInAndTheWinnerTakesTheStake()
+	{
+		ToStageList();
+		Assert.Equal("tapped btnSelectStage", Host.Command("tap btnSelectStage"));
+
+		// Alone on LosAngeles (stage 2: entry 100, prize 190, 10 frames), the player gets a stand-in and the game starts.
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game, 10f, Frame, true), Host.Look());
+		GameServer.MatchLane lane = Host.game.LaneOf(Host.player);
+		Account rival = lane.seats.Single(s => s.account != Host.player).account;
+		Assert.Equal(2, lane.stageID);
+		Assert.Equal(rival.nickName, BowlingPlayerManager.Instance.AllPlayers.Single(p => !p.IsMine).Name);
+		long rivalChip = rival.chip + lane.entryFee;
+
+		// Twelve strikes, the stand-in's turns between them; out of turn the ball does not roll.
+		int throws = 0;
+		Assert.StartsWith("phase: Game, frame 1 of 10, score 10", Host.Command("throw 10"));
+		Assert.Equal("the ball did not roll: not your turn", Host.Command("throw 10"));
+		throws++;
+		while (EngineLoop.RunUntil(() => MyTurn() || PhaseManager.Instance.CurrentPhase != CommonDefine.Phase.Game, 10f, Frame, true)
+			&& PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game)
+		{
+			Assert.StartsWith("phase: Game", Host.Command("throw 10"));
+			throws++;
+		}
+		Assert.Equal(12, throws);
+		Assert.Equal(CommonDefine.Phase.GameResult, PhaseManager.Instance.CurrentPhase);
+
+		// Both boards as the server kept them: the perfect game and the stand-in's drawn throws, all ten frames each.
+		BowlingPlayer[] players = BowlingPlayerManager.Instance.AllPlayers;
+		BowlingScoreBoard mine = players.Single(p => p.IsMine).ScoreBoard, theirs = players.Single(p => !p.IsMine).ScoreBoard;
+		Assert.Equal(300, mine.TotalScore);
+		Assert.Equal(10, theirs.FrameCount);
+		Assert.Equal(lane.boards[lane.seats[0].account == rival ? 0 : 1].TotalScore, theirs.TotalScore);
+		Assert.True(theirs.TotalScore < 300);
+		string look = Host.Look();
+		Assert.Contains("panel PanelWin", look);
+		Assert.Contains("[labelScore] 300 [labelName] " + rival.nickName, look);
+		Assert.Contains("[labelFrameNumber] 10 [labelScore] " + theirs.TotalScore, look);
+		Assert.True(BowlingGameSystem.Instance.IsLastWin);
+
+		// The winner took the prize: each paid the entry fee, the winner got the prize.
+		Assert.Equal(125000 - 100 + 190, Host.player.chip);
+		Assert.Equal(rivalChip - 100, rival.chip);
+
+		// Leaving the lane goes back to the main menu, whose top bar shows the new chips.
+		// Once the game's panels are out and the result's in: its back button leaves the lane.
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelBtnB(Clone)") && UnityEngine.Object.FindObjectsOfType<GameObject>().Any(go => go.name == "btnBack"), 10f, Frame, true), Host.Look());
+		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 10f, Frame, true), Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] 125,090 "), 5f, Frame, true), Host.Look());
+		Assert.Null(Host.game.LaneOf(Host.player));
+	}
+
+	[Fact]
+	public void AStageWhoseEntryFeeTheAccountLacksIsRefusedAndNoLaneIsJoined()
+	{
+		Host.player.chip = 60;
+		ToStageList();
+		Assert.Equal("tapped btnSelectStage", Host.Command("tap btnSelectStage"));
+		EngineLoop.RunFor(1f);
+
+		// The slot's own check (entry 100 > 60 chips) sends the player to the chip shop instead: the stage list stays, no lane is joined.
+		Assert.Equal(CommonDefine.Phase.Mainmenu, PhaseManager.Instance.CurrentPhase);
+		Assert.Contains("panel PanelStageSelect(Clone): [labelPrize] 190", Host.Look());
+		Assert.False(Host.game.waiting.ContainsKey(Host.player.pid));
+		Assert.Equal(60, Host.player.chip);
+	}
+}
