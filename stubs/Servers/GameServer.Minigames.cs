@@ -35,13 +35,6 @@ namespace StandInServers
 			m_stub.MiniGameHiLowEndReq = (remote, rmiContext) => EndHiLow(remote);
 		}
 
-		/// <summary>The rows (Node elements) of one of the game's tables, as tag name to text.</summary>
-		static List<Dictionary<string, string>> TableRows(string name)
-		{
-			string path = Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", name + ".xts");
-			return XDocument.Load(path).Root.Elements("Node").Select(node => node.Elements().ToDictionary(e => e.Name.LocalName, e => e.Value.Trim())).ToList();
-		}
-
 		static int Number(Dictionary<string, string> row, string tag)
 		{
 			string text;
@@ -50,7 +43,7 @@ namespace StandInServers
 
 		static int ShardConfig(string configName)
 		{
-			return Number(TableRows("New_RefShardConfig").First(row => row["ConfigName"] == configName), "Value");
+			return Number(Tables.Rows("New_RefShardConfig").First(row => row["ConfigName"] == configName), "Value");
 		}
 
 		/// <summary>One of the items, drawn with m_random in proportion to its weight.</summary>
@@ -74,7 +67,7 @@ namespace StandInServers
 		bool PlaySlotMachine(HostID remote, byte ticketType)
 		{
 			Account account = AccountOf(remote);
-			Dictionary<string, string> extra = TableRows("New_RefSlotMachine_ExtraMultiple").FirstOrDefault(row => Number(row, "TicketType") == ticketType);
+			Dictionary<string, string> extra = Tables.Rows("New_RefSlotMachine_ExtraMultiple").FirstOrDefault(row => Number(row, "TicketType") == ticketType);
 			int error = 0;
 			if (account == null || extra == null)
 				error = InvalidTicketTypeError;
@@ -88,7 +81,7 @@ namespace StandInServers
 			if (ticketType == 0)
 				account.nextFreeSlotMachine = DateTime.Now.AddMinutes(ShardConfig("CanPlayFreeSlotMachineTime"));
 			account.ticket -= Number(extra, "TicketCount");
-			Dictionary<string, string> row = Draw(TableRows("New_RefSlotMachine_Probability").Where(r => Number(r, "TicketType") == ticketType).ToList(), r => Number(r, "Probability"));
+			Dictionary<string, string> row = Draw(Tables.Rows("New_RefSlotMachine_Probability").Where(r => Number(r, "TicketType") == ticketType).ToList(), r => Number(r, "Probability"));
 			int multiple = Number(extra, "Multiple" + Draw(Enumerable.Range(1, 10).ToList(), i => Number(extra, "WinRatio" + i)));
 			int basePrize = Number(row, "BasePrize");
 			account.chip += (long)basePrize * multiple;
@@ -106,7 +99,7 @@ namespace StandInServers
 		{
 			Account account = AccountOf(remote);
 			int cost = ShardConfig("Roulette_SubtractingTheCount");
-			List<Dictionary<string, string>> rows = TableRows("New_RefRouletteRewardInfo").Where(row => Number(row, "SectionID") == sectionID).ToList();
+			List<Dictionary<string, string>> rows = Tables.Rows("New_RefRouletteRewardInfo").Where(row => Number(row, "SectionID") == sectionID).ToList();
 			List<CReward> rewards = new List<CReward>();
 			for (int turn = 0; turn < Math.Max(1, autoCount) && account != null && rows.Count > 0 && account.cash >= cost; turn++)
 			{
@@ -140,7 +133,7 @@ namespace StandInServers
 		bool StartHiLow(HostID remote, byte sectionID)
 		{
 			Account account = AccountOf(remote);
-			Dictionary<string, string> entry = TableRows("New_RefHiLow").FirstOrDefault(row => Number(row, "SectionID") == sectionID && Number(row, "EntryFee") > 0);
+			Dictionary<string, string> entry = Tables.Rows("New_RefHiLow").FirstOrDefault(row => Number(row, "SectionID") == sectionID && Number(row, "EntryFee") > 0);
 			if (account == null || entry == null || account.chip < Number(entry, "EntryFee"))
 				return true;
 
@@ -180,7 +173,7 @@ namespace StandInServers
 			if (account == null || account.hiLowSection == 0)
 				return true;
 
-			Dictionary<string, string> step = TableRows("New_RefHiLow").FirstOrDefault(row => Number(row, "SectionID") == account.hiLowSection && Number(row, "StepID") == account.hiLowStep);
+			Dictionary<string, string> step = Tables.Rows("New_RefHiLow").FirstOrDefault(row => Number(row, "SectionID") == account.hiLowSection && Number(row, "StepID") == account.hiLowStep);
 			int reward = step == null ? 0 : Number(step, "RewardChip");
 			account.chip += reward;
 			account.hiLowSection = 0;

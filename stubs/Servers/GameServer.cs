@@ -42,10 +42,8 @@ namespace StandInServers
 
 			m_stub.RequestLogin = (remote, rmiContext, uid, token) => Login(remote, uid, token);
 			m_stub.RequestLoginVer2 = (remote, rmiContext, uid, token, isReturn) => Login(remote, uid, token);
-			m_stub.JoinLaneReq = (remote, rmiContext, btGameType, nStageID, bIsNewJoin, bIsPrePay, i32ChallengeID) =>
-				btGameType == (byte)BowlingKingCommon.eGameMode.QuickFire ? JoinQuickFire(remote, AccountOf(remote), nStageID) : JoinLane(remote, nStageID);
-			m_stub.ReadyToStartAck = (remote, rmiContext, nPID, bResult) => ReadyQuickFire(remote, AccountOf(remote));
-			m_stub.NotifyCancelJoinLane = (remote, rmiContext, nPID) => { waiting.TryRemove(nPID, out int stageID); Unpair(AccountOf(remote)); return true; };
+			m_stub.JoinLaneReq = (remote, rmiContext, btGameType, nStageID, bIsNewJoin, bIsPrePay, i32ChallengeID) => JoinLane(remote, nStageID);
+			m_stub.NotifyCancelJoinLane = (remote, rmiContext, nPID) => { waiting.TryRemove(nPID, out int stageID); return true; };
 			m_stub.StageUserCntReq = (remote, rmiContext) => m_proxy.StageUserCntAck(remote, RmiContext.SecureReliableSend, new Dictionary<int, int>());
 			m_stub.RequestOnlineFriendStageInfo = (remote, rmiContext) => m_proxy.NotifyOnlineFriends(remote, RmiContext.SecureReliableSend, new Dictionary<string, int>());
 			m_stub.ChangeActorOption = (remote, rmiContext, btOptionType, strValue) => { Account account = AccountOf(remote); if (account != null) account.options[btOptionType] = strValue; return true; };

@@ -13,7 +13,7 @@ namespace StandInServers
 		public static List<Dictionary<string, string>> Rows(string table)
 		{
 			string path = Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", table + ".xts");
-			return XDocument.Load(path).Root.Elements("Node").Select(node => node.Elements().ToDictionary(e => e.Name.LocalName, e => e.Value)).ToList();
+			return XDocument.Load(path).Root.Elements("Node").Select(node => node.Elements().ToDictionary(e => e.Name.LocalName, e => e.Value.Trim())).ToList();
 		}
 	}
 }
