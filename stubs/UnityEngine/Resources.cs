@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's Resources: a TextAsset from a file under <app>/Resources, and for a prefab path listed in Resources/placeholders.tsv
 // a blank placeholder GameObject carrying the named component(s), its UnityEngine.Object fields filled by blank placeholders of their types; a third column's
 // "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component) of any
-// component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); a fourth column
+// component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); "field=Component*N" gives
+// an array field of that name N elements, child objects carrying the component (a prefab's serialized list of slots); a fourth column
 // "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
 using System;
 using System.Collections;
@@ -91,7 +92,13 @@ namespace UnityEngine
 				}
 				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Select(p => p.Split('=')))
 				{
-					Type type = FindType(pair[1].Trim());
+					string[] typeAndCount = pair[1].Split('*');
+					Type type = FindType(typeAndCount[0].Trim());
+					if (typeAndCount.Length > 1)
+					{
+						FillArrays(go, pair[0].Trim(), type, int.Parse(typeAndCount[1]));
+						continue;
+					}
 					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c) as GameObject).Where(t => t != null).ToList();
 					if (templates.Count == 0) { templates.Add(new GameObject(pair[0].Trim())); templates[0].transform.SetParent(go.transform, false); }
 					foreach (GameObject template in templates)
@@ -101,6 +108,42 @@ namespace UnityEngine
 				return go;
 			}
 			finally { Engine.s_buildingAsset = building; }
+		}
+
+		static bool IsPlainSerializable(Type t) { return t.IsClass && t != typeof(string) && !t.IsArray && !t.IsGenericType && t.GetConstructor(Type.EmptyTypes) != null; }
+
+		// A [Serializable] class field of a saved prefab is never null, nor are its arrays and lists: a new instance, its own such fields filled alike.
+		static object NewSerialized(Type t, int depth)
+		{
+			object value = Activator.CreateInstance(t);
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public))
+			{
+				if (f.GetValue(value) != null) continue;
+				if (f.FieldType.IsArray) f.SetValue(value, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+				else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(value, Activator.CreateInstance(f.FieldType));
+				else if (depth < MaxFillDepth && f.FieldType.IsSerializable && !typeof(Object).IsAssignableFrom(f.FieldType) && IsPlainSerializable(f.FieldType)) f.SetValue(value, NewSerialized(f.FieldType, depth + 1));
+			}
+			return value;
+		}
+
+		// An array field of that name on any component in the placeholder gets count elements: child objects carrying the component, each filled.
+		static void FillArrays(GameObject go, string fieldName, Type type, int count)
+		{
+			foreach (Component owner in go.GetComponentsInChildren<Component>(true))
+			{
+				FieldInfo f = owner.GetType().GetField(fieldName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				if (f == null || !f.FieldType.IsArray) continue;
+				Array items = Array.CreateInstance(f.FieldType.GetElementType(), count);
+				for (int i = 0; i < count; i++)
+				{
+					GameObject child = new GameObject(fieldName + i);
+					child.transform.SetParent(owner.transform, false);
+					Component item = child.AddComponent(type);
+					Fill(item, 1, new HashSet<Type> { type });
+					items.SetValue(item, i);
+				}
+				f.SetValue(owner, items);
+			}
 		}
 
 		static Type FindType(string name)
@@ -120,20 +163,26 @@ namespace UnityEngine
 			return null;
 		}
 
-		// Gives each empty UnityEngine.Object field a blank placeholder: a Component on a child GameObject, a GameObject child, a blank asset; arrays and lists empty.
+		// Gives each empty UnityEngine.Object field a blank placeholder: a Component on a child GameObject, a GameObject child, a blank asset; arrays and lists empty;
+		// a [Serializable] class field a new instance.
 		static void Fill(Component comp, int depth, HashSet<Type> path)
 		{
 			foreach (FieldInfo f in Cloner.SerializedFields(comp.GetType()))
 			{
 				Type ft = f.FieldType;
-				if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
+				if (ft.IsArray)
 				{
 					if (f.GetValue(comp) == null) f.SetValue(comp, Array.CreateInstance(ft.GetElementType(), 0));
 					continue;
 				}
-				if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(ft.GetGenericArguments()[0]))
+				if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
 				{
 					if (f.GetValue(comp) == null) f.SetValue(comp, Activator.CreateInstance(ft));
+					continue;
+				}
+				if (!typeof(Object).IsAssignableFrom(ft) && f.GetValue(comp) == null && IsPlainSerializable(ft))
+				{
+					f.SetValue(comp, NewSerialized(ft, depth));
 					continue;
 				}
 				if (!typeof(Object).IsAssignableFrom(ft) || ft.IsAbstract || f.GetValue(comp) is Object) continue;

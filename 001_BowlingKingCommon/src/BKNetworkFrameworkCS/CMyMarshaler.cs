@@ -325,6 +325,7 @@ namespace BKNetworkFrameworkCS
 
         public static void Read(Message msg, out COmniataJackpotKing v) { v = New<COmniataJackpotKing>(msg); }
 
+        public static void Write(Message msg, COmniataTournament v) { IsNull(msg, v); }
         public static void Read(Message msg, out COmniataTournament v) { v = New<COmniataTournament>(msg); }
 
         public static void Write(Message msg, CRankingInfo v)

@@ -3,6 +3,104 @@ namespace BowlingKingGS2C
 	public partial class Proxy: Nettention.Proud.RmiProxy
 	{
 		/// <summary>
+		/// One throw of a tournament match: who threw, the pins it knocked down, the pins left
+		/// standing (true = standing), the gutter flag, and who throws next (0 for nobody).
+		/// </summary>
+		public bool NotifyResultTurnForTournament(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext ,int i32PlayerActorID , byte btFallPinCnt , System.Collections.Generic.List<bool> listPinState , bool bIsGutter , int i32NextActorPID)
+		{
+			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
+			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
+
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)4105;
+			__msg.Write(__rmiID);
+			Nettention.Proud.Marshaler.Write(__msg, i32PlayerActorID);
+			Nettention.Proud.Marshaler.Write(__msg, btFallPinCnt);
+			BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, listPinState);
+			Nettention.Proud.Marshaler.Write(__msg, bIsGutter);
+			Nettention.Proud.Marshaler.Write(__msg, i32NextActorPID);
+			Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
+			__remotes[ 0 ] = remote;
+			return RmiSend(__remotes, rmiContext, __msg,"",(Nettention.Proud.RmiID)4105);
+		}
+
+		public bool NotifyResultTurnForTournament(Nettention.Proud.HostID[] remotes, Nettention.Proud.RmiContext rmiContext ,int i32PlayerActorID , byte btFallPinCnt , System.Collections.Generic.List<bool> listPinState , bool bIsGutter , int i32NextActorPID)
+		{
+			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
+			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
+
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)4105;
+			__msg.Write(__rmiID);
+			Nettention.Proud.Marshaler.Write(__msg, i32PlayerActorID);
+			Nettention.Proud.Marshaler.Write(__msg, btFallPinCnt);
+			BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, listPinState);
+			Nettention.Proud.Marshaler.Write(__msg, bIsGutter);
+			Nettention.Proud.Marshaler.Write(__msg, i32NextActorPID);
+			return RmiSend(remotes, rmiContext, __msg,"",(Nettention.Proud.RmiID)4105);
+		}
+
+		/// <summary>
+		/// A tied match goes on to a death match: who throws first and how many extra rounds.
+		/// </summary>
+		public bool NotifyStartDeathMatchForTournament(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext ,int i32PlayerActorID , byte btDeathMatchTurnCnt)
+		{
+			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
+			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
+
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)4106;
+			__msg.Write(__rmiID);
+			Nettention.Proud.Marshaler.Write(__msg, i32PlayerActorID);
+			Nettention.Proud.Marshaler.Write(__msg, btDeathMatchTurnCnt);
+			Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
+			__remotes[ 0 ] = remote;
+			return RmiSend(__remotes, rmiContext, __msg,"",(Nettention.Proud.RmiID)4106);
+		}
+
+		public bool NotifyStartDeathMatchForTournament(Nettention.Proud.HostID[] remotes, Nettention.Proud.RmiContext rmiContext ,int i32PlayerActorID , byte btDeathMatchTurnCnt)
+		{
+			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
+			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
+
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)4106;
+			__msg.Write(__rmiID);
+			Nettention.Proud.Marshaler.Write(__msg, i32PlayerActorID);
+			Nettention.Proud.Marshaler.Write(__msg, btDeathMatchTurnCnt);
+			return RmiSend(remotes, rmiContext, __msg,"",(Nettention.Proud.RmiID)4106);
+		}
+
+		/// <summary>
+		/// The end of one tournament match: the match, how it was won and by whom.
+		/// </summary>
+		public bool NotifyResultMatchForTournament(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext ,int i32MatchID , BKNetworkFrameworkCS.EWIN_TYPE eWinType , int i32WinnerActorID , BKNetworkFrameworkCS.COmniataTournament cOmniata)
+		{
+			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
+			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
+
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)4107;
+			__msg.Write(__rmiID);
+			Nettention.Proud.Marshaler.Write(__msg, i32MatchID);
+			BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, eWinType);
+			Nettention.Proud.Marshaler.Write(__msg, i32WinnerActorID);
+			BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, cOmniata);
+			Nettention.Proud.HostID[] __remotes = new Nettention.Proud.HostID[1];
+			__remotes[ 0 ] = remote;
+			return RmiSend(__remotes, rmiContext, __msg,"",(Nettention.Proud.RmiID)4107);
+		}
+
+		public bool NotifyResultMatchForTournament(Nettention.Proud.HostID[] remotes, Nettention.Proud.RmiContext rmiContext ,int i32MatchID , BKNetworkFrameworkCS.EWIN_TYPE eWinType , int i32WinnerActorID , BKNetworkFrameworkCS.COmniataTournament cOmniata)
+		{
+			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
+			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
+
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)4107;
+			__msg.Write(__rmiID);
+			Nettention.Proud.Marshaler.Write(__msg, i32MatchID);
+			BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, eWinType);
+			Nettention.Proud.Marshaler.Write(__msg, i32WinnerActorID);
+			BKNetworkFrameworkCS.CMyMarshaler.Write(__msg, cOmniata);
+			return RmiSend(remotes, rmiContext, __msg,"",(Nettention.Proud.RmiID)4107);
+		}
+
+		/// <summary>
 		/// Every call here comes as two overloads: one takes a single HostID, the other an array of
 		/// them. Both build the same message. A change to a field, its type or its order must go
 		/// into both overloads and into the receiving side that reads them. This one sends the
