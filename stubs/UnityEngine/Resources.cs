@@ -2,7 +2,8 @@
 // a blank placeholder GameObject carrying the named component(s), its UnityEngine.Object fields filled by blank placeholders of their types; a third column's
 // "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component) of any
 // component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); "field=Component*N" gives
-// an array field of that name N elements, child objects carrying the component (a prefab's serialized list of slots); a fourth column
+// an array field of that name N elements, child objects carrying the component (a prefab's serialized list of slots); "field^" puts the object of
+// that field in a group object of its own (one the code shows and hides through the field's parent); a fourth column
 // "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
 using System;
 using System.Collections;
@@ -92,6 +93,11 @@ namespace UnityEngine
 				}
 				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Select(p => p.Split('=')))
 				{
+					if (pair[0].EndsWith("^"))
+					{
+						GroupFields(go, pair[0].TrimEnd('^').Trim());
+						continue;
+					}
 					string[] typeAndCount = pair[1].Split('*');
 					Type type = FindType(typeAndCount[0].Trim());
 					if (typeAndCount.Length > 1)
@@ -143,6 +149,21 @@ namespace UnityEngine
 					items.SetValue(item, i);
 				}
 				f.SetValue(owner, items);
+			}
+		}
+
+		// The object of a field of that name on any component in the placeholder is put in a group object of its own, as a prefab nests a label
+		// that the code shows and hides through its parent.
+		static void GroupFields(GameObject go, string fieldName)
+		{
+			foreach (Component owner in go.GetComponentsInChildren<Component>(true))
+			{
+				object value = owner.GetType().GetField(fieldName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(owner);
+				GameObject target = value is Component c ? c.gameObject : value as GameObject;
+				if (target == null) continue;
+				GameObject group = new GameObject(fieldName + "Group");
+				group.transform.SetParent(target.transform.parent, false);
+				target.transform.SetParent(group.transform, false);
 			}
 		}
 

@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The tournament as the host runs it: from the main menu to the stage list, the entry paid in chips to the stand-in game server,
+/// the bracket of eight filled with stand-ins, the player's match thrown turn by turn against a stand-in's random throws, and the result.
+/// </summary>
+[Collection("Engine")]
+public class TournamentTests : IDisposable
+{
+	const float Frame = 1f / 30f;
+	readonly string oldDataFolder = EngineLoop.dataFolder;
+
+	public TournamentTests()
+	{
+		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "tournament-tests-" + Guid.NewGuid().ToString("N"));
+		EngineLoop.Reset();
+		ClearDrag();
+		Host.StartServers(line => { });
+		Host.BuildScene();
+		Host.game.standInAfter = 0.5;
+	}
+
+	public void Dispose()
+	{
+		Host.StopServers();
+		EngineLoop.Reset();
+		ClearDrag();
+		EngineLoop.dataFolder = oldDataFolder;
+	}
+
+	// DragHelper keeps the last drag's samples in statics, which outlive the engine's reset (its clock starts again at 0): a read with
+	// no finger down drops them, so that the first throw of the next test is not timed from a drag of this one.
+	static void ClearDrag()
+	{
+		Assert.Equal(Vector3.zero, DragHelper.CurrentDragVector);
+	}
+
+	// The stage list takes a tap once its in-animation is over.
+	static bool IsStageListShown()
+	{
+		PanelTournamentStageSelect panel = PrefabManager.Instance.panelTournamentStageSelect;
+		return panel.gameObject.activeInHierarchy && !panel.IsInOrOutAnimationPlaying;
+	}
+
+	static bool IsMyTurnOrOver()
+	{
+		return PhaseManager.Instance.CurrentPhase != CommonDefine.Phase.Tournament
+			|| BowlingGameSystem.Instance.IsPlaying && BowlingPlayerManager.Instance.CurrentPlayer.IsMine && !PrefabManager.Instance.bowlingBall.IsRoll;
+	}
+
+	[Fact]
+	public void AQuarterFinalThrownInTheGutterIsLostAndPaysNothing()
+	{
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		Assert.Equal("tapped btnTournament", Host.Command("tap btnTournament"));
+		// The one stage of New_RefTournamentStage.xts: 1,000 chips to enter, 7,000 to the champion.
+		PanelTournamentStageSelectSlot1[] slots = null;
+		Assert.True(EngineLoop.RunUntil(() => (slots = UnityEngine.Object.FindObjectsOfType<PanelTournamentStageSelectSlot1>()).Length > 0 && IsStageListShown(), 5f, Frame, true));
+		Assert.Equal("7,000", slots.Single().labelPrize.text);
+		Assert.Equal(CommonDefine.GameMode.Tournament, GameManager.Instance.CurrentGameMode);
+
+		Assert.Equal("tapped btnSelectStage", Host.Command("tap btnSelectStage"));
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Tournament, 10f, Frame, true));
+		Assert.Equal(124000, Host.player.chip);
+		Assert.Equal(124000, AccountManager.Instance.Chip);
+		// A quarter-final (matches 4 to 7) of five frames against a stand-in of the bracket.
+		Assert.InRange(TournamentManager.Instance.MyMatchID, 4, 7);
+		Assert.Equal(4, TournamentManager.Instance.dicMatches.Count);
+		BowlingPlayer rival = BowlingPlayerManager.Instance.AllPlayers.Single(p => !p.IsMine);
+		Assert.StartsWith("Rival", rival.Name);
+
+		// Two balls in the gutter a frame, each at the player's turn, the stand-in throwing between them.
+		string shown = null;
+		for (int ball = 0; ball < 10; ball++)
+		{
+			Assert.True(EngineLoop.RunUntil(IsMyTurnOrOver, 15f, Frame, true));
+			shown = Host.Command("throw 0");
+		}
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.TournamentResult, 5f, Frame, true));
+		Assert.StartsWith("phase: TournamentResult, frame 5 of 5, score 0", shown);
+		Assert.True(BowlingGameSystem.Instance.IsLastLose);
+		Assert.True(rival.ScoreBoard.TotalScore > 0);
+
+		// The result: out in the quarter-final; the rest of the bracket played out by the stand-ins, a stand-in the champion.
+		Assert.True(EngineLoop.RunUntil(() => PrefabManager.Instance.panelTournamentResult.gameObject.activeInHierarchy, 5f, Frame, true));
+		Assert.Equal("PanelTournamentResult_Lose_Quarter", PrefabManager.Instance.panelTournamentResult.labelRoundMsg.text);
+		Assert.Equal(8, Host.player.tournamentRank);
+		Assert.Equal(0, Host.player.tournamentPrize);
+		Assert.Equal(124000, Host.player.chip);
+		Assert.True(TournamentManager.Instance.IsEndedMatch);
+		Assert.NotEqual(Host.player.pid, TournamentManager.Instance.i32WinnerActorID);
+		Assert.Equal(7000, TournamentManager.Instance.i32ChampionPrize);
+
+		// Back to the stage list in the main menu, whose top bar shows the chips the entry left.
+		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 5f, Frame, true));
+		string look = Host.Look();
+		Assert.Contains("panel PanelTournamentStageSelect", look);
+		Assert.Contains("[labelChip] 124,000 ", look);
+	}
+
+	[Fact]
+	public void AnEntryIsRefusedWhenTheAccountHasFewerChipsThanTheFee()
+	{
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		// Chips spent since the menu showed them: the screen still shows 125,000, the account holds 500.
+		Host.player.chip = 500;
+		Host.Command("tap btnTournament");
+		Assert.True(EngineLoop.RunUntil(IsStageListShown, 5f, Frame, true));
+		Assert.Equal("tapped btnSelectStage", Host.Command("tap btnSelectStage"));
+
+		PanelPopupFail popup = PrefabManager.Instance.panelPopupFail;
+		Assert.True(EngineLoop.RunUntil(() => popup.gameObject.activeInHierarchy, 5f, Frame, true));
+		Assert.Equal("Error_Title", popup.labelServerMessageTitle.text);
+		Assert.Equal(CommonDefine.Phase.Mainmenu, PhaseManager.Instance.CurrentPhase);
+		Assert.Equal(500, Host.player.chip);
+		Assert.Equal(0, Host.player.tournamentRank);
+	}
+}
