@@ -87,7 +87,7 @@ public class TournamentTests : IDisposable
 
 		// The result: out in the quarter-final; the rest of the bracket played out by the stand-ins, a stand-in the champion.
 		Assert.True(EngineLoop.RunUntil(() => PrefabManager.Instance.panelTournamentResult.gameObject.activeInHierarchy, 5f, Frame, true));
-		Assert.Equal("PanelTournamentResult_Lose_Quarter", PrefabManager.Instance.panelTournamentResult.labelRoundMsg.text);
+		Assert.Equal("Out in the quarter-final, beaten by " + rival.Name, PrefabManager.Instance.panelTournamentResult.labelRoundMsg.text);
 		Assert.Equal(8, Host.player.tournamentRank);
 		Assert.Equal(0, Host.player.tournamentPrize);
 		Assert.Equal(124000, Host.player.chip);

@@ -33,7 +33,6 @@ namespace StandInServers
 		class TournamentBowler
 		{
 			public Seat seat;
-			public CTournamentBaseEntry entry;
 			public List<List<int>> frames = new List<List<int>>();
 			public bool[] pins = new bool[TournamentPinCount];
 			public int deathPins;
@@ -172,7 +171,7 @@ namespace StandInServers
 
 		TournamentMatch NewTournamentMatch(Tournament tournament, CTournamentMatchHistory history)
 		{
-			TournamentBowler[] bowlers = history.listMatchEntries.Select(entry => new TournamentBowler { entry = entry, seat = tournament.seats[entry.i32Seed - 1] }).ToArray();
+			TournamentBowler[] bowlers = history.listMatchEntries.Select(entry => new TournamentBowler { seat = tournament.seats[entry.i32Seed - 1] }).ToArray();
 			if (m_random.Next(2) == 1)
 				Array.Reverse(bowlers);
 			return new TournamentMatch { history = history, order = bowlers };
