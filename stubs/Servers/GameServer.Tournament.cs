@@ -96,7 +96,7 @@ namespace StandInServers
 			return m_proxy.JoinTournamentAck(remote, RmiContext.SecureReliableSend, TournamentJoined);
 		}
 
-		bool IsCurrent(Tournament tournament)
+		bool IsCurrentTournament(Tournament tournament)
 		{
 			Tournament current;
 			return m_tournaments.TryGetValue(tournament.account, out current) && current == tournament;
@@ -105,7 +105,7 @@ namespace StandInServers
 		/// <summary>Seats the player at a random seed among seven stand-ins and sends the four quarter-finals.</summary>
 		void FillTournament(Tournament tournament)
 		{
-			if (!IsCurrent(tournament))
+			if (!IsCurrentTournament(tournament))
 				return;
 			int mySeed = m_random.Next(8);
 			for (int seed = 0; seed < 8; seed++)
@@ -153,7 +153,7 @@ namespace StandInServers
 		/// <summary>Starts the player's match against the stand-in of the other seat, who throws first drawn at random.</summary>
 		void StartTournamentMatch(Tournament tournament, CTournamentMatchHistory history)
 		{
-			if (!IsCurrent(tournament))
+			if (!IsCurrentTournament(tournament))
 				return;
 			TournamentMatch match = NewTournamentMatch(tournament, history);
 			bool isMineFirst = !match.order[0].seat.IsStandIn;
@@ -188,13 +188,13 @@ namespace StandInServers
 			TournamentBowler bowler = match.order[match.turn];
 			if (bowler.seat.account != account)
 				return true;
-			bool[] standing = RackFor(match, bowler);
+			bool[] standing = TournamentRack(match, bowler);
 			int fall = Math.Min(fallCount, standing.Count(pin => pin));
 			bool isStrike = fall == TournamentPinCount;
 			if (pinStates != null && pinStates.Count == TournamentPinCount)
 				pinStates.CopyTo(bowler.pins);
 			else
-				KnockPins(bowler.pins, fall);
+				KnockTournamentPins(bowler.pins, fall);
 			Thrown(remote, account, fall, isStrike);
 			TournamentTurn(tournament, match, fall, isGutter);
 			return true;
@@ -203,11 +203,11 @@ namespace StandInServers
 		/// <summary>A stand-in's throw in the player's match: a random number of the pins standing.</summary>
 		void StandInTournamentTurn(Tournament tournament, TournamentMatch match)
 		{
-			if (!IsCurrent(tournament) || tournament.playing != match)
+			if (!IsCurrentTournament(tournament) || tournament.playing != match)
 				return;
 			TournamentBowler bowler = match.order[match.turn];
-			int fall = KnockDown(RackFor(match, bowler).Count(pin => pin));
-			KnockPins(bowler.pins, fall);
+			int fall = KnockDown(TournamentRack(match, bowler).Count(pin => pin));
+			KnockTournamentPins(bowler.pins, fall);
 			TournamentTurn(tournament, match, fall, fall == 0);
 		}
 
@@ -215,11 +215,11 @@ namespace StandInServers
 		void TournamentTurn(Tournament tournament, TournamentMatch match, int fall, bool isGutter)
 		{
 			TournamentBowler bowler = match.order[match.turn];
-			TournamentBowler next = RecordThrow(tournament, match, fall);
+			TournamentBowler next = RecordTournamentThrow(tournament, match, fall);
 			m_proxy.NotifyResultTurnForTournament(tournament.remote, RmiContext.SecureReliableSend, bowler.ActorID, (byte)fall, bowler.pins.ToList(), isGutter, next == null ? 0 : next.ActorID);
 			if (next == null)
 			{
-				TournamentBowler winner = MatchWinner(tournament, match);
+				TournamentBowler winner = TournamentMatchWinner(match);
 				if (winner != null)
 				{
 					EndTournamentMatch(tournament, match, winner);
@@ -234,7 +234,7 @@ namespace StandInServers
 		}
 
 		/// <summary>The pins standing for the bowler's throw: a full rack for a new frame, a death-match throw or once all are down; else those left.</summary>
-		bool[] RackFor(TournamentMatch match, TournamentBowler bowler)
+		bool[] TournamentRack(TournamentMatch match, TournamentBowler bowler)
 		{
 			if (match.deathMatch || bowler.frames.Count <= match.frame || !bowler.pins.Contains(true))
 				for (int i = 0; i < TournamentPinCount; i++)
@@ -243,7 +243,7 @@ namespace StandInServers
 		}
 
 		/// <summary>Knocks down that many of the standing pins, drawn at random.</summary>
-		void KnockPins(bool[] pins, int fall)
+		void KnockTournamentPins(bool[] pins, int fall)
 		{
 			List<int> standing = Enumerable.Range(0, pins.Length).Where(i => pins[i]).ToList();
 			for (int n = 0; n < fall && standing.Count > 0; n++)
@@ -255,7 +255,7 @@ namespace StandInServers
 		}
 
 		/// <summary>Counts the throw of the bowler whose turn it is and moves the turn on; returns who throws next, null when the game (or a death-match round) is over.</summary>
-		TournamentBowler RecordThrow(Tournament tournament, TournamentMatch match, int fall)
+		TournamentBowler RecordTournamentThrow(Tournament tournament, TournamentMatch match, int fall)
 		{
 			TournamentBowler bowler = match.order[match.turn];
 			bool isFrameDone = true;
@@ -283,7 +283,7 @@ namespace StandInServers
 		}
 
 		/// <summary>The bowler with the higher score (in a death match, more pins in its round); null on a tie.</summary>
-		static TournamentBowler MatchWinner(Tournament tournament, TournamentMatch match)
+		static TournamentBowler TournamentMatchWinner(TournamentMatch match)
 		{
 			int first = match.deathMatch ? match.order[0].deathPins : TournamentScore(match.order[0].frames);
 			int second = match.deathMatch ? match.order[1].deathPins : TournamentScore(match.order[1].frames);
@@ -317,7 +317,7 @@ namespace StandInServers
 		{
 			tournament.playing = null;
 			TournamentBowler mine = match.order.Single(bowler => !bowler.seat.IsStandIn);
-			SetMatchWinner(match.history, winner);
+			SetTournamentWinner(match.history, winner);
 			m_proxy.NotifyResultMatchForTournament(tournament.remote, RmiContext.SecureReliableSend, match.history.i32MatchID, EWIN_TYPE.Win, winner.ActorID, null);
 			GameEnded(tournament.remote, tournament.account, TournamentScore(mine.frames), winner == mine);
 			m_proxy.NotifyTournamentMatchHistory(tournament.remote, RmiContext.SecureReliableSend, match.history);
@@ -327,12 +327,12 @@ namespace StandInServers
 				tournament.account.tournamentRank = 1;
 			int firstID = match.history.i32MatchID >= 4 ? 4 : match.history.i32MatchID >= 2 ? 2 : 1;
 			if (winner == mine && firstID > 1)
-				Later(TournamentCountdown, () => { if (IsCurrent(tournament)) EndTournamentRound(tournament, firstID); });
+				Later(TournamentCountdown, () => { if (IsCurrentTournament(tournament)) EndTournamentRound(tournament, firstID); });
 			else
 				EndTournamentRound(tournament, firstID);
 		}
 
-		static void SetMatchWinner(CTournamentMatchHistory history, TournamentBowler winner)
+		static void SetTournamentWinner(CTournamentMatchHistory history, TournamentBowler winner)
 		{
 			history.eMatchState = ETOURNAMENT_MATCH_STATE.End;
 			history.eWinType = EWIN_TYPE.Win;
@@ -355,12 +355,12 @@ namespace StandInServers
 				while (winner == null)
 				{
 					TournamentBowler bowler = match.order[match.turn];
-					int fall = KnockDown(RackFor(match, bowler).Count(pin => pin));
-					KnockPins(bowler.pins, fall);
-					if (RecordThrow(tournament, match, fall) == null && (winner = MatchWinner(tournament, match)) == null)
+					int fall = KnockDown(TournamentRack(match, bowler).Count(pin => pin));
+					KnockTournamentPins(bowler.pins, fall);
+					if (RecordTournamentThrow(tournament, match, fall) == null && (winner = TournamentMatchWinner(match)) == null)
 						match.deathMatch = true;
 				}
-				SetMatchWinner(history, winner);
+				SetTournamentWinner(history, winner);
 				m_proxy.NotifyTournamentMatchHistory(tournament.remote, RmiContext.SecureReliableSend, history);
 			}
 			if (firstID == 1)
@@ -369,11 +369,11 @@ namespace StandInServers
 				return;
 			}
 			for (int matchID = firstID / 2; matchID < firstID; matchID++)
-				SendTournamentMatch(tournament, matchID, new[] { matchID * 2, matchID * 2 + 1 }.Select(id => WinnerSeat(tournament, id)).ToArray());
+				SendTournamentMatch(tournament, matchID, new[] { matchID * 2, matchID * 2 + 1 }.Select(id => TournamentWinnerSeat(tournament, id)).ToArray());
 			StartTournamentRound(tournament, firstID / 2);
 		}
 
-		static Seat WinnerSeat(Tournament tournament, int matchID)
+		static Seat TournamentWinnerSeat(Tournament tournament, int matchID)
 		{
 			return tournament.seats.Single(seat => seat.account.pid == tournament.bracket[matchID].i32WinnerActorID);
 		}
