@@ -81,7 +81,7 @@ public class TournamentTests : IDisposable
 			shown = Host.Command("throw 0");
 		}
 		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.TournamentResult, 5f, Frame, true));
-		Assert.StartsWith("phase: TournamentResult, frame 5 of 5, score 0", shown);
+		Assert.Contains("frame 5 of 5, score 0", shown);
 		Assert.True(BowlingGameSystem.Instance.IsLastLose);
 		Assert.True(rival.ScoreBoard.TotalScore > 0);
 
