@@ -93,7 +93,7 @@ namespace UnityEngine
 					Fill(go.GetComponent(type) ?? go.AddComponent(type), 0, new HashSet<Type> { type });
 				}
 				foreach (string[] nest in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Where(p => p.Contains('>')).Select(p => p.Split('>')))
-					foreach (GameObject nested in go.GetComponents<Component>().Select(c => c.GetType().GetField(nest[0].Trim())?.GetValue(c) as GameObject).Where(n => n != null))
+					foreach (GameObject nested in go.GetComponents<Component>().Select(c => c.GetType().GetField(nest[0].Trim())?.GetValue(c)).Select(v => v as GameObject ?? (v as Component)?.gameObject).Where(n => n != null))
 					{
 						GameObject holder = new GameObject(nest[1].Trim());
 						holder.transform.SetParent(nested.transform.parent, false);
@@ -118,6 +118,22 @@ namespace UnityEngine
 				return go;
 			}
 			finally { Engine.s_buildingAsset = building; }
+		}
+
+		static bool IsPlainSerializable(Type t) { return t.IsClass && t != typeof(string) && !t.IsArray && !t.IsGenericType && t.GetConstructor(Type.EmptyTypes) != null; }
+
+		// A [Serializable] class field of a saved prefab is never null, nor are its arrays and lists: a new instance, its own such fields filled alike.
+		static object NewSerialized(Type t, int depth)
+		{
+			object value = Activator.CreateInstance(t);
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public))
+			{
+				if (f.GetValue(value) != null) continue;
+				if (f.FieldType.IsArray) f.SetValue(value, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+				else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(value, Activator.CreateInstance(f.FieldType));
+				else if (depth < MaxFillDepth && f.FieldType.IsSerializable && !typeof(Object).IsAssignableFrom(f.FieldType) && IsPlainSerializable(f.FieldType)) f.SetValue(value, NewSerialized(f.FieldType, depth + 1));
+			}
+			return value;
 		}
 
 		static Type FindType(string name)
