@@ -10,26 +10,8 @@ using Xunit;
 /// login offers.
 /// </summary>
 [Collection("Engine")]
-public class DailyTests : IDisposable
+public class DailyTests : StartedHost
 {
-	const float Frame = 1f / 30f;
-	readonly string oldDataFolder = EngineLoop.dataFolder;
-
-	public DailyTests()
-	{
-		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "daily-tests-" + Guid.NewGuid().ToString("N"));
-		EngineLoop.Reset();
-		Host.StartServers(line => { });
-		Host.BuildScene();
-	}
-
-	public void Dispose()
-	{
-		Host.StopServers();
-		EngineLoop.Reset();
-		EngineLoop.dataFolder = oldDataFolder;
-	}
-
 	bool ReachMainmenu()
 	{
 		return EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true);

@@ -8,26 +8,8 @@ using Xunit;
 
 /// <summary>Friends and the gift box from the main menu, answered by the stand-in game server.</summary>
 [Collection("Engine")]
-public class FriendsTests : IDisposable
+public class FriendsTests : StartedHost
 {
-	const float Frame = 1f / 30f;
-	readonly string oldDataFolder = EngineLoop.dataFolder;
-
-	public FriendsTests()
-	{
-		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "friends-tests-" + Guid.NewGuid().ToString("N"));
-		EngineLoop.Reset();
-		Host.StartServers(line => { });
-		Host.BuildScene();
-	}
-
-	public void Dispose()
-	{
-		Host.StopServers();
-		EngineLoop.Reset();
-		EngineLoop.dataFolder = oldDataFolder;
-	}
-
 	[Fact]
 	public void APlayerFoundByNicknameAndInvitedIsAFriendOnceAccepted()
 	{

@@ -9,26 +9,8 @@ using Xunit;
 /// through the mini-game menu (after the age check) to Jackpot King's 100-pin game and its result, and to Bowling Rush's entry.
 /// </summary>
 [Collection("Engine")]
-public class JackpotRushTests : IDisposable
+public class JackpotRushTests : StartedHost
 {
-	const float Frame = 1f / 30f;
-	readonly string oldDataFolder = EngineLoop.dataFolder;
-
-	public JackpotRushTests()
-	{
-		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "jackpot-rush-tests-" + Guid.NewGuid().ToString("N"));
-		EngineLoop.Reset();
-		Host.StartServers(line => { });
-		Host.BuildScene();
-	}
-
-	public void Dispose()
-	{
-		Host.StopServers();
-		EngineLoop.Reset();
-		EngineLoop.dataFolder = oldDataFolder;
-	}
-
 	/// <summary>The main menu's mini-game button and the age check answered 19: the mini-game menu shows.</summary>
 	static void OpenMiniGames()
 	{

@@ -11,26 +11,12 @@ using Xunit;
 /// chips, and the main menu shows them.
 /// </summary>
 [Collection("Engine")]
-public class MatchTests : IDisposable
+public class MatchTests : StartedHost
 {
-	const float Frame = 1f / 30f;
-	readonly string oldDataFolder = EngineLoop.dataFolder;
-
 	public MatchTests()
 	{
-		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "match-tests-" + Guid.NewGuid().ToString("N"));
-		EngineLoop.Reset();
-		Host.StartServers(line => { });
-		Host.BuildScene();
 		Host.game.standInAfter = 0.2;
 		Host.game.standInThrowAfter = 0.1;
-	}
-
-	public void Dispose()
-	{
-		Host.StopServers();
-		EngineLoop.Reset();
-		EngineLoop.dataFolder = oldDataFolder;
 	}
 
 	/// <summary>The player's ball is ready to roll on its turn (a stand-in's turns run while waiting for it).</summary>

@@ -9,26 +9,8 @@ using Xunit;
 /// and tell the stand-in game server the push option, and the achievement list, filled from the tables and the login's progress.
 /// </summary>
 [Collection("Engine")]
-public class MenuJobsTests : IDisposable
+public class MenuJobsTests : StartedHost
 {
-	const float Frame = 1f / 30f;
-	readonly string oldDataFolder = EngineLoop.dataFolder;
-
-	public MenuJobsTests()
-	{
-		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "menu-jobs-tests-" + Guid.NewGuid().ToString("N"));
-		EngineLoop.Reset();
-		Host.StartServers(line => { });
-		Host.BuildScene();
-	}
-
-	public void Dispose()
-	{
-		Host.StopServers();
-		EngineLoop.Reset();
-		EngineLoop.dataFolder = oldDataFolder;
-	}
-
 	[Fact]
 	public void SettingsTogglesTurnSoundAndMusicOffAndSendFriendPushToTheServer()
 	{

@@ -10,26 +10,12 @@ using Xunit;
 /// The draws are random, so each test checks that the account changed by exactly what the screen shows.
 /// </summary>
 [Collection("Engine")]
-public class MinigamesTests : IDisposable
+public class MinigamesTests : StartedHost
 {
-	const float Frame = 1f / 30f;
-	readonly string oldDataFolder = EngineLoop.dataFolder;
-
 	public MinigamesTests()
 	{
-		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "minigames-tests-" + Guid.NewGuid().ToString("N"));
-		EngineLoop.Reset();
-		Host.StartServers(line => { });
-		Host.BuildScene();
 		// As a new start of the app knows it: no free-spin time told yet (the game keeps it for the whole run).
 		AccountManager.Instance.RemainFreeSlotMachineTime = default(DateTime);
-	}
-
-	public void Dispose()
-	{
-		Host.StopServers();
-		EngineLoop.Reset();
-		EngineLoop.dataFolder = oldDataFolder;
 	}
 
 	static bool RunUntil(Func<bool> condition, float seconds = 10f)

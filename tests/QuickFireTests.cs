@@ -9,26 +9,8 @@ using Xunit;
 /// server, paired with a stand-in opponent, timed balls thrown on fresh racks until the stage's time is up, the result and the stake.
 /// </summary>
 [Collection("Engine")]
-public class QuickFireTests : IDisposable
+public class QuickFireTests : StartedHost
 {
-	const float Frame = 1f / 30f;
-	readonly string oldDataFolder = EngineLoop.dataFolder;
-
-	public QuickFireTests()
-	{
-		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "quick-fire-tests-" + Guid.NewGuid().ToString("N"));
-		EngineLoop.Reset();
-		Host.StartServers(line => { });
-		Host.BuildScene();
-	}
-
-	public void Dispose()
-	{
-		Host.StopServers();
-		EngineLoop.Reset();
-		EngineLoop.dataFolder = oldDataFolder;
-	}
-
 	/// <summary>From the main menu to the quick-fire stage (LosAngeles, id 4, entry 100 chips, prize 190), joined.</summary>
 	static void JoinStage()
 	{

@@ -7,26 +7,8 @@ using Xunit;
 
 /// <summary>The rankings and the profile from the main menu, the stand-in game server ranking its accounts by the games they have won.</summary>
 [Collection("Engine")]
-public class RankingTests : IDisposable
+public class RankingTests : StartedHost
 {
-	const float Frame = 1f / 30f;
-	readonly string oldDataFolder = EngineLoop.dataFolder;
-
-	public RankingTests()
-	{
-		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "ranking-tests-" + Guid.NewGuid().ToString("N"));
-		EngineLoop.Reset();
-		Host.StartServers(line => { });
-		Host.BuildScene();
-	}
-
-	public void Dispose()
-	{
-		Host.StopServers();
-		EngineLoop.Reset();
-		EngineLoop.dataFolder = oldDataFolder;
-	}
-
 	static Account Played(string nickName, int level, int games, int wins)
 	{
 		Account account = Host.accounts.Register();

@@ -10,26 +10,8 @@ using Xunit;
 /// account has too few chips for sends the player to the chip shop instead.
 /// </summary>
 [Collection("Engine")]
-public class ShopTests : IDisposable
+public class ShopTests : StartedHost
 {
-	const float Frame = 1f / 30f;
-	readonly string oldDataFolder = EngineLoop.dataFolder;
-
-	public ShopTests()
-	{
-		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "shop-tests-" + Guid.NewGuid().ToString("N"));
-		EngineLoop.Reset();
-		Host.StartServers(line => { });
-		Host.BuildScene();
-	}
-
-	public void Dispose()
-	{
-		Host.StopServers();
-		EngineLoop.Reset();
-		EngineLoop.dataFolder = oldDataFolder;
-	}
-
 	static PanelShopBallSlot[] BallSlots()
 	{
 		// The slots the list made (their template, hidden, has no ball).

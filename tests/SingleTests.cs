@@ -9,26 +9,13 @@ using Xunit;
 /// stand-in game server, which scores the frames, decides the clear against the challenge's clear score and pays its reward.
 /// </summary>
 [Collection("Engine")]
-public class SingleTests : IDisposable
+public class SingleTests : StartedHost
 {
-	const float Frame = 1f / 30f;
-	readonly string oldDataFolder = EngineLoop.dataFolder;
-
-	public SingleTests()
-	{
-		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "single-tests-" + Guid.NewGuid().ToString("N"));
-		EngineLoop.Reset();
-		Host.StartServers(line => { });
-		Host.BuildScene();
-	}
-
-	public void Dispose()
+	public override void Dispose()
 	{
 		// The game keeps its mode for the whole run; the next test is a new start of the app, whose main menu would reopen the map.
 		GameManager.Instance.ChangeGameMode(CommonDefine.GameMode.Invalid);
-		Host.StopServers();
-		EngineLoop.Reset();
-		EngineLoop.dataFolder = oldDataFolder;
+		base.Dispose();
 	}
 
 	/// <summary>From the main menu to the map, then the first challenge's stage play popup entered; returns once the game is on.</summary>

@@ -9,27 +9,18 @@ using Xunit;
 /// the bracket of eight filled with stand-ins, the player's match thrown turn by turn against a stand-in's random throws, and the result.
 /// </summary>
 [Collection("Engine")]
-public class TournamentTests : IDisposable
+public class TournamentTests : StartedHost
 {
-	const float Frame = 1f / 30f;
-	readonly string oldDataFolder = EngineLoop.dataFolder;
-
 	public TournamentTests()
 	{
-		EngineLoop.dataFolder = Path.Combine(Path.GetTempPath(), "tournament-tests-" + Guid.NewGuid().ToString("N"));
-		EngineLoop.Reset();
 		ClearDrag();
-		Host.StartServers(line => { });
-		Host.BuildScene();
 		Host.game.standInAfter = 0.5;
 	}
 
-	public void Dispose()
+	public override void Dispose()
 	{
-		Host.StopServers();
-		EngineLoop.Reset();
 		ClearDrag();
-		EngineLoop.dataFolder = oldDataFolder;
+		base.Dispose();
 	}
 
 	// DragHelper keeps the last drag's samples in statics, which outlive the engine's reset (its clock starts again at 0): a read with
