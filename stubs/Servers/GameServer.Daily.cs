@@ -53,7 +53,7 @@ namespace StandInServers
 				reply[key] = 0;
 
 			DateTime now = DateTime.Now;
-			List<XElement> days = GameServer.DailyTableRows("New_RefAttendance").ToList();
+			List<XElement> days = Tables.Nodes("New_RefAttendance").ToList();
 			if (lastAttendance.Date != now.Date && days.Count > 0)
 			{
 				attendanceDays = attendanceDays % days.Count + 1;
@@ -101,12 +101,6 @@ namespace StandInServers
 			m_stub.PeriodicRewardReq = (remote, rmiContext, btPeriodicRewardType) => PeriodicReward(remote, btPeriodicRewardType);
 		}
 
-		/// <summary>The rows (Node elements) of one of the game's data tables under Resources/Res/xts.</summary>
-		internal static IEnumerable<XElement> DailyTableRows(string table)
-		{
-			return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", table + ".xts")).Root.Elements("Node");
-		}
-
 		internal static int DailyInt(XElement row, string tag)
 		{
 			XElement value = row.Element(tag);
@@ -115,7 +109,7 @@ namespace StandInServers
 
 		static string DailyConfig(string name)
 		{
-			return DailyTableRows("New_RefShardConfig").Where(row => (string)row.Element("ConfigName") == name).Select(row => (string)row.Element("Value")).FirstOrDefault();
+			return Tables.Nodes("New_RefShardConfig").Where(row => (string)row.Element("ConfigName") == name).Select(row => (string)row.Element("Value")).FirstOrDefault();
 		}
 
 		/// <summary>
@@ -197,7 +191,7 @@ namespace StandInServers
 		bool PeriodicReward(HostID remote, byte rewardType)
 		{
 			Account account = AccountOf(remote);
-			List<XElement> rows = DailyTableRows("New_RefPeriodicReward").Where(row => DailyInt(row, "RewardType") == rewardType).OrderBy(row => DailyInt(row, "RewardSequence")).ToList();
+			List<XElement> rows = Tables.Nodes("New_RefPeriodicReward").Where(row => DailyInt(row, "RewardType") == rewardType).OrderBy(row => DailyInt(row, "RewardSequence")).ToList();
 			int count;
 			DateTime due;
 			if (account == null)
@@ -234,7 +228,7 @@ namespace StandInServers
 			}
 			if (account.missionID == 0)
 			{
-				List<XElement> missions = DailyTableRows("New_RefMission").ToList();
+				List<XElement> missions = Tables.Nodes("New_RefMission").ToList();
 				if (missions.Count == 0)
 					return 0;
 				account.missionID = DailyInt(missions[m_random.Next(missions.Count)], "ID");
@@ -288,7 +282,7 @@ namespace StandInServers
 		{
 			if (account.missionID == 0 || account.missionDay != DateTime.Today)
 				return null;
-			return DailyTableRows("New_RefMission").FirstOrDefault(row => DailyInt(row, "ID") == account.missionID);
+			return Tables.Nodes("New_RefMission").FirstOrDefault(row => DailyInt(row, "ID") == account.missionID);
 		}
 
 		/// <summary>
@@ -302,7 +296,7 @@ namespace StandInServers
 			{
 				account.missionClears++;
 				account.missionID = 0;
-				XElement reward = DailyTableRows("New_RefMission_Reward").FirstOrDefault(row => DailyInt(row, "Sequence") == account.missionClears);
+				XElement reward = Tables.Nodes("New_RefMission_Reward").FirstOrDefault(row => DailyInt(row, "Sequence") == account.missionClears);
 				if (reward != null)
 					AddDailyReward(remote, account, (CommonDefine.RewardCostType)DailyInt(reward, "RewardType"), DailyInt(reward, "Amount"));
 			}

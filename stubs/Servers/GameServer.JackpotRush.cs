@@ -52,17 +52,10 @@ namespace StandInServers
 			m_stub.EndBowlingRushGameReq = (remote, rmiContext, i32TotalScore, i32TotalChip, i32Distance, i32FallPinCnt, i32ObtainChipCnt) => EndBowlingRush(remote, i32TotalScore, i32TotalChip);
 		}
 
-		/// <summary>The rows of one of the game's tables (Resources/Res/xts beside the program), each as its tag-to-text map.</summary>
-		static List<Dictionary<string, string>> JackpotRushRows(string table)
-		{
-			string path = Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", table + ".xts");
-			return XDocument.Load(path).Root.Elements("Node").Select(node => node.Elements().ToDictionary(e => e.Name.LocalName, e => e.Value.Trim())).ToList();
-		}
-
 		/// <summary>A value of New_RefShardConfig; the client's own default where the table has no row.</summary>
 		static int JackpotRushConfig(string name, int fallback)
 		{
-			Dictionary<string, string> row = JackpotRushRows("New_RefShardConfig").FirstOrDefault(r => r["ConfigName"] == name);
+			Dictionary<string, string> row = Tables.Rows("New_RefShardConfig").FirstOrDefault(r => r["ConfigName"] == name);
 			return row == null ? fallback : Convert.ToInt32(row["Value"]);
 		}
 
@@ -118,9 +111,9 @@ namespace StandInServers
 			else if (costType == EMINI_GAME_COST_TYPE.Cash)
 				account.cash -= fee;
 
-			List<Dictionary<string, string>> stages = JackpotRushRows("New_RefStage").Where(r => r["Type"] == ((int)CommonDefine.StageType.JackpotKing).ToString()).ToList();
+			List<Dictionary<string, string>> stages = Tables.Rows("New_RefStage").Where(r => r["Type"] == ((int)CommonDefine.StageType.JackpotKing).ToString()).ToList();
 			Dictionary<string, string> stage = stages[m_random.Next(stages.Count)];
-			List<int> rackPresets = JackpotRushRows("New_RefTrickShotPreset").Where(r => r["PinCount"] == JackpotPinCount.ToString()).Select(r => Convert.ToInt32(r["ID"])).ToList();
+			List<int> rackPresets = Tables.Rows("New_RefTrickShotPreset").Where(r => r["PinCount"] == JackpotPinCount.ToString()).Select(r => Convert.ToInt32(r["ID"])).ToList();
 			account.jackpotMaxFrame = Convert.ToInt32(stage["FrameCnt"]);
 			account.jackpotFrames = new List<List<int>> { new List<int>() };
 			for (int frame = 1; frame <= account.jackpotMaxFrame; frame++)

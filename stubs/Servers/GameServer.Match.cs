@@ -75,12 +75,7 @@ namespace StandInServers
 		/// <summary>A stage's row of New_RefStage.xts, the table the client reads.</summary>
 		static XElement StageRow(int stageID)
 		{
-			return TableRows("New_RefStage.xts").FirstOrDefault(node => (int)node.Element("ID") == stageID);
-		}
-
-		static IEnumerable<XElement> TableRows(string file)
-		{
-			return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", file)).Root.Elements("Node");
+			return Tables.Nodes("New_RefStage").FirstOrDefault(node => (int)node.Element("ID") == stageID);
 		}
 
 		/// <summary>A player waits in the lane of the stage, for another on the same stage and mode or, after a while, a stand-in.</summary>
@@ -125,8 +120,8 @@ namespace StandInServers
 			lane.rematch.Clear();
 			bool trickShot = lane.gameMode == (byte)eGameMode.TrickShotBattle;
 			List<int> layouts = trickShot
-				? TableRows("New_RefTrickShot.xts").Select(node => (int)node.Element("ID")).ToList()
-				: TableRows("New_RefTrickShotPreset.xts").Where(node => (int)node.Element("PinCount") == lane.pinCount).Select(node => (int)node.Element("ID")).ToList();
+				? Tables.Nodes("New_RefTrickShot").Select(node => (int)node.Element("ID")).ToList()
+				: Tables.Nodes("New_RefTrickShotPreset").Where(node => (int)node.Element("PinCount") == lane.pinCount).Select(node => (int)node.Element("ID")).ToList();
 			Dictionary<byte, int> preset = new Dictionary<byte, int>();
 			for (int frame = 1; frame <= lane.maxFrame && layouts.Count > 0; frame++)
 				preset[(byte)frame] = layouts[m_random.Next(layouts.Count)];

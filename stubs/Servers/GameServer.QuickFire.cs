@@ -40,18 +40,13 @@ namespace StandInServers
 		/// </summary>
 		bool JoinQuickFire(HostID remote, Account account, int stageID)
 		{
-			XElement stage = account == null ? null : StageRows().FirstOrDefault(row => (int)row.Element("ID") == stageID && (int)row.Element("Type") == (int)CommonDefine.StageType.Quickfire);
+			XElement stage = account == null ? null : Tables.Nodes("New_RefStage").FirstOrDefault(row => (int)row.Element("ID") == stageID && (int)row.Element("Type") == (int)CommonDefine.StageType.Quickfire);
 			if (stage == null || account.chip < (long)stage.Element("EntryFee"))
 				return m_proxy.JoinLaneAck(remote, RmiContext.SecureReliableSend, false, 0);
 
 			m_proxy.JoinLaneAck(remote, RmiContext.SecureReliableSend, true, 0);
 			Pair("quickfire:" + stageID, remote, account, (first, second) => PairQuickFire(stage, first, second));
 			return true;
-		}
-
-		static IEnumerable<XElement> StageRows()
-		{
-			return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", "New_RefStage.xts")).Root.Elements("Node");
 		}
 
 		/// <summary>Shows each client its opponent and takes both entry fees; the game starts once every client is ready.</summary>

@@ -38,19 +38,19 @@ namespace StandInServers
 			m_stub.BuyInGameEquipPinReq = (remote, rmiContext, i32PinID, bDirectBuy, btPurchaseSpot) =>
 			{
 				Account account = AccountOf(remote);
-				bool ok = account != null && ShopBuyCollectEquipment(remote, account, "New_RefPinShop.xts", "PinID", i32PinID, bDirectBuy, account.pins);
+				bool ok = account != null && ShopBuyCollectEquipment(remote, account, "New_RefPinShop", "PinID", i32PinID, bDirectBuy, account.pins);
 				return m_proxy.BuyInGameEquipPinAck(remote, RmiContext.SecureReliableSend, ok, ok ? 0 : ShopRefused, i32PinID);
 			};
 			m_stub.BuyInGameEquipLaneReq = (remote, rmiContext, i32LaneID, bDirectBuy, btPurchaseSpot) =>
 			{
 				Account account = AccountOf(remote);
-				bool ok = account != null && ShopBuyCollectEquipment(remote, account, "New_RefLaneShop.xts", "LaneID", i32LaneID, bDirectBuy, account.lanes);
+				bool ok = account != null && ShopBuyCollectEquipment(remote, account, "New_RefLaneShop", "LaneID", i32LaneID, bDirectBuy, account.lanes);
 				return m_proxy.BuyInGameEquipLaneAck(remote, RmiContext.SecureReliableSend, ok, ok ? 0 : ShopRefused, i32LaneID);
 			};
 			m_stub.BuyEquipGroupReq = (remote, rmiContext, i32GroupID) =>
 			{
 				Account account = AccountOf(remote);
-				XElement group = ShopRows("New_RefEquipGroupShop.xts").FirstOrDefault(row => ShopInt(row, "ID") == i32GroupID);
+				XElement group = Tables.Nodes("New_RefEquipGroupShop").FirstOrDefault(row => ShopInt(row, "ID") == i32GroupID);
 				bool ok = account != null && group != null && ShopPay(remote, account, ShopInt(group, "CostType"), ShopInt(group, "Cost"));
 				if (ok)
 					foreach (XElement item in ShopPackageItems(ShopInt(group, "PackageItemID")))
@@ -142,7 +142,7 @@ namespace StandInServers
 		/// <summary>A ball of New_RefBallShop bought at its price, the unlock price below its buy level.</summary>
 		bool ShopBuyBall(HostID remote, Account account, int ballID)
 		{
-			XElement row = ShopRows("New_RefBallShop.xts").FirstOrDefault(r => ShopInt(r, "RefBallID") == ballID);
+			XElement row = Tables.Nodes("New_RefBallShop").FirstOrDefault(r => ShopInt(r, "RefBallID") == ballID);
 			if (row == null)
 				return false;
 			bool locked = ShopInt(row, "BuyLevel") > account.level;
@@ -155,7 +155,7 @@ namespace StandInServers
 		/// <summary>A pin or lane of its shop table bought at its direct or its buy price.</summary>
 		bool ShopBuyCollectEquipment(HostID remote, Account account, string table, string idTag, int id, bool directBuy, List<int> owned)
 		{
-			XElement row = ShopRows(table).FirstOrDefault(r => ShopInt(r, idTag) == id);
+			XElement row = Tables.Nodes(table).FirstOrDefault(r => ShopInt(r, idTag) == id);
 			if (row == null || owned.Contains(id))
 				return false;
 			if (!ShopPay(remote, account, ShopInt(row, directBuy ? "DirectCostType" : "BuyCostType"), ShopInt(row, directBuy ? "DirectCost" : "BuyCost")))
@@ -237,19 +237,14 @@ namespace StandInServers
 
 		static XElement ShopCashProduct(int id)
 		{
-			return ShopRows("New_RefCashShop.xts").FirstOrDefault(row => ShopInt(row, "ID") == id);
+			return Tables.Nodes("New_RefCashShop").FirstOrDefault(row => ShopInt(row, "ID") == id);
 		}
 
 		static List<XElement> ShopPackageItems(int id)
 		{
-			return ShopRows("New_RefPackageItem.xts").Where(row => ShopInt(row, "ID") == id).ToList();
+			return Tables.Nodes("New_RefPackageItem").Where(row => ShopInt(row, "ID") == id).ToList();
 		}
 
-		/// <summary>The rows (Node elements) of one of the game's tables under Resources/Res/xts.</summary>
-		static IEnumerable<XElement> ShopRows(string table)
-		{
-			return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", table)).Root.Elements("Node");
-		}
 
 		static int ShopInt(XElement row, string tag)
 		{

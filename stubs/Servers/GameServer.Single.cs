@@ -76,8 +76,8 @@ namespace StandInServers
 		{
 			if (m_weeklyChallenges == null)
 			{
-				int[] stages = Table("New_RefStage.xts").Where(row => (int)row.Element("Type") == (int)CommonDefine.StageType.WeeklyChallenge).Select(row => (int)row.Element("ID")).ToArray();
-				m_weeklyChallenges = Table("New_RefWeeklyChallengeScore.xts")
+				int[] stages = Tables.Nodes("New_RefStage").Where(row => (int)row.Element("Type") == (int)CommonDefine.StageType.WeeklyChallenge).Select(row => (int)row.Element("ID")).ToArray();
+				m_weeklyChallenges = Tables.Nodes("New_RefWeeklyChallengeScore")
 					.Select(row => new CNetWeeklyChallenge { i32ChallengeID = (int)row.Element("ID"), i32StageID = stages[m_random.Next(stages.Length)] }).ToList();
 			}
 			return m_weeklyChallenges;
@@ -90,11 +90,6 @@ namespace StandInServers
 			return (long)(monday - now).TotalSeconds;
 		}
 
-		static IEnumerable<XElement> Table(string name)
-		{
-			return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", name)).Root.Elements("Node");
-		}
-
 		/// <summary>
 		/// A lane of one on the stage: a heart is paid (none left: refused), the stage's play count and the player as the lane's only
 		/// player go out with a hurdle preset drawn for each frame; the game starts once the client is ready.
@@ -102,7 +97,7 @@ namespace StandInServers
 		bool JoinSingle(HostID remote, int stageID, int challengeID)
 		{
 			Account account = AccountOf(remote);
-			XElement stage = Table("New_RefStage.xts").FirstOrDefault(row => (int)row.Element("ID") == stageID);
+			XElement stage = Tables.Nodes("New_RefStage").FirstOrDefault(row => (int)row.Element("ID") == stageID);
 			if (account == null || stage == null || account.stamina <= 0)
 				return m_proxy.JoinLaneAck(remote, RmiContext.SecureReliableSend, false, 0);
 
@@ -114,7 +109,7 @@ namespace StandInServers
 
 			SingleGame game = new SingleGame { account = account, stageID = stageID, challengeID = challengeID, board = new BowlingScoreBoard((int)stage.Element("FrameCnt")) };
 			// The challenge is played on a 10-pin rack (the 100-pin presets are Jackpot King's).
-			XElement[] presets = Table("New_RefTrickShotPreset.xts").Where(row => (int)row.Element("PinCount") == 10).ToArray();
+			XElement[] presets = Tables.Nodes("New_RefTrickShotPreset").Where(row => (int)row.Element("PinCount") == 10).ToArray();
 			for (int frame = 1; frame <= game.board.MaxFrame; frame++)
 			{
 				XElement preset = presets[m_random.Next(presets.Length)];
@@ -165,7 +160,7 @@ namespace StandInServers
 			m_singleGames.Remove(remote);
 			Account account = game.account;
 			int score = game.board.TotalScore;
-			XElement goal = Table("New_RefWeeklyChallengeScore.xts").FirstOrDefault(row => (int)row.Element("ID") == game.challengeID);
+			XElement goal = Tables.Nodes("New_RefWeeklyChallengeScore").FirstOrDefault(row => (int)row.Element("ID") == game.challengeID);
 			bool isClear = endType == eLaneEndType.eLaneEndType_ShowDown && goal != null && score >= (int)goal.Element("ClearScore");
 			GameEnded(remote, account, score, isClear);
 
@@ -179,7 +174,7 @@ namespace StandInServers
 				if (state.bIsRecvReward == false)
 				{
 					state.bIsRecvReward = true;
-					rewards = Table("New_RefWeeklyChallengeReward.xts").Where(row => (int)row.Element("ID") == game.challengeID && (int)row.Element("IsNewReward") == 0)
+					rewards = Tables.Nodes("New_RefWeeklyChallengeReward").Where(row => (int)row.Element("ID") == game.challengeID && (int)row.Element("IsNewReward") == 0)
 						.Select(row => new CReward { Type = (RewardType)(int)row.Element("RewardType"), Key = (int)row.Element("RewardItemID"), Value = (int)row.Element("RewardValue") }).ToList();
 				}
 			}

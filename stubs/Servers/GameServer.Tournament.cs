@@ -73,8 +73,7 @@ namespace StandInServers
 		/// <summary>The stage's row of New_RefTournamentStage, as the game's table holds it; null if there is none.</summary>
 		static XElement TournamentStageRow(int stageID)
 		{
-			string path = Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", "New_RefTournamentStage.xts");
-			return XDocument.Load(path).Root.Elements("Node").FirstOrDefault(node => (int)node.Element("ID") == stageID);
+			return Tables.Nodes("New_RefTournamentStage").FirstOrDefault(node => (int)node.Element("ID") == stageID);
 		}
 
 		/// <summary>

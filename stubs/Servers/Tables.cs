@@ -9,11 +9,16 @@ namespace StandInServers
 {
 	public static class Tables
 	{
+		/// <summary>The rows (Node elements) of the table.</summary>
+		public static IEnumerable<XElement> Nodes(string table)
+		{
+			return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", table + ".xts")).Root.Elements("Node");
+		}
+
 		/// <summary>The rows (Node elements) of the table, each as its tags' texts.</summary>
 		public static List<Dictionary<string, string>> Rows(string table)
 		{
-			string path = Path.Combine(AppContext.BaseDirectory, "Resources", "Res", "xts", table + ".xts");
-			return XDocument.Load(path).Root.Elements("Node").Select(node => node.Elements().ToDictionary(e => e.Name.LocalName, e => e.Value.Trim())).ToList();
+			return Nodes(table).Select(node => node.Elements().ToDictionary(e => e.Name.LocalName, e => e.Value.Trim())).ToList();
 		}
 	}
 }
