@@ -149,7 +149,7 @@ public static class Host
 	}
 
 	/// <summary>
-	/// Runs one typed line: "tap NAME" clicks the active object of that name (one in the focused popup first), "type NAME TEXT" sets the value of the active input of
+	/// Runs one typed line: "tap NAME" clicks the active object of that name (one in the focused popup first; "tap PARENT/NAME" where several share it), "type NAME TEXT" sets the value of the active input of
 	/// that name, "drag NAME" pulls the active object of that name up the screen, "throw N" throws the ball and knocks down N pins, "look" describes the screen, "quit" ends. Returns what to print.
 	/// </summary>
 	public static string Command(string line)
@@ -161,7 +161,7 @@ public static class Host
 		{
 			case "tap":
 				// Of objects of one name, one in a popup that has not the focus comes last (a bar's button under an open popup).
-				GameObject target = words.Length < 2 ? null : ActiveObjects().Where(go => go.name == words[1]).OrderBy(go => go.GetComponentInParent<UIPopupPanel>() != null && !go.GetComponentInParent<UIPopupPanel>().IsFocus ? 1 : 0).FirstOrDefault();
+				GameObject target = words.Length < 2 ? null : ActiveObjects().Where(go => IsNamed(go.transform, words[1])).OrderBy(go => go.GetComponentInParent<UIPopupPanel>() != null && !go.GetComponentInParent<UIPopupPanel>().IsFocus ? 1 : 0).FirstOrDefault();
 				if (target == null)
 					return "no active object named " + (words.Length < 2 ? "(none)" : words[1]);
 				target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
@@ -208,6 +208,15 @@ public static class Host
 	static GameObject[] ActiveObjects()
 	{
 		return UnityEngine.Object.FindObjectsOfType<GameObject>();
+	}
+
+	/// <summary>Whether the object is named so: a plain name, or "PARENT/NAME" (as many parents as given) where objects share a name.</summary>
+	static bool IsNamed(Transform transform, string path)
+	{
+		int slash = path.LastIndexOf('/');
+		if (transform == null || transform.name != path.Substring(slash + 1))
+			return false;
+		return slash < 0 || IsNamed(transform.parent, path.Substring(0, slash));
 	}
 
 	/// <summary>
