@@ -131,7 +131,7 @@ public static class Host
 
 	/// <summary>
 	/// Sets each empty inspector reference of the component (a GameObject or a component) to a blank child object; a game UI
-	/// is the sources' GameUI (the single game's, SingleGameUI). Panel references are left to the explicit wiring (PhaseMainmenu.panelMainMenuPrev stays empty).
+	/// is the sources' GameUI (the single game's, SingleGameUI), wired in turn (its uiCamera). Panel references are left to the explicit wiring (PhaseMainmenu.panelMainMenuPrev stays empty).
 	/// </summary>
 	static T Wired<T>(T component) where T : Component
 	{
@@ -143,7 +143,7 @@ public static class Host
 			if (type == typeof(GameObject))
 				field.SetValue(component, Child<Transform>(component.gameObject, field.Name).gameObject);
 			else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
-				field.SetValue(component, Child(component.gameObject, field.Name, type));
+				field.SetValue(component, typeof(GameUIBase).IsAssignableFrom(type) ? Wired(Child(component.gameObject, field.Name, type)) : Child(component.gameObject, field.Name, type));
 		}
 		return component;
 	}
