@@ -193,6 +193,9 @@ public static class Host
 					return "throw takes a pin count from 0 to 100";
 				return Throw(fallCount);
 
+			case "tilt":
+				return Tilt(words.Length < 2 ? null : words[1]);
+
 			case "look":
 				return Look();
 
@@ -236,6 +239,16 @@ public static class Host
 		EngineLoop.RunUntil(() => BowlingGameSystem.Instance.TotalPlayRoundCount != round || PhaseManager.Instance.CurrentPhase != phase, 10f, 1f / 30f, true);
 		BowlingScoreBoard board = BowlingPlayerManager.Instance.AllPlayers.First(p => p.IsMine).ScoreBoard;
 		return ("phase: " + PhaseManager.Instance.CurrentPhase + ", frame " + board.FrameCount + " of " + board.MaxFrame + ", score " + board.TotalScore + "\n" + ScoreBar()).TrimEnd();
+	}
+
+	/// <summary>The device held tilted sideways by X, from -1 (left) to 1 (right), as Input.acceleration reports it until the next tilt (Bowling Rush steers by it).</summary>
+	static string Tilt(string text)
+	{
+		float x;
+		if (text == null || !float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x) || x < -1f || x > 1f)
+			return "tilt takes a sideways tilt from -1 to 1";
+		EngineLoop.SetAcceleration(new Vector3(x, 0f, 0f));
+		return "tilted " + x.ToString(System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>A finger down at the bottom of the screen, dragged up it over six frames, then lifted.</summary>

@@ -60,6 +60,39 @@ public class JackpotRushTests : StartedHost
 	}
 
 	[Fact]
+	public void BowlingRushRunsOverTheHurdlesContinuesOnceForCashAndPaysThePinsPickedUp()
+	{
+		OpenMiniGames();
+		Assert.Equal("tapped btnRolltheBall", Host.Command("tap btnRolltheBall"));
+		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<PanelBowlingRush>() != null, 5f, Frame, true));
+		Assert.Equal("tapped m_btnPlay", Host.Command("tap m_btnPlay"));
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.MinigameRolltheBall, 10f, Frame, true));
+		// The free play with its chips: br_freechance_entryfee_amount.
+		Assert.Equal(125000 - 300, Host.player.chip);
+
+		// The first lane pattern of New_RefBSLaneInfo/New_RefBSpos: straight down the middle, a pin, then a hurdle stops the ball.
+		Assert.Equal("phase: MinigameRolltheBall, the run stopped", Host.Command("throw 0"));
+		Assert.Contains("panel PanelPopupContinue(Clone): [labelCash] -5", Host.Look());
+
+		// Continued for br_continue_currency_amount cash, from the start again, tilted left: the ball passes the center pin and the
+		// left one, then the left hurdle a row on in the grace after the continue, and stops at the next (a pin is 100, the distance 5 m).
+		Assert.Equal("tapped BtnPlay", Host.Command("tap BtnPlay"));
+		Assert.Equal("tilted -1", Host.Command("tilt -1"));
+		PanelBowlingRushResult result = PrefabManager.Instance.panelBowlingRushResult;
+		Assert.True(EngineLoop.RunUntil(() => result.gameObject.activeInHierarchy, 10f, Frame, true));
+		Assert.Equal(40 - 5, Host.player.cash);
+		Assert.Equal("300", result.labelPinScore.text);
+
+		// The pins are counted into the score; the result opens once, the run's chips (br_object_chip a pin) added once.
+		Assert.True(EngineLoop.RunUntil(() => result.BtnOK.activeSelf, 5f, Frame, true));
+		string look = Host.Look();
+		Assert.Contains("panel PanelBowlingRushResult(Clone): [labelDistanceScore] 309 [labelPinScore] 0", look);
+		Assert.DoesNotContain("PanelPopupFail", look);
+		Assert.Equal(125000 - 300 + 30, Host.player.chip);
+		Assert.Equal(309, Host.player.rushBestScore);
+	}
+
+	[Fact]
 	public void BowlingRushJoinWithoutTheChipsIsRefused()
 	{
 		OpenMiniGames();

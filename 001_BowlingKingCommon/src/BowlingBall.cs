@@ -39,6 +39,7 @@ public class BowlingBall : MonoBehaviourObject
     bool m_isCollisionPin;
     bool m_isBallStop;
     bool m_isPause;
+    bool m_isPassHurdle;
 
     float m_rollTime;
     float m_speed;
@@ -74,7 +75,8 @@ public class BowlingBall : MonoBehaviourObject
 
     void Update()
     {
-        if (IsInProcess == false || m_isPause)
+        // Roll the Ball's run is carried by its lane and stops at a hurdle, not by its speed.
+        if (IsInProcess == false || m_isPause || GameManager.Instance.CurrentGameMode == CommonDefine.GameMode.MinigameRolltheBall)
         {
             return;
         }
@@ -124,7 +126,7 @@ public class BowlingBall : MonoBehaviourObject
         else if (other.CompareTag("hurdle"))
         {
             // 볼링러시에서 장애물에 부딪히면 멈춘다
-            if (GameManager.Instance.CurrentGameMode == CommonDefine.GameMode.MinigameRolltheBall)
+            if (GameManager.Instance.CurrentGameMode == CommonDefine.GameMode.MinigameRolltheBall && m_isPassHurdle == false)
             {
                 m_isBallStop = true;
             }
@@ -188,6 +190,7 @@ public class BowlingBall : MonoBehaviourObject
         m_isCollisionPin = false;
         m_isBallStop = false;
         m_isPause = false;
+        m_isPassHurdle = true;
         m_rollTime = 0f;
 
         if (null != _rigidbody)
@@ -218,11 +221,11 @@ public class BowlingBall : MonoBehaviourObject
     }
 
     /// <summary>
-    /// Roll the Ball: the stopped ball may run again.
+    /// Roll the Ball: hurdles stop the ball again (from a Reset on, it passes them: the grace after a paid continue).
     /// </summary>
     public void Replay()
     {
-        m_isBallStop = false;
+        m_isPassHurdle = false;
         m_isProcessed = false;
         m_rollTime = 0f;
         m_lastPosition = _position;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's player core: the live objects, the life-cycle messages found by reflection, coroutines, Invoke and Destroy, driven by EngineLoop.
+// Stand-in for the Unity engine's player core: the live objects, the life-cycle messages found by reflection, coroutines, Invoke and Destroy, trigger contacts, driven by EngineLoop.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,7 +21,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			foreach (GameObject go in s_objects) { go.m_destroyed = true; foreach (Component c in go.m_components) c.m_destroyed = true; }
-			s_objects.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroyQueue.Clear();
+			s_objects.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroyQueue.Clear(); s_touching.Clear();
 		}
 
 		// ---- messages by reflection ----
@@ -198,6 +198,39 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in s_objects.ToArray())
 				if (Object.IsAlive(go) && go.transform.m_parent == null && !go.m_dontDestroy) DestroyNow(go);
+		}
+
+		// ---- triggers ----
+		static HashSet<(Collider, Collider)> s_touching = new HashSet<(Collider, Collider)>();
+
+		/// <summary>
+		/// No collision response: an enabled collider of an active object with a Rigidbody that comes to overlap another enabled collider
+		/// (boxes at the transforms' positions, of their scale times a BoxCollider's size) sends OnTriggerEnter to both objects, once a contact.
+		/// </summary>
+		internal static void RunTriggers()
+		{
+			List<Collider> colliders = s_objects.Where(go => Object.IsAlive(go) && go.activeInHierarchy).SelectMany(go => go.m_components.OfType<Collider>()).Where(c => c.enabled).ToList();
+			HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+			foreach (Collider mover in colliders.Where(c => c.GetComponent<Rigidbody>() != null))
+				foreach (Collider other in colliders.Where(c => c.gameObject != mover.gameObject && Overlap(mover, c)))
+				{
+					touching.Add((mover, other));
+					if (s_touching.Contains((mover, other))) continue;
+					mover.gameObject.SendMessage("OnTriggerEnter", other, SendMessageOptions.DontRequireReceiver);
+					other.gameObject.SendMessage("OnTriggerEnter", mover, SendMessageOptions.DontRequireReceiver);
+				}
+			s_touching = touching;
+		}
+
+		static bool Overlap(Collider a, Collider b)
+		{
+			Vector3 d = a.transform.position - b.transform.position, ha = HalfSize(a), hb = HalfSize(b);
+			return Math.Abs(d.x) < ha.x + hb.x && Math.Abs(d.y) < ha.y + hb.y && Math.Abs(d.z) < ha.z + hb.z;
+		}
+
+		static Vector3 HalfSize(Collider c)
+		{
+			return Vector3.Scale(c.transform.lossyScale, c is BoxCollider box ? box.size : Vector3.one) * 0.5f;
 		}
 
 		// ---- invoke ----

@@ -1,5 +1,5 @@
 // The stand-in's own loop entry (not a Unity API): whoever plays the engine's part (the start, tests) runs frames here.
-// Step(dt) runs one frame: FixedUpdate steps, Start, Update, Invoke, coroutines, LateUpdate, end-of-frame coroutines, Destroy, scene load.
+// Step(dt) runs one frame: FixedUpdate steps, trigger contacts, Start, Update, Invoke, coroutines, LateUpdate, end-of-frame coroutines, Destroy, scene load.
 using System;
 using System.Diagnostics;
 
@@ -32,6 +32,7 @@ namespace UnityEngine
 				Time.s_deltaTime = Time.fixedDeltaTime;
 				Engine.Broadcast("FixedUpdate");
 			}
+			Engine.RunTriggers();
 			Time.s_time += deltaTime;
 			Time.s_deltaTime = deltaTime;
 			Engine.RunStarts();
@@ -79,6 +80,9 @@ namespace UnityEngine
 		/// <summary>Gives the touches that Input.touchCount/GetTouch report until changed (none by default).</summary>
 		public static void SetTouches(params Touch[] touches) { Input.s_touches.Clear(); Input.s_touches.AddRange(touches); }
 
+		/// <summary>Gives the device tilt that Input.acceleration reports until changed (none by default).</summary>
+		public static void SetAcceleration(Vector3 acceleration) { Input.s_acceleration = acceleration; }
+
 		/// <summary>For tests: drops every live object (each then counts as destroyed, without OnDestroy), coroutines, invokes, time, input and loaded resources; PlayerPrefs are read again from dataFolder.</summary>
 		public static void Reset()
 		{
@@ -87,6 +91,7 @@ namespace UnityEngine
 			Time.s_frameCount = 0;
 			s_fixedAccum = 0f; s_pendingScene = null; s_pendingOp = null; quitRequested = false;
 			Input.s_touches.Clear();
+			Input.s_acceleration = Vector3.zero;
 			PlayerPrefs.s_prefs = null;
 			Resources.s_cache.Clear();
 		}

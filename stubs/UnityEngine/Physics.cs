@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's physics queries and input: Physics (every query hits nothing), Ray, RaycastHit, Input (no keys; no touches unless EngineLoop.SetTouches gives them), Touch.
+// Stand-in for the Unity engine's physics queries and input: Physics (every query hits nothing), Ray, RaycastHit, Input (no keys; no touches unless EngineLoop.SetTouches gives them, no tilt unless EngineLoop.SetAcceleration gives it), Touch.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -31,7 +31,8 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static readonly List<Touch> s_touches = new List<Touch>();
-		public static Vector3 acceleration { get { return Vector3.zero; } }
+		internal static Vector3 s_acceleration;
+		public static Vector3 acceleration { get { return s_acceleration; } }
 		public static int touchCount { get { return s_touches.Count; } }
 		public static Touch GetTouch(int index) { return s_touches[index]; }
 		public static bool GetKeyDown(KeyCode key) { return false; }

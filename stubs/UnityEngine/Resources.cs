@@ -3,7 +3,7 @@
 // "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component) of any
 // component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); the same column's
 // "field=N" gives an array field N blank elements (blank assets for an array of assets: a prefab's list of clips the code indexes), "field=value" sets a number, enum or string field, "field[i].member=value" a member of an
-// element (the prefab's serialized data), "field=a|b|c" gives a string[] field those names (inspector data such as animation clip names), "field>holder" puts
+// element (the prefab's serialized data), "field=a|b|c" gives a string[] field those names (inspector data such as animation clip names), "tag=NAME" tags the placeholder, "field>holder" puts
 // the blank GameObject of a field under a child object of that name (an object the code reaches through its parent, as a button in its slot); a fourth column
 // "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
 using System;
@@ -101,6 +101,7 @@ namespace UnityEngine
 					}
 				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Where(p => !p.Contains('>')).Select(p => p.Split('=')))
 				{
+					if (pair[0].Trim() == "tag") { go.tag = pair[1].Trim(); continue; }
 					FieldInfo names = go.GetComponents<Component>().Select(c => c.GetType().GetField(pair[0].Trim())).FirstOrDefault(f => f != null && f.FieldType == typeof(string[]));
 					if (names != null) { names.SetValue(go.GetComponent(names.DeclaringType), pair[1].Split('|')); continue; }
 					if (SetValue(go, pair[0].Trim(), pair[1].Trim())) continue;
