@@ -150,7 +150,7 @@ public static class Host
 
 	/// <summary>
 	/// Runs one typed line: "tap NAME" clicks the active object of that name (one in the focused popup first; "tap PARENT/NAME" where several share it), "type NAME TEXT" sets the value of the active input of
-	/// that name, "drag NAME" pulls the active object of that name up the screen, "throw N" throws the ball and knocks down N pins, "look" describes the screen, "quit" ends. Returns what to print.
+	/// that name, "drag NAME" pulls the active object of that name up the screen, "throw N" throws the ball and knocks down N pins, "tilt X" tilts the device sideways, "look" describes the screen, "quit" ends. Returns what to print.
 	/// </summary>
 	public static string Command(string line)
 	{
@@ -204,7 +204,7 @@ public static class Host
 				return "quit";
 
 			default:
-				return "commands: tap NAME, type NAME TEXT, drag NAME, throw N, look, quit";
+				return "commands: tap NAME, type NAME TEXT, drag NAME, throw N, tilt X, look, quit";
 		}
 	}
 
