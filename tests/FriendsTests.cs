@@ -73,4 +73,75 @@ public class FriendsTests : StartedHost
 		Assert.Empty(ace.gifts);
 		Assert.Single(Host.player.giftsSent);
 	}
+
+	/// <summary>Ace, a friend on both sides, with no client on line: the stand-in answers for him.</summary>
+	static Account AFriend()
+	{
+		Account ace = Host.accounts.Register();
+		ace.nickName = "AceBowler";
+		Host.player.friends[ace.pid] = new Friendship { accepted = true };
+		ace.friends[Host.player.pid] = new Friendship { accepted = true };
+		return ace;
+	}
+
+	/// <summary>From the main menu, Ace challenged on the first stage of the list (LosAngeles, stage 2: entry 100, prize 190, 10 frames).</summary>
+	static void Challenge()
+	{
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		Assert.Equal("tapped btnPlayWithFriends", Host.Command("tap btnPlayWithFriends"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[lblUsername] AceBowler"), 5f, Frame, true), Host.Look());
+		Assert.Equal("tapped btnChallenge", Host.Command("tap btnChallenge"));
+		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<PanelStageSelectStageSlot>().Length > 0, 5f, Frame, true));
+		Assert.Equal("tapped btnSelectStage", Host.Command("tap btnSelectStage"));
+	}
+
+	[Fact]
+	public void AFriendChallengedAcceptsAndTheBattleIsPlayedToItsResult()
+	{
+		Host.game.standInThrowAfter = 0.1;
+		// The day's mission pinned (mission 1 of New_RefMission: two strikes, 1,000 chips), as the one-on-one match's test does.
+		Host.player.missionDay = DateTime.Today;
+		Host.player.missionID = 1;
+		Account ace = AFriend();
+		Challenge();
+
+		// Ace can pay the entry fee and is free: he accepts, and the two play the stage's lane, the challenger first.
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game, 10f, Frame, true), Host.Look());
+		GameServer.MatchLane lane = Host.game.LaneOf(Host.player);
+		Assert.Equal(new[] { Host.player, ace }, lane.seats.Select(s => s.account));
+		Assert.Equal(2, lane.stageID);
+		Assert.Equal(CommonDefine.GameMode.PlayWithFriends, GameManager.Instance.CurrentGameMode);
+		Assert.Equal(900, ace.chip);
+
+		// Strikes until the game ends, Ace's drawn throws between them.
+		Func<bool> myTurn = () => BowlingPlayerManager.Instance.CurrentPlayer != null && BowlingPlayerManager.Instance.CurrentPlayer.IsMine && !PrefabManager.Instance.bowlingBall.IsRoll;
+		while (EngineLoop.RunUntil(() => myTurn() || PhaseManager.Instance.CurrentPhase != CommonDefine.Phase.Game, 10f, Frame, true)
+			&& PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game)
+			Assert.StartsWith("phase: Game", Host.Command("throw 10"));
+		Assert.Equal(CommonDefine.Phase.GameResult, PhaseManager.Instance.CurrentPhase);
+		Assert.Contains("panel PanelWin", Host.Look());
+		Assert.Contains("[labelName] AceBowler", Host.Look());
+
+		// The winner took the prize from the stakes (and the mission's chips); the battle counts on both friendships.
+		Assert.Equal(125000 - 100 + 190 + 1000, Host.player.chip);
+		Assert.Equal(900, ace.chip);
+		Assert.Equal(1, Host.player.friends[ace.pid].wins);
+		Assert.Equal(1, ace.friends[Host.player.pid].losses);
+	}
+
+	[Fact]
+	public void AFriendWhoCannotPayTheEntryFeeRefusesTheChallenge()
+	{
+		Account ace = AFriend();
+		ace.chip = 60;
+		Challenge();
+
+		// The stand-in friend refuses (60 chips < entry 100): the game's own "friend busy" popup, no lane, no chips taken.
+		PanelPopupFail busy = null;
+		Assert.True(EngineLoop.RunUntil(() => (busy = UnityEngine.Object.FindObjectOfType<PanelPopupFail>()) != null && busy.labelFriendBusy.gameObject.activeInHierarchy, 5f, Frame, true), Host.Look());
+		Assert.Equal("PopupFail_LabelSorry", busy.labelFriendBusy.text);
+		Assert.Null(Host.game.LaneOf(Host.player));
+		Assert.Equal(125000, Host.player.chip);
+		Assert.Equal(60, ace.chip);
+	}
 }

@@ -1,8 +1,10 @@
-// Stand-in for the game server's friends and gift box: per account, friends, invitations received, blocks and gifts; an account with no
-// client on line plays a stand-in player that accepts an invitation unless it has blocked the one who sent it.
+// Stand-in for the game server's friends, friend battles and gift box: per account, friends (with the battles won, lost and drawn
+// against each), invitations received, blocks and gifts; an account with no client on line plays a stand-in player that accepts an
+// invitation unless it has blocked the one who sent it, and a challenge when it is free and can pay the stage's entry fee.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 using BKNetworkFrameworkCS;
 using BowlingKingCommon;
 using Nettention.Proud;
@@ -14,6 +16,15 @@ namespace StandInServers
 		/// <summary>False while it is an invitation received from that player.</summary>
 		public bool accepted;
 		public bool blocked;
+		/// <summary>The friend battles against that player: won, lost, drawn.</summary>
+		public int wins, losses, draws;
+	}
+
+	/// <summary>A friend battle asked for and not yet answered: who asked, on which stage.</summary>
+	public class FriendChallenge
+	{
+		public GameServer.Seat challenger;
+		public XElement stage;
 	}
 
 	public partial class Account
@@ -31,6 +42,10 @@ namespace StandInServers
 		/// <summary>The chips a friend's chip gift carries.</summary>
 		const int FriendChipGift = 100;
 		long m_lastGiftIdx;
+		/// <summary>The challenges waiting for an answer, by the account challenged.</summary>
+		readonly Dictionary<Account, FriendChallenge> m_challenges = new Dictionary<Account, FriendChallenge>();
+		/// <summary>The lanes opened for a friend battle.</summary>
+		readonly HashSet<MatchLane> m_friendLanes = new HashSet<MatchLane>();
 
 		partial void AttachFriends()
 		{
@@ -76,6 +91,45 @@ namespace StandInServers
 				m_proxy.RefuseInviteInGameFriendAck(remote, RmiContext.SecureReliableSend, strFriendUID, AccountOf(remote).friends.Remove(nFriendPID), 0);
 			m_stub.BlockFriendReq = (remote, rmiContext, strFriendUID) => m_proxy.BlockFriendAck(remote, RmiContext.SecureReliableSend, strFriendUID, Block(AccountOf(remote), strFriendUID, true), 0);
 			m_stub.UnBlockFriendReq = (remote, rmiContext, strFriendUID) => m_proxy.UnBlockFriendAck(remote, RmiContext.SecureReliableSend, strFriendUID, Block(AccountOf(remote), strFriendUID, false), 0);
+
+			m_stub.JoinFriendBattleReq = (remote, rmiContext, strFriendUID, nFriendPID, nStageID, bIsFriendBattle) => Challenge(remote, strFriendUID, nStageID);
+			m_stub.AcceptFriendBattleReq = (remote, rmiContext, strFriendUID, nStageID) =>
+			{
+				Account account = AccountOf(remote);
+				FriendChallenge challenge;
+				if (!m_challenges.TryGetValue(account, out challenge) || challenge.challenger.account.uid != strFriendUID || account.chip < (long)challenge.stage.Element("EntryFee"))
+					return m_proxy.AcceptFriendBattleAck(remote, RmiContext.SecureReliableSend, false, 0);
+				m_challenges.Remove(account);
+				m_proxy.AcceptFriendBattleAck(remote, RmiContext.SecureReliableSend, true, 0);
+				OpenFriendLane(challenge, new Seat { remote = remote, account = account });
+				return true;
+			};
+			m_stub.RefuseFriendBattleReq = (remote, rmiContext, strFriendUID, nServerID, nStageID) =>
+			{
+				Account account = AccountOf(remote);
+				FriendChallenge challenge;
+				bool refused = m_challenges.TryGetValue(account, out challenge) && challenge.challenger.account.uid == strFriendUID && m_challenges.Remove(account);
+				if (refused)
+					m_proxy.NotifyRefuseFriendBattle(HostOf(challenge.challenger.account), RmiContext.SecureReliableSend);
+				return m_proxy.RefuseFriendBattleAck(remote, RmiContext.SecureReliableSend, refused, 0);
+			};
+			// The challenger gives up waiting (or a player leaves a friend lane before its game): the challenge or the lane goes.
+			m_stub.NotifyCancelFriendBattle = (remote, rmiContext, strFriendUID, nStageID) =>
+			{
+				Account account = AccountOf(remote);
+				Account friend = m_accounts.Find(strFriendUID);
+				FriendChallenge challenge;
+				if (friend != null && m_challenges.TryGetValue(friend, out challenge) && challenge.challenger.account == account)
+				{
+					m_challenges.Remove(friend);
+					if (HostOf(friend) != HostID.HostID_None)
+						m_proxy.NotifyCancelFriendBattleByRequester(HostOf(friend), RmiContext.SecureReliableSend, account.uid);
+				}
+				MatchLane lane = LaneOf(account);
+				if (lane != null && m_friendLanes.Contains(lane) && !lane.playing)
+					LeaveMatchLane(remote);
+				return true;
+			};
 
 			m_stub.GiftBoxInfoReq = (remote, rmiContext) =>
 			{
@@ -125,7 +179,95 @@ namespace StandInServers
 					bIsAccept = pair.Value.accepted, bIsBlocked = pair.Value.blocked, bIsOnline = HostOf(friend) != HostID.HostID_None, dtLastLoginTime = DateTime.Now,
 				};
 			}).ToList();
-			return m_proxy.SendFriendsInfo(HostOf(account), RmiContext.SecureReliableSend, list, new Dictionary<string, CFriendInfo_BattleData>());
+			Dictionary<string, CFriendInfo_BattleData> battles = account.friends.ToDictionary(pair => m_accounts.All().First(other => other.pid == pair.Key).uid,
+				pair => new CFriendInfo_BattleData { i32WinCnt = pair.Value.wins, i32LoseCnt = pair.Value.losses, i32DrawCnt = pair.Value.draws });
+			return m_proxy.SendFriendsInfo(HostOf(account), RmiContext.SecureReliableSend, list, battles);
+		}
+
+		/// <summary>
+		/// A friend challenged on a stage that allows friend battles (New_RefStage IsAllowFriendBattle), whose entry fee the challenger
+		/// can pay: a friend with a client gets the challenge (its ChallengeUI) for the shard's FriendBattleWaittingPeriod seconds;
+		/// a stand-in friend answers after a pause, accepting when it can pay the entry fee. A friend in a lane or another challenge is busy.
+		/// </summary>
+		bool Challenge(HostID remote, string friendUID, int stageID)
+		{
+			Account account = AccountOf(remote);
+			Account friend = m_accounts.Find(friendUID);
+			XElement stage = StageRow(stageID);
+			Friendship mine, theirs;
+			if (stage == null || (int)stage.Element("IsAllowFriendBattle") == 0)
+				return m_proxy.JoinFriendBattleAck(remote, RmiContext.SecureReliableSend, false, (int)COMMON_ERROR_CODE.ERROR_FRIEND_BATTLE_NOT_ALLOW_STAGE);
+			if (friend == null || !account.friends.TryGetValue(friend.pid, out mine) || !mine.accepted || !friend.friends.TryGetValue(account.pid, out theirs) || theirs.blocked)
+				return m_proxy.JoinFriendBattleAck(remote, RmiContext.SecureReliableSend, false, (int)COMMON_ERROR_CODE.ERROR_FRIEND_BLOCK_MY_ACCOUNT);
+			if (account.chip < (long)stage.Element("EntryFee"))
+				return m_proxy.JoinFriendBattleAck(remote, RmiContext.SecureReliableSend, false, 0);
+
+			FriendChallenge challenge = new FriendChallenge { challenger = new Seat { remote = remote, account = account }, stage = stage };
+			m_proxy.JoinFriendBattleAck(remote, RmiContext.SecureReliableSend, true, 0);
+			if (LaneOf(friend) != null || m_challenges.ContainsKey(friend))
+				return m_proxy.NotifyRefuseFriendBattle(remote, RmiContext.SecureReliableSend);
+			m_challenges[friend] = challenge;
+			HostID friendHost = HostOf(friend);
+			if (friendHost == HostID.HostID_None)
+			{
+				Later(1, () =>
+				{
+					FriendChallenge waiting;
+					if (!m_challenges.TryGetValue(friend, out waiting) || waiting != challenge)
+						return;
+					m_challenges.Remove(friend);
+					if (friend.chip >= (long)stage.Element("EntryFee"))
+						OpenFriendLane(challenge, new Seat { remote = HostID.HostID_None, account = friend });
+					else
+						m_proxy.NotifyRefuseFriendBattle(remote, RmiContext.SecureReliableSend);
+				});
+				return true;
+			}
+			int waitSeconds = Convert.ToInt32(Tables.Rows("New_RefShardConfig").First(row => row["ConfigName"] == "FriendBattleWaittingPeriod")["Value"]);
+			m_proxy.NotifyReceiveFriendBattle(friendHost, RmiContext.SecureReliableSend, new CUserMatchingInfo
+			{
+				strUID = account.uid, i32PID = account.pid, strNickName = account.nickName, i32StageID = stageID, i32RemainSec = waitSeconds,
+			});
+			Later(waitSeconds, () =>
+			{
+				FriendChallenge waiting;
+				if (m_challenges.TryGetValue(friend, out waiting) && waiting == challenge)
+				{
+					m_challenges.Remove(friend);
+					m_proxy.NotifyExpiredFriendBattleWaittingTime(remote, RmiContext.SecureReliableSend, friend.uid);
+					m_proxy.NotifyExpiredFriendBattleWaittingTime(HostOf(friend), RmiContext.SecureReliableSend, account.uid);
+				}
+			});
+			return true;
+		}
+
+		/// <summary>An accepted challenge is played as the one-on-one match is, on the stage's lane; the challenger throws first.</summary>
+		void OpenFriendLane(FriendChallenge challenge, Seat friend)
+		{
+			int type = (int)challenge.stage.Element("Type");
+			byte mode = (byte)(type == (int)CommonDefine.StageType.TrickShot ? eGameMode.TrickShotBattle : type == (int)CommonDefine.StageType.Matching100 ? eGameMode.PinExpansionBattle : eGameMode.FriendBattle);
+			OpenLane(challenge.challenger, friend, mode, challenge.stage);
+			m_friendLanes.RemoveWhere(lane => !m_matchLanes.ContainsValue(lane));
+			m_friendLanes.Add(LaneOf(friend.account));
+		}
+
+		/// <summary>A friend battle's result counted on both friendships: the friend list shows it.</summary>
+		partial void MatchEnded(MatchLane lane, Seat winner)
+		{
+			if (!m_friendLanes.Contains(lane))
+				return;
+			for (int i = 0; i < 2; i++)
+			{
+				Friendship friendship;
+				if (!lane.seats[i].account.friends.TryGetValue(lane.seats[1 - i].account.pid, out friendship))
+					continue;
+				if (winner == null)
+					friendship.draws++;
+				else if (winner == lane.seats[i])
+					friendship.wins++;
+				else
+					friendship.losses++;
+			}
 		}
 
 		/// <summary>The invitation the account received from the friend accepted: friends on both sides.</summary>

@@ -35,6 +35,7 @@ namespace StandInServers
 		public double standInThrowAfter = 1;
 		readonly Dictionary<Account, MatchLane> m_matchLanes = new Dictionary<Account, MatchLane>();
 		ulong m_lastLaneNumber;
+		partial void MatchEnded(MatchLane lane, Seat winner);
 
 		/// <summary>The lane the account plays in, null if none.</summary>
 		public MatchLane LaneOf(Account account)
@@ -269,6 +270,7 @@ namespace StandInServers
 					lane.entryFee, lane.gameMode, new CPCWeeklyChallengeStatistics_CS(), new CPCFriendBattleStatistics_CS(), new CPCNormalBattleStatistics_CS());
 				GameEnded(HostOf(seat.account), seat.account, scores[i], seat == winner);
 			}
+			MatchEnded(lane, winner);
 		}
 
 		/// <summary>A rematch asked for: both clients are told; a stand-in agrees; once both have, the lane gets ready again.</summary>
