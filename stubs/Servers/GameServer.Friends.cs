@@ -185,19 +185,20 @@ namespace StandInServers
 		}
 
 		/// <summary>
-		/// A friend challenged on a stage that allows friend battles (New_RefStage IsAllowFriendBattle), whose entry fee the challenger
-		/// can pay: a friend with a client gets the challenge (its ChallengeUI) for the shard's FriendBattleWaittingPeriod seconds;
-		/// a stand-in friend answers after a pause, accepting when it can pay the entry fee. A friend in a lane or another challenge is busy.
+		/// A player (a friend, or one from a ranking) who has not blocked the challenger, challenged on a stage that allows friend
+		/// battles (New_RefStage IsAllowFriendBattle) whose entry fee the challenger can pay: one in a lane or another challenge is busy;
+		/// one with a client gets the challenge (its ChallengeUI) for the shard's FriendBattleWaittingPeriod seconds; a stand-in answers
+		/// after a pause, accepting when it can pay the entry fee.
 		/// </summary>
 		bool Challenge(HostID remote, string friendUID, int stageID)
 		{
 			Account account = AccountOf(remote);
 			Account friend = m_accounts.Find(friendUID);
 			XElement stage = StageRow(stageID);
-			Friendship mine, theirs;
+			Friendship theirs;
 			if (stage == null || (int)stage.Element("IsAllowFriendBattle") == 0)
 				return m_proxy.JoinFriendBattleAck(remote, RmiContext.SecureReliableSend, false, (int)COMMON_ERROR_CODE.ERROR_FRIEND_BATTLE_NOT_ALLOW_STAGE);
-			if (friend == null || !account.friends.TryGetValue(friend.pid, out mine) || !mine.accepted || !friend.friends.TryGetValue(account.pid, out theirs) || theirs.blocked)
+			if (friend == null || friend == account || (friend.friends.TryGetValue(account.pid, out theirs) && theirs.blocked))
 				return m_proxy.JoinFriendBattleAck(remote, RmiContext.SecureReliableSend, false, (int)COMMON_ERROR_CODE.ERROR_FRIEND_BLOCK_MY_ACCOUNT);
 			if (account.chip < (long)stage.Element("EntryFee"))
 				return m_proxy.JoinFriendBattleAck(remote, RmiContext.SecureReliableSend, false, 0);
