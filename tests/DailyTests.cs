@@ -59,21 +59,21 @@ public class DailyTests : StartedHost
 	[Fact]
 	public void TheFirstLoginOfADayCountsTheAttendanceAndAddsTheDaysReward()
 	{
-		// Last attended yesterday, on day 1 of the cycle: today is day 2 of New_RefAttendance, 2000 chips.
+		// Last attended yesterday, on day 1 of the cycle: today is day 2 of New_RefAttendance, 2000 chips. The beginner tutorial
+		// played twice (cleared), as the game server's login tells.
 		Host.player.attendanceDays = 1;
 		Host.player.lastAttendance = DateTime.Today.AddDays(-1);
+		Host.player.beginnerTutorialCount = 2;
 		long chip = Host.player.chip;
 		Assert.True(ReachMainmenu());
 
-		// The login's attendance: the cycle's days and rewards, today's day counted.
+		// The attendance popup over the first main menu of the day: the cycle's days and rewards, today's reward added.
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupAttend"), 5f, Frame, true));
+		Assert.Contains("[labelChip] x1,000 [labelChip] x2,000 [labelTicket] x1 [labelChip] x3,000", Host.Look());
 		Assert.Equal(2, AttendanceManager.Instance.GetCurrentDays);
-		Assert.Equal(1000, AttendanceManager.Instance.GetRewardInfo("1").Count);
-		Assert.Equal(2000, AttendanceManager.Instance.GetRewardInfo("2").Count);
 		Assert.Equal(chip + 2000, Host.player.chip);
 		Assert.Equal(2, Host.player.attendanceDays);
 		Assert.Contains("[labelChip] " + (chip + 2000).ToString("N0") + " ", Host.Look());
-		// The popup is due (it opens once the login tells the beginner tutorial cleared, which it does not yet).
-		Assert.True(AccountManager.Instance.CanPlayAttendance);
 	}
 
 	[Fact]

@@ -420,6 +420,7 @@ public partial class BKNetwork : MonoBehaviour
         account.LoginChip = MyCharInfo.m_i64Chip;
         account.LoginCash = MyCharInfo.m_i64Cash;
         account.LoginTicket = MyCharInfo.m_i32Ticket;
+        account.SetTutorialCount(ActorInfo_Extra.m_i32BeginnerTutorialCount, ActorInfo_Extra.m_i32ChallengeTutorialCount, ActorInfo_Extra.m_bIsMatchingPlayWin);
 
         // 업적 완료 목록과 진행률
         AchievementManager.Instance.LoadCompleteAchievementList(ActorInfo_Extra.m_listCompleteAchievement.ToArray());

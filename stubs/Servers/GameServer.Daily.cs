@@ -6,6 +6,7 @@ using System.Linq;
 using System.Xml.Linq;
 using BowlingKingCommon;
 using BowlingKingWebCommon;
+using BKNetworkFrameworkCS;
 using Nettention.Proud;
 
 namespace StandInServers
@@ -17,6 +18,11 @@ namespace StandInServers
 		/// <summary>Periodic rewards (New_RefPeriodicReward) received, by reward type: how many of its sequence, and when the next is due.</summary>
 		public Dictionary<byte, int> periodicRewardCount = new Dictionary<byte, int>();
 		public Dictionary<byte, DateTime> nextPeriodicReward = new Dictionary<byte, DateTime>();
+
+		/// <summary>The beginner stage's and the tutorial challenge's games played, and whether the tutorial's matching game was won (the game server's login sends them; a new account has played none).</summary>
+		public int beginnerTutorialCount;
+		public int challengeTutorialCount;
+		public bool tutorialWin;
 
 		/// <summary>Days attended in the attendance cycle and the last day attended (the web login counts the first login of a day; the day of registering counts as attended).</summary>
 		public int attendanceDays;
@@ -75,6 +81,17 @@ namespace StandInServers
 			if (mainEventUrl != null)
 				reply["g20"] = new Dictionary<string, object> { { "g21", mainEventType }, { "g22", mainEventShopID }, { "g23", mainEventUrl } };
 			reply["ArrMainMenuBadge"] = mainMenuBadges.Select(pair => (object)new Dictionary<string, object> { { "g24", pair.Key }, { "g25", pair.Value } }).ToList();
+		}
+
+		/// <summary>What the game server's login (CActorInfo_Extra) sends of this account's daily state: the tutorial counts and the progressive periodic rewards received.</summary>
+		public void AddDailyLoginExtra(CActorInfo_Extra extra)
+		{
+			int received;
+			periodicRewardCount.TryGetValue((byte)CommonDefine.PeriodicRewardType.ePeriodicRewardType_Progressive, out received);
+			extra.m_cPeriodicRewardInfo.btRewardSeq = (byte)received;
+			extra.m_i32BeginnerTutorialCount = beginnerTutorialCount;
+			extra.m_i32ChallengeTutorialCount = challengeTutorialCount;
+			extra.m_bIsMatchingPlayWin = tutorialWin;
 		}
 
 		void AddAttendanceReward(CommonDefine.AttendanceRewardType type, int count)

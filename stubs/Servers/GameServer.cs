@@ -155,6 +155,7 @@ namespace StandInServers
 				extra.m_cEquipBall.m_i32BallID = account.ball;
 				extra.m_cEquipPin.m_i32ID = account.pin;
 				extra.m_cEquipLane.m_i32ID = account.lane;
+				account.AddDailyLoginExtra(extra);
 				foreach (KeyValuePair<int, int> pair in account.achievementProgress)
 					progress.Add(new CAchievementInProgress { i32AchievementID = pair.Key, i32Progress = pair.Value });
 			}

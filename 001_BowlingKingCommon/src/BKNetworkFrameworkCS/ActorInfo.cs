@@ -30,8 +30,8 @@ namespace BKNetworkFrameworkCS
     /// <summary>
     /// What login carries besides CActorInfo: the completed achievements
     /// (AchievementManager.LoadCompleteAchievementList), the periodic reward step
-    /// (RewardCenterManager.LoadInfo), and the owned and equipped ball, pins and lanes
-    /// (EquipmentManager).
+    /// (RewardCenterManager.LoadInfo), the owned and equipped ball, pins and lanes
+    /// (EquipmentManager), and the tutorial counts (AccountManager.SetTutorialCount).
     /// </summary>
     public class CActorInfo_Extra
     {
@@ -43,6 +43,9 @@ namespace BKNetworkFrameworkCS
         public CEquipBallInfo m_cEquipBall = new CEquipBallInfo();
         public CEquipPinInfo m_cEquipPin = new CEquipPinInfo();
         public CEquipLaneInfo m_cEquipLane = new CEquipLaneInfo();
+        public int m_i32BeginnerTutorialCount;
+        public int m_i32ChallengeTutorialCount;
+        public bool m_bIsMatchingPlayWin;
     }
 
     public class CActorInfo_PeriodicRewardInfo

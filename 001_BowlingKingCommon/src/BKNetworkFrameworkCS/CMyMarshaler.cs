@@ -84,6 +84,7 @@ namespace BKNetworkFrameworkCS
             Marshaler.Write(msg, v.m_listCompleteAchievement); Write(msg, v.m_cPeriodicRewardInfo);
             Marshaler.Write(msg, v.m_listBallID); Marshaler.Write(msg, v.m_listPinID); Marshaler.Write(msg, v.m_listLaneID);
             Write(msg, v.m_cEquipBall); Write(msg, v.m_cEquipPin); Write(msg, v.m_cEquipLane);
+            Marshaler.Write(msg, v.m_i32BeginnerTutorialCount); Marshaler.Write(msg, v.m_i32ChallengeTutorialCount); Marshaler.Write(msg, v.m_bIsMatchingPlayWin);
         }
         public static void Read(Message msg, out CActorInfo_Extra v)
         {
@@ -91,6 +92,7 @@ namespace BKNetworkFrameworkCS
             Marshaler.Read(msg, out v.m_listCompleteAchievement); Read(msg, out v.m_cPeriodicRewardInfo);
             Marshaler.Read(msg, out v.m_listBallID); Marshaler.Read(msg, out v.m_listPinID); Marshaler.Read(msg, out v.m_listLaneID);
             Read(msg, out v.m_cEquipBall); Read(msg, out v.m_cEquipPin); Read(msg, out v.m_cEquipLane);
+            Marshaler.Read(msg, out v.m_i32BeginnerTutorialCount); Marshaler.Read(msg, out v.m_i32ChallengeTutorialCount); Marshaler.Read(msg, out v.m_bIsMatchingPlayWin);
         }
 
         public static void Write(Message msg, CActorInfo_PeriodicRewardInfo v)
