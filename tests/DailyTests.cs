@@ -6,8 +6,8 @@ using Xunit;
 
 /// <summary>
 /// The daily jobs as the host runs them: the reward center's chips collected once due and refused before, the attendance of
-/// the first login of a day, the privacy policy asked by the login before the main menu, and the main event and badges the
-/// login offers.
+/// the first login of a day, the privacy policy asked by the login before the main menu, the main event and badges the
+/// login offers, and the hot deal the main menu offers.
 /// </summary>
 [Collection("Engine")]
 public class DailyTests : StartedHost
@@ -108,5 +108,16 @@ public class DailyTests : StartedHost
 		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
 		// The one-on-one button's badge: 2 is HOT.
 		Assert.Contains("[labelVsBadge] HOT", Host.Look());
+	}
+
+	[Fact]
+	public void TheMainMenuOffersTheHotDealWhoseConditionsTheAccountMeets()
+	{
+		// New_RefHotDeal's main menu offer for levels 1 to 10: the cash shop's Cash Pouch.
+		Host.player.level = 5;
+		Assert.True(ReachMainmenu());
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupSpecialOfferPackage"), 5f, Frame, true));
+		Assert.Contains("[labelName] Cash Pouch ", Host.Look());
+		Assert.Contains("[labelItemList] 50 Cash [labelPrice] USD 4.99", Host.Look());
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the game servers' daily jobs: the chips collected in the reward center and its periodic rewards, the day's missions counted from the games the server keeps, and the login keys of attendance, privacy policy and the main event.
+// Stand-in for the game servers' daily jobs: the chips collected in the reward center and its periodic rewards, the day's missions counted from the games the server keeps, the login keys of attendance, privacy policy and the main event, and the tutorial counts and reward step the game server's login sends.
 using System;
 using System.Collections.Generic;
 using System.IO;
