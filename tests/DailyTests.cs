@@ -77,6 +77,21 @@ public class DailyTests : StartedHost
 	}
 
 	[Fact]
+	public void TheAttendancePopupWaitsForTheBeginnerTutorialToBeCleared()
+	{
+		// An account that has not played the beginner tutorial: the day is counted and paid, the popup kept for later.
+		Host.player.lastAttendance = DateTime.Today.AddDays(-1);
+		long chip = Host.player.chip;
+		Assert.True(ReachMainmenu());
+		EngineLoop.RunUntil(() => false, 1f, Frame, true);
+
+		Assert.False(AccountManager.Instance.ClearBeginnerTutorial);
+		Assert.DoesNotContain("PanelPopupAttend", Host.Look());
+		Assert.True(AccountManager.Instance.CanPlayAttendance);
+		Assert.Equal(chip + 1000, Host.player.chip);
+	}
+
+	[Fact]
 	public void ThePrivacyPolicyIsAskedBeforeTheMainMenuAndAcceptedOnce()
 	{
 		Host.player.privacyPolicyOn = true;
