@@ -6,8 +6,8 @@ using Xunit;
 
 /// <summary>
 /// The daily jobs as the host runs them: the reward center's chips collected once due and refused before, the attendance of
-/// the first login of a day, the privacy policy asked by the login before the main menu, and the main event and badges the
-/// login offers.
+/// the first login of a day, the privacy policy asked by the login before the main menu, the main event and badges the
+/// login offers, and the hot deal the main menu offers.
 /// </summary>
 [Collection("Engine")]
 public class DailyTests : StartedHost
@@ -59,21 +59,36 @@ public class DailyTests : StartedHost
 	[Fact]
 	public void TheFirstLoginOfADayCountsTheAttendanceAndAddsTheDaysReward()
 	{
-		// Last attended yesterday, on day 1 of the cycle: today is day 2 of New_RefAttendance, 2000 chips.
+		// Last attended yesterday, on day 1 of the cycle: today is day 2 of New_RefAttendance, 2000 chips. The beginner tutorial
+		// played twice (cleared), as the game server's login tells.
 		Host.player.attendanceDays = 1;
 		Host.player.lastAttendance = DateTime.Today.AddDays(-1);
+		Host.player.beginnerTutorialCount = 2;
 		long chip = Host.player.chip;
 		Assert.True(ReachMainmenu());
 
-		// The login's attendance: the cycle's days and rewards, today's day counted.
+		// The attendance popup over the first main menu of the day: the cycle's days and rewards, today's reward added.
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupAttend"), 5f, Frame, true));
+		Assert.Contains("[labelChip] x1,000 [labelChip] x2,000 [labelTicket] x1 [labelChip] x3,000", Host.Look());
 		Assert.Equal(2, AttendanceManager.Instance.GetCurrentDays);
-		Assert.Equal(1000, AttendanceManager.Instance.GetRewardInfo("1").Count);
-		Assert.Equal(2000, AttendanceManager.Instance.GetRewardInfo("2").Count);
 		Assert.Equal(chip + 2000, Host.player.chip);
 		Assert.Equal(2, Host.player.attendanceDays);
 		Assert.Contains("[labelChip] " + (chip + 2000).ToString("N0") + " ", Host.Look());
-		// The popup is due (it opens once the login tells the beginner tutorial cleared, which it does not yet).
+	}
+
+	[Fact]
+	public void TheAttendancePopupWaitsForTheBeginnerTutorialToBeCleared()
+	{
+		// An account that has not played the beginner tutorial: the day is counted and paid, the popup kept for later.
+		Host.player.lastAttendance = DateTime.Today.AddDays(-1);
+		long chip = Host.player.chip;
+		Assert.True(ReachMainmenu());
+		EngineLoop.RunUntil(() => false, 1f, Frame, true);
+
+		Assert.False(AccountManager.Instance.ClearBeginnerTutorial);
+		Assert.DoesNotContain("PanelPopupAttend", Host.Look());
 		Assert.True(AccountManager.Instance.CanPlayAttendance);
+		Assert.Equal(chip + 1000, Host.player.chip);
 	}
 
 	[Fact]
@@ -108,5 +123,16 @@ public class DailyTests : StartedHost
 		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
 		// The one-on-one button's badge: 2 is HOT.
 		Assert.Contains("[labelVsBadge] HOT", Host.Look());
+	}
+
+	[Fact]
+	public void TheMainMenuOffersTheHotDealWhoseConditionsTheAccountMeets()
+	{
+		// New_RefHotDeal's main menu offer for levels 1 to 10: the cash shop's Cash Pouch.
+		Host.player.level = 5;
+		Assert.True(ReachMainmenu());
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupSpecialOfferPackage"), 5f, Frame, true));
+		Assert.Contains("[labelName] Cash Pouch ", Host.Look());
+		Assert.Contains("[labelItemList] 50 Cash [labelPrice] USD 4.99", Host.Look());
 	}
 }
