@@ -78,9 +78,10 @@ public class MatchTests : StartedHost
 		Assert.Contains("[labelFrameNumber] 10 [labelScore] " + theirs.TotalScore, look);
 		Assert.True(BowlingGameSystem.Instance.IsLastWin);
 
-		// The winner took the prize: each paid the entry fee, the winner got the prize; the second strike cleared the mission.
+		// The winner took the prize: each paid the entry fee, the winner got the prize; the second strike cleared the mission; the win counts in the rankings.
 		Assert.Equal(125000 - 100 + 190 + 1000, Host.player.chip);
 		Assert.Equal(1, Host.player.missionClears);
+		Assert.Equal(1, Host.player.totalWin);
 		Assert.True(MissionManager.Instance.IsClearCurrentMission);
 		Assert.Equal(rivalChip - 100, rival.chip);
 

@@ -263,6 +263,9 @@ namespace StandInServers
 			for (int i = 0; i < lane.seats.Length; i++)
 			{
 				Seat seat = lane.seats[i];
+				// What the rankings rank by (GameServer.Ranking.cs).
+				seat.account.totalGame++;
+				seat.account.totalWin += seat == winner ? 1 : 0;
 				if (seat.IsStandIn)
 					continue;
 				m_proxy.NotifyChangeChip(HostOf(seat.account), RmiContext.SecureReliableSend, seat.account.chip);
