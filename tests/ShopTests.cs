@@ -6,7 +6,7 @@ using Xunit;
 
 /// <summary>
 /// The shop as the host runs it from the main menu: the equipment shop lists the balls of New_RefBallShop, a ball bought with
-/// chips on the stand-in game server and equipped, then rolled in the next game; a cash product tapped goes to the store, which pays nothing; a ball the
+/// chips on the stand-in game server and equipped, then rolled in the next game; its pin tab lists New_RefPinShop, a pin bought and equipped there; a cash product tapped goes to the store, which pays nothing; a ball the
 /// account has too few chips for sends the player to the chip shop instead.
 /// </summary>
 [Collection("Engine")]
@@ -57,6 +57,32 @@ public class ShopTests : StartedHost
 		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<PanelStageSelectStageSlot>() != null, 5f, Frame, true));
 		Assert.Equal("tapped btnSelectStage", Host.Command("tap btnSelectStage"));
 		Assert.True(EngineLoop.RunUntil(() => BowlingPlayerManager.Instance.AllPlayers.Any(p => p.IsMine && p.BallId == 1002), 10f, Frame, true));
+	}
+
+	[Fact]
+	public void APinBoughtWithChipsFromItsTabIsOwnedAndEquipped()
+	{
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+
+		// The pin tab lists New_RefPinShop; the ball tab's list, under its own holder, is hidden with it.
+		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
+		Assert.Equal("tapped btnPin", Host.Command("tap btnPin"));
+		EngineLoop.Step(Frame);
+		Assert.Empty(BallSlots());
+		PanelShopPinSlot[] slots = UnityEngine.Object.FindObjectsOfType<PanelShopPinSlot>().Where(s => s.PinInfo != null).OrderBy(s => s.ViewID).ToArray();
+		Assert.Equal(new[] { "DefaultPin", "Crystal" }, slots.Select(s => s.labelSetName.text));
+		Assert.Contains("[labelSetName] Crystal [labelSpec] Clear glass pins [labelCost] 20,000", Host.Look());
+		Assert.True(slots[0].inUseObj.activeSelf);
+
+		// Crystal at its 20,000 chips, then equipped.
+		Assert.Equal("tapped btnActive", Host.Command("tap btnActive"));
+		Assert.True(EngineLoop.RunUntil(() => EquipmentManager.Instance.IsMyPin(2002) && slots[1].btnSelect.activeSelf, 5f, Frame, true));
+		Assert.Equal(new[] { 2001, 2002 }, Host.player.pins);
+		Assert.Equal(105000, Host.player.chip);
+		Assert.Equal("tapped btnSelect", Host.Command("tap btnSelect"));
+		Assert.True(EngineLoop.RunUntil(() => EquipmentManager.Instance.CurrentPinId == 2002 && slots[1].inUseObj.activeSelf, 5f, Frame, true));
+		Assert.Equal(2002, Host.player.pin);
+		Assert.False(slots[0].inUseObj.activeSelf);
 	}
 
 	[Fact]

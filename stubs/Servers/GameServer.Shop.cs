@@ -152,13 +152,13 @@ namespace StandInServers
 			return true;
 		}
 
-		/// <summary>A pin or lane of its shop table bought at its direct or its buy price.</summary>
+		/// <summary>A pin or lane of its shop table bought at its direct or its active price (the client's buy button).</summary>
 		bool ShopBuyCollectEquipment(HostID remote, Account account, string table, string idTag, int id, bool directBuy, List<int> owned)
 		{
 			XElement row = Tables.Nodes(table).FirstOrDefault(r => ShopInt(r, idTag) == id);
 			if (row == null || owned.Contains(id))
 				return false;
-			if (!ShopPay(remote, account, ShopInt(row, directBuy ? "DirectCostType" : "BuyCostType"), ShopInt(row, directBuy ? "DirectCost" : "BuyCost")))
+			if (!ShopPay(remote, account, ShopInt(row, directBuy ? "DirectCostType" : "ActiveCostType"), ShopInt(row, directBuy ? "DirectCost" : "ActiveCost")))
 				return false;
 			owned.Add(id);
 			return true;

@@ -4,7 +4,8 @@
 // component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); the same column's
 // "field=N" gives an array field N blank elements (blank assets for an array of assets: a prefab's list of clips the code indexes), "field=value" sets a number, enum or string field, "field[i].member=value" a member of an
 // element (the prefab's serialized data), "field=a|b|c" gives a string[] field those names (inspector data such as animation clip names), "tag=NAME" tags the placeholder, "field>holder" puts
-// the blank GameObject of a field under a child object of that name (an object the code reaches through its parent, as a button in its slot); a fourth column
+// the blank GameObject of a field under a child object of that name (an object the code reaches through its parent, as a button in its slot),
+// "Component.field=Component" names the template field of that component only (tabs whose templates share a field name); a fourth column
 // "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
 using System;
 using System.Collections;
@@ -106,7 +107,8 @@ namespace UnityEngine
 					if (names != null) { names.SetValue(go.GetComponent(names.DeclaringType), pair[1].Split('|')); continue; }
 					if (SetValue(go, pair[0].Trim(), pair[1].Trim())) continue;
 					Type type = FindType(pair[1].Trim());
-					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Select(c => c.GetType().GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c)).Select(v => v as GameObject ?? (v as Component)?.gameObject).Where(t => t != null).ToList();
+					string[] owner = pair[0].Trim().Split('.');	// "Component.field=...": only that component's field, where several components have one of that name
+					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Where(c => owner.Length == 1 || c.GetType().Name == owner[0]).Select(c => c.GetType().GetField(owner[owner.Length - 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c)).Select(v => v as GameObject ?? (v as Component)?.gameObject).Where(t => t != null).ToList();
 					if (templates.Count == 0) { templates.Add(new GameObject(pair[0].Trim())); templates[0].transform.SetParent(go.transform, false); }
 					foreach (GameObject template in templates)
 					{
