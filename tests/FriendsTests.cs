@@ -4,6 +4,8 @@ using System.Linq;
 using BKNetworkFrameworkCS;
 using StandInServers;
 using UnityEngine;
+using Nettention.Proud;
+using UnBrokenSocket;
 using Xunit;
 
 /// <summary>Friends and the gift box from the main menu, answered by the stand-in game server.</summary>
@@ -143,5 +145,61 @@ public class FriendsTests : StartedHost
 		Assert.Null(Host.game.LaneOf(Host.player));
 		Assert.Equal(125000, Host.player.chip);
 		Assert.Equal(60, ace.chip);
+	}
+
+	[Fact]
+	public void AChallengeFromAFriendOnLineShowsInTheChallengeUIAndAcceptedOpensTheLane()
+	{
+		Account ace = AFriend();
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+
+		// Ace's own client, made as BKNetwork makes it, logs in to the game server and challenges the player on stage 2;
+		// it answers ready when the lane asks, as its game would. Its frames run with the host's.
+		Client aceClient = new Client();
+		BowlingKingC2GSProxy aceProxy = new BowlingKingC2GSProxy(aceClient);
+		BowlingKingGS2CStub aceStub = new BowlingKingGS2CStub(aceClient);
+		bool joined = false, loggedIn = false, challenged = false, started = false;
+		aceClient.OnJoinServerComplete += info => joined = true;
+		aceStub.RequestLoginAck = (remote, rmiContext, bResult, info, progress, serverTime, bIsViewAD, extra) => loggedIn = bResult;
+		aceStub.JoinFriendBattleAck = (remote, rmiContext, bResult, nErrorCode) => challenged = bResult;
+		aceStub.ReadyToStartReq = delegate { return aceProxy.ReadyToStartAck(HostID.HostID_Server, RmiContext.SecureReliableSend, ace.pid, true); };
+		aceStub.NotifyStartGame = delegate { return started = true; };
+		ConnectionParam param = new ConnectionParam();
+		param.attachProxy = aceProxy;
+		param.attachStub = aceStub;
+		param.param.serverIP = "127.0.0.1";
+		param.param.serverPort = (ushort)Host.game.Port;
+		bool pumped(Func<bool> done) => EngineLoop.RunUntil(() => { aceClient.FrameMove(); return done(); }, 5f, Frame, true);
+		try
+		{
+			Assert.True(aceClient.Connection(param));
+			Assert.True(pumped(() => joined));
+			aceProxy.RequestLoginVer2(HostID.HostID_Server, RmiContext.SecureReliableSend, ace.uid, ace.token, true);
+			Assert.True(pumped(() => loggedIn));
+			aceProxy.JoinFriendBattleReq(HostID.HostID_Server, RmiContext.SecureReliableSend, Host.player.uid, Host.player.pid, 2, true);
+			Assert.True(pumped(() => challenged));
+
+			// The player's ChallengeUI shows Ace's challenge and the stage's prize.
+			PanelChallengeAccept accept = null;
+			Assert.True(pumped(() => (accept = UnityEngine.Object.FindObjectOfType<PanelChallengeAccept>()) != null && accept.gameObject.activeInHierarchy), Host.Look());
+			Assert.True(ChallengeUI.Instance.IsOpen);
+			Assert.Equal("AceBowler challenges you!", accept.labelWantChallenge.text);
+			Assert.Equal("190", accept.labelPrize.text);
+
+			// Accepted: the stage's lane opens for both, the challenger first, and both pay the entry fee.
+			Assert.Equal("tapped btnAccept", Host.Command("tap btnAccept"));
+			Assert.True(pumped(() => started && PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game), Host.Look());
+			GameServer.MatchLane lane = Host.game.LaneOf(Host.player);
+			Assert.Equal(new[] { ace, Host.player }, lane.seats.Select(s => s.account));
+			Assert.Equal(2, lane.stageID);
+			Assert.Equal(CommonDefine.GameMode.PlayWithFriends, GameManager.Instance.CurrentGameMode);
+			Assert.Equal(125000 - 100, Host.player.chip);
+			Assert.Equal(1000 - 100, ace.chip);
+		}
+		finally
+		{
+			aceClient.Close();
+			aceClient.FrameMove();
+		}
 	}
 }
