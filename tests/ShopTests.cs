@@ -124,4 +124,25 @@ public class ShopTests : StartedHost
 		Assert.Equal(1000, Host.player.chip);
 		Assert.False(EquipmentManager.Instance.IsMyBall(1002));
 	}
+	[Fact]
+	public void InTheNewShopGroupALaneIsBoughtWithChipsFromTheEquipmentShop()
+	{
+		// The account's device holds a patched A/B table putting it in the reorganized shop group (ReorganizeShop 1), read at login.
+		Directory.CreateDirectory(Application.temporaryCachePath);
+		File.WriteAllText(Path.Combine(Application.temporaryCachePath, "New_RefABTestDefine.xts"), "<Table>\n<Node><DefineType>11</DefineType><DefineValue>1</DefineValue></Node>\n</Table>\n");
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+
+		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
+		Assert.True(EngineLoop.RunUntil(() => PrefabManager.Instance.panelShopBallNew._activeSelf, 5f, Frame, true), Host.Look());
+		Assert.Equal("tapped m_btnLane", Host.Command("tap m_btnLane"));
+		EngineLoop.Step(Frame);
+		PanelLaneSlot[] slots = UnityEngine.Object.FindObjectsOfType<PanelLaneSlot>().Where(s => s.LaneInfo != null).OrderBy(s => s.name).ToArray();
+		Assert.Equal(new[] { "DefaultLane", "Neon" }, slots.Select(s => s.m_labelSetName.text));
+		Assert.Contains("[m_labelPrice] 30,000", Host.Look());
+
+		Assert.Equal("tapped m_btnBuy", Host.Command("tap m_btnBuy"));
+		Assert.True(EngineLoop.RunUntil(() => EquipmentManager.Instance.IsMyLane(3002) && slots[1].m_btnSelect.activeSelf, 5f, Frame, true), Host.Look());
+		Assert.Equal(new[] { 3001, 3002 }, Host.player.lanes);
+		Assert.Equal(95000, Host.player.chip);
+	}
 }
