@@ -7,7 +7,9 @@ using Xunit;
 /// <summary>
 /// The shop as the host runs it from the main menu: the equipment shop lists the balls of New_RefBallShop, a ball bought with
 /// chips on the stand-in game server and equipped, then rolled in the next game; its pin tab lists New_RefPinShop, a pin bought and equipped there; a cash product tapped goes to the store, which pays nothing; a ball the
-/// account has too few chips for sends the player to the chip shop instead.
+/// account has too few chips for sends the player to the chip shop instead; in the reorganized shop group of the A/B table the newer
+/// equipment shop lists the lanes of New_RefLaneShop, one bought with chips and equipped, and the alley group of New_RefEquipGroupShop,
+/// bought with chips, shown as owned and equipped whole.
 /// </summary>
 [Collection("Engine")]
 public class ShopTests : StartedHost
@@ -124,12 +126,17 @@ public class ShopTests : StartedHost
 		Assert.Equal(1000, Host.player.chip);
 		Assert.False(EquipmentManager.Instance.IsMyBall(1002));
 	}
+	/// <summary>The device holds a patched A/B table (as the patch server delivers it to the cache) putting the player in the reorganized shop group, ReorganizeShop 1, which the login reads.</summary>
+	static void InTheReorganizedShopGroup()
+	{
+		Directory.CreateDirectory(Application.temporaryCachePath);
+		File.WriteAllText(Path.Combine(Application.temporaryCachePath, "New_RefABTestDefine.xts"), "<Table>\n<Node><DefineType>11</DefineType><DefineValue>1</DefineValue></Node>\n</Table>\n");
+	}
+
 	[Fact]
 	public void InTheNewShopGroupALaneIsBoughtWithChipsFromTheEquipmentShop()
 	{
-		// The account's device holds a patched A/B table putting it in the reorganized shop group (ReorganizeShop 1), read at login.
-		Directory.CreateDirectory(Application.temporaryCachePath);
-		File.WriteAllText(Path.Combine(Application.temporaryCachePath, "New_RefABTestDefine.xts"), "<Table>\n<Node><DefineType>11</DefineType><DefineValue>1</DefineValue></Node>\n</Table>\n");
+		InTheReorganizedShopGroup();
 		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
 
 		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
@@ -144,5 +151,33 @@ public class ShopTests : StartedHost
 		Assert.True(EngineLoop.RunUntil(() => EquipmentManager.Instance.IsMyLane(3002) && slots[1].m_btnSelect.activeSelf, 5f, Frame, true), Host.Look());
 		Assert.Equal(new[] { 3001, 3002 }, Host.player.lanes);
 		Assert.Equal(95000, Host.player.chip);
+		// In this group a lane bought is equipped at once.
+		Assert.True(EngineLoop.RunUntil(() => Host.player.lane == 3002 && slots[1].m_inUseObj.activeSelf, 5f, Frame, true));
+	}
+
+	[Fact]
+	public void InTheNewShopGroupAnAlleyGroupIsBoughtWithChipsAndShownAsOwned()
+	{
+		InTheReorganizedShopGroup();
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+
+		// The alley tab shows the group of New_RefEquipGroupShop for sale, its pin and lane from New_RefPackageItem.
+		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
+		Assert.Equal("tapped m_btnBowlingAlley", Host.Command("tap m_btnBowlingAlley"));
+		EngineLoop.Step(Frame);
+		Assert.Contains("[m_labelName] Crystal Neon Alley [m_objChip] 40,000", Host.Look());
+
+		Assert.Equal("tapped m_btnGroupBuy", Host.Command("tap m_btnGroupBuy"));
+		PanelBowlingAlleyMain alley = PrefabManager.Instance.panelShopBallNew.m_ShopBowlingAlleyMain;
+		Assert.True(EngineLoop.RunUntil(() => alley.m_btnGroupSelectAll.activeSelf && !alley.m_btnGroupBuy.activeSelf, 5f, Frame, true), Host.Look());
+		Assert.Equal(new[] { 2001, 2002 }, Host.player.pins);
+		Assert.Equal(new[] { 3001, 3002 }, Host.player.lanes);
+		Assert.Equal(85000, Host.player.chip);
+
+		// The owned group is equipped whole.
+		Assert.Equal("tapped m_btnGroupSelectAll", Host.Command("tap m_btnGroupSelectAll"));
+		Assert.True(EngineLoop.RunUntil(() => EquipmentManager.Instance.CurrentPinId == 2002 && EquipmentManager.Instance.CurrentLaneId == 3002, 5f, Frame, true));
+		Assert.Equal(2002, Host.player.pin);
+		Assert.Equal(3002, Host.player.lane);
 	}
 }

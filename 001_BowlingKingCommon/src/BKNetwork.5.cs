@@ -869,10 +869,10 @@ public partial class BKNetwork : MonoBehaviour
                     if (isBuy) EquipmentManager.Instance.AddBall(info.itemId); else EquipmentManager.Instance.ChangeBall(info.itemId);
                     break;
                 case CommonDefine.PackageItemType.Pin:
-                    if (isBuy) EquipmentManager.Instance.AddPin(info.itemId); else EquipmentManager.Instance.ChangePin(info.itemId);
+                    if (isBuy) { EquipmentManager.Instance.AddPin(info.itemId); EquipmentManager.Instance.SetActiveCollectEquipment(info.itemId, true); } else EquipmentManager.Instance.ChangePin(info.itemId);
                     break;
                 case CommonDefine.PackageItemType.Lane:
-                    if (isBuy) EquipmentManager.Instance.AddLane(info.itemId); else EquipmentManager.Instance.ChangeLane(info.itemId);
+                    if (isBuy) { EquipmentManager.Instance.AddLane(info.itemId); EquipmentManager.Instance.SetActiveCollectEquipment(info.itemId, true); } else EquipmentManager.Instance.ChangeLane(info.itemId);
                     break;
                 case CommonDefine.PackageItemType.Interior:
                     if (isBuy) EquipmentManager.Instance.AddInterior(info.itemId); else EquipmentManager.Instance.ChangeInterior(info.itemId);
