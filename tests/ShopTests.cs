@@ -9,7 +9,7 @@ using Xunit;
 /// chips on the stand-in game server and equipped, then rolled in the next game; its pin tab lists New_RefPinShop, a pin bought and equipped there; a cash product tapped goes to the store, which pays nothing; a ball the
 /// account has too few chips for sends the player to the chip shop instead; in the reorganized shop group of the A/B table the newer
 /// equipment shop lists the lanes of New_RefLaneShop, one bought with chips and equipped, and the alley group of New_RefEquipGroupShop,
-/// bought with chips, shown as owned and equipped whole.
+/// bought with chips, shown as owned and equipped whole, refused by the server when the chips are too few.
 /// </summary>
 [Collection("Engine")]
 public class ShopTests : StartedHost
@@ -179,5 +179,22 @@ public class ShopTests : StartedHost
 		Assert.True(EngineLoop.RunUntil(() => EquipmentManager.Instance.CurrentPinId == 2002 && EquipmentManager.Instance.CurrentLaneId == 3002, 5f, Frame, true));
 		Assert.Equal(2002, Host.player.pin);
 		Assert.Equal(3002, Host.player.lane);
+	}
+
+	[Fact]
+	public void InTheNewShopGroupAnAlleyGroupTooDearForTheChipsIsRefused()
+	{
+		InTheReorganizedShopGroup();
+		Host.player.chip = 1000;
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+
+		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
+		Assert.Equal("tapped m_btnBowlingAlley", Host.Command("tap m_btnBowlingAlley"));
+		Assert.Equal("tapped m_btnGroupBuy", Host.Command("tap m_btnGroupBuy"));
+		// The server refuses the group: the error popup, nothing bought.
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelServerMessageTitle] Error"), 5f, Frame, true), Host.Look());
+		Assert.Equal(new[] { 2001 }, Host.player.pins);
+		Assert.Equal(1000, Host.player.chip);
+		Assert.True(PrefabManager.Instance.panelShopBallNew.m_ShopBowlingAlleyMain.m_btnGroupBuy.activeSelf);
 	}
 }
