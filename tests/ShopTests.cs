@@ -126,6 +126,7 @@ public class ShopTests : StartedHost
 		Assert.Equal(1000, Host.player.chip);
 		Assert.False(EquipmentManager.Instance.IsMyBall(1002));
 	}
+
 	/// <summary>The device holds a patched A/B table (as the patch server delivers it to the cache) putting the player in the reorganized shop group, ReorganizeShop 1, which the login reads.</summary>
 	static void InTheReorganizedShopGroup()
 	{

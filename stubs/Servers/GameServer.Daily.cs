@@ -124,11 +124,6 @@ namespace StandInServers
 			return value == null ? 0 : Convert.ToInt32(value.Value);
 		}
 
-		static string DailyConfig(string name)
-		{
-			return Tables.Nodes("New_RefShardConfig").Where(row => (string)row.Element("ConfigName") == name).Select(row => (string)row.Element("Value")).FirstOrDefault();
-		}
-
 		/// <summary>
 		/// The reward center's chips (New_RefShardConfig Collecting_*): after the cool time, Collecting_Reward; before it, for the
 		/// reset's cost, Collecting_CoolTimeReset_Reward. Asked for after the cool time while it still runs, or without the cost, refused.
@@ -142,39 +137,21 @@ namespace StandInServers
 			long reward;
 			if (collectType == CommonDefine.CollectType.Befor_CoolTime)
 			{
-				CommonDefine.CostType costType = (CommonDefine.CostType)Convert.ToInt32(DailyConfig("Collecting_CoolTimeReset_CostType"));
-				long cost = Convert.ToInt64(DailyConfig("Collecting_CoolTimeReset_Cost"));
-				if (!PayCollectReset(remote, account, costType, cost))
+				CommonDefine.CostType costType = (CommonDefine.CostType)ShardConfig("Collecting_CoolTimeReset_CostType");
+				int cost = ShardConfig("Collecting_CoolTimeReset_Cost");
+				if (!ShopPay(remote, account, (int)costType, cost))
 					return m_proxy.CollectChipAck(remote, RmiContext.SecureReliableSend, false, (int)COMMON_ERROR_CODE.ERROR_PAYMENT_FAILED_DB);
-				reward = Convert.ToInt64(DailyConfig("Collecting_CoolTimeReset_Reward"));
+				reward = ShardConfig("Collecting_CoolTimeReset_Reward");
 			}
 			else if (now < account.nextCollectTime)
 				return m_proxy.CollectChipAck(remote, RmiContext.SecureReliableSend, false, NotYetDue);
 			else
-				reward = Convert.ToInt64(DailyConfig("Collecting_Reward"));
+				reward = ShardConfig("Collecting_Reward");
 
 			account.chip += reward;
-			account.nextCollectTime = now.AddMilliseconds(Convert.ToDouble(DailyConfig("Collecting_CoolTime")));
+			account.nextCollectTime = now.AddMilliseconds(ShardConfig("Collecting_CoolTime"));
 			m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip);
 			return m_proxy.CollectChipAck(remote, RmiContext.SecureReliableSend, true, 0);
-		}
-
-		/// <summary>Takes the cost from the account and tells the client its new amount; false if the account has too little.</summary>
-		bool PayCollectReset(HostID remote, Account account, CommonDefine.CostType costType, long cost)
-		{
-			if (costType == CommonDefine.CostType.Cash && account.cash >= cost)
-			{
-				account.cash -= cost;
-				m_proxy.NotifyChangeGold(remote, RmiContext.SecureReliableSend, account.cash);
-				return true;
-			}
-			if (costType == CommonDefine.CostType.Chip && account.chip >= cost)
-			{
-				account.chip -= cost;
-				m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip);
-				return true;
-			}
-			return false;
 		}
 
 		/// <summary>Adds a reward of the tables' RewardCostType to the account and tells the client its new amount.</summary>

@@ -179,8 +179,11 @@ namespace StandInServers
 					bIsAccept = pair.Value.accepted, bIsBlocked = pair.Value.blocked, bIsOnline = HostOf(friend) != HostID.HostID_None, dtLastLoginTime = DateTime.Now,
 				};
 			}).ToList();
-			Dictionary<string, CFriendInfo_BattleData> battles = account.friends.ToDictionary(pair => m_accounts.All().First(other => other.pid == pair.Key).uid,
-				pair => new CFriendInfo_BattleData { i32WinCnt = pair.Value.wins, i32LoseCnt = pair.Value.losses, i32DrawCnt = pair.Value.draws });
+			Dictionary<string, CFriendInfo_BattleData> battles = list.ToDictionary(info => info.strUID, info =>
+			{
+				Friendship friendship = account.friends[info.i32PID];
+				return new CFriendInfo_BattleData { i32WinCnt = friendship.wins, i32LoseCnt = friendship.losses, i32DrawCnt = friendship.draws };
+			});
 			return m_proxy.SendFriendsInfo(HostOf(account), RmiContext.SecureReliableSend, list, battles);
 		}
 
@@ -224,7 +227,7 @@ namespace StandInServers
 				});
 				return true;
 			}
-			int waitSeconds = Convert.ToInt32(Tables.Rows("New_RefShardConfig").First(row => row["ConfigName"] == "FriendBattleWaittingPeriod")["Value"]);
+			int waitSeconds = ShardConfig("FriendBattleWaittingPeriod");
 			m_proxy.NotifyReceiveFriendBattle(friendHost, RmiContext.SecureReliableSend, new CUserMatchingInfo
 			{
 				strUID = account.uid, i32PID = account.pid, strNickName = account.nickName, i32StageID = stageID, i32RemainSec = waitSeconds,
@@ -298,11 +301,10 @@ namespace StandInServers
 			List<CGiftBoxHistory> history = asked ? account.giftsAsked : account.giftsSent;
 			if (friend == null || !account.friends.ContainsKey(friend.pid) || history.Any(h => h.strFriendUID == friendUID && h.rewardType == rewardType && h.dtExpireDate > DateTime.Now))
 				return null;
-			Dictionary<string, int> config = Tables.Rows("New_RefShardConfig").ToDictionary(row => row["ConfigName"], row => Convert.ToInt32(row["Value"]));
 			CGiftBoxInfo gift = new CGiftBoxInfo
 			{
 				i64GiftIdx = ++m_lastGiftIdx, rewardType = rewardType, i32ItemCnt = rewardType == RewardType.Chip ? FriendChipGift : 1, strSenderUID = account.uid,
-				bIsPester = asked, bCanExpired = true, dtExpireDate = DateTime.Now.AddHours(config["GiftChipExpireHours"]),
+				bIsPester = asked, bCanExpired = true, dtExpireDate = DateTime.Now.AddHours(ShardConfig("GiftChipExpireHours")),
 			};
 			friend.gifts.Add(gift);
 			if (HostOf(friend) != HostID.HostID_None)
@@ -311,7 +313,7 @@ namespace StandInServers
 			CGiftBoxHistory entry = new CGiftBoxHistory
 			{
 				rewardType = rewardType, strFriendUID = friendUID,
-				dtExpireDate = DateTime.Now.AddHours(rewardType == RewardType.Chip ? config["ChipGiftPeriodpHours"] : config["StaminaGiftPeriodpHours"]),
+				dtExpireDate = DateTime.Now.AddHours(ShardConfig(rewardType == RewardType.Chip ? "ChipGiftPeriodpHours" : "StaminaGiftPeriodpHours")),
 			};
 			history.Add(entry);
 			return entry;
