@@ -1,7 +1,6 @@
-// Stand-in for the Prime31 Twitter and Google IAB plugins: nobody is signed in to Twitter and nothing is paid for;
+// Stand-in for the Prime31 Twitter plug-in: nobody is signed in to Twitter;
 // the calls do nothing and the events are raised only by whoever invokes them (a test).
 using System;
-using System.Collections.Generic;
 
 namespace Prime31
 {
@@ -19,40 +18,5 @@ namespace Prime31
 		public static Action<string> loginFailedEvent;
 		public static Action<object> requestDidFinishEvent;
 		public static Action<string> requestDidFailEvent;
-	}
-
-	public static class GoogleIAB
-	{
-		public static void init( string publicKey ) {}
-		public static void queryInventory( string[] skus ) {}
-		public static void purchaseProduct( string sku, string developerPayload ) {}
-		public static void consumeProduct( string sku ) {}
-	}
-
-	public static class GoogleIABManager
-	{
-		public static Action<GooglePurchase> purchaseSucceededEvent;
-		public static Action<string, int> purchaseFailedEvent;
-		public static Action<GooglePurchase> consumePurchaseSucceededEvent;
-		public static Action<string> consumePurchaseFailedEvent;
-		public static Action<string, string> purchaseCompleteAwaitingVerificationEvent;
-		public static Action<List<GooglePurchase>, List<GoogleSkuInfo>> queryInventorySucceededEvent;
-		public static Action<string> queryInventoryFailedEvent;
-	}
-
-	public class GooglePurchase
-	{
-		public string productId;
-		public string originalJson;
-		public string developerPayload;
-		public string signature;
-	}
-
-	public class GoogleSkuInfo
-	{
-		public string productId;
-		public string price;
-		public string title;
-		public string description;
 	}
 }
