@@ -212,9 +212,28 @@ public class BowlingPlayer
         m_scoreBoard.PlayFrame(pinCount);
     }
 
+    /// <summary>
+    /// The throw on the board; the local player's strike or spare goes to the profile's record and
+    /// to the achievements, which take the record's totals.
+    /// </summary>
     public void EndRound(int pinFallCount, bool isGutter)
     {
-        m_scoreBoard.EndRound(pinFallCount, isGutter);
+        if (m_scoreBoard.EndRound(pinFallCount, isGutter) == false || IsMine == false)
+        {
+            return;
+        }
+
+        if (m_scoreBoard.CurrentFrameInfo.IsLastStrike)
+        {
+            AccountStatisticsManager.Instance.Strike(m_scoreBoard.StrikeComboCount);
+            GALNEVEX.AchievementManager.Instance.Strike(AccountStatisticsManager.Instance.StrikeCount);
+            GALNEVEX.AchievementManager.Instance.StrikeCombo(AccountStatisticsManager.Instance.StrikeCombo);
+        }
+        else if (m_scoreBoard.CurrentFrameInfo.IsLastSpare)
+        {
+            AccountStatisticsManager.Instance.Spare();
+            GALNEVEX.AchievementManager.Instance.Spare(AccountStatisticsManager.Instance.SpareCount);
+        }
     }
 
     public void PlayExtraFrame(int pinCount)

@@ -243,15 +243,19 @@ public class BowlingScoreBoard
         m_frameInfos.Add(new FrameInfo(pinCount, m_frameInfos.Count + 1 >= m_maxFrame));
     }
 
-    public void EndRound(int pinFallCount, bool isGutter)
+    /// <summary>
+    /// Records the throw in the current frame; false (nothing recorded) when no frame is open.
+    /// </summary>
+    public bool EndRound(int pinFallCount, bool isGutter)
     {
         FrameInfo frameInfo = CurrentFrameInfo;
         if (frameInfo == null || frameInfo.IsComplete)
         {
-            return;
+            return false;
         }
         frameInfo.AddRound(pinFallCount, isGutter);
         UpdateScore();
+        return true;
     }
 
     public void PlayExtraFrame(int pinCount)
