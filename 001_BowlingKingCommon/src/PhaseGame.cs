@@ -204,6 +204,7 @@ public class PhaseGame : PhaseBase
 
 
         GameCenterManager.Instance.ReportScore((int)BowlingGameSystem.Instance.LastMyScore);
+        GALNEVEX.AchievementManager.Instance.Score(BowlingGameSystem.Instance.LastMyScore);
          
         StopAllCoroutines();
 

@@ -223,6 +223,14 @@ public class PhaseQuickfire : PhaseBase
 		BowlingGameSystem.Instance.SetNextGameEntryChip(i64NextReBattleEntryFee);
 		BowlingPlayerManager.Instance.EndGame(false);
 
+		// 전적과 업적 (PhaseGame 처럼)
+		BowlingPlayer rival = System.Array.Find(BowlingPlayerManager.Instance.AllPlayers, player => player.IsMine == false);
+		AccountStatisticsManager.Instance.EndGame(BowlingGameSystem.Instance.IsLastAllPlayed, BowlingGameSystem.Instance.IsLastGameRematch, myScore,
+			BowlingGameSystem.Instance.IsLastWin, BowlingGameSystem.Instance.IsLastDraw, false, StageManager.Instance.CurrentStageInfo.maxFrame,
+			BowlingGameSystem.Instance.CurrentGameFinalWinChip, rival != null && rival.IsFacebookLogin, rival != null ? rival.FacebookId : string.Empty, rival != null ? rival.Name : string.Empty);
+		GALNEVEX.AchievementManager.Instance.EndGame(BowlingGameSystem.Instance.IsLastWin, AccountStatisticsManager.Instance.TotalWinCount, AccountStatisticsManager.Instance.CurrentWinStreak);
+		GALNEVEX.AchievementManager.Instance.TotalWinning((int)AccountStatisticsManager.Instance.TotalWinningChip);
+
 		bowlingNetworkObjects.StopControl();
 		gameUI.Stop();
 		gameUIScore.Stop();

@@ -155,6 +155,7 @@ public class PhaseTournament : PhaseBase
             ;
         AchievementManager.Instance.TotalWinning((int)AccountStatisticsManager.Instance.TotalWinningChip);
         GameCenterManager.Instance.ReportScore(BowlingGameSystem.Instance.LastMyScore);
+        AchievementManager.Instance.Score(BowlingGameSystem.Instance.LastMyScore);
 
         base.StopAllCoroutines();
         PlayWithFriendsUI.Instance.CloseGameMatch();
