@@ -1,6 +1,7 @@
 // Stand-in for the game's account store behind its web API and game servers: accounts kept in memory, shared by both stand-ins.
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace StandInServers
 {
@@ -24,8 +25,10 @@ namespace StandInServers
 		public int ball = 1001;
 		public int pin = 2001;
 		public int lane = 3001;
-		/// <summary>Progress of achievements under way, by achievement ID, sent with the login.</summary>
-		public Dictionary<int, int> achievementProgress = new Dictionary<int, int>();
+		/// <summary>Progress of achievements under way, by achievement ID, sent with the login: 0 for each row of New_RefAchievement at first.</summary>
+		public Dictionary<int, int> achievementProgress = Tables.Nodes("New_RefAchievement").ToDictionary(row => (int)row.Element("ID"), row => 0);
+		/// <summary>The achievements completed, the latest first, sent with the login.</summary>
+		public List<int> achievementsCompleted = new List<int>();
 		/// <summary>The options the game server was told (ChangeActorOption): option type to value.</summary>
 		public ConcurrentDictionary<byte, string> options = new ConcurrentDictionary<byte, string>();
 	}
