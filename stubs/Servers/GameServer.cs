@@ -1,4 +1,4 @@
-// Stand-in for the game server: on 127.0.0.1 over the session layer of SessionServer (UnBrokenSocket's session protocol), answers, through the project's own server-side RMI classes, the login (with the account's achievement progress), the main menu's requests, option changes (kept on the account) and a lane join (the player waits).
+// Stand-in for the game server: on 127.0.0.1 over the session layer of SessionServer (UnBrokenSocket's session protocol), answers, through the project's own server-side RMI classes, the login (with the account's achievement progress and completed achievements), the main menu's requests, option changes (kept on the account) and a lane join (the player waits).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -60,6 +60,7 @@ namespace StandInServers
 			AttachFriends();
 			AttachRanking();
 			AttachDaily();
+			AttachAchievements();
 		}
 
 		partial void AttachMatch();
@@ -72,6 +73,7 @@ namespace StandInServers
 		partial void AttachFriends();
 		partial void AttachRanking();
 		partial void AttachDaily();
+		partial void AttachAchievements();
 
 		/// <summary>What a job group sends a player as the login is answered (the standings of the rankings).</summary>
 		partial void LoggedIn(HostID remote, Account account);
@@ -156,6 +158,7 @@ namespace StandInServers
 				extra.m_cEquipPin.m_i32ID = account.pin;
 				extra.m_cEquipLane.m_i32ID = account.lane;
 				account.AddDailyLoginExtra(extra);
+				extra.m_listCompleteAchievement.AddRange(account.achievementsCompleted);
 				foreach (KeyValuePair<int, int> pair in account.achievementProgress)
 					progress.Add(new CAchievementInProgress { i32AchievementID = pair.Key, i32Progress = pair.Value });
 			}
