@@ -77,7 +77,7 @@ public class RmiTests : IDisposable
 		Assert.True(wrongWay.RequestLogin(session.hostID, RmiContext.SecureReliableSend, "x", 1));
 		Pump(() => noRmi.Count > 0);
 
-		Assert.Equal(BowlingKingC2GS.Common.RequestLogin, Assert.Single(noRmi));
+		Assert.Equal(BowlingKingC2GS.Common.RmiID_RequestLogin, Assert.Single(noRmi));
 		Assert.False(handled);
 	}
 }

@@ -61,14 +61,14 @@ namespace BowlingKingC2GS
 				strDebug += ((object)a3).ToString() + ",";
 				// The name passed here is empty, so whatever receives this call has only the RMI
 				// ID and the argument text to go on.
-				NotifyCallFromStub(Common.RestoreReceiptReq, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_RestoreReceiptReq, string.Empty, strDebug);
 			}
 	// The before-summary is sent ahead of the timestamp below, so its own cost is not counted in
 	// elapsedTime.
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.RestoreReceiptReq;
+				summary.rmiID = Common.RmiID_RestoreReceiptReq;
 				// Summaries carry an empty name, so profiling hooks must tell calls apart by
 				// rmiID.
 				summary.rmiName = string.Empty;
@@ -98,7 +98,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.RestoreReceiptReq;
+				summary.rmiID = Common.RmiID_RestoreReceiptReq;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -130,12 +130,12 @@ namespace BowlingKingC2GS
 			{
 				System.String strDebug=string.Empty;
 				strDebug += a0.ToString() + ",";
-				NotifyCallFromStub(Common.JoinJackpotKingGameReqVer3, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_JoinJackpotKingGameReqVer3, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.JoinJackpotKingGameReqVer3;
+				summary.rmiID = Common.RmiID_JoinJackpotKingGameReqVer3;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -155,7 +155,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.JoinJackpotKingGameReqVer3;
+				summary.rmiID = Common.RmiID_JoinJackpotKingGameReqVer3;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -185,12 +185,12 @@ namespace BowlingKingC2GS
 			{
 				System.String strDebug=string.Empty;
 				strDebug += a0.ToString() + ",";
-				NotifyCallFromStub(Common.BuyEquipGroupReq, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_BuyEquipGroupReq, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.BuyEquipGroupReq;
+				summary.rmiID = Common.RmiID_BuyEquipGroupReq;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -210,7 +210,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.BuyEquipGroupReq;
+				summary.rmiID = Common.RmiID_BuyEquipGroupReq;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -240,12 +240,12 @@ namespace BowlingKingC2GS
 			{
 				System.String strDebug=string.Empty;
 				strDebug += a0.ToString() + ",";
-				NotifyCallFromStub(Common.ChangeEquipGroupReq, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_ChangeEquipGroupReq, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.ChangeEquipGroupReq;
+				summary.rmiID = Common.RmiID_ChangeEquipGroupReq;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -265,7 +265,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.ChangeEquipGroupReq;
+				summary.rmiID = Common.RmiID_ChangeEquipGroupReq;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -298,12 +298,12 @@ namespace BowlingKingC2GS
 				System.String strDebug=string.Empty;
 				strDebug += a0.ToString() + ",";
 				strDebug += a1.ToString() + ",";
-				NotifyCallFromStub(Common.ChangeEquipInteriorReq, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_ChangeEquipInteriorReq, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.ChangeEquipInteriorReq;
+				summary.rmiID = Common.RmiID_ChangeEquipInteriorReq;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -324,7 +324,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.ChangeEquipInteriorReq;
+				summary.rmiID = Common.RmiID_ChangeEquipInteriorReq;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -366,12 +366,12 @@ namespace BowlingKingC2GS
 				// "System.Collections.Generic.List`1[System.String]," rather than the elements.
 				strDebug += ((object)a1).ToString() + ",";
 				strDebug += a2.ToString() + ",";
-				NotifyCallFromStub(Common.NotifyDetectAbusingApplication, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_NotifyDetectAbusingApplication, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.NotifyDetectAbusingApplication;
+				summary.rmiID = Common.RmiID_NotifyDetectAbusingApplication;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -393,7 +393,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.NotifyDetectAbusingApplication;
+				summary.rmiID = Common.RmiID_NotifyDetectAbusingApplication;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -424,12 +424,12 @@ namespace BowlingKingC2GS
 				System.String strDebug=string.Empty;
 				// As with the other lists, this logs the type name, not the items.
 				strDebug += ((object)a0).ToString() + ",";
-				NotifyCallFromStub(Common.PayNonExpendableItemReq, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_PayNonExpendableItemReq, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.PayNonExpendableItemReq;
+				summary.rmiID = Common.RmiID_PayNonExpendableItemReq;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -449,7 +449,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.PayNonExpendableItemReq;
+				summary.rmiID = Common.RmiID_PayNonExpendableItemReq;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -479,12 +479,12 @@ namespace BowlingKingC2GS
 			{
 				System.String strDebug=string.Empty;
 				strDebug += a0.ToString() + ",";
-				NotifyCallFromStub(Common.NotifyOfferwallClick, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_NotifyOfferwallClick, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.NotifyOfferwallClick;
+				summary.rmiID = Common.RmiID_NotifyOfferwallClick;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -504,7 +504,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.NotifyOfferwallClick;
+				summary.rmiID = Common.RmiID_NotifyOfferwallClick;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -537,12 +537,12 @@ namespace BowlingKingC2GS
 				// Dictionary.ToString also gives the type name, so the keys and values never reach
 				// the log text.
 				strDebug += ((object)a0).ToString() + ",";
-				NotifyCallFromStub(Common.NotifyLibraGroup, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_NotifyLibraGroup, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.NotifyLibraGroup;
+				summary.rmiID = Common.RmiID_NotifyLibraGroup;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -562,7 +562,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.NotifyLibraGroup;
+				summary.rmiID = Common.RmiID_NotifyLibraGroup;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -598,12 +598,12 @@ namespace BowlingKingC2GS
 				strDebug += ((object)a0).ToString() + ",";
 				strDebug += a1.ToString() + ",";
 				strDebug += a2.ToString() + ",";
-				NotifyCallFromStub(Common.RequestLoginVer2, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_RequestLoginVer2, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.RequestLoginVer2;
+				summary.rmiID = Common.RmiID_RequestLoginVer2;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -625,7 +625,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.RequestLoginVer2;
+				summary.rmiID = Common.RmiID_RequestLoginVer2;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -655,12 +655,12 @@ namespace BowlingKingC2GS
 			{
 				System.String strDebug=string.Empty;
 				strDebug += ((object)a0).ToString() + ",";
-				NotifyCallFromStub(Common.SendFrameInfo_PinExpansion, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_SendFrameInfo_PinExpansion, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.SendFrameInfo_PinExpansion;
+				summary.rmiID = Common.RmiID_SendFrameInfo_PinExpansion;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -680,7 +680,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.SendFrameInfo_PinExpansion;
+				summary.rmiID = Common.RmiID_SendFrameInfo_PinExpansion;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -729,12 +729,12 @@ namespace BowlingKingC2GS
 				// Logs the list type name, not the bytes.
 				strDebug += ((object)a4).ToString() + ",";
 				strDebug += a5.ToString() + ",";
-				NotifyCallFromStub(Common.SendScore_PinExpansion, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_SendScore_PinExpansion, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.SendScore_PinExpansion;
+				summary.rmiID = Common.RmiID_SendScore_PinExpansion;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -759,7 +759,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.SendScore_PinExpansion;
+				summary.rmiID = Common.RmiID_SendScore_PinExpansion;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -799,12 +799,12 @@ namespace BowlingKingC2GS
 				strDebug += a1.ToString() + ",";
 				strDebug += ((object)a2).ToString() + ",";
 				strDebug += a3.ToString() + ",";
-				NotifyCallFromStub(Common.SendScore_QuickFire, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_SendScore_QuickFire, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.SendScore_QuickFire;
+				summary.rmiID = Common.RmiID_SendScore_QuickFire;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -827,7 +827,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.SendScore_QuickFire;
+				summary.rmiID = Common.RmiID_SendScore_QuickFire;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -854,12 +854,12 @@ namespace BowlingKingC2GS
 			{
 				System.String strDebug=string.Empty;
 				// strDebug is still the empty string here, since there is nothing to append.
-				NotifyCallFromStub(Common.NotifyFirstPurchase, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_NotifyFirstPurchase, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.NotifyFirstPurchase;
+				summary.rmiID = Common.RmiID_NotifyFirstPurchase;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -880,7 +880,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.NotifyFirstPurchase;
+				summary.rmiID = Common.RmiID_NotifyFirstPurchase;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -917,12 +917,12 @@ namespace BowlingKingC2GS
 				strDebug += ((object)a0).ToString() + ",";
 				strDebug += a1.ToString() + ",";
 				strDebug += a2.ToString() + ",";
-				NotifyCallFromStub(Common.BuyCashStepCheckReqVer2, string.Empty, strDebug);
+				NotifyCallFromStub(Common.RmiID_BuyCashStepCheckReqVer2, string.Empty, strDebug);
 			}
 	if(enableStubProfiling)
 			{
 				Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-				summary.rmiID = Common.BuyCashStepCheckReqVer2;
+				summary.rmiID = Common.RmiID_BuyCashStepCheckReqVer2;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;
@@ -944,7 +944,7 @@ namespace BowlingKingC2GS
 			if(enableStubProfiling)
 			{
 				Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-				summary.rmiID = Common.BuyCashStepCheckReqVer2;
+				summary.rmiID = Common.RmiID_BuyCashStepCheckReqVer2;
 				summary.rmiName = string.Empty;
 				summary.hostID = remote;
 				summary.hostTag = hostTag;

@@ -30,340 +30,340 @@ namespace BowlingKingC2GS
 
 			switch (__rmiID)
 			{
-			case Common.RequestLogin:
+			case Common.RmiID_RequestLogin:
 				ProcessReceivedMessage_RequestLogin(__msg, pa, hostTag, remote);
 				break;
-			case Common.LogoutNotify:
+			case Common.RmiID_LogoutNotify:
 				ProcessReceivedMessage_LogoutNotify(__msg, pa, hostTag, remote);
 				break;
-			case Common.JoinLaneReq:
+			case Common.RmiID_JoinLaneReq:
 				ProcessReceivedMessage_JoinLaneReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyCancelJoinLane:
+			case Common.RmiID_NotifyCancelJoinLane:
 				ProcessReceivedMessage_NotifyCancelJoinLane(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyLeaveLane:
+			case Common.RmiID_NotifyLeaveLane:
 				ProcessReceivedMessage_NotifyLeaveLane(__msg, pa, hostTag, remote);
 				break;
-			case Common.ReBattleReq:
+			case Common.RmiID_ReBattleReq:
 				ProcessReceivedMessage_ReBattleReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.ReadyToStartAck:
+			case Common.RmiID_ReadyToStartAck:
 				ProcessReceivedMessage_ReadyToStartAck(__msg, pa, hostTag, remote);
 				break;
-			case Common.UseItemReq:
+			case Common.RmiID_UseItemReq:
 				ProcessReceivedMessage_UseItemReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.SendBallPath:
+			case Common.RmiID_SendBallPath:
 				ProcessReceivedMessage_SendBallPath(__msg, pa, hostTag, remote);
 				break;
-			case Common.SendPinPath:
+			case Common.RmiID_SendPinPath:
 				ProcessReceivedMessage_SendPinPath(__msg, pa, hostTag, remote);
 				break;
-			case Common.SendScore:
+			case Common.RmiID_SendScore:
 				ProcessReceivedMessage_SendScore(__msg, pa, hostTag, remote);
 				break;
-			case Common.SendChat:
+			case Common.RmiID_SendChat:
 				ProcessReceivedMessage_SendChat(__msg, pa, hostTag, remote);
 				break;
-			case Common.StageUserCntReq:
+			case Common.RmiID_StageUserCntReq:
 				ProcessReceivedMessage_StageUserCntReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.RequestAutoTestClientLogin:
+			case Common.RmiID_RequestAutoTestClientLogin:
 				ProcessReceivedMessage_RequestAutoTestClientLogin(__msg, pa, hostTag, remote);
 				break;
-			case Common.SendFrameInfo_Test:
+			case Common.RmiID_SendFrameInfo_Test:
 				ProcessReceivedMessage_SendFrameInfo_Test(__msg, pa, hostTag, remote);
 				break;
-			case Common.RefreshActorDataReq:
+			case Common.RmiID_RefreshActorDataReq:
 				ProcessReceivedMessage_RefreshActorDataReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.PlaySlotMachineReq:
+			case Common.RmiID_PlaySlotMachineReq:
 				ProcessReceivedMessage_PlaySlotMachineReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.CollectChipReq:
+			case Common.RmiID_CollectChipReq:
 				ProcessReceivedMessage_CollectChipReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyFacebookInviteFriends:
+			case Common.RmiID_NotifyFacebookInviteFriends:
 				ProcessReceivedMessage_NotifyFacebookInviteFriends(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyStoreRate:
+			case Common.RmiID_NotifyStoreRate:
 				ProcessReceivedMessage_NotifyStoreRate(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyFacebookLogin:
+			case Common.RmiID_NotifyFacebookLogin:
 				ProcessReceivedMessage_NotifyFacebookLogin(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyFacebookLikeIt:
+			case Common.RmiID_NotifyFacebookLikeIt:
 				ProcessReceivedMessage_NotifyFacebookLikeIt(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyFacebookFeedMsg:
+			case Common.RmiID_NotifyFacebookFeedMsg:
 				ProcessReceivedMessage_NotifyFacebookFeedMsg(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyAchievement:
+			case Common.RmiID_NotifyAchievement:
 				ProcessReceivedMessage_NotifyAchievement(__msg, pa, hostTag, remote);
 				break;
-			case Common.RequestFriendsInfo:
+			case Common.RmiID_RequestFriendsInfo:
 				ProcessReceivedMessage_RequestFriendsInfo(__msg, pa, hostTag, remote);
 				break;
-			case Common.InviteInGameFriendReq:
+			case Common.RmiID_InviteInGameFriendReq:
 				ProcessReceivedMessage_InviteInGameFriendReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.AcceptInviteInGameFriendReq:
+			case Common.RmiID_AcceptInviteInGameFriendReq:
 				ProcessReceivedMessage_AcceptInviteInGameFriendReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.RefuseInviteInGameFriendReq:
+			case Common.RmiID_RefuseInviteInGameFriendReq:
 				ProcessReceivedMessage_RefuseInviteInGameFriendReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.BlockFriendReq:
+			case Common.RmiID_BlockFriendReq:
 				ProcessReceivedMessage_BlockFriendReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.UnBlockFriendReq:
+			case Common.RmiID_UnBlockFriendReq:
 				ProcessReceivedMessage_UnBlockFriendReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.JoinFriendBattleReq:
+			case Common.RmiID_JoinFriendBattleReq:
 				ProcessReceivedMessage_JoinFriendBattleReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyCancelFriendBattle:
+			case Common.RmiID_NotifyCancelFriendBattle:
 				ProcessReceivedMessage_NotifyCancelFriendBattle(__msg, pa, hostTag, remote);
 				break;
-			case Common.AcceptFriendBattleReq:
+			case Common.RmiID_AcceptFriendBattleReq:
 				ProcessReceivedMessage_AcceptFriendBattleReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.RefuseFriendBattleReq:
+			case Common.RmiID_RefuseFriendBattleReq:
 				ProcessReceivedMessage_RefuseFriendBattleReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyTwitterLogin:
+			case Common.RmiID_NotifyTwitterLogin:
 				ProcessReceivedMessage_NotifyTwitterLogin(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyChangeStage:
+			case Common.RmiID_NotifyChangeStage:
 				ProcessReceivedMessage_NotifyChangeStage(__msg, pa, hostTag, remote);
 				break;
-			case Common.RequestOnlineFriendStageInfo:
+			case Common.RmiID_RequestOnlineFriendStageInfo:
 				ProcessReceivedMessage_RequestOnlineFriendStageInfo(__msg, pa, hostTag, remote);
 				break;
-			case Common.ChangeInGameEquipBallReq:
+			case Common.RmiID_ChangeInGameEquipBallReq:
 				ProcessReceivedMessage_ChangeInGameEquipBallReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyADReward:
+			case Common.RmiID_NotifyADReward:
 				ProcessReceivedMessage_NotifyADReward(__msg, pa, hostTag, remote);
 				break;
-			case Common.RequestRankingList:
+			case Common.RmiID_RequestRankingList:
 				ProcessReceivedMessage_RequestRankingList(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyTwitterFeedMsg:
+			case Common.RmiID_NotifyTwitterFeedMsg:
 				ProcessReceivedMessage_NotifyTwitterFeedMsg(__msg, pa, hostTag, remote);
 				break;
-			case Common.RequestRankingReward:
+			case Common.RmiID_RequestRankingReward:
 				ProcessReceivedMessage_RequestRankingReward(__msg, pa, hostTag, remote);
 				break;
-			case Common.NewSendBallPath:
+			case Common.RmiID_NewSendBallPath:
 				ProcessReceivedMessage_NewSendBallPath(__msg, pa, hostTag, remote);
 				break;
-			case Common.NewSendPinPath:
+			case Common.RmiID_NewSendPinPath:
 				ProcessReceivedMessage_NewSendPinPath(__msg, pa, hostTag, remote);
 				break;
-			case Common.ReqeuestRouletteStart:
+			case Common.RmiID_ReqeuestRouletteStart:
 				ProcessReceivedMessage_ReqeuestRouletteStart(__msg, pa, hostTag, remote);
 				break;
-			case Common.BuyInGameEquipBallReq:
+			case Common.RmiID_BuyInGameEquipBallReq:
 				ProcessReceivedMessage_BuyInGameEquipBallReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyPickupQuestionBox:
+			case Common.RmiID_NotifyPickupQuestionBox:
 				ProcessReceivedMessage_NotifyPickupQuestionBox(__msg, pa, hostTag, remote);
 				break;
-			case Common.StartRound:
+			case Common.RmiID_StartRound:
 				ProcessReceivedMessage_StartRound(__msg, pa, hostTag, remote);
 				break;
-			case Common.ReqeuestSearchPlayer:
+			case Common.RmiID_ReqeuestSearchPlayer:
 				ProcessReceivedMessage_ReqeuestSearchPlayer(__msg, pa, hostTag, remote);
 				break;
-			case Common.UserPingReq:
+			case Common.RmiID_UserPingReq:
 				ProcessReceivedMessage_UserPingReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.RollBackFrameReq:
+			case Common.RmiID_RollBackFrameReq:
 				ProcessReceivedMessage_RollBackFrameReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.ChangeInGameEquipPinReq:
+			case Common.RmiID_ChangeInGameEquipPinReq:
 				ProcessReceivedMessage_ChangeInGameEquipPinReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.BuyInGameEquipPinReq:
+			case Common.RmiID_BuyInGameEquipPinReq:
 				ProcessReceivedMessage_BuyInGameEquipPinReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyFacebookInviteQuiescenceFriends:
+			case Common.RmiID_NotifyFacebookInviteQuiescenceFriends:
 				ProcessReceivedMessage_NotifyFacebookInviteQuiescenceFriends(__msg, pa, hostTag, remote);
 				break;
-			case Common.ChangeActorOption:
+			case Common.RmiID_ChangeActorOption:
 				ProcessReceivedMessage_ChangeActorOption(__msg, pa, hostTag, remote);
 				break;
-			case Common.ChangeInGameEquipLaneReq:
+			case Common.RmiID_ChangeInGameEquipLaneReq:
 				ProcessReceivedMessage_ChangeInGameEquipLaneReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.BuyInGameEquipLaneReq:
+			case Common.RmiID_BuyInGameEquipLaneReq:
 				ProcessReceivedMessage_BuyInGameEquipLaneReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.ReselectRewardPieceReq:
+			case Common.RmiID_ReselectRewardPieceReq:
 				ProcessReceivedMessage_ReselectRewardPieceReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.MiniGameHiLowStartReq:
+			case Common.RmiID_MiniGameHiLowStartReq:
 				ProcessReceivedMessage_MiniGameHiLowStartReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.MiniGameHiLowPlayReq:
+			case Common.RmiID_MiniGameHiLowPlayReq:
 				ProcessReceivedMessage_MiniGameHiLowPlayReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.MiniGameHiLowEndReq:
+			case Common.RmiID_MiniGameHiLowEndReq:
 				ProcessReceivedMessage_MiniGameHiLowEndReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.UseItemSkillReq:
+			case Common.RmiID_UseItemSkillReq:
 				ProcessReceivedMessage_UseItemSkillReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.WeeklyChallengeRewardReq:
+			case Common.RmiID_WeeklyChallengeRewardReq:
 				ProcessReceivedMessage_WeeklyChallengeRewardReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.BuyCashStepCheckReq:
+			case Common.RmiID_BuyCashStepCheckReq:
 				ProcessReceivedMessage_BuyCashStepCheckReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.BuyCashStepApplyReq:
+			case Common.RmiID_BuyCashStepApplyReq:
 				ProcessReceivedMessage_BuyCashStepApplyReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.GiftBoxInfoReq:
+			case Common.RmiID_GiftBoxInfoReq:
 				ProcessReceivedMessage_GiftBoxInfoReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.GiftBoxRecvReq:
+			case Common.RmiID_GiftBoxRecvReq:
 				ProcessReceivedMessage_GiftBoxRecvReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.GiftBoxPesterReq:
+			case Common.RmiID_GiftBoxPesterReq:
 				ProcessReceivedMessage_GiftBoxPesterReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.GiftBoxSendReq:
+			case Common.RmiID_GiftBoxSendReq:
 				ProcessReceivedMessage_GiftBoxSendReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.CashShopEventInfoReq:
+			case Common.RmiID_CashShopEventInfoReq:
 				ProcessReceivedMessage_CashShopEventInfoReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.PeriodicRewardReq:
+			case Common.RmiID_PeriodicRewardReq:
 				ProcessReceivedMessage_PeriodicRewardReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.RequestJackpotKingTopRankingReq:
+			case Common.RmiID_RequestJackpotKingTopRankingReq:
 				ProcessReceivedMessage_RequestJackpotKingTopRankingReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.RequestJackpotKingSeasonInfoReq:
+			case Common.RmiID_RequestJackpotKingSeasonInfoReq:
 				ProcessReceivedMessage_RequestJackpotKingSeasonInfoReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.JoinJackpotKingGameReq:
+			case Common.RmiID_JoinJackpotKingGameReq:
 				ProcessReceivedMessage_JoinJackpotKingGameReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyPlayJackpotKingGame:
+			case Common.RmiID_NotifyPlayJackpotKingGame:
 				ProcessReceivedMessage_NotifyPlayJackpotKingGame(__msg, pa, hostTag, remote);
 				break;
-			case Common.LeaveJackpotKingGameReq:
+			case Common.RmiID_LeaveJackpotKingGameReq:
 				ProcessReceivedMessage_LeaveJackpotKingGameReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.JoinTournamentReq:
+			case Common.RmiID_JoinTournamentReq:
 				ProcessReceivedMessage_JoinTournamentReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyThrowBallForTournament:
+			case Common.RmiID_NotifyThrowBallForTournament:
 				ProcessReceivedMessage_NotifyThrowBallForTournament(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyThrowBallPathForTournament:
+			case Common.RmiID_NotifyThrowBallPathForTournament:
 				ProcessReceivedMessage_NotifyThrowBallPathForTournament(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyFallPinPathForTournament:
+			case Common.RmiID_NotifyFallPinPathForTournament:
 				ProcessReceivedMessage_NotifyFallPinPathForTournament(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyTurnScoreForTournament:
+			case Common.RmiID_NotifyTurnScoreForTournament:
 				ProcessReceivedMessage_NotifyTurnScoreForTournament(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyLeaveTournament:
+			case Common.RmiID_NotifyLeaveTournament:
 				ProcessReceivedMessage_NotifyLeaveTournament(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyDetectAbusingUser:
+			case Common.RmiID_NotifyDetectAbusingUser:
 				ProcessReceivedMessage_NotifyDetectAbusingUser(__msg, pa, hostTag, remote);
 				break;
-			case Common.NewSendBallPathForTrickShot:
+			case Common.RmiID_NewSendBallPathForTrickShot:
 				ProcessReceivedMessage_NewSendBallPathForTrickShot(__msg, pa, hostTag, remote);
 				break;
-			case Common.RequestBowlingRushGameInfoReq:
+			case Common.RmiID_RequestBowlingRushGameInfoReq:
 				ProcessReceivedMessage_RequestBowlingRushGameInfoReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.ContinueBowlingRushGameReq:
+			case Common.RmiID_ContinueBowlingRushGameReq:
 				ProcessReceivedMessage_ContinueBowlingRushGameReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.JoinBowlingRushGameReq:
+			case Common.RmiID_JoinBowlingRushGameReq:
 				ProcessReceivedMessage_JoinBowlingRushGameReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.EndBowlingRushGameReq:
+			case Common.RmiID_EndBowlingRushGameReq:
 				ProcessReceivedMessage_EndBowlingRushGameReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.JoinJackpotKingGameReqVer2:
+			case Common.RmiID_JoinJackpotKingGameReqVer2:
 				ProcessReceivedMessage_JoinJackpotKingGameReqVer2(__msg, pa, hostTag, remote);
 				break;
-			case Common.RewardFyberReq:
+			case Common.RmiID_RewardFyberReq:
 				ProcessReceivedMessage_RewardFyberReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyABTestType:
+			case Common.RmiID_NotifyABTestType:
 				ProcessReceivedMessage_NotifyABTestType(__msg, pa, hostTag, remote);
 				break;
-			case Common.ChangeGameServerAck:
+			case Common.RmiID_ChangeGameServerAck:
 				ProcessReceivedMessage_ChangeGameServerAck(__msg, pa, hostTag, remote);
 				break;
-			case Common.ChallengeSagaSynchronizationReq:
+			case Common.RmiID_ChallengeSagaSynchronizationReq:
 				ProcessReceivedMessage_ChallengeSagaSynchronizationReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.JoinChallengeSagaGameReq:
+			case Common.RmiID_JoinChallengeSagaGameReq:
 				ProcessReceivedMessage_JoinChallengeSagaGameReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.EndChallengeSagaGameReq:
+			case Common.RmiID_EndChallengeSagaGameReq:
 				ProcessReceivedMessage_EndChallengeSagaGameReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.ContinueChallengeSagaGameReq:
+			case Common.RmiID_ContinueChallengeSagaGameReq:
 				ProcessReceivedMessage_ContinueChallengeSagaGameReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.SearchChallengeSagaMapInfoReq:
+			case Common.RmiID_SearchChallengeSagaMapInfoReq:
 				ProcessReceivedMessage_SearchChallengeSagaMapInfoReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.RestoreReceiptReq:
+			case Common.RmiID_RestoreReceiptReq:
 				ProcessReceivedMessage_RestoreReceiptReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.JoinJackpotKingGameReqVer3:
+			case Common.RmiID_JoinJackpotKingGameReqVer3:
 				ProcessReceivedMessage_JoinJackpotKingGameReqVer3(__msg, pa, hostTag, remote);
 				break;
-			case Common.BuyEquipGroupReq:
+			case Common.RmiID_BuyEquipGroupReq:
 				ProcessReceivedMessage_BuyEquipGroupReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.ChangeEquipGroupReq:
+			case Common.RmiID_ChangeEquipGroupReq:
 				ProcessReceivedMessage_ChangeEquipGroupReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.ChangeEquipInteriorReq:
+			case Common.RmiID_ChangeEquipInteriorReq:
 				ProcessReceivedMessage_ChangeEquipInteriorReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyDetectAbusingApplication:
+			case Common.RmiID_NotifyDetectAbusingApplication:
 				ProcessReceivedMessage_NotifyDetectAbusingApplication(__msg, pa, hostTag, remote);
 				break;
-			case Common.PayNonExpendableItemReq:
+			case Common.RmiID_PayNonExpendableItemReq:
 				ProcessReceivedMessage_PayNonExpendableItemReq(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyOfferwallClick:
+			case Common.RmiID_NotifyOfferwallClick:
 				ProcessReceivedMessage_NotifyOfferwallClick(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyLibraGroup:
+			case Common.RmiID_NotifyLibraGroup:
 				ProcessReceivedMessage_NotifyLibraGroup(__msg, pa, hostTag, remote);
 				break;
-			case Common.RequestLoginVer2:
+			case Common.RmiID_RequestLoginVer2:
 				ProcessReceivedMessage_RequestLoginVer2(__msg, pa, hostTag, remote);
 				break;
-			case Common.SendFrameInfo_PinExpansion:
+			case Common.RmiID_SendFrameInfo_PinExpansion:
 				ProcessReceivedMessage_SendFrameInfo_PinExpansion(__msg, pa, hostTag, remote);
 				break;
-			case Common.SendScore_PinExpansion:
+			case Common.RmiID_SendScore_PinExpansion:
 				ProcessReceivedMessage_SendScore_PinExpansion(__msg, pa, hostTag, remote);
 				break;
-			case Common.SendScore_QuickFire:
+			case Common.RmiID_SendScore_QuickFire:
 				ProcessReceivedMessage_SendScore_QuickFire(__msg, pa, hostTag, remote);
 				break;
-			case Common.NotifyFirstPurchase:
+			case Common.RmiID_NotifyFirstPurchase:
 				ProcessReceivedMessage_NotifyFirstPurchase(__msg, pa, hostTag, remote);
 				break;
-			case Common.BuyCashStepCheckReqVer2:
+			case Common.RmiID_BuyCashStepCheckReqVer2:
 				ProcessReceivedMessage_BuyCashStepCheckReqVer2(__msg, pa, hostTag, remote);
 				break;
 			default:
@@ -385,19 +385,19 @@ namespace BowlingKingC2GS
 			string __strUserName; Marshaler.Read(__msg,out __strUserName);
 			int __nToken; Marshaler.Read(__msg,out __nToken);
 
-			core.PostCheckReadMessage(__msg, RmiName_RequestLogin);
+			core.PostCheckReadMessage(__msg, string.Empty);
 			if(enableNotifyCallFromStub)
 			{
 				string __msgText="";
 				__msgText += __strUserName + ",";
 				__msgText += __nToken + ",";
-				NotifyCallFromStub(Common.RequestLogin,RmiName_RequestLogin,__msgText);
+				NotifyCallFromStub(Common.RmiID_RequestLogin,string.Empty,__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = Common.RequestLogin;
-				bi.rmiName = RmiName_RequestLogin;
+				bi.rmiID = Common.RmiID_RequestLogin;
+				bi.rmiName = string.Empty;
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
 				BeforeRmiInvocation(bi);
@@ -408,13 +408,13 @@ namespace BowlingKingC2GS
 			bool ret = RequestLogin(remote, rmiContext , __strUserName , __nToken );
 			if(!ret)
 			{
-				core.ShowNotImplementedRmiWarning(RmiName_RequestLogin);
+				core.ShowNotImplementedRmiWarning(string.Empty);
 			}
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID = Common.RequestLogin;
-				ai.rmiName = RmiName_RequestLogin;
+				ai.rmiID = Common.RmiID_RequestLogin;
+				ai.rmiName = string.Empty;
 				ai.hostID = remote;
 				ai.hostTag = hostTag;
 				ai.elapsedTime = PreciseCurrentTime.GetTimeMs()-__ppt0;
@@ -430,17 +430,17 @@ namespace BowlingKingC2GS
 			rmiContext.encryptMode = pa.EncryptMode;
 			rmiContext.compressMode = pa.CompressMode;
 
-			core.PostCheckReadMessage(__msg, RmiName_LogoutNotify);
+			core.PostCheckReadMessage(__msg, string.Empty);
 			if(enableNotifyCallFromStub)
 			{
 				string __msgText="";
-				NotifyCallFromStub(Common.LogoutNotify,RmiName_LogoutNotify,__msgText);
+				NotifyCallFromStub(Common.RmiID_LogoutNotify,string.Empty,__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = Common.LogoutNotify;
-				bi.rmiName = RmiName_LogoutNotify;
+				bi.rmiID = Common.RmiID_LogoutNotify;
+				bi.rmiName = string.Empty;
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
 				BeforeRmiInvocation(bi);
@@ -451,13 +451,13 @@ namespace BowlingKingC2GS
 			bool ret = LogoutNotify(remote, rmiContext );
 			if(!ret)
 			{
-				core.ShowNotImplementedRmiWarning(RmiName_LogoutNotify);
+				core.ShowNotImplementedRmiWarning(string.Empty);
 			}
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID = Common.LogoutNotify;
-				ai.rmiName = RmiName_LogoutNotify;
+				ai.rmiID = Common.RmiID_LogoutNotify;
+				ai.rmiName = string.Empty;
 				ai.hostID = remote;
 				ai.hostTag = hostTag;
 				ai.elapsedTime = PreciseCurrentTime.GetTimeMs()-__ppt0;
@@ -480,7 +480,7 @@ namespace BowlingKingC2GS
 			bool __bIsPrePay; Marshaler.Read(__msg,out __bIsPrePay);
 			int __i32ChallengeID; Marshaler.Read(__msg,out __i32ChallengeID);
 
-			core.PostCheckReadMessage(__msg, RmiName_JoinLaneReq);
+			core.PostCheckReadMessage(__msg, string.Empty);
 			if(enableNotifyCallFromStub)
 			{
 				string __msgText="";
@@ -489,13 +489,13 @@ namespace BowlingKingC2GS
 				__msgText += __bIsNewJoin + ",";
 				__msgText += __bIsPrePay + ",";
 				__msgText += __i32ChallengeID + ",";
-				NotifyCallFromStub(Common.JoinLaneReq,RmiName_JoinLaneReq,__msgText);
+				NotifyCallFromStub(Common.RmiID_JoinLaneReq,string.Empty,__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = Common.JoinLaneReq;
-				bi.rmiName = RmiName_JoinLaneReq;
+				bi.rmiID = Common.RmiID_JoinLaneReq;
+				bi.rmiName = string.Empty;
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
 				BeforeRmiInvocation(bi);
@@ -506,13 +506,13 @@ namespace BowlingKingC2GS
 			bool ret = JoinLaneReq(remote, rmiContext , __btGameType , __nStageID , __bIsNewJoin , __bIsPrePay , __i32ChallengeID );
 			if(!ret)
 			{
-				core.ShowNotImplementedRmiWarning(RmiName_JoinLaneReq);
+				core.ShowNotImplementedRmiWarning(string.Empty);
 			}
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID = Common.JoinLaneReq;
-				ai.rmiName = RmiName_JoinLaneReq;
+				ai.rmiID = Common.RmiID_JoinLaneReq;
+				ai.rmiName = string.Empty;
 				ai.hostID = remote;
 				ai.hostTag = hostTag;
 				ai.elapsedTime = PreciseCurrentTime.GetTimeMs()-__ppt0;
@@ -531,18 +531,18 @@ namespace BowlingKingC2GS
 			//read parameters
 			int __nPID; Marshaler.Read(__msg,out __nPID);
 
-			core.PostCheckReadMessage(__msg, RmiName_NotifyCancelJoinLane);
+			core.PostCheckReadMessage(__msg, string.Empty);
 			if(enableNotifyCallFromStub)
 			{
 				string __msgText="";
 				__msgText += __nPID + ",";
-				NotifyCallFromStub(Common.NotifyCancelJoinLane,RmiName_NotifyCancelJoinLane,__msgText);
+				NotifyCallFromStub(Common.RmiID_NotifyCancelJoinLane,string.Empty,__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = Common.NotifyCancelJoinLane;
-				bi.rmiName = RmiName_NotifyCancelJoinLane;
+				bi.rmiID = Common.RmiID_NotifyCancelJoinLane;
+				bi.rmiName = string.Empty;
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
 				BeforeRmiInvocation(bi);
@@ -553,13 +553,13 @@ namespace BowlingKingC2GS
 			bool ret = NotifyCancelJoinLane(remote, rmiContext , __nPID );
 			if(!ret)
 			{
-				core.ShowNotImplementedRmiWarning(RmiName_NotifyCancelJoinLane);
+				core.ShowNotImplementedRmiWarning(string.Empty);
 			}
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID = Common.NotifyCancelJoinLane;
-				ai.rmiName = RmiName_NotifyCancelJoinLane;
+				ai.rmiID = Common.RmiID_NotifyCancelJoinLane;
+				ai.rmiName = string.Empty;
 				ai.hostID = remote;
 				ai.hostTag = hostTag;
 				ai.elapsedTime = PreciseCurrentTime.GetTimeMs()-__ppt0;
@@ -578,18 +578,18 @@ namespace BowlingKingC2GS
 			//read parameters
 			int __nPID; Marshaler.Read(__msg,out __nPID);
 
-			core.PostCheckReadMessage(__msg, RmiName_NotifyLeaveLane);
+			core.PostCheckReadMessage(__msg, string.Empty);
 			if(enableNotifyCallFromStub)
 			{
 				string __msgText="";
 				__msgText += __nPID + ",";
-				NotifyCallFromStub(Common.NotifyLeaveLane,RmiName_NotifyLeaveLane,__msgText);
+				NotifyCallFromStub(Common.RmiID_NotifyLeaveLane,string.Empty,__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = Common.NotifyLeaveLane;
-				bi.rmiName = RmiName_NotifyLeaveLane;
+				bi.rmiID = Common.RmiID_NotifyLeaveLane;
+				bi.rmiName = string.Empty;
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
 				BeforeRmiInvocation(bi);
@@ -600,13 +600,13 @@ namespace BowlingKingC2GS
 			bool ret = NotifyLeaveLane(remote, rmiContext , __nPID );
 			if(!ret)
 			{
-				core.ShowNotImplementedRmiWarning(RmiName_NotifyLeaveLane);
+				core.ShowNotImplementedRmiWarning(string.Empty);
 			}
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID = Common.NotifyLeaveLane;
-				ai.rmiName = RmiName_NotifyLeaveLane;
+				ai.rmiID = Common.RmiID_NotifyLeaveLane;
+				ai.rmiName = string.Empty;
 				ai.hostID = remote;
 				ai.hostTag = hostTag;
 				ai.elapsedTime = PreciseCurrentTime.GetTimeMs()-__ppt0;
@@ -625,18 +625,18 @@ namespace BowlingKingC2GS
 			//read parameters
 			int __nPID; Marshaler.Read(__msg,out __nPID);
 
-			core.PostCheckReadMessage(__msg, RmiName_ReBattleReq);
+			core.PostCheckReadMessage(__msg, string.Empty);
 			if(enableNotifyCallFromStub)
 			{
 				string __msgText="";
 				__msgText += __nPID + ",";
-				NotifyCallFromStub(Common.ReBattleReq,RmiName_ReBattleReq,__msgText);
+				NotifyCallFromStub(Common.RmiID_ReBattleReq,string.Empty,__msgText);
 			}
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary bi=new BeforeRmiSummary();
-				bi.rmiID = Common.ReBattleReq;
-				bi.rmiName = RmiName_ReBattleReq;
+				bi.rmiID = Common.RmiID_ReBattleReq;
+				bi.rmiName = string.Empty;
 				bi.hostID = remote;
 				bi.hostTag = hostTag;
 				BeforeRmiInvocation(bi);
@@ -647,13 +647,13 @@ namespace BowlingKingC2GS
 			bool ret = ReBattleReq(remote, rmiContext , __nPID );
 			if(!ret)
 			{
-				core.ShowNotImplementedRmiWarning(RmiName_ReBattleReq);
+				core.ShowNotImplementedRmiWarning(string.Empty);
 			}
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary ai=new AfterRmiSummary();
-				ai.rmiID = Common.ReBattleReq;
-				ai.rmiName = RmiName_ReBattleReq;
+				ai.rmiID = Common.RmiID_ReBattleReq;
+				ai.rmiName = string.Empty;
 				ai.hostID = remote;
 				ai.hostTag = hostTag;
 				ai.elapsedTime = PreciseCurrentTime.GetTimeMs()-__ppt0;

@@ -11,144 +11,144 @@ namespace BowlingKingC2GS
 		/// when that assembly is built. Changing a value here therefore needs those callers rebuilt
 		/// too, or they keep the old text.
 		/// </summary>
-		public const string RmiName_RequestLogin = "RequestLogin";
-		public const string RmiName_LogoutNotify = "LogoutNotify";
-		public const string RmiName_JoinLaneReq = "JoinLaneReq";
-		public const string RmiName_NotifyCancelJoinLane = "NotifyCancelJoinLane";
-		public const string RmiName_NotifyLeaveLane = "NotifyLeaveLane";
-		public const string RmiName_ReBattleReq = "ReBattleReq";
-		public const string RmiName_ReadyToStartAck = "ReadyToStartAck";
-		public const string RmiName_UseItemReq = "UseItemReq";
-		public const string RmiName_SendBallPath = "SendBallPath";
-		public const string RmiName_SendPinPath = "SendPinPath";
-		public const string RmiName_SendScore = "SendScore";
-		public const string RmiName_SendChat = "SendChat";
-		public const string RmiName_StageUserCntReq = "StageUserCntReq";
-		public const string RmiName_RequestAutoTestClientLogin = "RequestAutoTestClientLogin";
-		public const string RmiName_SendFrameInfo_Test = "SendFrameInfo_Test";
-		public const string RmiName_RefreshActorDataReq = "RefreshActorDataReq";
-		public const string RmiName_PlaySlotMachineReq = "PlaySlotMachineReq";
-		public const string RmiName_CollectChipReq = "CollectChipReq";
-		public const string RmiName_NotifyFacebookInviteFriends = "NotifyFacebookInviteFriends";
-		public const string RmiName_NotifyStoreRate = "NotifyStoreRate";
-		public const string RmiName_NotifyFacebookLogin = "NotifyFacebookLogin";
-		public const string RmiName_NotifyFacebookLikeIt = "NotifyFacebookLikeIt";
-		public const string RmiName_NotifyFacebookFeedMsg = "NotifyFacebookFeedMsg";
-		public const string RmiName_NotifyAchievement = "NotifyAchievement";
-		public const string RmiName_RequestFriendsInfo = "RequestFriendsInfo";
-		public const string RmiName_InviteInGameFriendReq = "InviteInGameFriendReq";
-		public const string RmiName_AcceptInviteInGameFriendReq = "AcceptInviteInGameFriendReq";
-		public const string RmiName_RefuseInviteInGameFriendReq = "RefuseInviteInGameFriendReq";
-		public const string RmiName_BlockFriendReq = "BlockFriendReq";
-		public const string RmiName_UnBlockFriendReq = "UnBlockFriendReq";
-		public const string RmiName_JoinFriendBattleReq = "JoinFriendBattleReq";
-		public const string RmiName_NotifyCancelFriendBattle = "NotifyCancelFriendBattle";
-		public const string RmiName_AcceptFriendBattleReq = "AcceptFriendBattleReq";
-		public const string RmiName_RefuseFriendBattleReq = "RefuseFriendBattleReq";
-		public const string RmiName_NotifyTwitterLogin = "NotifyTwitterLogin";
-		public const string RmiName_NotifyChangeStage = "NotifyChangeStage";
-		public const string RmiName_RequestOnlineFriendStageInfo = "RequestOnlineFriendStageInfo";
-		public const string RmiName_ChangeInGameEquipBallReq = "ChangeInGameEquipBallReq";
-		public const string RmiName_NotifyADReward = "NotifyADReward";
-		public const string RmiName_RequestRankingList = "RequestRankingList";
-		public const string RmiName_NotifyTwitterFeedMsg = "NotifyTwitterFeedMsg";
-		public const string RmiName_RequestRankingReward = "RequestRankingReward";
+		public const string RmiName_RequestLogin = "";
+		public const string RmiName_LogoutNotify = "";
+		public const string RmiName_JoinLaneReq = "";
+		public const string RmiName_NotifyCancelJoinLane = "";
+		public const string RmiName_NotifyLeaveLane = "";
+		public const string RmiName_ReBattleReq = "";
+		public const string RmiName_ReadyToStartAck = "";
+		public const string RmiName_UseItemReq = "";
+		public const string RmiName_SendBallPath = "";
+		public const string RmiName_SendPinPath = "";
+		public const string RmiName_SendScore = "";
+		public const string RmiName_SendChat = "";
+		public const string RmiName_StageUserCntReq = "";
+		public const string RmiName_RequestAutoTestClientLogin = "";
+		public const string RmiName_SendFrameInfo_Test = "";
+		public const string RmiName_RefreshActorDataReq = "";
+		public const string RmiName_PlaySlotMachineReq = "";
+		public const string RmiName_CollectChipReq = "";
+		public const string RmiName_NotifyFacebookInviteFriends = "";
+		public const string RmiName_NotifyStoreRate = "";
+		public const string RmiName_NotifyFacebookLogin = "";
+		public const string RmiName_NotifyFacebookLikeIt = "";
+		public const string RmiName_NotifyFacebookFeedMsg = "";
+		public const string RmiName_NotifyAchievement = "";
+		public const string RmiName_RequestFriendsInfo = "";
+		public const string RmiName_InviteInGameFriendReq = "";
+		public const string RmiName_AcceptInviteInGameFriendReq = "";
+		public const string RmiName_RefuseInviteInGameFriendReq = "";
+		public const string RmiName_BlockFriendReq = "";
+		public const string RmiName_UnBlockFriendReq = "";
+		public const string RmiName_JoinFriendBattleReq = "";
+		public const string RmiName_NotifyCancelFriendBattle = "";
+		public const string RmiName_AcceptFriendBattleReq = "";
+		public const string RmiName_RefuseFriendBattleReq = "";
+		public const string RmiName_NotifyTwitterLogin = "";
+		public const string RmiName_NotifyChangeStage = "";
+		public const string RmiName_RequestOnlineFriendStageInfo = "";
+		public const string RmiName_ChangeInGameEquipBallReq = "";
+		public const string RmiName_NotifyADReward = "";
+		public const string RmiName_RequestRankingList = "";
+		public const string RmiName_NotifyTwitterFeedMsg = "";
+		public const string RmiName_RequestRankingReward = "";
 		/// <summary>
 		/// The New* path calls are separate from SendBallPath and SendPinPath. Each has its own
 		/// name and handler slot, so a handler set for one never receives the other.
 		/// </summary>
-		public const string RmiName_NewSendBallPath = "NewSendBallPath";
-		public const string RmiName_NewSendPinPath = "NewSendPinPath";
-		public const string RmiName_ReqeuestRouletteStart = "ReqeuestRouletteStart";
-		public const string RmiName_BuyInGameEquipBallReq = "BuyInGameEquipBallReq";
-		public const string RmiName_NotifyPickupQuestionBox = "NotifyPickupQuestionBox";
-		public const string RmiName_StartRound = "StartRound";
-		public const string RmiName_ReqeuestSearchPlayer = "ReqeuestSearchPlayer";
-		public const string RmiName_UserPingReq = "UserPingReq";
-		public const string RmiName_RollBackFrameReq = "RollBackFrameReq";
-		public const string RmiName_ChangeInGameEquipPinReq = "ChangeInGameEquipPinReq";
-		public const string RmiName_BuyInGameEquipPinReq = "BuyInGameEquipPinReq";
-		public const string RmiName_NotifyFacebookInviteQuiescenceFriends = "NotifyFacebookInviteQuiescenceFriends";
-		public const string RmiName_ChangeActorOption = "ChangeActorOption";
-		public const string RmiName_ChangeInGameEquipLaneReq = "ChangeInGameEquipLaneReq";
-		public const string RmiName_BuyInGameEquipLaneReq = "BuyInGameEquipLaneReq";
-		public const string RmiName_ReselectRewardPieceReq = "ReselectRewardPieceReq";
-		public const string RmiName_MiniGameHiLowStartReq = "MiniGameHiLowStartReq";
-		public const string RmiName_MiniGameHiLowPlayReq = "MiniGameHiLowPlayReq";
-		public const string RmiName_MiniGameHiLowEndReq = "MiniGameHiLowEndReq";
-		public const string RmiName_UseItemSkillReq = "UseItemSkillReq";
-		public const string RmiName_WeeklyChallengeRewardReq = "WeeklyChallengeRewardReq";
-		public const string RmiName_BuyCashStepCheckReq = "BuyCashStepCheckReq";
-		public const string RmiName_BuyCashStepApplyReq = "BuyCashStepApplyReq";
-		public const string RmiName_GiftBoxInfoReq = "GiftBoxInfoReq";
-		public const string RmiName_GiftBoxRecvReq = "GiftBoxRecvReq";
-		public const string RmiName_GiftBoxPesterReq = "GiftBoxPesterReq";
-		public const string RmiName_GiftBoxSendReq = "GiftBoxSendReq";
-		public const string RmiName_CashShopEventInfoReq = "CashShopEventInfoReq";
-		public const string RmiName_PeriodicRewardReq = "PeriodicRewardReq";
-		public const string RmiName_RequestJackpotKingTopRankingReq = "RequestJackpotKingTopRankingReq";
-		public const string RmiName_RequestJackpotKingSeasonInfoReq = "RequestJackpotKingSeasonInfoReq";
-		public const string RmiName_JoinJackpotKingGameReq = "JoinJackpotKingGameReq";
-		public const string RmiName_NotifyPlayJackpotKingGame = "NotifyPlayJackpotKingGame";
-		public const string RmiName_LeaveJackpotKingGameReq = "LeaveJackpotKingGameReq";
-		public const string RmiName_JoinTournamentReq = "JoinTournamentReq";
-		public const string RmiName_NotifyThrowBallForTournament = "NotifyThrowBallForTournament";
-		public const string RmiName_NotifyThrowBallPathForTournament = "NotifyThrowBallPathForTournament";
-		public const string RmiName_NotifyFallPinPathForTournament = "NotifyFallPinPathForTournament";
-		public const string RmiName_NotifyTurnScoreForTournament = "NotifyTurnScoreForTournament";
-		public const string RmiName_NotifyLeaveTournament = "NotifyLeaveTournament";
-		public const string RmiName_NotifyDetectAbusingUser = "NotifyDetectAbusingUser";
+		public const string RmiName_NewSendBallPath = "";
+		public const string RmiName_NewSendPinPath = "";
+		public const string RmiName_ReqeuestRouletteStart = "";
+		public const string RmiName_BuyInGameEquipBallReq = "";
+		public const string RmiName_NotifyPickupQuestionBox = "";
+		public const string RmiName_StartRound = "";
+		public const string RmiName_ReqeuestSearchPlayer = "";
+		public const string RmiName_UserPingReq = "";
+		public const string RmiName_RollBackFrameReq = "";
+		public const string RmiName_ChangeInGameEquipPinReq = "";
+		public const string RmiName_BuyInGameEquipPinReq = "";
+		public const string RmiName_NotifyFacebookInviteQuiescenceFriends = "";
+		public const string RmiName_ChangeActorOption = "";
+		public const string RmiName_ChangeInGameEquipLaneReq = "";
+		public const string RmiName_BuyInGameEquipLaneReq = "";
+		public const string RmiName_ReselectRewardPieceReq = "";
+		public const string RmiName_MiniGameHiLowStartReq = "";
+		public const string RmiName_MiniGameHiLowPlayReq = "";
+		public const string RmiName_MiniGameHiLowEndReq = "";
+		public const string RmiName_UseItemSkillReq = "";
+		public const string RmiName_WeeklyChallengeRewardReq = "";
+		public const string RmiName_BuyCashStepCheckReq = "";
+		public const string RmiName_BuyCashStepApplyReq = "";
+		public const string RmiName_GiftBoxInfoReq = "";
+		public const string RmiName_GiftBoxRecvReq = "";
+		public const string RmiName_GiftBoxPesterReq = "";
+		public const string RmiName_GiftBoxSendReq = "";
+		public const string RmiName_CashShopEventInfoReq = "";
+		public const string RmiName_PeriodicRewardReq = "";
+		public const string RmiName_RequestJackpotKingTopRankingReq = "";
+		public const string RmiName_RequestJackpotKingSeasonInfoReq = "";
+		public const string RmiName_JoinJackpotKingGameReq = "";
+		public const string RmiName_NotifyPlayJackpotKingGame = "";
+		public const string RmiName_LeaveJackpotKingGameReq = "";
+		public const string RmiName_JoinTournamentReq = "";
+		public const string RmiName_NotifyThrowBallForTournament = "";
+		public const string RmiName_NotifyThrowBallPathForTournament = "";
+		public const string RmiName_NotifyFallPinPathForTournament = "";
+		public const string RmiName_NotifyTurnScoreForTournament = "";
+		public const string RmiName_NotifyLeaveTournament = "";
+		public const string RmiName_NotifyDetectAbusingUser = "";
 		/// <summary>
 		/// The trick-shot ball path is a call of its own, apart from NewSendBallPath. Code that
 		/// handles ball paths has to cover both slots.
 		/// </summary>
-		public const string RmiName_NewSendBallPathForTrickShot = "NewSendBallPathForTrickShot";
-		public const string RmiName_RequestBowlingRushGameInfoReq = "RequestBowlingRushGameInfoReq";
-		public const string RmiName_ContinueBowlingRushGameReq = "ContinueBowlingRushGameReq";
-		public const string RmiName_JoinBowlingRushGameReq = "JoinBowlingRushGameReq";
-		public const string RmiName_EndBowlingRushGameReq = "EndBowlingRushGameReq";
+		public const string RmiName_NewSendBallPathForTrickShot = "";
+		public const string RmiName_RequestBowlingRushGameInfoReq = "";
+		public const string RmiName_ContinueBowlingRushGameReq = "";
+		public const string RmiName_JoinBowlingRushGameReq = "";
+		public const string RmiName_EndBowlingRushGameReq = "";
 		/// <summary>
 		/// The Ver2 and Ver3 join calls sit beside the original JoinJackpotKingGameReq as three
 		/// distinct calls. Each gets its own handler, and changing one leaves the others as they
 		/// were.
 		/// </summary>
-		public const string RmiName_JoinJackpotKingGameReqVer2 = "JoinJackpotKingGameReqVer2";
-		public const string RmiName_RewardFyberReq = "RewardFyberReq";
-		public const string RmiName_NotifyABTestType = "NotifyABTestType";
-		public const string RmiName_ChangeGameServerAck = "ChangeGameServerAck";
-		public const string RmiName_ChallengeSagaSynchronizationReq = "ChallengeSagaSynchronizationReq";
-		public const string RmiName_JoinChallengeSagaGameReq = "JoinChallengeSagaGameReq";
-		public const string RmiName_EndChallengeSagaGameReq = "EndChallengeSagaGameReq";
-		public const string RmiName_ContinueChallengeSagaGameReq = "ContinueChallengeSagaGameReq";
-		public const string RmiName_SearchChallengeSagaMapInfoReq = "SearchChallengeSagaMapInfoReq";
-		public const string RmiName_RestoreReceiptReq = "RestoreReceiptReq";
-		public const string RmiName_JoinJackpotKingGameReqVer3 = "JoinJackpotKingGameReqVer3";
-		public const string RmiName_BuyEquipGroupReq = "BuyEquipGroupReq";
-		public const string RmiName_ChangeEquipGroupReq = "ChangeEquipGroupReq";
-		public const string RmiName_ChangeEquipInteriorReq = "ChangeEquipInteriorReq";
-		public const string RmiName_NotifyDetectAbusingApplication = "NotifyDetectAbusingApplication";
-		public const string RmiName_PayNonExpendableItemReq = "PayNonExpendableItemReq";
-		public const string RmiName_NotifyOfferwallClick = "NotifyOfferwallClick";
-		public const string RmiName_NotifyLibraGroup = "NotifyLibraGroup";
+		public const string RmiName_JoinJackpotKingGameReqVer2 = "";
+		public const string RmiName_RewardFyberReq = "";
+		public const string RmiName_NotifyABTestType = "";
+		public const string RmiName_ChangeGameServerAck = "";
+		public const string RmiName_ChallengeSagaSynchronizationReq = "";
+		public const string RmiName_JoinChallengeSagaGameReq = "";
+		public const string RmiName_EndChallengeSagaGameReq = "";
+		public const string RmiName_ContinueChallengeSagaGameReq = "";
+		public const string RmiName_SearchChallengeSagaMapInfoReq = "";
+		public const string RmiName_RestoreReceiptReq = "";
+		public const string RmiName_JoinJackpotKingGameReqVer3 = "";
+		public const string RmiName_BuyEquipGroupReq = "";
+		public const string RmiName_ChangeEquipGroupReq = "";
+		public const string RmiName_ChangeEquipInteriorReq = "";
+		public const string RmiName_NotifyDetectAbusingApplication = "";
+		public const string RmiName_PayNonExpendableItemReq = "";
+		public const string RmiName_NotifyOfferwallClick = "";
+		public const string RmiName_NotifyLibraGroup = "";
 		/// <summary>
 		/// RequestLoginVer2 does not replace RequestLogin. Both stay declared with separate slots,
 		/// so a client using either name reaches only the handler set for that name.
 		/// </summary>
-		public const string RmiName_RequestLoginVer2 = "RequestLoginVer2";
+		public const string RmiName_RequestLoginVer2 = "";
 		/// <summary>
 		/// Pin-expansion and quick-fire frame and score reports are separate calls from SendScore
 		/// and SendFrameInfo_Test. Each mode's report lands in its own handler slot.
 		/// </summary>
-		public const string RmiName_SendFrameInfo_PinExpansion = "SendFrameInfo_PinExpansion";
-		public const string RmiName_SendScore_PinExpansion = "SendScore_PinExpansion";
-		public const string RmiName_SendScore_QuickFire = "SendScore_QuickFire";
-		public const string RmiName_NotifyFirstPurchase = "NotifyFirstPurchase";
+		public const string RmiName_SendFrameInfo_PinExpansion = "";
+		public const string RmiName_SendScore_PinExpansion = "";
+		public const string RmiName_SendScore_QuickFire = "";
+		public const string RmiName_NotifyFirstPurchase = "";
 		/// <summary>
 		/// The Ver2 check is a distinct call from BuyCashStepCheckReq. Both check slots exist at
 		/// once, and BuyCashStepApplyReq has only the one slot.
 		/// </summary>
-		public const string RmiName_BuyCashStepCheckReqVer2 = "BuyCashStepCheckReqVer2";
-		public const string RmiName_First = RmiName_RequestLogin;
+		public const string RmiName_BuyCashStepCheckReqVer2 = "";
+		public const string RmiName_First = "";
 
 		/// <summary>
 		/// Both hooks are static, so every Stub instance in the process shares one before-hook and
