@@ -53,6 +53,8 @@ public class AdManager : MonoBehaviour
         }
     }
     public FyberManager Fyber { get { return FyberManager.Instance; } }
+    Admob m_admob;
+    public Admob ADMOB { get { return m_admob; } }
 
     public int AdViewOverFirstLoginCnt { get { return m_AdViewOverFirstLoginCnt; } }
     public int MaxAdViewCntForOnceLogin { get { return m_MaxAdViewCntForOnceLogin; } }
@@ -92,6 +94,7 @@ public class AdManager : MonoBehaviour
         s_instance = this;
         gameObject.name = GetType().ToString();
         DontDestroyOnLoad(this);
+        m_admob = Admob.Create(transform);
     }
 
     // Use this for initialization
@@ -215,12 +218,6 @@ public class AdManager : MonoBehaviour
                 MoPubAndroid.RequestInterstitialAd("YOUR_MOPUB_AD_UNIT_ID", "Interstitials", string.Empty);
             }
         }
-    }
-
-    // 배너는 광고가 켜져 있을 때만 보인다
-    public void ShowBanner(bool isShow)
-    {
-        MoPubAndroid.ShowBanner("YOUR_MOPUB_AD_UNIT_ID", isShow && is_activated);
     }
 
     public void SetGDPRForMoPub(bool isGDPRAllow)

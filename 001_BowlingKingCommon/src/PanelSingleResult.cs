@@ -76,7 +76,7 @@ public class PanelSingleResult : UIPopupPanel
         // The banner is shown during the in-animation. OnUpdate hides it after the in or out
         // animation finishes, and this flag makes that hide happen only once per opening.
         m_isShowBanner = true;
-        AdManager.Instance.ShowBanner(true);
+        AdManager.Instance.ADMOB.ShowBanner();
         
         // The retry price is for the next play, so the count is the stored play count plus one.
         // For example, after 3 plays the fee for play 4 is looked up.
@@ -101,7 +101,7 @@ public class PanelSingleResult : UIPopupPanel
         if(IsInOrOutAnimationPlaying == false && m_isShowBanner == true)
         {
             m_isShowBanner = false;
-            AdManager.Instance.ShowBanner(false);
+            AdManager.Instance.ADMOB.HideBanner();
         }
     }
 
