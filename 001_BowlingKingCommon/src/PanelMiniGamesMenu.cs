@@ -152,8 +152,8 @@ public class PanelMiniGamesMenu : UIPopupPanel
         SetFreeSlotMachineTime();
         InitJackpotReplayTime();
 
-        // A stored mode reopens its game; with none the menu stays open.
-        if (_eMiniGameMode == CommonDefine.MiniGameMode.SlotMachine)
+        // With no stored mode the menu falls back to the slot-machine phase.
+        if (_eMiniGameMode == CommonDefine.MiniGameMode.None)
             PhaseManager.Instance.ChangePhase(CommonDefine.Phase.Minigame);
         else if (_eMiniGameMode == CommonDefine.MiniGameMode.Roulette)
             PhaseManager.Instance.ChangePhase(CommonDefine.Phase.MinigameRullet);
@@ -162,6 +162,14 @@ public class PanelMiniGamesMenu : UIPopupPanel
         else if(_eMiniGameMode == CommonDefine.MiniGameMode.MinigameRolltheBall)
         {
             UIPopupPanelManager.PlayPopup(PrefabManager.Instance.panelBowlingRush, PrefabManager.Instance.panelTopMenu, PrefabManager.Instance.panelBtnBack);
+        }
+
+        // Leaving the main menu puts this menu out with its panels; it stays over the game it
+        // opened, its rush timer started again.
+        if (_activeSelf == false)
+        {
+            SetActive(true);
+            SetMenuBadge();
         }
 
         if (uiGrid != null)
