@@ -10,8 +10,10 @@ using BraveRix;
 public class StageInfoManager
 {
 	const string stageinfo_filename = "New_RefStage.xts";
+	const string singlestageentryfeeinfo_filename = "New_RefSingleStageEntryFee.xts";
 
 	List<StageInfo> m_listStageInfos = new List<StageInfo>();
+	Dictionary<int, SingleStageEntryFeeInfo> m_dictSingleStageEntryFeeInfos = new Dictionary<int, SingleStageEntryFeeInfo>();
 
 	static StageInfoManager s_instance = null;
 	public StageInfoManager()
@@ -33,6 +35,7 @@ public class StageInfoManager
     public void Load()
     {
         LoadStageInfo();
+        LoadSingleStageEntryFeeInfo();
     }
 
     /// <summary>
@@ -172,6 +175,57 @@ public class StageInfoManager
 	}
 
 	/// <summary>
+	/// The single stages' entry fees by play count, one row a stage and play count.
+	/// </summary>
+	void LoadSingleStageEntryFeeInfo()
+	{
+		m_dictSingleStageEntryFeeInfos.Clear();
+
+		byte[] byteData = ResourceManager.Instance.GetCacheData(singlestageentryfeeinfo_filename);
+		byte[] decryptData = Galnevex_Xts.Decrypt(byteData);
+		string dataString = Utility.ToString(decryptData);
+
+		TinyXmlReader xml = new TinyXmlReader(dataString);
+
+		while(xml.Read())
+		{
+			if(xml.tagName == "Node" && xml.isOpeningTag)
+			{
+				int stageID = 0;
+				int playCount = 0;
+				CommonDefine.CostType costType = CommonDefine.CostType.Chip;
+				long cost = 0;
+
+				while(xml.Read("Node"))
+				{
+					if(xml.tagName == "StageID" && xml.isOpeningTag)
+					{
+						stageID = System.Convert.ToInt32(xml.content);
+					}
+					if(xml.tagName == "PlayCount" && xml.isOpeningTag)
+					{
+						playCount = System.Convert.ToInt32(xml.content);
+					}
+					if(xml.tagName == "CostType" && xml.isOpeningTag)
+					{
+						costType = (CommonDefine.CostType)System.Convert.ToInt32(xml.content);
+					}
+					if(xml.tagName == "Cost" && xml.isOpeningTag)
+					{
+						cost = System.Convert.ToInt64(xml.content);
+					}
+				}
+
+				if(m_dictSingleStageEntryFeeInfos.ContainsKey(stageID) == false)
+				{
+					m_dictSingleStageEntryFeeInfos.Add(stageID, new SingleStageEntryFeeInfo(stageID));
+				}
+				m_dictSingleStageEntryFeeInfos[stageID].AddEntryFee(playCount, costType, cost);
+			}
+		}
+	}
+
+	/// <summary>
 	/// Linear search returning the first stage with this id, or null. The shared instance is
 	/// returned, so changes such as SetUserCount are seen by every holder.
 	/// </summary>
@@ -274,11 +328,26 @@ public class StageInfoManager
 		return minEntryFee;
 	}
 
-	// 싱글 스테이지 입장료 : 표에 회차별 구분이 없으므로 스테이지 입장료(칩)
+	/// <summary>
+	/// The fee of the stage's play of this count: the row of the nearest count at or below it, so a
+	/// row holds until the next one and the last row for every later play. A stage with no rows
+	/// costs its EntryFee in chips.
+	/// </summary>
 	public EntryFeeInfo GetSingleStageEntryFee(int stageId, int playCount)
 	{
-		StageInfo info = GetStageInfo(stageId);
-		return new EntryFeeInfo(CommonDefine.CostType.Chip, info == null ? 0 : info.entryChip);
+		SingleStageEntryFeeInfo info;
+		if(m_dictSingleStageEntryFeeInfos.TryGetValue(stageId, out info) == false)
+		{
+			StageInfo stageInfo = GetStageInfo(stageId);
+			return new EntryFeeInfo(CommonDefine.CostType.Chip, stageInfo == null ? 0 : stageInfo.entryChip);
+		}
+
+		playCount = Mathf.Clamp(playCount, info.minPlayCount, info.maxPlayCount);
+		while(info.dictEntryFeeInfo.ContainsKey(playCount) == false)
+		{
+			playCount--;
+		}
+		return info.dictEntryFeeInfo[playCount];
 	}
 
 	public long GetSingleStageMaxTotalScore()
