@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 드래그 측정: how long the finger has been down and its recent movement (0..1 screen units over
-/// the last sampleTime seconds), sampled once per frame on first read.
+/// Measures a drag: how long the finger has been down and its recent movement (0..1 screen units
+/// over the last sampleTime seconds), sampled once per frame on first read.
 /// </summary>
 public static class DragHelper
 {

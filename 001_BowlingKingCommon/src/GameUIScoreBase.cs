@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// 게임 점수 UI: shows the score bar at each round start and lets it go once the ball rolls,
-/// plays the strike panel after a strike (in network games the result arrives on its own, so the
-/// end-round count is also watched every frame), and the extra-round board in a death match.
+/// Score UI of a game. It shows the score bar at each round start and lets it go once the ball
+/// rolls, plays the strike panel after a strike (in network games the result arrives on its own, so
+/// the end-round count is also watched every frame), and the extra-round board in a death match.
 /// </summary>
 public class GameUIScoreBase : MonoBehaviourObject
 {

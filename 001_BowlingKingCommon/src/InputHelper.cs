@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// 터치 입력: the first touch (pressed this frame, held, where), the back key and the device tilt.
+/// Reads the input: the first touch (pressed this frame, held, where), the back key and the
+/// device tilt.
 /// </summary>
 public static class InputHelper
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 볼링러시 UI: the intro, the top bar with its hints, the pause and leave popups, the paid
+/// Bowling Rush UI: the intro, the top bar with its hints, the pause and leave popups, the paid
 /// continue with its countdown, and the result. The phase hands in what happens on continue,
 /// time-out, the end of the countdown and leaving.
 /// </summary>

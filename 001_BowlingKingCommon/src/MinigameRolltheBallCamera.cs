@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// 볼링러시 카메라: plays the clip named after its state and follows the ball down the lane at
-/// the distance it started from.
+/// Bowling Rush camera. It plays the clip named after its state and follows the ball down the
+/// lane at the distance it started from.
 /// </summary>
 public class MinigameRolltheBallCamera : MonoBehaviourObject
 {

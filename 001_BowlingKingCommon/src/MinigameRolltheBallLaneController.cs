@@ -2,10 +2,10 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// 볼링러시 레인: carries the ball forward at the run speed, which rises every speed period up to
-/// its limit, and sideways by the tilt; lays the lane patterns of New_RefBSLaneInfo/New_RefBSpos
-/// ahead of it; counts the distance (banked across continues) and the items picked up, and tells
-/// the phase when the ball starts and when it stops.
+/// Bowling Rush lane. It carries the ball forward at the run speed, which rises every speed period
+/// up to its limit, and sideways by the tilt; lays the lane patterns of
+/// New_RefBSLaneInfo/New_RefBSpos ahead of it; counts the distance (banked across continues) and
+/// the items picked up, and tells the phase when the ball starts and when it stops.
 /// </summary>
 public class MinigameRolltheBallLaneController : MonoBehaviourObject
 {
@@ -109,7 +109,7 @@ public class MinigameRolltheBallLaneController : MonoBehaviourObject
                 m_startZ = ball._position.z;
                 m_distance = 0f;
                 m_nextSpeedUpTime = TimeHelper.time + ShardConfigInfo.Instance.BowlingRush_ball_speed_period;
-                // 첫 출발: 레인은 공의 출발점부터 깐다
+                // On the first start the lane is laid from the ball's starting point.
                 if (m_laneNo == 0)
                 {
                     m_laneNo = 1;
@@ -132,7 +132,8 @@ public class MinigameRolltheBallLaneController : MonoBehaviourObject
             return;
         }
 
-        // 공은 -z 방향으로 달린다; 기울기로 좌우 이동 (the tilt times xcontrollmax, at the sideways rate), within the outer positions
+        // The ball runs toward -z and moves sideways by the tilt (the tilt times xcontrollmax, at the
+        // sideways rate), within the outer positions.
         Vector3 position = ball._position + Vector3.back * (m_speed * TimeHelper.updateDeltaTime);
         float halfWidth = PosColumns / 2 * m_posSpacing;
         position.x = Mathf.Clamp(position.x + InputHelper.tilt.x * ShardConfigInfo.Instance.BowlingRush_ball_xcontrollmax * m_xControl * TimeHelper.updateDeltaTime, m_laneOrigin.x - halfWidth, m_laneOrigin.x + halfWidth);

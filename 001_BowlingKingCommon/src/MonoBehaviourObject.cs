@@ -57,14 +57,14 @@ public class MonoBehaviourObject : MonoBehaviour
 		}
 	}
 
-	// 월드 좌표
+	// World position
 	public Vector3 _position
 	{
 		get { return _transform.position; }
 		set { _transform.position = value; }
 	}
 
-	// 로컬 좌표
+	// Local position
 	public Vector3 _localPosition
 	{
 		get { return _transform.localPosition; }

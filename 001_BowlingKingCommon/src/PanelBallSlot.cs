@@ -40,7 +40,7 @@ public class PanelBallSlot : MonoBehaviourObject
 		get { return m_lockObj != null && m_lockObj.activeSelf; }
 	}
 
-	// 세일 중이면 세일 가격
+	// On sale, the sale price
 	bool IsSale { get { return m_ballShopProductInfo.salePercentage != 0; } }
 	CommonDefine.CostType BuyCostType { get { return IsSale ? m_ballShopProductInfo.buySaleCostType : m_ballShopProductInfo.buyCostType; } }
 	int BuyCostValue { get { return IsSale ? m_ballShopProductInfo.buySaleValue : m_ballShopProductInfo.buyCostValue; } }

@@ -13,7 +13,7 @@ public class PanelHiLo : UIPopupPanel
 	public GameObject			btnInfo;
 	public PanelPopupHiLoInfo	panelPopupHiLoInfo;
 
-	// 입장료 Chips1, Chips2, Chips3
+	// Entry fees Chips1, Chips2, Chips3
 	public GameObject	btnEntry1;
 	public GameObject	btnEntry2;
 	public GameObject	btnEntry3;
@@ -127,7 +127,7 @@ public class PanelHiLo : UIPopupPanel
 		UpdateStep();
 		AudioManager.Instance.PlayAudioClip(winAudioClip, AudioType.Effect);
 
-		// 다음 단계 보상이 없으면 잭팟: 자동으로 보상을 받는다.
+		// With no reward for the next step it is the jackpot: the reward is collected at once.
 		if (HighLowManager.Instance.GetrewardChip(m_sectionID, m_playStep + 1) < 0)
 		{
 			m_state = PhaseMinigameHighLow.State.Jackpot;

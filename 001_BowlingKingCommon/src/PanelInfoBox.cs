@@ -10,7 +10,7 @@ public class PanelInfoBox : MonoBehaviourObject
 {
 	public UIGrid		m_uiGrid;
 	public GameObject	m_originalSlot;
-	public GameObject	m_goEmpty;			// 선물이 없을 때
+	public GameObject	m_goEmpty;			// Shown when there is no gift
 
 	private Dictionary<int, GameObject> m_dicSlots = new Dictionary<int, GameObject>();
 

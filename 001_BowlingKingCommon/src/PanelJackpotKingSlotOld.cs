@@ -10,7 +10,7 @@ public class PanelJackpotKingSlotOld : MonoBehaviour
 	public UILabel		labelName;
 	public UILabel		labelPoint;
 	public UILabel		labelLevel;
-	public UILabel		labelTopRankerCount;	// 공동 1위 수
+	public UILabel		labelTopRankerCount;	// Number of players tied for first
 	public UITexture	texPicture;
 	public UITexture	texFlag;
 

@@ -52,7 +52,7 @@ public class PanelTrickShotStageSelect : UIPopupPanel
 		uiGrid.Reposition();
 		uiCenterOnChild.Recenter();
 
-		// 돌아왔을 때 스테이지를 다시 선택하게 한다.
+		// On return the stage is chosen again.
 		m_selectStageInfo = null;
 		m_isChangePhase = false;
 		m_lastLangage = Localization.language;

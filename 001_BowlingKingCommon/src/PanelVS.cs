@@ -23,7 +23,7 @@ public class PanelVS : UIPopupPanel
 		StopWaittingPlayerAudio();
 	}
 
-	// 상대를 기다린다.
+	// Waits for the opponent.
 	public void WaitPlayer()
 	{
 		goWaittingPlayer.SetActive(true);
@@ -35,7 +35,7 @@ public class PanelVS : UIPopupPanel
 		AudioManager.Instance.PlayAudioClip(m_WaittingPlayerAudioClip, true, AudioType.Effect);
 	}
 
-	// 상대가 입장한다.
+	// The opponent comes in.
 	public void JoinPlayer()
 	{
 		StopWaittingPlayerAudio();
@@ -55,13 +55,13 @@ public class PanelVS : UIPopupPanel
 		AudioManager.Instance.PlayAudioClip(m_AppearAudioClip, AudioType.Effect);
 	}
 
-	// 입장 완료
+	// Both players are in.
 	public void JoinPlayerComplete()
 	{
 		StopWaittingPlayerAudio();
 	}
 
-	// 게임 시작: 패널이 나가면 Ready 페이즈가 다음으로 넘어간다.
+	// The game starts: once the panel is out, the ready phase goes on.
 	public void PlayGame()
 	{
 		Out();

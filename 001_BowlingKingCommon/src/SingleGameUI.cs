@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 챌린지 게임 UI: the one-on-one game UI plus the hurdle hints of challenge frames.
+/// Game UI of a challenge: the one-on-one game UI plus the hurdle hints of challenge frames.
 /// </summary>
 public class SingleGameUI : GameUI
 {

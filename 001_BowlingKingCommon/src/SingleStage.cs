@@ -8,9 +8,9 @@ using BKNetworkFrameworkCS;
 /// </summary>
 public class SingleStage : MonoBehaviourObject
 {
-	public GameObject			m_OnStage;			// 도달한 스테이지
-	public GameObject			m_OffStage;			// 아직 도달하지 않은 스테이지
-	public Transform			m_ProfilePos;		// 친구 프로필을 띄울 포지션
+	public GameObject			m_OnStage;			// Stage reached
+	public GameObject			m_OffStage;			// Stage not reached yet
+	public Transform			m_ProfilePos;		// Where friends' profiles are shown
 	public UILabel				m_labelStage;
 	public PanelSingleStarSlot	m_StarSlot;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 시간 읽기를 한 곳으로 모은다: the engine's game time, real time and frame steps.
+/// Reads the time in one place: the engine's game time, real time and frame steps.
 /// </summary>
 public static class TimeHelper
 {

@@ -1,6 +1,6 @@
 /// <summary>
-/// 토너먼트 스테이지 정의 (the tournament sibling of StageInfo): frames, rounds, the entry fee and
-/// prize of each round, the level it needs and the players on it now.
+/// Definition of a tournament stage, the tournament sibling of StageInfo: frames, rounds, the
+/// entry fee and prize of each round, the level it needs and the players on it now.
 /// </summary>
 public class TournamentStageInfo
 {

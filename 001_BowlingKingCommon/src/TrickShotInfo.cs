@@ -1,6 +1,6 @@
 /// <summary>
-/// 트릭샷 한 판의 배치: the same layout a challenge saga lane holds (pin positions, obstacles and
-/// their rail positions), so it is one.
+/// Layout of one trick shot: the same layout a challenge saga lane holds (pin positions, obstacles
+/// and their rail positions), so it is one.
 /// </summary>
 public class TrickShotInfo : SagaLainInfo
 {

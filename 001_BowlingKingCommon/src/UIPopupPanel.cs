@@ -84,7 +84,7 @@ public class UIPopupPanel : MonoBehaviourObject
 		SetActive(false);
 	}
 
-	// 매 프레임 UIPopupPanelManager가 호출
+	// Called by UIPopupPanelManager every frame
 	internal void UpdatePanel()
 	{
 		if (m_animationState == AnimationState.In && IsAnimationPlaying() == false)

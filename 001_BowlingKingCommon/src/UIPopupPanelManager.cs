@@ -62,13 +62,13 @@ public class UIPopupPanelManager : MonoBehaviour
 		}
 	}
 
-	private List<UIPopupPanel>	m_listPanel = new List<UIPopupPanel>();		// 갱신할 패널
-	private Queue<PlayInfo>		m_queuePlay = new Queue<PlayInfo>();		// 대기중인 화면
-	private PlayInfo			m_lastPlay;									// 마지막으로 시작한 화면
-	private List<PlayInfo>		m_listPopup = new List<PlayInfo>();		// 팝업 스택, 마지막이 위
+	private List<UIPopupPanel>	m_listPanel = new List<UIPopupPanel>();		// Panels to update
+	private Queue<PlayInfo>		m_queuePlay = new Queue<PlayInfo>();		// Screens waiting
+	private PlayInfo			m_lastPlay;									// Screen started last
+	private List<PlayInfo>		m_listPopup = new List<PlayInfo>();		// Popup stack, the last on top
 
 	private bool	m_isActiveInputDefence;
-	private float	m_inputDefenceCloseTime;	// 0: 자동으로 닫지 않음
+	private float	m_inputDefenceCloseTime;	// 0: no automatic close
 
 	private static UIPopupPanelManager s_instance;
 

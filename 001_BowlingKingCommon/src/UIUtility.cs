@@ -101,7 +101,7 @@ public static class UIUtility
 		case CommonDefine.RewardCostType.Diamond:	spriteName = "GiftBoxDiamondIcon";	break;
 		case CommonDefine.RewardCostType.Stamina:	spriteName = "GiftBoxHeartIcon";	break;
 		case CommonDefine.RewardCostType.ConsumeItem:
-			// 아이템 번호 4: 사이즈업, 5: 노거터
+			// Item 4 is size up, 5 is no gutter
 			if (itemId == 4)
 				spriteName = "GiftBoxSizeUpIcon";
 			else if (itemId == 5)

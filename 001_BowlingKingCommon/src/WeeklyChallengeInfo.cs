@@ -3,7 +3,7 @@ using UnityEngine;
 using BKNetworkFrameworkCS;
 
 /// <summary>
-/// 이번 주 챌린지: the stages the server sent, the local player's state on each (best score,
+/// This week's challenge: the stages the server sent, the local player's state on each (best score,
 /// cleared), friends' progress, the time to the next weekly update, and whether the server is
 /// updating the challenge now (the map waits for it).
 /// </summary>

@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// 주간 챌린지 화면: opens and closes the challenge map, and keeps the tutorial challenge flags the
-/// main menu and the game phases share.
+/// Weekly challenge screen. It opens and closes the challenge map, and keeps the tutorial
+/// challenge flags the main menu and the game phases share.
 /// </summary>
 public class WeeklyChallengeUI : MonoBehaviour
 {
 	/// <summary>
-	/// 챌린지 잠김 (new installer before the tutorial win).
+	/// The challenge is locked (a new installer before the tutorial win).
 	/// </summary>
 	public static bool _LockChallenge = false;
 	/// <summary>

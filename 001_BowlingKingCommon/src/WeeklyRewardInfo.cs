@@ -1,7 +1,7 @@
 using BKNetworkFrameworkCS;
 
 /// <summary>
-/// 주간 챌린지 보상 한 줄: the reward for clearing challenge stage nID.
+/// One row of the weekly challenge rewards: the reward for clearing challenge stage nID.
 /// </summary>
 public class WeeklyRewardInfo
 {
