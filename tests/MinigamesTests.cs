@@ -108,7 +108,8 @@ public class MinigamesTests : StartedHost
 	{
 		OpenMinigamesMenu();
 		Assert.Equal("tapped btnRoulette", Host.Command("tap btnRoulette"));
-		Assert.True(RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.MinigameRullet));
+		// The slot machine the menu opened goes out first (its btnSpin too).
+		Assert.True(RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.MinigameRullet && !PrefabManager.Instance.panelSlotMachine.gameObject.activeSelf));
 		PanelRoulette roulette = PrefabManager.Instance.panelRoulette;
 		long cash = Host.player.cash, chip = Host.player.chip;
 		int ticket = Host.player.ticket;
