@@ -1,15 +1,36 @@
-// Stand-in for the Prime31 Twitter plug-in: nobody is signed in to Twitter;
-// the calls do nothing and the events are raised only by whoever invokes them (a test).
+// Stand-in for the Prime31 Twitter plug-in: no Twitter here. The login dialog signs in as the device's user at once (kept on the device,
+// PlayerPrefs, as the plug-in keeps its token) and raises loginSucceededEvent; a status post raises requestDidFinishEvent once signed in,
+// requestDidFailEvent before.
 using System;
+using System.Collections.Generic;
+using UnityEngine;
 
 namespace Prime31
 {
 	public static class TwitterAndroid
 	{
+		const string UserKey = "TwitterStandIn_User";
+
 		public static void init( string consumerKey, string consumerSecret, string callbackUrlScheme ) {}
-		public static bool isLoggedIn() { return false; }
-		public static void showLoginDialog( bool useExternalBrowserForAuthentication = false ) {}
-		public static void postStatusUpdate( string status ) {}
+		public static bool isLoggedIn() { return PlayerPrefs.GetString( UserKey ) != string.Empty; }
+
+		public static void showLoginDialog( bool useExternalBrowserForAuthentication = false )
+		{
+			PlayerPrefs.SetString( UserKey, Environment.UserName );
+			if( TwitterManager.loginSucceededEvent != null )
+				TwitterManager.loginSucceededEvent( Environment.UserName );
+		}
+
+		public static void postStatusUpdate( string status )
+		{
+			if( !isLoggedIn() )
+			{
+				if( TwitterManager.requestDidFailEvent != null )
+					TwitterManager.requestDidFailEvent( "not logged in" );
+			}
+			else if( TwitterManager.requestDidFinishEvent != null )
+				TwitterManager.requestDidFinishEvent( new Dictionary<string, object> { { "text", status } } );
+		}
 	}
 
 	public static class TwitterManager
