@@ -1,6 +1,8 @@
 // Stand-in for the game server's friends, friend battles and gift box: per account, friends (with the battles won, lost and drawn
-// against each), invitations received, blocks and gifts; an account with no client on line plays a stand-in player that accepts an
-// invitation unless it has blocked the one who sent it, and a challenge when it is free and can pay the stage's entry fee.
+// against each), invitations received, blocks and gifts; the accounts linked to the Facebook friends who play that the client names are
+// friends too (Facebook friends); an account with no client on line plays a stand-in player that accepts an invitation unless it has
+// blocked the one who sent it, a challenge when it is free and can pay the stage's entry fee, and sends a gift back for one sent or asked.
+// Players on line and on a stage: the stage counts and the friends on line, from the logged-in sessions and the waiting and playing players.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +18,8 @@ namespace StandInServers
 		/// <summary>False while it is an invitation received from that player.</summary>
 		public bool accepted;
 		public bool blocked;
+		/// <summary>Friends on Facebook: both accounts linked to Facebook users who are friends there.</summary>
+		public bool facebook;
 		/// <summary>The friend battles against that player: won, lost, drawn.</summary>
 		public int wins, losses, draws;
 	}
@@ -29,6 +33,8 @@ namespace StandInServers
 
 	public partial class Account
 	{
+		/// <summary>The Facebook user the account is linked to (the web server's Facebook login), null if none.</summary>
+		public string facebookID;
 		/// <summary>Friends and invitations received, by the other player's PID.</summary>
 		public Dictionary<int, Friendship> friends = new Dictionary<int, Friendship>();
 		public List<CGiftBoxInfo> gifts = new List<CGiftBoxInfo>();
@@ -49,7 +55,18 @@ namespace StandInServers
 
 		partial void AttachFriends()
 		{
-			m_stub.RequestFriendsInfo = (remote, rmiContext, listFacebookFriends) => SendFriends(AccountOf(remote));
+			m_stub.RequestFriendsInfo = (remote, rmiContext, listFacebookFriends) =>
+			{
+				Account account = AccountOf(remote);
+				foreach (Account friend in m_accounts.All().Where(other => other != account && other.facebookID != null && listFacebookFriends.Contains(other.facebookID)))
+					Befriend(account, friend, true);
+				return SendFriends(account);
+			};
+			m_stub.StageUserCntReq = (remote, rmiContext) => m_proxy.StageUserCntAck(remote, RmiContext.SecureReliableSend,
+				m_logins.Where(login => !login.Key.closed).Select(login => StageOf(login.Value)).Where(stage => stage != 0).GroupBy(stage => stage).ToDictionary(g => g.Key, g => g.Count()));
+			m_stub.RequestOnlineFriendStageInfo = (remote, rmiContext) => m_proxy.NotifyOnlineFriends(remote, RmiContext.SecureReliableSend,
+				AccountOf(remote).friends.Where(pair => pair.Value.accepted && !pair.Value.blocked).Select(pair => m_accounts.All().First(other => other.pid == pair.Key))
+					.Where(friend => HostOf(friend) != HostID.HostID_None).ToDictionary(friend => friend.uid, StageOf));
 			m_stub.ReqeuestSearchPlayer = (remote, rmiContext, strName) =>
 			{
 				Account account = AccountOf(remote);
@@ -159,11 +176,13 @@ namespace StandInServers
 			m_stub.GiftBoxSendReq = (remote, rmiContext, strRecvUID, rewardType) =>
 			{
 				CGiftBoxHistory sent = Gift(AccountOf(remote), strRecvUID, rewardType, false);
+				GiftBack(AccountOf(remote), sent);
 				return m_proxy.GiftBoxSendAck(remote, RmiContext.SecureReliableSend, sent != null, 0, sent ?? new CGiftBoxHistory { rewardType = rewardType, strFriendUID = strRecvUID });
 			};
 			m_stub.GiftBoxPesterReq = (remote, rmiContext, strTargetUID, rewardType) =>
 			{
 				CGiftBoxHistory asked = Gift(AccountOf(remote), strTargetUID, rewardType, true);
+				GiftBack(AccountOf(remote), asked);
 				return m_proxy.GiftBoxPesterAck(remote, RmiContext.SecureReliableSend, asked != null, 0, asked ?? new CGiftBoxHistory { rewardType = rewardType, strFriendUID = strTargetUID });
 			};
 		}
@@ -175,7 +194,8 @@ namespace StandInServers
 				Account friend = m_accounts.All().First(other => other.pid == pair.Key);
 				return new CFriendInfo
 				{
-					strUID = friend.uid, strNickName = friend.nickName, i32PID = friend.pid, btFriendType = (byte)CommonDefine.FriendType.InGameFriend,
+					strUID = friend.uid, strNickName = friend.nickName, i32PID = friend.pid, strFacebookUID = friend.facebookID ?? string.Empty,
+					btFriendType = (byte)(pair.Value.facebook ? CommonDefine.FriendType.FacebookFriend : CommonDefine.FriendType.InGameFriend),
 					bIsAccept = pair.Value.accepted, bIsBlocked = pair.Value.blocked, bIsOnline = HostOf(friend) != HostID.HostID_None, dtLastLoginTime = DateTime.Now,
 				};
 			}).ToList();
@@ -274,11 +294,33 @@ namespace StandInServers
 			}
 		}
 
-		/// <summary>The invitation the account received from the friend accepted: friends on both sides.</summary>
-		static void Befriend(Account account, Account friend)
+		/// <summary>The stage the account waits or plays on, 0 if none.</summary>
+		int StageOf(Account account)
 		{
-			account.friends[friend.pid] = new Friendship { accepted = true };
-			friend.friends[account.pid] = new Friendship { accepted = true };
+			int stageID;
+			MatchLane lane = LaneOf(account);
+			return waiting.TryGetValue(account.pid, out stageID) ? stageID : lane != null ? lane.stageID : 0;
+		}
+
+		/// <summary>A friend with no client on line, sent a gift or asked for one, sends that gift back after a pause (once its own cool-down allows).</summary>
+		void GiftBack(Account account, CGiftBoxHistory history)
+		{
+			Account friend = history == null ? null : m_accounts.Find(history.strFriendUID);
+			if (friend != null && HostOf(friend) == HostID.HostID_None)
+				Later(1, () => Gift(friend, account.uid, history.rewardType, false));
+		}
+
+		/// <summary>The invitation the account received from the friend accepted (or friends on Facebook): friends on both sides, a friendship already there kept with its counts.</summary>
+		static void Befriend(Account account, Account friend, bool facebook = false)
+		{
+			foreach (Account[] side in new[] { new[] { account, friend }, new[] { friend, account } })
+			{
+				Friendship friendship;
+				if (!side[0].friends.TryGetValue(side[1].pid, out friendship))
+					side[0].friends[side[1].pid] = friendship = new Friendship();
+				friendship.accepted = true;
+				friendship.facebook |= facebook;
+			}
 		}
 
 		bool Block(Account account, string friendUID, bool blocked)
