@@ -446,6 +446,9 @@ public partial class BKNetwork : MonoBehaviour
 
         JackpotKingUI._bIsViewADForJackpotKing = bIsViewADForJackpotKing;
 
+        // 친구 목록은 이 계정의 것으로 다시 받는다 (앞서 로그인한 계정의 목록이 남지 않도록).
+        FriendManager.Instance.UpdateFriendInfo();
+
         ChangeNetState(NetState.Login);
 
         return true;
@@ -1017,6 +1020,9 @@ public partial class BKNetwork : MonoBehaviour
     bool OnSendFriendsInfo(HostID remote, RmiContext rmiContext, List<CFriendInfo> listFriendsInfo, Dictionary<string, CFriendInfo_BattleData> dicFriendsBattleData)
     {
         FriendManager.Instance.SetFriendsInfo(listFriendsInfo, dicFriendsBattleData);
+        // 친구 목록이 열려 있으면 바로 다시 만든다.
+        if (PlayWithFriendsUI.Instance.IsOpen)
+            PlayWithFriendsUI.Instance.RecreateAllFriendListSlot();
         return true;
     }
 

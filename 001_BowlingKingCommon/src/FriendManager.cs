@@ -142,7 +142,7 @@ public class FriendManager
 	}
 
 	/// <summary>
-	/// 게임 친구 요청을 보내고, 같은 상대에게 다시 보내지 않도록 기억한다.
+	/// 보낸 게임 친구 요청을 기억한다 (요청은 부른 곳이 이미 보냈다). 같은 상대에게 다시 보내지 않도록.
 	/// </summary>
 	public void InvitedFriend(int pid)
 	{
@@ -150,7 +150,6 @@ public class FriendManager
 			return;
 
 		m_listInvitedPID.Add(pid);
-		BKNetwork.Instance.InviteInGameFriendReq(pid);
 	}
 
 	public int GetOnlineFriendCount()
