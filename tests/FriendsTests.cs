@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using BKNetworkFrameworkCS;
+using Facebook.Unity;
 using StandInServers;
 using UnityEngine;
 using Nettention.Proud;
@@ -36,6 +38,8 @@ public class FriendsTests : StartedHost
 		Assert.False(found.btnAddFriends.activeSelf);
 		Assert.True(EngineLoop.RunUntil(() => FriendManager.Instance.FriendInfos.Any(f => f.uid == ace.uid && f.isAccept), 5f, Frame, true));
 		Assert.True(Host.player.friends[ace.pid].accepted && ace.friends[Host.player.pid].accepted);
+		// The friend list open under the search shows him at once.
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Split('\n').Any(l => l.Contains("panel PanelPlaywithFriends(Clone)") && l.Contains("[lblUsername] AceBowler")), 5f, Frame, true), Host.Look());
 	}
 
 	[Fact]
@@ -74,6 +78,107 @@ public class FriendsTests : StartedHost
 		// Nothing went back to Ace: the game's own check kept the send for after the cool-down.
 		Assert.Empty(ace.gifts);
 		Assert.Single(Host.player.giftsSent);
+	}
+
+	/// <summary>The device's Facebook user, with a friend who plays (Ace, an account linked to his Facebook user) and one who does not, as the host gives them.</summary>
+	static Account FacebookFriends()
+	{
+		Account ace = Host.accounts.Register();
+		ace.nickName = "AceBowler";
+		ace.facebookID = "fb-ace";
+		FB.deviceUser = new StandInUser { id = "fb-me", name = "Me" };
+		FB.friends = new List<StandInUser> { new StandInUser { id = ace.facebookID, name = ace.nickName, isAppUser = true }, new StandInUser { id = "fb-kim", name = "Kim" } };
+		return ace;
+	}
+
+	/// <summary>From the main menu, the settings' Facebook login, back to the main menu.</summary>
+	static void FacebookLogin()
+	{
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		Assert.Equal("tapped btnOption", Host.Command("tap btnOption"));
+		Assert.Equal("tapped btnLogin", Host.Command("tap btnLogin"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelLogin] Settings_Login"), 5f, Frame, true), Host.Look());
+		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
+	}
+
+	[Fact]
+	public void TheFacebookLoginFromTheSettingsLinksTheAccount()
+	{
+		FacebookFriends();
+		FacebookLogin();
+		Assert.Equal("fb-me", Host.player.facebookID);
+		Assert.Contains("[labelName] Me", Host.Look());
+	}
+
+	[Fact]
+	public void ChipsSentToTheFacebookFriendLandInItsBoxAndTheNextSendWaitsForTheCoolDown()
+	{
+		Account ace = FacebookFriends();
+		FacebookLogin();
+		Assert.Equal("tapped btnPlayWithFriends", Host.Command("tap btnPlayWithFriends"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[lblUsername] AceBowler"), 5f, Frame, true), Host.Look());
+
+		// The message dialog confirmed, the chips go to Ace's box and the button turns to its cool-down.
+		Assert.Equal("tapped btnSend", Host.Command("tap btnSend"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupChipNotice"), 5f, Frame, true), Host.Look());
+		Assert.Equal(Host.player.uid, ace.gifts.Single(g => g.rewardType == RewardType.Chip && !g.bIsPester).strSenderUID);
+		Assert.Equal("tapped m_btnClose", Host.Command("tap m_btnClose"));
+		Assert.Equal("no active object named btnSend", Host.Command("tap btnSend"));
+
+		// Opened again, the list asks the game's own check (the send history): still cooling down, no send button.
+		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
+		Assert.Equal("tapped btnPlayWithFriends", Host.Command("tap btnPlayWithFriends"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[lblUsername] AceBowler"), 5f, Frame, true), Host.Look());
+		Assert.Equal("no active object named btnSend", Host.Command("tap btnSend"));
+		Assert.Single(ace.gifts);
+	}
+
+	[Fact]
+	public void AGiftFromTheFacebookFriendIsOpenedItsChipsAddedAndOneSentBack()
+	{
+		Account ace = FacebookFriends();
+		Host.player.gifts.Add(new CGiftBoxInfo { i64GiftIdx = 9, rewardType = RewardType.Chip, i32ItemCnt = 100, strSenderUID = ace.uid, dtExpireDate = DateTime.Now.AddDays(1) });
+		FacebookLogin();
+
+		Assert.Equal("tapped btnGiftBox", Host.Command("tap btnGiftBox"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[m_LabelName] AceBowler [m_LabelItemCount] x100"), 5f, Frame, true), Host.Look());
+		Assert.Equal("tapped btnOpen", Host.Command("tap btnOpen"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] 125,100 "), 5f, Frame, true), Host.Look());
+		Assert.Equal(125100, Host.player.chip);
+		Assert.DoesNotContain(Host.player.gifts, g => g.i64GiftIdx == 9);
+		// The send-back went through the message dialog to Ace's box.
+		Assert.Equal(Host.player.uid, ace.gifts.Single().strSenderUID);
+	}
+
+	[Fact]
+	public void TheWonResultsTweetAndFeedArePostedAndAskTheRewardsOnlyTheTablesName()
+	{
+		FacebookFriends();
+		FacebookLogin();
+		Host.game.standInAfter = 0.2;
+		Host.game.standInThrowAfter = 0.1;
+		Assert.Equal("tapped btnOneOnOne", Host.Command("tap btnOneOnOne"));
+		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<PanelStageSelectStageSlot>().Length > 0, 5f, Frame, true));
+		Assert.Equal("tapped btnSelectStage", Host.Command("tap btnSelectStage"));
+		Func<bool> myTurn = () => BowlingPlayerManager.Instance.CurrentPlayer != null && BowlingPlayerManager.Instance.CurrentPlayer.IsMine && !PrefabManager.Instance.bowlingBall.IsRoll;
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game, 10f, Frame, true), Host.Look());
+		while (EngineLoop.RunUntil(() => myTurn() || PhaseManager.Instance.CurrentPhase != CommonDefine.Phase.Game, 10f, Frame, true)
+			&& PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game)
+			Assert.StartsWith("phase: Game", Host.Command("throw 10"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelWin"), 5f, Frame, true), Host.Look());
+		EngineLoop.RunUntil(null, 0.5f, Frame, true);
+		long chip = Host.player.chip;
+
+		// Twitter: the first tap signs in (the login dialog), the second posts; the feed is posted on Facebook. The game asks a post's
+		// reward where its tables name one (New_RefPeriodicReward, Reward_On_OSType of New_RefShardConfig): these name none.
+		Assert.Equal("tapped btnTWShare", Host.Command("tap btnTWShare"));
+		Assert.Equal("tapped btnTWShare", Host.Command("tap btnTWShare"));
+		Assert.Equal("no active object named btnTWShare", Host.Command("tap btnTWShare"));
+		Assert.Equal("tapped btnFBShare", Host.Command("tap btnFBShare"));
+		Assert.Equal("no active object named btnFBShare", Host.Command("tap btnFBShare"));
+		EngineLoop.RunUntil(null, 1f, Frame, true);
+		Assert.Empty(Host.player.periodicRewardCount);
+		Assert.Equal(chip, Host.player.chip);
 	}
 
 	/// <summary>Ace, a friend on both sides, with no client on line: the stand-in answers for him.</summary>
