@@ -35,6 +35,15 @@ public static class Host
 		player.cash = 40;
 		player.diamond = 7;
 		player.ticket = 3;
+		// The device's Facebook user, with a friend who plays (an account on the servers linked to that Facebook user) and one who does not.
+		Account pal = accounts.Register();
+		pal.nickName = "Pal";
+		pal.facebookID = "fb-pal";
+		Facebook.Unity.FB.deviceUser = new Facebook.Unity.StandInUser { id = "fb-bowler", name = "Bowler" };
+		Facebook.Unity.FB.friends = new System.Collections.Generic.List<Facebook.Unity.StandInUser>
+		{
+			new Facebook.Unity.StandInUser { id = "fb-pal", name = "Pal", isAppUser = true }, new Facebook.Unity.StandInUser { id = "fb-sam", name = "Sam" },
+		};
 
 		game = new GameServer(accounts);
 		game.log = log;

@@ -44,8 +44,6 @@ namespace StandInServers
 			m_stub.RequestLoginVer2 = (remote, rmiContext, uid, token, isReturn) => Login(remote, uid, token);
 			m_stub.JoinLaneReq = (remote, rmiContext, btGameType, nStageID, bIsNewJoin, bIsPrePay, i32ChallengeID) => JoinLane(remote, nStageID);
 			m_stub.NotifyCancelJoinLane = (remote, rmiContext, nPID) => { waiting.TryRemove(nPID, out int stageID); return true; };
-			m_stub.StageUserCntReq = (remote, rmiContext) => m_proxy.StageUserCntAck(remote, RmiContext.SecureReliableSend, new Dictionary<int, int>());
-			m_stub.RequestOnlineFriendStageInfo = (remote, rmiContext) => m_proxy.NotifyOnlineFriends(remote, RmiContext.SecureReliableSend, new Dictionary<string, int>());
 			m_stub.ChangeActorOption = (remote, rmiContext, btOptionType, strValue) => { Account account = AccountOf(remote); if (account != null) account.options[btOptionType] = strValue; return true; };
 			m_stub.RequestBowlingRushGameInfoReq = (remote, rmiContext) => m_proxy.RequestBowlingRushGameInfoAck(remote, RmiContext.SecureReliableSend, true, DateTime.Now.AddHours(1), 3, 0);
 
