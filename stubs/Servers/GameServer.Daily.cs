@@ -57,6 +57,10 @@ namespace StandInServers
 			reply[BKPacketKey.PrivacyPolicyPopupVersion] = privacyPolicyVersion;
 			foreach (string key in new[] { "h03", "h04", "h05", "h06", "h07", "h08" })
 				reply[key] = 0;
+			// The reward center's progressive video rewards (h12), offered from its button (h09, the list popup, off), as many as New_RefPeriodicReward holds (h11).
+			reply[BKPacketKey.IsProgressiveTotalToggle] = true;
+			reply[BKPacketKey.IsProgressiveToggle] = false;
+			reply[BKPacketKey.ProgressiveRewardMaxCount] = Tables.Nodes("New_RefPeriodicReward").Count(row => GameServer.DailyInt(row, "RewardType") == (int)CommonDefine.PeriodicRewardType.ePeriodicRewardType_Progressive);
 
 			DateTime now = DateTime.Now;
 			List<XElement> days = Tables.Nodes("New_RefAttendance").ToList();
@@ -109,7 +113,7 @@ namespace StandInServers
 
 	public partial class GameServer
 	{
-		/// <summary>The refusal of a collect or periodic reward asked for before its time (the game's error codes name none for it).</summary>
+		/// <summary>The refusal of a collect asked for before its time (the game's error codes name none for it).</summary>
 		const int NotYetDue = 100;
 
 		partial void AttachDaily()
@@ -179,8 +183,8 @@ namespace StandInServers
 		}
 
 		/// <summary>
-		/// The next reward of the type's sequence in New_RefPeriodicReward, once its time has come (RewardCycle seconds after the last);
-		/// refused before, and once the whole sequence is received.
+		/// The next reward of the type's sequence in New_RefPeriodicReward (the progressive one: a video's reward each); once the whole
+		/// sequence is received, refused until RewardCycle seconds after the last (the wait the client shows), then the sequence starts again.
 		/// </summary>
 		bool PeriodicReward(HostID remote, byte rewardType)
 		{
@@ -193,10 +197,10 @@ namespace StandInServers
 			account.periodicRewardCount.TryGetValue(rewardType, out count);
 			account.nextPeriodicReward.TryGetValue(rewardType, out due);
 			DateTime now = DateTime.Now;
+			if (count >= rows.Count && rows.Count > 0 && now >= due)
+				count = 0;
 			if (count >= rows.Count)
-				return m_proxy.NotifyPayPeriodicReward(remote, RmiContext.SecureReliableSend, false, (int)COMMON_ERROR_CODE.ERROR_PERIODIC_REWARD_ALREADY_RECEIVED_ALL_REWARD, rewardType, 0, 0, 0, (byte)count, 0);
-			if (now < due)
-				return m_proxy.NotifyPayPeriodicReward(remote, RmiContext.SecureReliableSend, false, NotYetDue, rewardType, 0, 0, 0, (byte)count, (int)(due - now).TotalSeconds);
+				return m_proxy.NotifyPayPeriodicReward(remote, RmiContext.SecureReliableSend, false, (int)COMMON_ERROR_CODE.ERROR_PERIODIC_REWARD_ALREADY_RECEIVED_ALL_REWARD, rewardType, 0, 0, 0, (byte)count, Math.Max(0, (int)(due - now).TotalSeconds));
 
 			XElement reward = rows[count];
 			CommonDefine.RewardCostType costType = (CommonDefine.RewardCostType)DailyInt(reward, "RewardCostType");
