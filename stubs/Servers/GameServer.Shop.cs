@@ -1,4 +1,4 @@
-// Stand-in for the game server's shop: the cash shop's events, balls, pins, lanes and equipment groups bought with the price of the shop tables and equipped, the account refreshed when the shop closes, and the two steps of a store purchase.
+// Stand-in for the game server's shop: the cash shop's events, balls, pins, lanes and equipment groups bought with the price of the shop tables and equipped, the account refreshed when the shop closes, and the two steps of a store purchase, whose receipt the store must have issued for a paid purchase.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -6,7 +6,9 @@ using System.Linq;
 using System.Xml.Linq;
 using BKNetworkFrameworkCS;
 using BowlingKingCommon;
+using MiniJSON;
 using Nettention.Proud;
+using Prime31;
 
 namespace StandInServers
 {
@@ -101,7 +103,7 @@ namespace StandInServers
 				return m_proxy.ChangeEquipInteriorAck(remote, RmiContext.SecureReliableSend, ok, ok ? 0 : ShopRefused, i32InteriorID);
 			};
 
-			// A store purchase: the check step hands out a token for a product of the cash shop, the apply step with that token adds the product.
+			// A store purchase: the check step hands out a token for a product of the cash shop, the apply step with that token and a paid receipt of the store adds the product.
 			m_stub.BuyCashStepCheckReqVer2 = (remote, rmiContext, strToUID, i32ProductID, bBonusUser) =>
 			{
 				Account account = AccountOf(remote);
@@ -114,7 +116,7 @@ namespace StandInServers
 			{
 				Account account = AccountOf(remote);
 				XElement product = ShopCashProduct(i32ProductID);
-				bool ok = account != null && product != null && account.purchaseToken != null && account.purchaseToken == strPurchaseToken;
+				bool ok = account != null && product != null && account.purchaseToken != null && account.purchaseToken == strPurchaseToken && ShopPaidReceipt(strPurchaseInfo, product, strPurchaseToken);
 				if (ok)
 				{
 					account.purchaseToken = null;
@@ -233,6 +235,17 @@ namespace StandInServers
 				case 11: account.lane = id; break;
 				case 12: account.interior = id; break;
 			}
+		}
+
+		/// <summary>Whether the purchase's receipt (the client's PurchaseData and Signature) is one the store issued for a paid purchase of this product with this token as its payload; each receipt passes once.</summary>
+		static bool ShopPaidReceipt(string purchaseInfo, XElement product, string token)
+		{
+			Dictionary<string, object> info = Json.Deserialize(purchaseInfo) as Dictionary<string, object>;
+			object data, signature;
+			if (info == null || !info.TryGetValue("PurchaseData", out data) || !info.TryGetValue("Signature", out signature) || !GooglePlayStore.Verify(data as string, signature as string))
+				return false;
+			Dictionary<string, object> receipt = (Dictionary<string, object>)Json.Deserialize((string)data);
+			return Equals(receipt["productId"], product.Element("ProductID")?.Value) && Equals(receipt["developerPayload"], token);
 		}
 
 		static XElement ShopCashProduct(int id)
