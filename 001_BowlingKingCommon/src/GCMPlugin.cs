@@ -1,4 +1,5 @@
 using UnityEngine;
+using Firebase.Messaging;
 
 #if UNITY_ANDROID
 public class GcmPlugin : MonoBehaviour
