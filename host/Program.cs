@@ -74,10 +74,13 @@ public static class Host
 		prefabManager.UI2DCamera = Child<Camera>(prefabRoot, "UI2DCamera");
 		prefabRoot.SetActive(true);
 
+		// The push plug-in beside the GCMManager it sends the device's push token to.
+		GameObject push = Holding<GCMManager>();
+		push.AddComponent<GcmPlugin>();
 		GameObject[] managers =
 		{
 			Holding<AchievementUI>(), Holding<DownloadAssetManager>(), Holding<MissionManager>(), Holding<ChallengeUI>(),
-			Holding<AdManager>(), Holding<TournamentManager>(),
+			Holding<AdManager>(), Holding<TournamentManager>(), push,
 		};
 
 		// One object per phase, as PhaseManager finds each with FindObjectOfType and shows only the current one.

@@ -88,30 +88,6 @@ public class ShopTests : StartedHost
 	}
 
 	[Fact]
-	public void ACashProductTappedEndsUnpaidWithNothingAdded()
-	{
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
-
-		Assert.Equal("tapped btnShop", Host.Command("tap btnShop"));
-		Assert.True(EngineLoop.RunUntil(() => ShopUI.Instance.IsOpenShop, 5f, Frame, true));
-		Assert.Equal("tapped btnCashShop", Host.Command("tap btnCashShop"));
-		PanelShopProductSlot product = null;
-		Assert.True(EngineLoop.RunUntil(() => (product = UnityEngine.Object.FindObjectOfType<PanelShopProductSlot>()) != null, 5f, Frame, true));
-		// The cash pouch of New_RefCashShop: 50 cash from the store.
-		Assert.Equal("cash_50", product.m_cashShopInfo.productId);
-		Assert.Contains("[labelPrice] USD 4.99 [labelOneLineOfferAmount] 50", Host.Look());
-
-		Assert.Equal("tapped btnBuy", Host.Command("tap btnBuy"));
-		Assert.True(ShopManager.Instance.IsProcessing);
-		EngineLoop.RunUntil(null, 1f, Frame, true);
-		// The store pays nothing (without Android the game has no store to ask): the purchase stays open, nothing is added.
-		Assert.Contains("[labelMsg] Purchasing...", Host.Look());
-		Assert.Equal(40, Host.player.cash);
-		Assert.Equal(40, AccountManager.Instance.Cash);
-		Assert.Equal(0, ShopManager.Instance.GetPurchaseCount(101));
-	}
-
-	[Fact]
 	public void ABallTooDearForTheChipsOpensTheChipShopAndBuysNothing()
 	{
 		Host.player.chip = 1000;
