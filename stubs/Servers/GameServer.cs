@@ -1,4 +1,4 @@
-// Stand-in for the game server: on 127.0.0.1 over the session layer of SessionServer (UnBrokenSocket's session protocol), answers, through the project's own server-side RMI classes, the login (with the account's achievement progress), the main menu's requests, option changes (kept on the account) and a lane join (the player waits).
+// Stand-in for the game server: on 127.0.0.1 over the session layer of SessionServer (UnBrokenSocket's session protocol), answers, through the project's own server-side RMI classes, the login (with the account's achievement progress), the main menu's requests and option changes (kept on the account).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -21,7 +21,7 @@ namespace StandInServers
 
 		public int Port { get { return m_sessions.port; } }
 
-		/// <summary>Players waiting in a lane for an opponent: PID to the stage of their JoinLaneReq. None is ever paired: that is the real server's matching and game relay.</summary>
+		/// <summary>Players waiting in a lane for an opponent: PID to the stage of their JoinLaneReq (GameServer.Match.cs).</summary>
 		public readonly ConcurrentDictionary<int, int> waiting = new ConcurrentDictionary<int, int>();
 
 		/// <summary>What every request logs to; the host points it at stdout.</summary>
@@ -42,12 +42,9 @@ namespace StandInServers
 
 			m_stub.RequestLogin = (remote, rmiContext, uid, token) => Login(remote, uid, token);
 			m_stub.RequestLoginVer2 = (remote, rmiContext, uid, token, isReturn) => Login(remote, uid, token);
-			m_stub.JoinLaneReq = (remote, rmiContext, btGameType, nStageID, bIsNewJoin, bIsPrePay, i32ChallengeID) => JoinLane(remote, nStageID);
-			m_stub.NotifyCancelJoinLane = (remote, rmiContext, nPID) => { waiting.TryRemove(nPID, out int stageID); return true; };
 			m_stub.StageUserCntReq = (remote, rmiContext) => m_proxy.StageUserCntAck(remote, RmiContext.SecureReliableSend, new Dictionary<int, int>());
 			m_stub.RequestOnlineFriendStageInfo = (remote, rmiContext) => m_proxy.NotifyOnlineFriends(remote, RmiContext.SecureReliableSend, new Dictionary<string, int>());
 			m_stub.ChangeActorOption = (remote, rmiContext, btOptionType, strValue) => { Account account = AccountOf(remote); if (account != null) account.options[btOptionType] = strValue; return true; };
-			m_stub.RequestBowlingRushGameInfoReq = (remote, rmiContext) => m_proxy.RequestBowlingRushGameInfoAck(remote, RmiContext.SecureReliableSend, true, DateTime.Now.AddHours(1), 3, 0);
 
 			// Each job group's file (GameServer.<Group>.cs) sets the stub's handlers of its requests here.
 			AttachMatch();
@@ -163,15 +160,6 @@ namespace StandInServers
 			if (ok)
 				LoggedIn(remote, account);
 			return true;
-		}
-
-		/// <summary>A logged-in player waits in the lane of the stage; no opponent comes.</summary>
-		bool JoinLane(HostID remote, int stageID)
-		{
-			Account account = AccountOf(remote);
-			if (account != null)
-				waiting[account.pid] = stageID;
-			return m_proxy.JoinLaneAck(remote, RmiContext.SecureReliableSend, account != null, 0);
 		}
 
 		Account AccountOf(HostID remote)
