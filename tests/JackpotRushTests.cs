@@ -57,6 +57,12 @@ public class JackpotRushTests : StartedHost
 		Assert.Equal(125000 - 300 + 105, Host.player.chip);
 		Assert.Equal(35, Host.player.jackpotBestScore);
 		Assert.Equal(1, Host.player.jackpotPlayCount);
+
+		// The account's chips told at the end: the top bar past OK shows them; the next chip play a day away, the screen offers the video.
+		Assert.Equal("tapped btnOk", Host.Command("tap PanelJackpotKingResult(Clone)/btnOk"));
+		Assert.True(EngineLoop.RunUntil(() => panel.goAD.activeSelf, 5f, Frame, true));
+		Assert.Equal(Host.player.chip.ToString("N0"), PrefabManager.Instance.panelTopMenu.labelChip.text);
+		Assert.InRange(Host.player.jackpotNextPlay, DateTime.Now.AddHours(23.9), DateTime.Now.AddHours(24));
 	}
 
 	[Fact]
@@ -90,6 +96,11 @@ public class JackpotRushTests : StartedHost
 		Assert.DoesNotContain("PanelPopupFail", look);
 		Assert.Equal(125000 - 300 + 30, Host.player.chip);
 		Assert.Equal(309, Host.player.rushBestScore);
+
+		// The continue's cash and the run's chips told: the top bar past OK shows the account's.
+		Assert.Equal("tapped BtnOK", Host.Command("tap BtnOK"));
+		PanelMyInfo top = PrefabManager.Instance.panelTopMenu;
+		Assert.True(EngineLoop.RunUntil(() => top.labelChip.text == "124,730" && top.labelCash.text == "35", 5f, Frame, true));
 	}
 
 	[Fact]

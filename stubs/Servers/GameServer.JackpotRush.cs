@@ -1,4 +1,4 @@
-// Stand-in for the game server's Jackpot King (the season, its top ranking and the 100-pin game kept throw by throw) and Bowling Rush (entry, continue and the end of a run).
+// Stand-in for the game server's Jackpot King (the season, its top ranking, the wait between chip plays and the 100-pin game kept throw by throw) and Bowling Rush (entry, continue and the end of a run).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +18,9 @@ namespace StandInServers
 		/// <summary>The Jackpot King game on: per frame, the pins of each throw.</summary>
 		public List<List<int>> jackpotFrames;
 		public int jackpotMaxFrame;
+		/// <summary>Jackpot King's next chip play (a new account's is due at once), and whether the wait before it has had its video play.</summary>
+		public DateTime jackpotNextPlay;
+		public bool jackpotViewedAD;
 		/// <summary>Bowling Rush: free and ad plays left until the refresh time, the best score, and whether a run is on.</summary>
 		public short rushFreePlays = -1;
 		public short rushAdPlays;
@@ -32,8 +35,10 @@ namespace StandInServers
 		const int JackpotPinCount = 100;
 		/// <summary>Jackpot King's success code; any other is an error (BKNetwork.OnJoinJackpotKingGameAck).</summary>
 		const int JackpotOk = 1;
-		/// <summary>A Jackpot King join refused: no cost paid. The game's error codes have none for this, and 0 and 1 have other meanings here.</summary>
+		/// <summary>A Jackpot King join refused: a chip play before it is due, a second video in a wait, or the cost not there. The game's error codes have none for this, and 0 and 1 have other meanings here.</summary>
 		const int JackpotNotPaid = -1;
+		/// <summary>Hours from a chip play to the next: the stand-in's own, as no table holds Jackpot King's wait (New_RefShardConfig names only its fees).</summary>
+		const int JackpotPlayPeriodHours = 24;
 
 		/// <summary>The season's jackpot: the chip entry fees paid into it.</summary>
 		public long jackpotPool;
@@ -92,24 +97,33 @@ namespace StandInServers
 		}
 
 		/// <summary>
-		/// Takes the entry: chips (JackpotKingEntryFee, into the jackpot), cash (JackpotKingCash) or a watched video; answers a
-		/// Jackpot King stage of New_RefStage and, for each of its frames, a 100-pin preset of New_RefTrickShotPreset, both drawn.
+		/// Takes the entry: chips (JackpotKingEntryFee, into the jackpot) once the next chip play is due, which then moves on by
+		/// JackpotPlayPeriodHours; in the wait, one watched video; cash (JackpotKingCash) at any time. Answers the next chip play's
+		/// time, a Jackpot King stage of New_RefStage and, for each of its frames, a 100-pin preset of New_RefTrickShotPreset, both drawn.
 		/// </summary>
 		bool JoinJackpotKing(HostID remote, EMINI_GAME_COST_TYPE costType)
 		{
 			Account account = AccountOf(remote);
 			Dictionary<byte, int> presets = new Dictionary<byte, int>();
 			int fee = costType == EMINI_GAME_COST_TYPE.Chip ? JackpotRushConfig("JackpotKingEntryFee", 300) : costType == EMINI_GAME_COST_TYPE.Cash ? JackpotRushConfig("JackpotKingCash", 0) : 0;
-			if (account == null || (costType == EMINI_GAME_COST_TYPE.Chip ? account.chip : account.cash) < fee)
-				return m_proxy.JoinJackpotKingGameAck(remote, RmiContext.SecureReliableSend, JackpotNotPaid, 0, presets, DateTime.Now);
+			bool due = account != null && DateTime.Now >= account.jackpotNextPlay;
+			bool open = costType == EMINI_GAME_COST_TYPE.Chip ? due : costType == EMINI_GAME_COST_TYPE.ViewAD ? account != null && !due && !account.jackpotViewedAD : account != null;
+			if (!open || (costType == EMINI_GAME_COST_TYPE.Chip ? account.chip : account.cash) < fee)
+				return m_proxy.JoinJackpotKingGameAck(remote, RmiContext.SecureReliableSend, JackpotNotPaid, 0, presets, account == null ? DateTime.Now : account.jackpotNextPlay);
 
 			if (costType == EMINI_GAME_COST_TYPE.Chip)
 			{
 				account.chip -= fee;
 				jackpotPool += fee;
+				account.jackpotNextPlay = DateTime.Now.AddHours(JackpotPlayPeriodHours);
 			}
 			else if (costType == EMINI_GAME_COST_TYPE.Cash)
+			{
 				account.cash -= fee;
+				m_proxy.NotifyChangeGold(remote, RmiContext.SecureReliableSend, account.cash);
+			}
+			// As the client counts it: any play but a chip one uses the wait's video play.
+			account.jackpotViewedAD = costType != EMINI_GAME_COST_TYPE.Chip;
 
 			List<Dictionary<string, string>> stages = Tables.Rows("New_RefStage").Where(r => r["Type"] == ((int)CommonDefine.StageType.JackpotKing).ToString()).ToList();
 			Dictionary<string, string> stage = stages[m_random.Next(stages.Count)];
@@ -120,10 +134,13 @@ namespace StandInServers
 				presets[(byte)frame] = rackPresets[m_random.Next(rackPresets.Count)];
 			if (!m_jackpotEntrants.Contains(account))
 				m_jackpotEntrants.Add(account);
-			return m_proxy.JoinJackpotKingGameAck(remote, RmiContext.SecureReliableSend, JackpotOk, Convert.ToInt32(stage["ID"]), presets, DateTime.Now);
+			return m_proxy.JoinJackpotKingGameAck(remote, RmiContext.SecureReliableSend, JackpotOk, Convert.ToInt32(stage["ID"]), presets, account.jackpotNextPlay);
 		}
 
-		/// <summary>A throw of the game on: the next throw, or at the last frame's end the score and its prize, added to the account.</summary>
+		/// <summary>
+		/// A throw of the game on: the next throw, or at the last frame's end the score and its prize, added to the account, and the account's
+		/// chips (the game shows the chip entry off them until its end, so they are told then).
+		/// </summary>
 		bool PlayJackpotKing(HostID remote, int fallPins)
 		{
 			Account account = AccountOf(remote);
@@ -150,6 +167,7 @@ namespace StandInServers
 			account.jackpotPlayCount++;
 			account.jackpotBestScore = Math.Max(account.jackpotBestScore, score);
 			GameEnded(remote, account, score, prize > 0);
+			m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip);
 			return m_proxy.NotifyEndJackpotKingGame(remote, RmiContext.SecureReliableSend, JackpotOk, score, prize, new COmniataJackpotKing());
 		}
 
@@ -262,18 +280,24 @@ namespace StandInServers
 			return m_proxy.JoinBowlingRushGameAck(remote, RmiContext.SecureReliableSend, (int)(paid ? COMMON_ERROR_CODE.ERROR_SUCCESS : COMMON_ERROR_CODE.ERROR_PAYMENT_FAILED_DB));
 		}
 
-		/// <summary>A run goes on after the ball stopped, for br_continue_currency_amount cash.</summary>
+		/// <summary>A run goes on after the ball stopped, for br_continue_currency_amount cash; the account's cash told.</summary>
 		bool ContinueBowlingRush(HostID remote)
 		{
 			Account account = AccountOf(remote);
 			int cost = JackpotRushConfig("br_continue_currency_amount", 5);
 			bool paid = account != null && account.rushPlaying && account.cash >= cost;
 			if (paid)
+			{
 				account.cash -= cost;
+				m_proxy.NotifyChangeGold(remote, RmiContext.SecureReliableSend, account.cash);
+			}
 			return m_proxy.ContinueBowlingRushGameAck(remote, RmiContext.SecureReliableSend, (int)(paid ? COMMON_ERROR_CODE.ERROR_SUCCESS : COMMON_ERROR_CODE.ERROR_PAYMENT_FAILED_DB));
 		}
 
-		/// <summary>The run's end: the chips picked up on the lane are added, the best score kept; the answer carries the score and the account's chips.</summary>
+		/// <summary>
+		/// The run's end: the chips picked up on the lane are added, the best score kept, the account's chips told (the entry the client took
+		/// off itself at the join is in them once); the answer carries the score and the account's chips.
+		/// </summary>
 		bool EndBowlingRush(HostID remote, int score, int obtainedChips)
 		{
 			Account account = AccountOf(remote);
@@ -283,6 +307,7 @@ namespace StandInServers
 			account.chip += obtainedChips;
 			account.rushBestScore = Math.Max(account.rushBestScore, score);
 			BowlingRushRanking(remote, account);
+			m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip);
 			return m_proxy.EndBowlingRushGameAck(remote, RmiContext.SecureReliableSend, (int)COMMON_ERROR_CODE.ERROR_SUCCESS, score, (int)account.chip);
 		}
 	}
