@@ -37,14 +37,14 @@ public class TournamentTests : StartedHost
 		return panel.gameObject.activeInHierarchy && !panel.IsInOrOutAnimationPlaying;
 	}
 
-	static bool IsMyTurnOrOver()
+	static bool IsMyTurn()
 	{
-		return PhaseManager.Instance.CurrentPhase != CommonDefine.Phase.Tournament
-			|| BowlingGameSystem.Instance.IsPlaying && BowlingPlayerManager.Instance.CurrentPlayer.IsMine && !PrefabManager.Instance.bowlingBall.IsRoll;
+		return PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Tournament
+			&& BowlingGameSystem.Instance.IsPlaying && BowlingPlayerManager.Instance.CurrentPlayer.IsMine && !PrefabManager.Instance.bowlingBall.IsRoll;
 	}
 
 	[Fact]
-	public void AQuarterFinalThrownInTheGutterIsLostAndPaysNothing()
+	public void StrikesReachTheFinalAndAFinalThrownInTheGutterPaysTheRunnerUpPrizeOfTheRow()
 	{
 		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
 		Assert.Equal("tapped btnTournament", Host.Command("tap btnTournament"));
@@ -64,34 +64,36 @@ public class TournamentTests : StartedHost
 		BowlingPlayer rival = BowlingPlayerManager.Instance.AllPlayers.Single(p => !p.IsMine);
 		Assert.StartsWith("Rival", rival.Name);
 
-		// Two balls in the gutter a frame, each at the player's turn, the stand-in throwing between them.
+		// Strikes at each of the player's turns (150 in five frames, past a stand-in's random throws) until the final, whose balls all go
+		// in the gutter; each won match goes on to the next round by itself.
 		string shown = null;
-		for (int ball = 0; ball < 10; ball++)
+		while (!TournamentManager.Instance.IsEndedMatch)
 		{
-			Assert.True(EngineLoop.RunUntil(IsMyTurnOrOver, 15f, Frame, true));
-			shown = Host.Command("throw 0");
+			Assert.True(EngineLoop.RunUntil(() => IsMyTurn() || TournamentManager.Instance.IsEndedMatch, 30f, Frame, true));
+			if (IsMyTurn())
+				shown = Host.Command(TournamentManager.Instance.MyMatchID == 1 ? "throw 0" : "throw 10");
 		}
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.TournamentResult, 5f, Frame, true));
 		Assert.Contains("frame 5 of 5, score 0", shown);
-		Assert.True(BowlingGameSystem.Instance.IsLastLose);
+		rival = BowlingPlayerManager.Instance.AllPlayers.Single(p => !p.IsMine);
 		Assert.True(rival.ScoreBoard.TotalScore > 0);
 
-		// The result: out in the quarter-final; the rest of the bracket played out by the stand-ins, a stand-in the champion.
+		// The result: runner-up, paid the Round2_RunnerupPrize of the stage's row (the row holds 0), the stand-in champion its Round1_Prize.
+		TournamentStageInfo row = TournamentManager.Instance.CurTournamentStageInfo;
 		Assert.True(EngineLoop.RunUntil(() => PrefabManager.Instance.panelTournamentResult.gameObject.activeInHierarchy, 5f, Frame, true));
-		Assert.Equal("Out in the quarter-final, beaten by " + rival.Name, PrefabManager.Instance.panelTournamentResult.labelRoundMsg.text);
-		Assert.Equal(8, Host.player.tournamentRank);
-		Assert.Equal(0, Host.player.tournamentPrize);
-		Assert.Equal(124000, Host.player.chip);
-		Assert.True(TournamentManager.Instance.IsEndedMatch);
-		Assert.NotEqual(Host.player.pid, TournamentManager.Instance.i32WinnerActorID);
-		Assert.Equal(7000, TournamentManager.Instance.i32ChampionPrize);
+		Assert.Equal("Runner-up, beaten by " + rival.Name + " in the final", PrefabManager.Instance.panelTournamentResult.labelRoundMsg.text);
+		Assert.Equal(2, Host.player.tournamentRank);
+		Assert.Equal(row.nRound2_RunnerupPrize, Host.player.tournamentPrize);
+		Assert.Equal(row.nRound2_RunnerupPrize, TournamentManager.Instance.i32RunnerUpPrize);
+		Assert.Equal(124000 + row.nRound2_RunnerupPrize, Host.player.chip);
+		Assert.Equal(rival.PID, TournamentManager.Instance.i32WinnerActorID);
+		Assert.Equal(row.nRound1_Prize, TournamentManager.Instance.i32ChampionPrize);
 
-		// Back to the stage list in the main menu, whose top bar shows the chips the entry left.
+		// Back to the stage list in the main menu, whose top bar shows the account's chips.
 		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
 		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 5f, Frame, true));
 		string look = Host.Look();
 		Assert.Contains("panel PanelTournamentStageSelect", look);
-		Assert.Contains("[labelChip] 124,000 ", look);
+		Assert.Contains("[labelChip] " + Host.player.chip.ToString("N0") + " ", look);
 	}
 
 	[Fact]

@@ -1,4 +1,4 @@
-// Stand-in for the game server's tournaments: the entry paid in chips from the account (the stage's New_RefTournamentStage row), a bracket of eight filled with stand-in opponents, the player's matches played turn by turn against a stand-in's random throws (a death match on a tie), the stand-ins' own matches drawn the same way, and the champion's prize of the row added to the account.
+// Stand-in for the game server's tournaments: the entry paid in chips from the account (the stage's New_RefTournamentStage row), a bracket of eight filled with stand-in opponents, the player's matches played turn by turn against a stand-in's random throws (a death match on a tie), the stand-ins' own matches drawn the same way, and the champion's or runner-up's prize of the row (Round1_Prize, Round2_RunnerupPrize) added to the account.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -47,15 +47,18 @@ namespace StandInServers
 			public int frame;
 			public int turn;
 			public bool deathMatch;
+			/// <summary>The death-match rounds begun: one more on each tie, as no table holds a limit.</summary>
+			public int deathRounds;
 		}
 
-		/// <summary>A player's tournament: the stage row's frames and prize, the seats by seed, the bracket by match ID (1 the final, 2-3 the semi-finals, 4-7 the quarter-finals) and the match being played.</summary>
+		/// <summary>A player's tournament: the stage row's frames and prizes, the seats by seed, the bracket by match ID (1 the final, 2-3 the semi-finals, 4-7 the quarter-finals) and the match being played.</summary>
 		class Tournament
 		{
 			public HostID remote;
 			public Account account;
 			public int frames;
 			public int prize;
+			public int runnerUpPrize;
 			public List<Seat> seats = new List<Seat>();
 			public SortedDictionary<int, CTournamentMatchHistory> bracket = new SortedDictionary<int, CTournamentMatchHistory>();
 			public TournamentMatch playing;
@@ -88,7 +91,7 @@ namespace StandInServers
 				return m_proxy.JoinTournamentAck(remote, RmiContext.SecureReliableSend, TournamentEntryRefused);
 
 			account.chip -= (int)row.Element("Round1_EntryFee");
-			Tournament tournament = new Tournament { remote = remote, account = account, frames = (int)row.Element("FrameCnt"), prize = (int)row.Element("Round1_Prize") };
+			Tournament tournament = new Tournament { remote = remote, account = account, frames = (int)row.Element("FrameCnt"), prize = (int)row.Element("Round1_Prize"), runnerUpPrize = (int)row.Element("Round2_RunnerupPrize") };
 			m_tournaments[account] = tournament;
 			m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip);
 			Later(standInAfter, () => FillTournament(tournament));
@@ -226,7 +229,7 @@ namespace StandInServers
 				}
 				match.deathMatch = true;
 				next = match.order[0];
-				m_proxy.NotifyStartDeathMatchForTournament(tournament.remote, RmiContext.SecureReliableSend, next.ActorID, 1);
+				m_proxy.NotifyStartDeathMatchForTournament(tournament.remote, RmiContext.SecureReliableSend, next.ActorID, (byte)++match.deathRounds);
 			}
 			if (next.seat.IsStandIn)
 				Later(TournamentThrowPause, () => StandInTournamentTurn(tournament, match));
@@ -340,7 +343,7 @@ namespace StandInServers
 
 		/// <summary>
 		/// The round's matches still open are played out by their stand-ins; then the winners meet in the next round, or, after the final, the
-		/// tournament's result goes out with the champion's prize added to its account.
+		/// tournament's result goes out with the prize of the player, if a finalist, added to its account.
 		/// </summary>
 		void EndTournamentRound(Tournament tournament, int firstID)
 		{
@@ -377,17 +380,17 @@ namespace StandInServers
 			return tournament.seats.Single(seat => seat.account.pid == tournament.bracket[matchID].i32WinnerActorID);
 		}
 
-		/// <summary>The final is decided: the champion's prize of the stage's row to the player if it is the champion, and the result to it.</summary>
+		/// <summary>The final is decided: the champion's or the runner-up's prize of the stage's row to the player if it is either, and the result to it.</summary>
 		void EndTournament(Tournament tournament)
 		{
 			m_tournaments.Remove(tournament.account);
 			CTournamentMatchHistory final = tournament.bracket[1];
 			CTournamentBaseEntry champion = final.listMatchEntries.Single(entry => entry.i32ActorID == final.i32WinnerActorID);
 			CTournamentBaseEntry runnerUp = final.listMatchEntries.Single(entry => entry != champion);
-			tournament.account.tournamentPrize = champion.i32ActorID == tournament.account.pid ? tournament.prize : 0;
+			tournament.account.tournamentPrize = champion.i32ActorID == tournament.account.pid ? tournament.prize : runnerUp.i32ActorID == tournament.account.pid ? tournament.runnerUpPrize : 0;
 			tournament.account.chip += tournament.account.tournamentPrize;
 			m_proxy.NotifyChangeChip(tournament.remote, RmiContext.SecureReliableSend, tournament.account.chip);
-			m_proxy.NotifyResultTournament(tournament.remote, RmiContext.SecureReliableSend, EWIN_TYPE.Win, champion, tournament.prize, runnerUp, 0);
+			m_proxy.NotifyResultTournament(tournament.remote, RmiContext.SecureReliableSend, EWIN_TYPE.Win, champion, tournament.prize, runnerUp, tournament.runnerUpPrize);
 		}
 	}
 }
