@@ -167,5 +167,13 @@ public class MinigamesTests : StartedHost
 		Assert.True(RunUntil(() => Host.player.chip == chip - 100 * rounds + 200));
 		Assert.True(RunUntil(() => PrefabManager.Instance.panelTopMenu.labelChip.text == Host.player.chip.ToString("N0")));
 		Assert.Equal("200", hiLo.labelReward.text);
+
+		// A start the account cannot pay (its chips spent since they were shown) is answered: the chips told, the touch guard lifted.
+		Assert.True(RunUntil(() => hiLo.btnEntry1.activeSelf && hiLo.labelReward.text == "0"));
+		Host.player.chip = 50;
+		Assert.Equal("tapped btnEntry1", Host.Command("tap btnEntry1"));
+		Assert.True(RunUntil(() => PrefabManager.Instance.panelTopMenu.labelChip.text == "50" && !UIPopupPanelManager.IsActiveInputDefence, 5f));
+		Assert.False(hiLo.btnHi.activeSelf);
+		Assert.Equal(50, Host.player.chip);
 	}
 }

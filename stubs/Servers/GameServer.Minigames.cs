@@ -129,13 +129,13 @@ namespace StandInServers
 			return m_random.Next(1, 14);
 		}
 
-		/// <summary>A high-low round: the section's EntryFee (New_RefHiLow) taken and the dealer's card drawn.</summary>
+		/// <summary>A high-low round: the section's EntryFee (New_RefHiLow) taken and the dealer's card drawn; refused with too few chips or no such section.</summary>
 		bool StartHiLow(HostID remote, byte sectionID)
 		{
 			Account account = AccountOf(remote);
 			Dictionary<string, string> entry = Tables.Rows("New_RefHiLow").FirstOrDefault(row => Number(row, "SectionID") == sectionID && Number(row, "EntryFee") > 0);
 			if (account == null || entry == null || account.chip < Number(entry, "EntryFee"))
-				return true;
+				return RefuseHiLow(remote, account);
 
 			account.chip -= Number(entry, "EntryFee");
 			account.hiLowSection = sectionID;
@@ -150,7 +150,7 @@ namespace StandInServers
 		{
 			Account account = AccountOf(remote);
 			if (account == null || account.hiLowSection == 0)
-				return true;
+				return RefuseHiLow(remote, account);
 
 			int card = DrawCard();
 			bool win = rule == (byte)BowlingKingCommon.eHiLowRule.Hi ? card > account.hiLowCard : card < account.hiLowCard;
@@ -171,7 +171,7 @@ namespace StandInServers
 		{
 			Account account = AccountOf(remote);
 			if (account == null || account.hiLowSection == 0)
-				return true;
+				return RefuseHiLow(remote, account);
 
 			Dictionary<string, string> step = Tables.Rows("New_RefHiLow").FirstOrDefault(row => Number(row, "SectionID") == account.hiLowSection && Number(row, "StepID") == account.hiLowStep);
 			int reward = step == null ? 0 : Number(step, "RewardChip");
@@ -179,6 +179,17 @@ namespace StandInServers
 			account.hiLowSection = 0;
 			m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip);
 			return m_proxy.NotifyMiniGameHiLowRewardAck(remote, RmiContext.SecureReliableSend, 0, 0, reward);
+		}
+
+		/// <summary>
+		/// A start not paid, or a call or collect with no round on: high-low's answers carry no error code, so the refusal is the end of a
+		/// round with nothing won (the reward answer of 0, after which the game is back at its entry fees), the account's chips told first.
+		/// </summary>
+		bool RefuseHiLow(HostID remote, Account account)
+		{
+			if (account != null)
+				m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip);
+			return m_proxy.NotifyMiniGameHiLowRewardAck(remote, RmiContext.SecureReliableSend, 0, 0, 0);
 		}
 	}
 }
