@@ -37,7 +37,7 @@ namespace StandInServers
 			Dictionary<int, string> names = new Dictionary<int, string>();
 			foreach (System.Reflection.FieldInfo field in typeof(BowlingKingC2GS.Common).GetFields())
 				if (field.FieldType == typeof(RmiID))
-					names[(int)(RmiID)field.GetValue(null)] = field.Name;
+					names[(int)(RmiID)field.GetValue(null)] = field.Name.Substring("RmiID_".Length);
 			m_stub.BeforeRmiInvocation = summary => log("game-server-stand-in " + names[(int)summary.rmiID] + " from host " + (int)summary.hostID);
 
 			m_stub.RequestLogin = (remote, rmiContext, uid, token) => Login(remote, uid, token);
