@@ -145,7 +145,7 @@ namespace StandInServers
 				info.m_i32Exp = other.exp;
 				info.m_i64Chip = other.chip;
 				m_proxy.ReadyToStartReq(HostOf(seat.account), RmiContext.SecureReliableSend, info, new CEquipBallInfo { m_i32BallID = other.ball }, new CEquipPinInfo { m_i32ID = other.pin },
-					new CEquipLaneInfo { m_i32ID = other.lane }, 0, new List<int>(), preset, new Dictionary<byte, int>(), MissionOf(seat.account), 0, 0, 0);
+					new CEquipLaneInfo { m_i32ID = other.lane }, 0, new List<int>(), preset, QuestionBoxes(seat.account, lane.maxFrame), MissionOf(seat.account), 0, 0, 0);
 			}
 		}
 
@@ -269,6 +269,7 @@ namespace StandInServers
 				if (seat.IsStandIn)
 					continue;
 				m_proxy.NotifyChangeChip(HostOf(seat.account), RmiContext.SecureReliableSend, seat.account.chip);
+				PlayEnded(HostOf(seat.account), seat.account, StageRow(lane.stageID), seat == winner);
 				m_proxy.NotifyGameResult(HostOf(seat.account), RmiContext.SecureReliableSend, (byte)eLaneEndType.eLaneEndType_ShowDown, winner == null ? 0 : winner.account.pid,
 					lane.entryFee, lane.gameMode, new CPCWeeklyChallengeStatistics_CS(), new CPCFriendBattleStatistics_CS(), new CPCNormalBattleStatistics_CS());
 				GameEnded(HostOf(seat.account), seat.account, scores[i], seat == winner);

@@ -16,6 +16,7 @@ namespace StandInServers
 		class QuickFireGame
 		{
 			public Seat[] seats;
+			public XElement stage;
 			public int[] totals = new int[2];
 			public long entryFee;
 			public long prize;
@@ -55,6 +56,7 @@ namespace StandInServers
 			QuickFireGame game = new QuickFireGame
 			{
 				seats = new[] { first, second },
+				stage = stage,
 				entryFee = (long)stage.Element("EntryFee"),
 				prize = (long)stage.Element("Prize"),
 				seconds = (int)stage.Element("PlayLimitPeriod") / 1000,
@@ -72,7 +74,7 @@ namespace StandInServers
 				};
 				m_proxy.ReadyToStartReq(seat.remote, RmiContext.SecureReliableSend, info, new CEquipBallInfo { m_i32BallID = other.account.ball },
 					new CEquipPinInfo { m_i32ID = other.account.pin }, new CEquipLaneInfo { m_i32ID = other.account.lane },
-					0, new List<int>(), new Dictionary<byte, int>(), new Dictionary<byte, int>(), 0, 0, 0, 0);
+					0, new List<int>(), new Dictionary<byte, int>(), QuestionBoxes(seat.account, (int)stage.Element("FrameCnt")), 0, 0, 0, 0);
 			}
 			// The entries are staked at the pairing; a client counts its own off the chips it shows and hears of its chips at the result.
 			foreach (Seat seat in game.seats)
@@ -161,6 +163,7 @@ namespace StandInServers
 				if (seat.IsStandIn)
 					continue;
 				m_proxy.NotifyChangeChip(seat.remote, RmiContext.SecureReliableSend, seat.account.chip);
+				PlayEnded(seat.remote, seat.account, game.stage, winner == i);
 				GameEnded(seat.remote, seat.account, game.totals[i], winner == i);
 				m_proxy.NotifyQuickFireGameResult(seat.remote, RmiContext.SecureReliableSend, (byte)eLaneEndType.eLaneEndType_ShowDown,
 					winnerPID, game.totals[first], loserPID, game.totals[1 - first], game.entryFee);

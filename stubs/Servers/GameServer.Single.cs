@@ -122,7 +122,7 @@ namespace StandInServers
 			m_proxy.NotifySingleStagePlayInfo(remote, RmiContext.SecureReliableSend, stageID, ChallengeSeasonID, playCount);
 			CActorInfo_Opponent self = new CActorInfo_Opponent { m_i32PID = account.pid, m_i32ActorID = account.pid, m_strUID = account.uid, m_strNickName = account.nickName, m_i32Level = account.level, m_i32Exp = account.exp, m_i64Chip = account.chip };
 			return m_proxy.ReadyToStartReq(remote, RmiContext.SecureReliableSend, self, new CEquipBallInfo { m_i32BallID = account.ball }, new CEquipPinInfo { m_i32ID = account.pin },
-				new CEquipLaneInfo { m_i32ID = account.lane }, 0, new List<int>(), game.hurdles, new Dictionary<byte, int>(), 0, 0, 0, 0);
+				new CEquipLaneInfo { m_i32ID = account.lane }, 0, new List<int>(), game.hurdles, QuestionBoxes(account, game.board.MaxFrame), 0, 0, 0, 0);
 		}
 
 		/// <summary>A throw as the client sent it, on the server's board; the game ends with its last frame complete.</summary>
@@ -179,6 +179,8 @@ namespace StandInServers
 				}
 			}
 
+			if (endType == eLaneEndType.eLaneEndType_ShowDown)
+				PlayEnded(remote, account, StageRow(game.stageID), isClear);
 			m_proxy.NotifyGameResult(remote, RmiContext.SecureReliableSend, (byte)endType, isClear ? account.pid : 0, 0, (byte)eGameMode.WeeklyChallenge,
 				new CPCWeeklyChallengeStatistics_CS(), new CPCFriendBattleStatistics_CS(), new CPCNormalBattleStatistics_CS());
 			if (isClear)
