@@ -1,5 +1,5 @@
 // The start: plays the engine's part for the game's scripts. It builds what the scene "Bowling" holds, starts the stand-in servers on 127.0.0.1 and
-// points the game at them, and runs the engine stand-in's frames until quit. Typed lines stand in for touch: "tap NAME", "type NAME TEXT", "drag NAME", "throw N",
+// points the game at them, and runs the engine stand-in's frames until quit. Typed lines stand in for touch: "tap NAME", "type NAME TEXT", "drag NAME", "throw N" (or "throw N box", through the lane's question box),
 // "look", "quit".
 using System;
 using System.Collections.Concurrent;
@@ -162,7 +162,7 @@ public static class Host
 
 	/// <summary>
 	/// Runs one typed line: "tap NAME" clicks the active object of that name (one in the focused popup first; "tap PARENT/NAME" where several share it), "type NAME TEXT" sets the value of the active input of
-	/// that name, "drag NAME" pulls the active object of that name up the screen, "throw N" throws the ball and knocks down N pins, "tilt X" tilts the device sideways, "look" describes the screen, "quit" ends. Returns what to print.
+	/// that name, "drag NAME" pulls the active object of that name up the screen, "throw N" throws the ball and knocks down N pins ("throw N box" rolls it through the question box on the lane), "tilt X" tilts the device sideways, "look" describes the screen, "quit" ends. Returns what to print.
 	/// </summary>
 	public static string Command(string line)
 	{
@@ -201,9 +201,10 @@ public static class Host
 
 			case "throw":
 				int fallCount;
-				if (words.Length < 2 || !int.TryParse(words[1], out fallCount) || fallCount < 0 || fallCount > 100)
-					return "throw takes a pin count from 0 to 100";
-				return Throw(fallCount);
+				string[] aim = words.Length < 2 ? new string[0] : words[1].Split(' ');
+				if (aim.Length < 1 || !int.TryParse(aim[0], out fallCount) || fallCount < 0 || fallCount > 100 || aim.Length > 1 && aim[1] != "box")
+					return "throw takes a pin count from 0 to 100, then \"box\" to roll through the question box";
+				return Throw(fallCount, aim.Length > 1);
 
 			case "tilt":
 				return Tilt(words.Length < 2 ? null : words[1]);
@@ -216,7 +217,7 @@ public static class Host
 				return "quit";
 
 			default:
-				return "commands: tap NAME, type NAME TEXT, drag NAME, throw N, tilt X, look, quit";
+				return "commands: tap NAME, type NAME TEXT, drag NAME, throw N [box], tilt X, look, quit";
 		}
 	}
 
@@ -239,7 +240,7 @@ public static class Host
 	/// fallCount standing pins are tipped over (the engine stand-in has no physics). Returns, with the score bar, when the next round
 	/// starts or the game ends.
 	/// </summary>
-	static string Throw(int fallCount)
+	static string Throw(int fallCount, bool throughBox)
 	{
 		// The rush is a run, not a game of frames: the throw starts the ball down the lane, and the run goes on until it stops.
 		bool isRush = PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.MinigameRolltheBall;
@@ -254,6 +255,12 @@ public static class Host
 		{
 			EngineLoop.RunUntil(() => PrefabManager.Instance.bowlingBall.IsBallStop || PhaseManager.Instance.CurrentPhase != phase, 60f, 1f / 30f, true);
 			return "phase: " + PhaseManager.Instance.CurrentPhase + ", the run stopped";
+		}
+		// "throw N box": the ball's way up the lane goes through the question box standing on it (the engine stand-in moves no ball).
+		if (throughBox && PrefabManager.Instance.bowlingQuestionBox.gameObject.activeInHierarchy)
+		{
+			PrefabManager.Instance.bowlingBall.transform.position = PrefabManager.Instance.bowlingQuestionBox.transform.position;
+			EngineLoop.Step(1f / 30f);
 		}
 		foreach (Transform pin in PrefabManager.Instance.bowlingPins.pins.Where(p => p.gameObject.activeSelf).Take(fallCount))
 			pin.localRotation = Quaternion.Euler(90f, 0f, 0f);

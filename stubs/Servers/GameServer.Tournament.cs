@@ -56,6 +56,7 @@ namespace StandInServers
 		{
 			public HostID remote;
 			public Account account;
+			public XElement stage;
 			public int frames;
 			public int prize;
 			public int runnerUpPrize;
@@ -91,7 +92,7 @@ namespace StandInServers
 				return m_proxy.JoinTournamentAck(remote, RmiContext.SecureReliableSend, TournamentEntryRefused);
 
 			account.chip -= (int)row.Element("Round1_EntryFee");
-			Tournament tournament = new Tournament { remote = remote, account = account, frames = (int)row.Element("FrameCnt"), prize = (int)row.Element("Round1_Prize"), runnerUpPrize = (int)row.Element("Round2_RunnerupPrize") };
+			Tournament tournament = new Tournament { remote = remote, account = account, stage = row, frames = (int)row.Element("FrameCnt"), prize = (int)row.Element("Round1_Prize"), runnerUpPrize = (int)row.Element("Round2_RunnerupPrize") };
 			m_tournaments[account] = tournament;
 			m_proxy.NotifyChangeChip(remote, RmiContext.SecureReliableSend, account.chip);
 			Later(standInAfter, () => FillTournament(tournament));
@@ -165,7 +166,7 @@ namespace StandInServers
 			m_proxy.NotifyStartTournamentMatchVer2(tournament.remote, RmiContext.SecureReliableSend,
 				new CActorInfo_Opponent { m_i32PID = rival.pid, m_i32ActorID = rival.pid, m_strUID = rival.uid, m_strNickName = rival.nickName, m_i32Level = rival.level, m_i32Exp = rival.exp, m_i64Chip = rival.chip },
 				new CEquipBallInfo { m_i32BallID = rival.ball }, new CEquipPinInfo { m_i32ID = rival.pin }, new CEquipLaneInfo { m_i32ID = rival.lane },
-				0, new List<int>(), new Dictionary<byte, int>(), (byte)(isMineFirst ? CommonDefine.TournamentPlaySequence.Innings_First : CommonDefine.TournamentPlaySequence.Innings_First + 1),
+				0, new List<int>(), QuestionBoxes(tournament.account, tournament.frames), (byte)(isMineFirst ? CommonDefine.TournamentPlaySequence.Innings_First : CommonDefine.TournamentPlaySequence.Innings_First + 1),
 				new List<CGameRecordForProfile>(), new CEquipInteriorInfo());
 			if (!isMineFirst)
 				Later(TournamentThrowPause, () => StandInTournamentTurn(tournament, match));
@@ -320,6 +321,8 @@ namespace StandInServers
 			tournament.playing = null;
 			TournamentBowler mine = match.order.Single(bowler => !bowler.seat.IsStandIn);
 			SetTournamentWinner(match.history, winner);
+			// Pieces are gained on stages of New_RefStage, none on a tournament's.
+			PlayEnded(tournament.remote, tournament.account, tournament.stage, false);
 			m_proxy.NotifyResultMatchForTournament(tournament.remote, RmiContext.SecureReliableSend, match.history.i32MatchID, EWIN_TYPE.Win, winner.ActorID, null);
 			GameEnded(tournament.remote, tournament.account, TournamentScore(mine.frames), winner == mine);
 			m_proxy.NotifyTournamentMatchHistory(tournament.remote, RmiContext.SecureReliableSend, match.history);

@@ -56,6 +56,7 @@ namespace StandInServers
 			AttachRanking();
 			AttachDaily();
 			AttachAchievements();
+			AttachPlay();
 		}
 
 		partial void AttachMatch();
@@ -69,6 +70,7 @@ namespace StandInServers
 		partial void AttachRanking();
 		partial void AttachDaily();
 		partial void AttachAchievements();
+		partial void AttachPlay();
 
 		/// <summary>What a job group sends a player as the login is answered (the standings of the rankings).</summary>
 		partial void LoggedIn(HostID remote, Account account);

@@ -2,8 +2,8 @@
 // a blank placeholder GameObject carrying the named component(s), its UnityEngine.Object fields filled by blank placeholders of their types; a third column's
 // "field=Component" pairs put that component on the blank GameObject of a template field (one the code clones and asks for the component) of any
 // component in the placeholder, or, when no field has that name, on a child object of that name (one the code finds by name); the same column's
-// "field=N" gives an array field N blank elements (blank assets for an array of assets: a prefab's list of clips the code indexes), "field=value" sets a number, enum or string field, "field[i].member=value" a member of an
-// element (the prefab's serialized data), "field=a|b|c" gives a string[] field those names (inspector data such as animation clip names), "tag=NAME" tags the placeholder, "field>holder" puts
+// "field=N" gives an array field N blank elements (blank assets for an array of assets: a prefab's list of clips the code indexes), "field=value" sets a number, enum or string field, "field[i].member=value" (or "field[i].a.b=value") a member of an
+// element (the prefab's serialized data), "field=a|b|c" gives a string[] field those names (inspector data such as animation clip names), "tag=NAME" tags the placeholder ("field.tag=NAME" the object of a template field), "field>holder" puts
 // the blank GameObject of a field under a child object of that name (an object the code reaches through its parent, as a button in its slot),
 // "Component.field=Component" names the template field of that component only (tabs whose templates share a field name); a fourth column
 // "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
@@ -103,6 +103,8 @@ namespace UnityEngine
 				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Where(p => !p.Contains('>')).Select(p => p.Split('=')))
 				{
 					if (pair[0].Trim() == "tag") { go.tag = pair[1].Trim(); continue; }
+					// "field.tag=NAME": the tag of a template field's object (the ball a question box knows by its tag).
+					if (pair[0].Trim().EndsWith(".tag")) { go.GetComponents<Component>().Select(c => c.GetType().GetField(pair[0].Trim().Split('.')[0])?.GetValue(c)).Select(v => v as GameObject ?? (v as Component)?.gameObject).First(t => t != null).tag = pair[1].Trim(); continue; }
 					FieldInfo names = go.GetComponents<Component>().Select(c => c.GetType().GetField(pair[0].Trim())).FirstOrDefault(f => f != null && f.FieldType == typeof(string[]));
 					if (names != null) { names.SetValue(go.GetComponent(names.DeclaringType), pair[1].Split('|')); continue; }
 					if (SetValue(go, pair[0].Trim(), pair[1].Trim())) continue;
@@ -174,7 +176,10 @@ namespace UnityEngine
 				if (bracket >= 0)
 				{
 					object element = ((Array)f.GetValue(c)).GetValue(int.Parse(name.Substring(bracket + 1, name.IndexOf(']') - bracket - 1)));
-					FieldInfo member = element.GetType().GetField(name.Substring(name.IndexOf("].") + 2));
+					// "field[i].a.b=value": a member of a member of the element (an item button's buy popup).
+					string[] path = name.Substring(name.IndexOf("].") + 2).Split('.');
+					for (int step = 0; step < path.Length - 1; step++) element = element.GetType().GetField(path[step]).GetValue(element);
+					FieldInfo member = element.GetType().GetField(path[path.Length - 1]);
 					member.SetValue(element, Parse(member.FieldType, value));
 				}
 				else if (ft.IsArray)
