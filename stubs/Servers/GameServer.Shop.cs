@@ -125,6 +125,17 @@ namespace StandInServers
 				}
 				return m_proxy.BuyCashStepApplyAck(remote, RmiContext.SecureReliableSend, ok, strPurchaseToken, ok ? 0 : (int)COMMON_ERROR_CODE.ERROR_PAYMENT_FAILED_CONNECT_IAP_SERVER, ok ? ShopInt(product, "Price") : 0, new CRepurchaseBonusInfo());
 			};
+			// A restore: a paid receipt of the store for the product, not yet applied, adds the product; any other is refused.
+			m_stub.RestoreReceiptReq = (remote, rmiContext, i32ProductID, btStoreType, strPurchaseToken, strPurchaseInfo) =>
+			{
+				Account account = AccountOf(remote);
+				XElement product = ShopCashProduct(i32ProductID);
+				bool ok = account != null && product != null && ShopPaidReceipt(strPurchaseInfo, product, strPurchaseToken);
+				if (ok)
+					foreach (XElement item in ShopPackageItems(ShopInt(product, "PackageItemID")))
+						ShopAddPackageItem(remote, account, item);
+				return m_proxy.RestoreReceiptAck(remote, RmiContext.SecureReliableSend, ok ? 0 : (int)COMMON_ERROR_CODE.ERROR_PAYMENT_FAILED_CONNECT_IAP_SERVER, i32ProductID, btStoreType, strPurchaseToken, new CRepurchaseBonusInfo());
+			};
 		}
 
 		/// <summary>The account's chips, cash, tickets and diamonds sent again, then the refresh answered.</summary>
