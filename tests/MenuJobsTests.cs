@@ -5,8 +5,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Two jobs of the main menu's option bar as the host runs them: the settings, whose toggles switch the sound and music off
-/// and tell the stand-in game server the push option, and the achievement list, filled from the tables and the login's progress.
+/// Jobs of the main menu as the host runs them: the settings, whose toggles switch the sound and music off and tell the stand-in
+/// game server the push option, and whose language popup lists the game's text tables and switches to the one accepted; the
+/// achievement list, filled from the tables and the login's progress.
 /// </summary>
 [Collection("Engine")]
 public class MenuJobsTests : StartedHost
@@ -58,5 +59,24 @@ public class MenuJobsTests : StartedHost
 		Assert.Equal(0.4f, slots[0].spriteGauge.fillAmount, 4);
 		Assert.Equal(new[] { "x500", "x1" }, slots.Select(s => s.labelItemRewardInfo.text));
 		Assert.Equal(new[] { "Chip", "AchievementTicket" }, slots.Select(s => s.spriteItemRewardIcon.spriteName));
+	}
+
+	[Fact]
+	public void ALanguageChosenAndAcceptedIsShownStoredAndChosenOnTheNextOpen()
+	{
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		Host.Command("tap btnOption");
+		Assert.Equal("tapped btnLanguageChange", Host.Command("tap btnLanguageChange"));
+		Assert.Contains("[labelLanguage] English [labelLanguage] Korean", Host.Look());
+
+		Assert.Equal("tapped btnSlot", Host.Command("tap Korean/btnSlot"));
+		Assert.Equal("tapped btnAccept", Host.Command("tap btnAccept"));
+		// The main menu again, its texts from the Korean table; the choice stored.
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelFreeSlotTime] 무료 스핀!"), 5f, Frame, true), Host.Look());
+		Assert.Equal("Korean", PlayerPrefs.GetString("NGUILanguage"));
+
+		Host.Command("tap btnOption");
+		Host.Command("tap btnLanguageChange");
+		Assert.Equal(new[] { "Korean" }, UnityEngine.Object.FindObjectsOfType<PanelPopupLanguageSlot>().Where(s => s.goUse.activeSelf).Select(s => s.name));
 	}
 }

@@ -14,8 +14,12 @@ public static class Localization
 
 	static readonly Dictionary<string, Dictionary<string, string>> s_tables = new Dictionary<string, Dictionary<string, string>>();
 
-	/// <summary>The table in use; a table not yet loaded is read from Resources under the language's name.</summary>
-	public static string language { get; set; } = "English";
+	/// <summary>The table in use, kept in PlayerPrefs ("Language") as NGUI keeps it; a table not yet loaded is read from Resources under the language's name.</summary>
+	public static string language
+	{
+		get { return PlayerPrefs.GetString("Language", "English"); }
+		set { PlayerPrefs.SetString("Language", value); }
+	}
 
 	/// <summary>Reads the lines "key = value" of asset into the table named asset.name; "//" lines are comments.</summary>
 	public static void Load(TextAsset asset) { s_tables[asset.name] = Parse(asset.text); }
@@ -49,3 +53,4 @@ public static class Localization
 
 	public static string Get(string key, params object[] args) { return args == null || args.Length == 0 ? Get(key) : string.Format(Get(key), args); }
 }
+
