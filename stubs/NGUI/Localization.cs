@@ -1,4 +1,5 @@
-// Stand-in for NGUI's Localization: one "key = value" text table per language (a TextAsset named after the language), looked up by key.
+// Stand-in for NGUI's Localization: one "key = value" text table per language (a TextAsset named after the language), looked up by key;
+// and UILocalize, a prefab label's fixed text by its key.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -54,3 +55,10 @@ public static class Localization
 	public static string Get(string key, params object[] args) { return args == null || args.Length == 0 ? Get(key) : string.Format(Get(key), args); }
 }
 
+/// <summary>A label whose text is its key's text in the current language, set each time it is shown.</summary>
+public class UILocalize : MonoBehaviour
+{
+	public string key;
+
+	void OnEnable() { GetComponent<UILabel>().text = Localization.Get(key); }
+}
