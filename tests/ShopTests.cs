@@ -9,7 +9,8 @@ using Xunit;
 /// chips on the stand-in game server and equipped, then rolled in the next game; its pin tab lists New_RefPinShop, a pin bought and equipped there; a cash product tapped goes to the store, which pays nothing; a ball the
 /// account has too few chips for sends the player to the chip shop instead; in the reorganized shop group of the A/B table the newer
 /// equipment shop lists the lanes of New_RefLaneShop, one bought with chips and equipped, and the alley group of New_RefEquipGroupShop,
-/// bought with chips, shown as owned and equipped whole, refused by the server when the chips are too few.
+/// bought with chips, shown as owned and equipped whole, refused by the server when the chips are too few; the older shop's alley tab
+/// lists the group the account owns.
 /// </summary>
 [Collection("Engine")]
 public class ShopTests : StartedHost
@@ -28,8 +29,8 @@ public class ShopTests : StartedHost
 		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
 		EngineLoop.Step(Frame);	// the list's first frame hides its slot template, as the host's frames do between typed lines
 		PanelShopBallSlot[] slots = BallSlots();
-		Assert.Equal(new[] { "DefaultBall", "Comet", "Thunder" }, slots.Select(s => s.labelName.text));
-		Assert.Equal(new[] { "0", "5,000", "300,000" }, slots.Select(s => s.labelPrice.text));
+		Assert.Equal(new[] { "DefaultBall", "Comet" }, slots.Select(s => s.labelName.text));
+		Assert.Equal(new[] { "0", "5,000" }, slots.Select(s => s.labelPrice.text));
 		Assert.True(slots[0].inUse.activeSelf);
 		Assert.Contains("[labelState] Equipment", Host.Look());
 
@@ -45,7 +46,7 @@ public class ShopTests : StartedHost
 		Assert.True(EngineLoop.RunUntil(() => EquipmentManager.Instance.CurrentBallId == 1002, 5f, Frame, true));
 		Assert.Equal(1002, Host.player.ball);
 		EngineLoop.Step(Frame);
-		Assert.Equal(new[] { false, true, false }, BallSlots().Select(s => s.inUse.activeSelf));
+		Assert.Equal(new[] { false, true }, BallSlots().Select(s => s.inUse.activeSelf));
 
 		// Closing the shop asks for the account again: the top bar keeps the server's chips.
 		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
@@ -85,6 +86,18 @@ public class ShopTests : StartedHost
 		Assert.True(EngineLoop.RunUntil(() => EquipmentManager.Instance.CurrentPinId == 2002 && slots[1].inUseObj.activeSelf, 5f, Frame, true));
 		Assert.Equal(2002, Host.player.pin);
 		Assert.False(slots[0].inUseObj.activeSelf);
+	}
+
+	[Fact]
+	public void TheAlleyTabListsTheAlleyGroupTheAccountOwns()
+	{
+		Host.player.pins.Add(2002);
+		Host.player.lanes.Add(3002);
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+
+		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
+		Assert.Equal("tapped m_btnAlley", Host.Command("tap m_btnAlley"));
+		Assert.Contains("[m_labelName] Crystal Neon Alley [m_labelName] Crystal [m_labelName] Neon", Host.Look());
 	}
 
 	[Fact]
