@@ -7,7 +7,7 @@ using Xunit;
 /// <summary>
 /// Jobs of the main menu as the host runs them: the settings, whose toggles switch the sound and music off and tell the stand-in
 /// game server the push option, and whose language popup lists the game's text tables and switches to the one accepted; the
-/// achievement list, filled from the tables and the login's progress.
+/// achievement list, filled from the tables and the login's progress; the one-on-one stage list with each stage's entry fee.
 /// </summary>
 [Collection("Engine")]
 public class MenuJobsTests : StartedHost
@@ -78,5 +78,15 @@ public class MenuJobsTests : StartedHost
 		Host.Command("tap btnOption");
 		Host.Command("tap btnLanguageChange");
 		Assert.Equal(new[] { "Korean" }, UnityEngine.Object.FindObjectsOfType<PanelPopupLanguageSlot>().Where(s => s.goUse.activeSelf).Select(s => s.name));
+	}
+
+	[Fact]
+	public void TheStageListShowsEachStagesEntryFee()
+	{
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		Assert.Equal("tapped btnOneOnOne", Host.Command("tap btnOneOnOne"));
+		// New_RefStage's one-on-one stage at 100 chips, its 100-pin stage at 200.
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelEnterChip] Entry 100 chips"), 5f, Frame, true), Host.Look());
+		Assert.Contains("[labelEnterChip] Entry 200 chips", Host.Look());
 	}
 }
