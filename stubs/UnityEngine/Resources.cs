@@ -105,8 +105,16 @@ namespace UnityEngine
 					if (pair[0].Trim() == "tag") { go.tag = pair[1].Trim(); continue; }
 					// "field.tag=NAME": the tag of a template field's object (the ball a question box knows by its tag).
 					if (pair[0].Trim().EndsWith(".tag")) { go.GetComponents<Component>().Select(c => c.GetType().GetField(pair[0].Trim().Split('.')[0])?.GetValue(c)).Select(v => v as GameObject ?? (v as Component)?.gameObject).First(t => t != null).tag = pair[1].Trim(); continue; }
-					FieldInfo names = go.GetComponents<Component>().Select(c => c.GetType().GetField(pair[0].Trim())).FirstOrDefault(f => f != null && f.FieldType == typeof(string[]));
-					if (names != null) { names.SetValue(go.GetComponent(names.DeclaringType), pair[1].Split('|')); continue; }
+					FieldInfo names = go.GetComponents<Component>().Select(c => c.GetType().GetField(pair[0].Trim())).FirstOrDefault(f => f != null && (f.FieldType == typeof(string[]) || f.FieldType.IsArray && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType()) && !pair[1].Trim().All(char.IsDigit)));
+					if (names != null)
+					{
+						// "field=a|b": a string[] field those names; an asset array field the resources of those names (a prefab's list of text assets).
+						string[] list = pair[1].Split('|');
+						Array value = names.FieldType == typeof(string[]) ? list : Array.CreateInstance(names.FieldType.GetElementType(), list.Length);
+						if (value != list) for (int i = 0; i < list.Length; i++) value.SetValue(Load(list[i].Trim(), names.FieldType.GetElementType()), i);
+						names.SetValue(go.GetComponent(names.DeclaringType), value);
+						continue;
+					}
 					if (SetValue(go, pair[0].Trim(), pair[1].Trim())) continue;
 					Type type = FindType(pair[1].Trim());
 					string[] owner = pair[0].Trim().Split('.');	// "Component.field=...": only that component's field, where several components have one of that name
@@ -115,8 +123,8 @@ namespace UnityEngine
 					foreach (GameObject template in templates)
 					{
 						Fill(template.GetComponent(type) ?? template.AddComponent(type), 1, new HashSet<Type> { type });
-						// "field=Component=asset": the field holds a prefab asset, not an object of the scene.
-						if (pair.Length > 2 && pair[2].Trim() == "asset") template.m_activeSelf = false;
+						// "field=Component=asset": the field holds a prefab asset, not an object of the scene; "=inactive": the object is saved inactive (a slot template).
+						if (pair.Length > 2 && (pair[2].Trim() == "asset" || pair[2].Trim() == "inactive")) template.m_activeSelf = false;
 					}
 				}
 				go.m_activeSelf = columns.Length < 4 || columns[3].Trim() != "inactive";
@@ -165,21 +173,22 @@ namespace UnityEngine
 		/// </summary>
 		static bool SetValue(GameObject go, string name, string value)
 		{
-			int bracket = name.IndexOf('[');
-			string fieldName = bracket < 0 ? name : name.Substring(0, bracket);
+			int bracket = name.IndexOf('['), dot = name.IndexOf('.');
+			string fieldName = bracket >= 0 ? name.Substring(0, bracket) : dot >= 0 ? name.Substring(0, dot) : name;
 			bool any = false;
 			foreach (Component c in go.GetComponentsInChildren<Component>(true))
 			{
 				FieldInfo f = c.GetType().GetField(fieldName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				if (f == null) continue;
 				Type ft = f.FieldType;
-				if (bracket >= 0)
+				if (bracket >= 0 || dot >= 0)
 				{
-					object element = ((Array)f.GetValue(c)).GetValue(int.Parse(name.Substring(bracket + 1, name.IndexOf(']') - bracket - 1)));
-					// "field[i].a.b=value": a member of a member of the element (an item button's buy popup).
-					string[] path = name.Substring(name.IndexOf("].") + 2).Split('.');
+					// "field[i].member=value" (or "field[i].a.b=value") a member of an array's element, "field.member=value" a member of the object the field holds (one of several tabs).
+					object element = bracket >= 0 ? ((Array)f.GetValue(c)).GetValue(int.Parse(name.Substring(bracket + 1, name.IndexOf(']') - bracket - 1))) : f.GetValue(c);
+					string[] path = name.Substring(bracket >= 0 ? name.IndexOf("].") + 2 : name.IndexOf('.') + 1).Split('.');
 					for (int step = 0; step < path.Length - 1; step++) element = element.GetType().GetField(path[step]).GetValue(element);
-					FieldInfo member = element.GetType().GetField(path[path.Length - 1]);
+					FieldInfo member = element?.GetType().GetField(path[path.Length - 1]);
+					if (member == null) continue;
 					member.SetValue(element, Parse(member.FieldType, value));
 				}
 				else if (ft.IsArray)
