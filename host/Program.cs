@@ -1,6 +1,6 @@
 // The start: plays the engine's part for the game's scripts. It builds what the scene "Bowling" holds, starts the stand-in servers on 127.0.0.1 and
 // points the game at them, and runs the engine stand-in's frames until quit. Typed lines stand in for touch: "tap NAME", "type NAME TEXT", "drag NAME", "throw N",
-// "look", "quit".
+// "back", "look", "quit".
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -22,9 +22,10 @@ public static class Host
 	/// <summary>
 	/// Starts the web API and game server stand-ins on 127.0.0.1 with one registered account, gives the game that account's
 	/// UID as a device that played before keeps it (a returning player: the title goes on to the main menu, where a new one
-	/// would be sent to the beginner match) and points BKApi at the web server.
+	/// would be sent to the beginner match) and points BKApi at the web server. The account last played yesterday (the day's
+	/// attendance is due) and a main event runs. A new device (newDevice) holds nothing: no UID, so the title registers it.
 	/// </summary>
-	public static void StartServers(Action<string> log)
+	public static void StartServers(Action<string> log, bool newDevice = false)
 	{
 		accounts = new Accounts();
 		player = accounts.Register();
@@ -35,6 +36,8 @@ public static class Host
 		player.cash = 40;
 		player.diamond = 7;
 		player.ticket = 3;
+		player.beginnerTutorialCount = 2;
+		player.lastAttendance = DateTime.Today.AddDays(-1);
 
 		game = new GameServer(accounts);
 		game.log = log;
@@ -42,8 +45,16 @@ public static class Host
 		web = new WebApiServer(accounts, () => game.Port);
 		web.log = log;
 		web.Start();
+		player.mainEventType = (int)BowlingKingWebCommon.EPOPUP_TYPE.Normal;
+		player.mainEventUrl = web.BaseUrl + "MainEvent.png";
 
-		AccountManager.Instance.SetUID(player.uid);
+		if (newDevice)
+		{
+			PlayerPrefs.DeleteAll();
+			AccountManager.Instance.Offline();	// what the device keeps read again (none), as a fresh start reads it
+		}
+		else
+			AccountManager.Instance.SetUID(player.uid);
 		BKApi.Instance.SetBaseUrl(web.BaseUrl);
 	}
 
@@ -56,6 +67,9 @@ public static class Host
 	/// <summary>Creates the objects of the scene "Bowling" with the inspector fields the start path reads; Awake runs once each is wired.</summary>
 	public static void BuildScene()
 	{
+		// The popup stack's manager first, so it runs each frame before the phases: a popup that a phase opens on the back key (the
+		// quit dialog) is not closed by that same key press in the frame it opens.
+		new GameObject("UIPopupPanelManager").AddComponent<UIPopupPanelManager>();
 		GameObject prefabRoot = Inactive("PrefabManager");
 		PrefabManager prefabManager = prefabRoot.AddComponent<PrefabManager>();
 		prefabManager.m_tfAnchorCenter = Child<Transform>(prefabRoot, "AnchorCenter");
@@ -101,6 +115,8 @@ public static class Host
 		PhaseManager phaseManager = Inactive("PhaseManager").AddComponent<PhaseManager>();
 		phaseManager.phaseInfo = new PhaseManager.PhaseInfo[0];	// no music or back panel per phase
 		phaseManager.gameObject.SetActive(true);
+		// Loading "Bowling" again (a restart) rebuilds it; the back key's "Quit" scene ends the program.
+		EngineLoop.sceneLoaded = name => { if (name == "Bowling") BuildScene(); else if (name == "Quit") Application.Quit(); };
 	}
 
 	static GameObject Inactive(string name)
@@ -130,7 +146,7 @@ public static class Host
 	}
 
 	/// <summary>
-	/// Sets each empty inspector reference of the component (a GameObject or a component) to a blank child object; a game UI
+	/// Sets each empty inspector reference of the component (a GameObject or a component) to a blank child object, an array to an empty one; a game UI
 	/// is the sources' GameUI (the single game's, SingleGameUI), wired in turn (its uiCamera). Panel references are left to the explicit wiring (PhaseMainmenu.panelMainMenuPrev stays empty).
 	/// </summary>
 	static T Wired<T>(T component) where T : Component
@@ -140,7 +156,9 @@ public static class Host
 			Type type = field.FieldType == typeof(GameUIBase) ? (component is PhaseSingleGame ? typeof(SingleGameUI) : typeof(GameUI)) : field.FieldType;
 			if (field.GetValue(component) != null || typeof(UIPopupPanel).IsAssignableFrom(type))
 				continue;
-			if (type == typeof(GameObject))
+			if (type.IsArray)
+				field.SetValue(component, Array.CreateInstance(type.GetElementType(), 0));
+			else if (type == typeof(GameObject))
 				field.SetValue(component, Child<Transform>(component.gameObject, field.Name).gameObject);
 			else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
 				field.SetValue(component, typeof(GameUIBase).IsAssignableFrom(type) ? Wired(Child(component.gameObject, field.Name, type)) : Child(component.gameObject, field.Name, type));
@@ -150,7 +168,7 @@ public static class Host
 
 	/// <summary>
 	/// Runs one typed line: "tap NAME" clicks the active object of that name (one in the focused popup first; "tap PARENT/NAME" where several share it), "type NAME TEXT" sets the value of the active input of
-	/// that name, "drag NAME" pulls the active object of that name up the screen, "throw N" throws the ball and knocks down N pins, "tilt X" tilts the device sideways, "look" describes the screen, "quit" ends. Returns what to print.
+	/// that name, "drag NAME" pulls the active object of that name up the screen, "throw N" throws the ball and knocks down N pins, "tilt X" tilts the device sideways, "back" presses the back key for a frame, "look" describes the screen, "quit" ends. Returns what to print.
 	/// </summary>
 	public static string Command(string line)
 	{
@@ -196,6 +214,11 @@ public static class Host
 			case "tilt":
 				return Tilt(words.Length < 2 ? null : words[1]);
 
+			case "back":
+				EngineLoop.SetKeyDown(KeyCode.Escape);
+				EngineLoop.Step(1f / 30f);
+				return "back";
+
 			case "look":
 				return Look();
 
@@ -204,7 +227,7 @@ public static class Host
 				return "quit";
 
 			default:
-				return "commands: tap NAME, type NAME TEXT, drag NAME, throw N, tilt X, look, quit";
+				return "commands: tap NAME, type NAME TEXT, drag NAME, throw N, tilt X, back, look, quit";
 		}
 	}
 
@@ -307,13 +330,12 @@ public static class Host
 
 	public static int Main(string[] args)
 	{
-		StartServers(Console.WriteLine);
+		// "--new": a device that never played: no UID, so the title registers it and the beginner match follows.
+		StartServers(Console.WriteLine, args.Contains("--new"));
 		// "--offline": no web server, as without a network; the title offers the offline game.
 		if (args.Contains("--offline"))
 			web.Stop();
 		BuildScene();
-		// Loading "Bowling" again (a restart) rebuilds it; the back key's "Quit" scene ends the program.
-		EngineLoop.sceneLoaded = name => { if (name == "Bowling") BuildScene(); else if (name == "Quit") Application.Quit(); };
 
 		ConcurrentQueue<string> lines = new ConcurrentQueue<string>();
 		Thread reader = new Thread(() =>

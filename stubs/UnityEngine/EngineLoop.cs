@@ -42,6 +42,7 @@ namespace UnityEngine
 			Engine.Broadcast("LateUpdate");
 			Engine.RunCoroutines(true);
 			Engine.RunDestroyQueue();
+			Input.s_keysDown.Clear();
 			if (s_pendingScene != null && (s_pendingOp == null || s_pendingOp.allowSceneActivation)) LoadPendingScene();
 		}
 
@@ -80,6 +81,9 @@ namespace UnityEngine
 		/// <summary>Gives the touches that Input.touchCount/GetTouch report until changed (none by default).</summary>
 		public static void SetTouches(params Touch[] touches) { Input.s_touches.Clear(); Input.s_touches.AddRange(touches); }
 
+		/// <summary>Puts the key down for the next frame only (Input.GetKeyDown answers true in that frame).</summary>
+		public static void SetKeyDown(KeyCode key) { Input.s_keysDown.Add(key); }
+
 		/// <summary>Gives the device tilt that Input.acceleration reports until changed (none by default).</summary>
 		public static void SetAcceleration(Vector3 acceleration) { Input.s_acceleration = acceleration; }
 
@@ -92,6 +96,7 @@ namespace UnityEngine
 			s_fixedAccum = 0f; s_pendingScene = null; s_pendingOp = null; quitRequested = false;
 			Input.s_touches.Clear();
 			Input.s_acceleration = Vector3.zero;
+			Input.s_keysDown.Clear();
 			PlayerPrefs.s_prefs = null;
 			Resources.s_cache.Clear();
 		}

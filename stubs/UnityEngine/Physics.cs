@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's physics queries and input: Physics (every query hits nothing), Ray, RaycastHit, Input (no keys; no touches unless EngineLoop.SetTouches gives them, no tilt unless EngineLoop.SetAcceleration gives it), Touch.
+// Stand-in for the Unity engine's physics queries and input: Physics (every query hits nothing), Ray, RaycastHit, Input (a key down only in the frame after EngineLoop.SetKeyDown; no touches unless EngineLoop.SetTouches gives them, no tilt unless EngineLoop.SetAcceleration gives it), Touch.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -32,9 +32,10 @@ namespace UnityEngine
 	{
 		internal static readonly List<Touch> s_touches = new List<Touch>();
 		internal static Vector3 s_acceleration;
+		internal static readonly HashSet<KeyCode> s_keysDown = new HashSet<KeyCode>();
 		public static Vector3 acceleration { get { return s_acceleration; } }
 		public static int touchCount { get { return s_touches.Count; } }
 		public static Touch GetTouch(int index) { return s_touches[index]; }
-		public static bool GetKeyDown(KeyCode key) { return false; }
+		public static bool GetKeyDown(KeyCode key) { return s_keysDown.Contains(key); }
 	}
 }

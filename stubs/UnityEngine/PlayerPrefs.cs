@@ -41,5 +41,6 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue) { return Prefs.TryGetValue(key, out string v) ? v : defaultValue; }
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 		public static void DeleteKey(string key) { if (Prefs.Remove(key)) Save(); }
+		public static void DeleteAll() { Prefs.Clear(); Save(); }
 	}
 }
