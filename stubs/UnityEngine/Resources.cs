@@ -5,7 +5,8 @@
 // "field=N" gives an array field N blank elements (blank assets for an array of assets: a prefab's list of clips the code indexes), "field=value" sets a number, enum or string field, "field[i].member=value" a member of an
 // element (the prefab's serialized data), "field=a|b|c" gives a string[] field those names (inspector data such as animation clip names), "tag=NAME" tags the placeholder, "field>holder" puts
 // the blank GameObject of a field under a child object of that name (an object the code reaches through its parent, as a button in its slot),
-// "Component.field=Component" names the template field of that component only (tabs whose templates share a field name); a fourth column
+// "Component.field=Component" names the template field of that component only (tabs whose templates share a field name), "NAME=Method()" adds a child button
+// of that name whose click sends the placeholder that message (a popup's close, "btnClose=Out()", that its prefab wired and its code names not); a fourth column
 // "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
 using System;
 using System.Collections;
@@ -16,6 +17,24 @@ using System.Reflection;
 
 namespace UnityEngine
 {
+	/// <summary>A placeholder's button as its prefab wired it in the inspector: a click sends the placeholder (its copy) the message.</summary>
+	internal sealed class ClickMessage : MonoBehaviour
+	{
+		public GameObject target;
+		public string message;
+
+		internal static void Add(GameObject placeholder, string name, string message)
+		{
+			GameObject button = new GameObject(name);
+			button.transform.SetParent(placeholder.transform, false);
+			ClickMessage click = button.AddComponent<ClickMessage>();
+			click.target = placeholder;
+			click.message = message;
+		}
+
+		void OnClick() { target.SendMessage(message, SendMessageOptions.RequireReceiver); }
+	}
+
 	public static class Resources
 	{
 		internal static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
@@ -103,6 +122,7 @@ namespace UnityEngine
 				foreach (string[] pair in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Where(p => !p.Contains('>')).Select(p => p.Split('=')))
 				{
 					if (pair[0].Trim() == "tag") { go.tag = pair[1].Trim(); continue; }
+					if (pair[1].Trim().EndsWith("()")) { ClickMessage.Add(go, pair[0].Trim(), pair[1].Trim().TrimEnd('(', ')')); continue; }
 					FieldInfo names = go.GetComponents<Component>().Select(c => c.GetType().GetField(pair[0].Trim())).FirstOrDefault(f => f != null && f.FieldType == typeof(string[]));
 					if (names != null) { names.SetValue(go.GetComponent(names.DeclaringType), pair[1].Split('|')); continue; }
 					if (SetValue(go, pair[0].Trim(), pair[1].Trim())) continue;
