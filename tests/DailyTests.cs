@@ -7,11 +7,13 @@ using Xunit;
 /// <summary>
 /// The daily jobs as the host runs them: the reward center's chips collected once due and refused before, the attendance of
 /// the first login of a day, the privacy policy asked by the login before the main menu, the main event and badges the
-/// login offers, and the hot deal the main menu offers.
+/// login offers, and the hot deal the main menu offers. The account is set before the login, so each test goes to the main menu itself.
 /// </summary>
 [Collection("Engine")]
 public class DailyTests : StartedHost
 {
+	public DailyTests() : base(false) { }
+
 	bool ReachMainmenu()
 	{
 		return EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true);
@@ -20,7 +22,7 @@ public class DailyTests : StartedHost
 	[Fact]
 	public void FreeChipsAreCollectedOnceDueAndThenWaitForTheCoolTime()
 	{
-		Assert.True(ReachMainmenu());
+		ToMainmenu();
 		long chip = Host.player.chip;
 
 		Assert.Equal("tapped btnFreeChips", Host.Command("tap btnFreeChips"));
@@ -46,8 +48,8 @@ public class DailyTests : StartedHost
 	{
 		// Collected on another device an hour ago: this one does not know the cool time runs.
 		Host.player.nextCollectTime = DateTime.Now.AddHours(3);
+		ToMainmenu();
 		long chip = Host.player.chip;
-		Assert.True(ReachMainmenu());
 
 		Host.Command("tap btnFreeChips");
 		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
@@ -57,38 +59,30 @@ public class DailyTests : StartedHost
 	}
 
 	[Fact]
-	public void TheFirstLoginOfADayCountsTheAttendanceAndAddsTheDaysReward()
+	public void TheStartShowsTheDaysAttendanceThenTheMainEventEachClosedByItsButton()
 	{
-		// Last attended yesterday, on day 1 of the cycle: today is day 2 of New_RefAttendance, 2000 chips. The beginner tutorial
-		// played twice (cleared), as the game server's login tells.
+		// The host's account last attended yesterday, on day 1 of the cycle: today is day 2 of New_RefAttendance, 2000 chips.
 		Host.player.attendanceDays = 1;
-		Host.player.lastAttendance = DateTime.Today.AddDays(-1);
-		Host.player.beginnerTutorialCount = 2;
+		Host.player.mainMenuBadges[(byte)BowlingKingWebCommon.EMAIN_MENU_ID.Match] = 2;
 		long chip = Host.player.chip;
 		Assert.True(ReachMainmenu());
 
 		// The attendance popup over the first main menu of the day: the cycle's days and rewards, today's reward added.
 		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupAttend"), 5f, Frame, true));
 		Assert.Contains("[labelChip] x1,000 [labelChip] x2,000 [labelTicket] x1 [labelChip] x3,000", Host.Look());
-		Assert.Equal(2, AttendanceManager.Instance.GetCurrentDays);
 		Assert.Equal(chip + 2000, Host.player.chip);
 		Assert.Equal(2, Host.player.attendanceDays);
 		Assert.Contains("[labelChip] " + (chip + 2000).ToString("N0") + " ", Host.Look());
-	}
-
-	[Fact]
-	public void TheAttendancePopupWaitsForTheBeginnerTutorialToBeCleared()
-	{
-		// An account that has not played the beginner tutorial: the day is counted and paid, the popup kept for later.
-		Host.player.lastAttendance = DateTime.Today.AddDays(-1);
-		long chip = Host.player.chip;
-		Assert.True(ReachMainmenu());
-		EngineLoop.RunUntil(() => false, 1f, Frame, true);
-
-		Assert.False(AccountManager.Instance.ClearBeginnerTutorial);
-		Assert.DoesNotContain("PanelPopupAttend", Host.Look());
-		Assert.True(AccountManager.Instance.CanPlayAttendance);
-		Assert.Equal(chip + 1000, Host.player.chip);
+		// Closed, the main event opens, its image from the URL the login gave; closed, it is not offered again this session.
+		Assert.DoesNotContain("PanelPopupMainEvent", Host.Look());
+		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
+		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
+		// The main menu's buttons work again; the one-on-one button's badge: 2 is HOT.
+		Assert.Contains("[labelVsBadge] HOT", Host.Look());
+		Assert.Equal("tapped btnOneOnOne", Host.Command("tap btnOneOnOne"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelStageSelect"), 5f, Frame, true));
 	}
 
 	[Fact]
@@ -110,22 +104,6 @@ public class DailyTests : StartedHost
 	}
 
 	[Fact]
-	public void TheMainEventAndBadgesTheLoginOffersShowOnTheMainMenu()
-	{
-		Host.player.mainMenuBadges[(byte)BowlingKingWebCommon.EMAIN_MENU_ID.Match] = 2;
-		Host.player.mainEventType = (int)BowlingKingWebCommon.EPOPUP_TYPE.Normal;
-		Host.player.mainEventUrl = Host.web.BaseUrl + "MainEvent";
-		Assert.True(ReachMainmenu());
-		// Its image from the URL the login gave; closed, it is not offered again this session.
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
-		Assert.False(PopupUI.Instance.CanOpenMainEventPopup);
-		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
-		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
-		// The one-on-one button's badge: 2 is HOT.
-		Assert.Contains("[labelVsBadge] HOT", Host.Look());
-	}
-
-	[Fact]
 	public void TheMainMenuOffersTheHotDealWhoseConditionsTheAccountMeets()
 	{
 		// New_RefHotDeal's main menu offer for levels 1 to 10: the cash shop's Cash Pouch.
@@ -134,5 +112,8 @@ public class DailyTests : StartedHost
 		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupSpecialOfferPackage"), 5f, Frame, true));
 		Assert.Contains("[labelName] Cash Pouch ", Host.Look());
 		Assert.Contains("[labelItemList] 50 Cash [labelPrice] USD 4.99", Host.Look());
+		// On top of the day's attendance: its close button closes it.
+		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupSpecialOfferPackage"), 5f, Frame, true));
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using StandInServers;
 using UnityEngine;
 using Xunit;
 
@@ -78,6 +79,30 @@ public class StartTests : IDisposable
 		Assert.Contains("[labelLevel] " + Host.player.level + " ", look);
 		Assert.Contains("[labelChip] " + Host.player.chip.ToString("N0") + " ", look);
 		Assert.Equal("no game is on", Host.Command("throw 3"));
+	}
+
+	[Fact]
+	public void ANewDeviceIsRegisteredPlaysTheBeginnerMatchAndGoesOnToTheMainMenu()
+	{
+		Host.StopServers();
+		Host.StartServers(line => { }, true);
+		Host.game.standInThrowAfter = 0.1;
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game, 30f, Frame, true), Host.Look());
+		// Registered by the title: a new account at level 1, not the host's.
+		Account me = Host.accounts.Find(AccountManager.Instance.UID);
+		Assert.NotEqual(Host.player, me);
+		Assert.Equal(1, me.level);
+		Assert.Equal(1, BowlingPlayerManager.Instance.AllPlayers.Count(p => !p.IsMine));
+		// The beginner match, throw by throw against the stand-in, to its result.
+		Func<bool> myTurn = () => BowlingPlayerManager.Instance.CurrentPlayer != null && BowlingPlayerManager.Instance.CurrentPlayer.IsMine && !PrefabManager.Instance.bowlingBall.IsRoll;
+		while (EngineLoop.RunUntil(() => myTurn() || PhaseManager.Instance.CurrentPhase != CommonDefine.Phase.Game, 10f, Frame, true) && PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game)
+			Host.Command("throw 10");
+		Assert.Equal(CommonDefine.Phase.GameResult, PhaseManager.Instance.CurrentPhase);
+		Assert.Equal(150, BowlingPlayerManager.Instance.AllPlayers.Single(p => p.IsMine).ScoreBoard.TotalScore);
+		// Its back button: the main menu, as the new player.
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelBtnB(Clone)") && Host.Command("tap btnBack") == "tapped btnBack", 10f, Frame, true));
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 10f, Frame, true), Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelName] " + me.uid + " [labelLevel] 1 "), 5f, Frame, true), Host.Look());
 	}
 
 	[Fact]
