@@ -23,7 +23,7 @@ public static class Host
 	/// Starts the web API and game server stand-ins on 127.0.0.1 with one registered account, gives the game that account's
 	/// UID as a device that played before keeps it (a returning player: the title goes on to the main menu, where a new one
 	/// would be sent to the beginner match) and points BKApi at the web server. The account last played yesterday (the day's
-	/// attendance is due) and a main event runs. A new device (newDevice) holds nothing: no UID, so the title registers it.
+	/// attendance is due: a diamond, the seventh day's) and a main event runs. A new device (newDevice) holds nothing: no UID, so the title registers it.
 	/// </summary>
 	public static void StartServers(Action<string> log, bool newDevice = false)
 	{
@@ -37,6 +37,7 @@ public static class Host
 		player.diamond = 7;
 		player.ticket = 3;
 		player.beginnerTutorialCount = 2;
+		player.attendanceDays = 6;	// six days of the cycle attended, the last yesterday: today's is the seventh
 		player.lastAttendance = DateTime.Today.AddDays(-1);
 
 		game = new GameServer(accounts);

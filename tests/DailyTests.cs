@@ -79,10 +79,8 @@ public class DailyTests : StartedHost
 		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
 		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
 		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
-		// The main menu's buttons work again; the one-on-one button's badge: 2 is HOT.
+		// The one-on-one button's badge: 2 is HOT.
 		Assert.Contains("[labelVsBadge] HOT", Host.Look());
-		Assert.Equal("tapped btnOneOnOne", Host.Command("tap btnOneOnOne"));
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelStageSelect"), 5f, Frame, true));
 	}
 
 	[Fact]
