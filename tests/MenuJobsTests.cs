@@ -12,10 +12,12 @@ using Xunit;
 [Collection("Engine")]
 public class MenuJobsTests : StartedHost
 {
+	public MenuJobsTests() : base(false) { }
+
 	[Fact]
 	public void SettingsTogglesTurnSoundAndMusicOffAndSendFriendPushToTheServer()
 	{
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 		Assert.Equal("tapped btnOption", Host.Command("tap btnOption"));
 		PanelSettingsGameOptions options = UnityEngine.Object.FindObjectOfType<PanelSettingsGameOptions>();
 		// A fresh device: every option on.
@@ -47,7 +49,7 @@ public class MenuJobsTests : StartedHost
 	public void AchievementListShowsTheTablesAchievementsWithTheProgressTheLoginSent()
 	{
 		Host.player.achievementProgress[101] = 4;
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 
 		Assert.Equal("tapped btnAchievement", Host.Command("tap btnAchievement"));
 		PanelPopupAchievementList list = UnityEngine.Object.FindObjectOfType<PanelPopupAchievementList>();

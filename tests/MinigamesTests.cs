@@ -12,7 +12,7 @@ using Xunit;
 [Collection("Engine")]
 public class MinigamesTests : StartedHost
 {
-	public MinigamesTests()
+	public MinigamesTests() : base(false)
 	{
 		// As a new start of the app knows it: no free-spin time told yet (the game keeps it for the whole run).
 		AccountManager.Instance.RemainFreeSlotMachineTime = default(DateTime);
@@ -31,7 +31,7 @@ public class MinigamesTests : StartedHost
 	/// <summary>From the main menu to the mini-games menu: the button, then the age check raised from 14 to 19.</summary>
 	static void OpenMinigamesMenu()
 	{
-		Assert.True(RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f));
+		ToMainmenu();
 		Assert.Equal("tapped btnMiniGame", Host.Command("tap btnMiniGame"));
 		for (int i = 0; i < 5; i++)
 			Host.Command("tap btnPlus");

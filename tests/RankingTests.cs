@@ -9,6 +9,8 @@ using Xunit;
 [Collection("Engine")]
 public class RankingTests : StartedHost
 {
+	public RankingTests() : base(false) { }
+
 	static Account Played(string nickName, int level, int games, int wins)
 	{
 		Account account = Host.accounts.Register();
@@ -29,7 +31,7 @@ public class RankingTests : StartedHost
 		Played("Rookie", 30, 5, 2);
 		Played("Starter", 3, 60, 50);	// Bronze: another league
 		Played("Idle", 20, 0, 0);		// never played: unranked
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 		Assert.Equal(18, RankManager.Instance.MyInfo(BKNetworkFrameworkCS.RankingType.Global).Tier);
 
 		Assert.Equal("tapped m_btnRankInfo", Host.Command("tap m_btnRankInfo"));
@@ -47,7 +49,7 @@ public class RankingTests : StartedHost
 	{
 		Host.player.totalGame = 3;
 		Host.player.totalWin = 1;
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 
 		Assert.Equal("tapped btnProfile", Host.Command("tap btnProfile"));
 		string look = Host.Look();

@@ -15,6 +15,8 @@ using Xunit;
 [Collection("Engine")]
 public class ShopTests : StartedHost
 {
+	public ShopTests() : base(false) { }
+
 	static PanelShopBallSlot[] BallSlots()
 	{
 		// The slots the list made (their template, hidden, has no ball).
@@ -24,7 +26,7 @@ public class ShopTests : StartedHost
 	[Fact]
 	public void ABallBoughtWithChipsIsOwnedAndEquipped()
 	{
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 
 		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
 		EngineLoop.Step(Frame);	// the list's first frame hides its slot template, as the host's frames do between typed lines
@@ -65,7 +67,7 @@ public class ShopTests : StartedHost
 	[Fact]
 	public void APinBoughtWithChipsFromItsTabIsOwnedAndEquipped()
 	{
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 
 		// The pin tab lists New_RefPinShop; the ball tab's list, under its own holder, is hidden with it.
 		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
@@ -93,7 +95,7 @@ public class ShopTests : StartedHost
 	{
 		Host.player.pins.Add(2002);
 		Host.player.lanes.Add(3002);
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 
 		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
 		Assert.Equal("tapped m_btnAlley", Host.Command("tap m_btnAlley"));
@@ -104,7 +106,7 @@ public class ShopTests : StartedHost
 	public void ABallTooDearForTheChipsOpensTheChipShopAndBuysNothing()
 	{
 		Host.player.chip = 1000;
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 
 		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
 		EngineLoop.Step(Frame);	// the list's first frame hides its slot template, as the host's frames do between typed lines
@@ -127,7 +129,7 @@ public class ShopTests : StartedHost
 	public void InTheNewShopGroupALaneIsBoughtWithChipsFromTheEquipmentShop()
 	{
 		InTheReorganizedShopGroup();
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 
 		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
 		Assert.True(EngineLoop.RunUntil(() => PrefabManager.Instance.panelShopBallNew._activeSelf, 5f, Frame, true), Host.Look());
@@ -149,7 +151,7 @@ public class ShopTests : StartedHost
 	public void InTheNewShopGroupAnAlleyGroupIsBoughtWithChipsAndShownAsOwned()
 	{
 		InTheReorganizedShopGroup();
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 
 		// The alley tab shows the group of New_RefEquipGroupShop for sale, its pin and lane from New_RefPackageItem.
 		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
@@ -176,7 +178,7 @@ public class ShopTests : StartedHost
 	{
 		InTheReorganizedShopGroup();
 		Host.player.chip = 1000;
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 
 		Assert.Equal("tapped btnInven", Host.Command("tap btnInven"));
 		Assert.Equal("tapped m_btnBowlingAlley", Host.Command("tap m_btnBowlingAlley"));
