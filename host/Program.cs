@@ -350,6 +350,8 @@ public static class Host
 
 	public static int Main(string[] args)
 	{
+		// Each start is the same device: what an earlier run stored on it (the age check, the chosen language) is cleared first.
+		PlayerPrefs.DeleteAll();
 		// "--new": a device that never played: no UID, so the title registers it and the beginner match follows.
 		StartServers(Console.WriteLine, args.Contains("--new"));
 		// "--offline": no web server, as without a network; the title offers the offline game.
