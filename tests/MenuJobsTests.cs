@@ -66,7 +66,7 @@ public class MenuJobsTests : StartedHost
 	[Fact]
 	public void ALanguageChosenAndAcceptedIsShownStoredAndChosenOnTheNextOpen()
 	{
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 		Host.Command("tap btnOption");
 		Assert.Equal("tapped btnLanguageChange", Host.Command("tap btnLanguageChange"));
 		Assert.Contains("[labelLanguage] English [labelLanguage] Korean", Host.Look());
@@ -85,7 +85,7 @@ public class MenuJobsTests : StartedHost
 	[Fact]
 	public void TheStageListShowsEachStagesEntryFee()
 	{
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 		Assert.Equal("tapped btnOneOnOne", Host.Command("tap btnOneOnOne"));
 		// New_RefStage's one-on-one stage at 100 chips, its 100-pin stage at 200.
 		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelEnterChip] Entry 100 chips"), 5f, Frame, true), Host.Look());

@@ -10,7 +10,7 @@ using Xunit;
 [Collection("Engine")]
 public class PlayExtrasTests : StartedHost
 {
-	public PlayExtrasTests()
+	public PlayExtrasTests() : base(false)
 	{
 		Host.game.standInAfter = 0.2;
 		Host.game.standInThrowAfter = 0.1;
@@ -25,7 +25,7 @@ public class PlayExtrasTests : StartedHost
 	/// <summary>From the main menu onto LosAngeles (stage 2, Exp 20) against a stand-in, to the player's first turn.</summary>
 	static void ToMyTurn()
 	{
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 		Host.Command("tap btnOneOnOne");
 		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnSelectStage") == "tapped btnSelectStage", 5f, Frame, true));
 		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game && MyTurn(), 15f, Frame, true), Host.Look());
