@@ -151,7 +151,7 @@ public class FriendsTests : StartedHost
 	}
 
 	[Fact]
-	public void TheWonResultsTweetAndFeedArePostedAndAskTheRewardsOnlyTheTablesName()
+	public void TheWonResultsTweetAndFeedArePostedAndPaidTheirRewards()
 	{
 		FacebookFriends();
 		FacebookLogin();
@@ -169,16 +169,16 @@ public class FriendsTests : StartedHost
 		EngineLoop.RunUntil(null, 0.5f, Frame, true);
 		long chip = Host.player.chip;
 
-		// Twitter: the first tap signs in (the login dialog), the second posts; the feed is posted on Facebook. The game asks a post's
-		// reward where its tables name one (New_RefPeriodicReward, Reward_On_OSType of New_RefShardConfig): these name none.
+		// Twitter: the first tap signs in (the login dialog), the second posts; the feed is posted on Facebook. Each post's reward is
+		// New_RefPeriodicReward's row of its type (TwitterFeed, FacebookFeed: 500 chips each).
 		Assert.Equal("tapped btnTWShare", Host.Command("tap btnTWShare"));
 		Assert.Equal("tapped btnTWShare", Host.Command("tap btnTWShare"));
 		Assert.Equal("no active object named btnTWShare", Host.Command("tap btnTWShare"));
 		Assert.Equal("tapped btnFBShare", Host.Command("tap btnFBShare"));
 		Assert.Equal("no active object named btnFBShare", Host.Command("tap btnFBShare"));
 		EngineLoop.RunUntil(null, 1f, Frame, true);
-		Assert.Empty(Host.player.periodicRewardCount);
-		Assert.Equal(chip, Host.player.chip);
+		Assert.True(EngineLoop.RunUntil(() => Host.player.chip == chip + 1000, 5f, Frame, true));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] " + (chip + 1000).ToString("N0")), 3f, Frame, true), Host.Look());
 	}
 
 	/// <summary>Ace, a friend on both sides, with no client on line: the stand-in answers for him.</summary>
