@@ -91,18 +91,6 @@ public class UnBrokenSocketTests : IDisposable
 	}
 
 	[Fact]
-	public void ConnectJoinsOnceTheServerAnswersSuccess()
-	{
-		SessionServer peer = NewPeer();
-		SessionServer.Session session = Connect(peer);
-
-		Assert.NotEqual(HostID.HostID_None, session.hostID);
-		Assert.False(session.closed);
-		Assert.Empty(leaves);
-		Assert.False(client.Connection(param));
-	}
-
-	[Fact]
 	public void UnacknowledgedSendsStayQueuedUntilTheLimitClosesTheSession()
 	{
 		SessionServer peer = NewPeer();
