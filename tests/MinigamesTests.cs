@@ -12,11 +12,7 @@ using Xunit;
 [Collection("Engine")]
 public class MinigamesTests : StartedHost
 {
-	public MinigamesTests() : base(false)
-	{
-		// As a new start of the app knows it: no free-spin time told yet (the game keeps it for the whole run).
-		AccountManager.Instance.RemainFreeSlotMachineTime = default(DateTime);
-	}
+	public MinigamesTests() : base(false) { }
 
 	static bool RunUntil(Func<bool> condition, float seconds = 10f)
 	{

@@ -11,13 +11,6 @@ using Xunit;
 [Collection("Engine")]
 public class SingleTests : StartedHost
 {
-	public override void Dispose()
-	{
-		// The game keeps its mode for the whole run; the next test is a new start of the app, whose main menu would reopen the map.
-		GameManager.Instance.ChangeGameMode(CommonDefine.GameMode.Invalid);
-		base.Dispose();
-	}
-
 	/// <summary>From the main menu to the map, then the first challenge's stage play popup entered; returns once the game is on.</summary>
 	void PlayChallenge(string stage)
 	{

@@ -13,21 +13,7 @@ public class TournamentTests : StartedHost
 {
 	public TournamentTests()
 	{
-		ClearDrag();
 		Host.game.standInAfter = 0.5;
-	}
-
-	public override void Dispose()
-	{
-		ClearDrag();
-		base.Dispose();
-	}
-
-	// DragHelper keeps the last drag's samples in statics, which outlive the engine's reset (its clock starts again at 0): a read with
-	// no finger down drops them, so that the first throw of the next test is not timed from a drag of this one.
-	static void ClearDrag()
-	{
-		Assert.Equal(Vector3.zero, DragHelper.CurrentDragVector);
 	}
 
 	// The stage list takes a tap once its in-animation is over.
