@@ -51,19 +51,10 @@ public class MatchTests : StartedHost
 		long rivalChip = rival.chip + lane.entryFee;
 
 		// Twelve strikes, the stand-in's turns between them; out of turn the ball does not roll.
-		int throws = 0;
 		Assert.True(EngineLoop.RunUntil(() => BowlingGameSystem.Instance.TotalPlayRoundCount > 0, 10f, Frame, true));
 		Assert.StartsWith("phase: Game, frame 1 of 10, score 10", Host.Command("throw 10"));
 		Assert.Equal("the ball did not roll: not your turn", Host.Command("throw 10"));
-		throws++;
-		while (EngineLoop.RunUntil(() => MyTurn() || PhaseManager.Instance.CurrentPhase != CommonDefine.Phase.Game, 10f, Frame, true)
-			&& PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game)
-		{
-			Assert.StartsWith("phase: Game", Host.Command("throw 10"));
-			throws++;
-		}
-		Assert.Equal(12, throws);
-		Assert.Equal(CommonDefine.Phase.GameResult, PhaseManager.Instance.CurrentPhase);
+		Assert.Equal(11, PlayToResult(10));
 
 		// Both boards as the server kept them: the perfect game and the stand-in's drawn throws, all ten frames each.
 		BowlingPlayer[] players = BowlingPlayerManager.Instance.AllPlayers;
@@ -92,6 +83,54 @@ public class MatchTests : StartedHost
 		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 10f, Frame, true), Host.Look());
 		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] 126,090 "), 5f, Frame, true), Host.Look());
 		Assert.Null(Host.game.LaneOf(Host.player));
+	}
+
+	/// <summary>Throws the pins at each of the player's turns, once the ball rolls (a trick shot's frame after its intro), until the result; returns the throws.</summary>
+	static int PlayToResult(int pins)
+	{
+		int throws = 0;
+		while (PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game)
+			Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase != CommonDefine.Phase.Game || MyTurn() && Host.Command("throw " + pins).StartsWith("phase: ") && ++throws > 0, 30f, Frame, true), Host.Look());
+		return throws;
+	}
+
+	[Fact]
+	public void AHundredPinStageIsPlayedToItsResultAndTheRematchPlaysItAgain()
+	{
+		ToStageList();
+		Assert.Equal("tapped btnSelectStage", Host.Command("tap 005/btnSelectStage"));
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game, 10f, Frame, true), Host.Look());
+		// The 100-pin row of New_RefStage (7: entry 200, prize 380): five frames of 100 pins, the last with its two bonus balls.
+		Assert.Equal(7, Host.game.LaneOf(Host.player).stageID);
+		Assert.Equal(7, PlayToResult(100));
+		string look = Host.Look();
+		Assert.Contains("panel PanelWin", look);
+		Assert.Contains("[labelName] U100001 [labelFrameNumber] 1 [labelScore] 300 [labelFrameNumber] 2 [labelScore] 600 [labelFrameNumber] 3 [labelScore] 900 [labelFrameNumber] 4 [labelScore] 1200 [labelFrameNumber] 5 [labelScore] 1500 ", look);
+		// The prize, and the day's mission (each of New_RefMission's is cleared by such a game) its 1,000 chips.
+		Assert.Equal(125000 - 200 + 380 + 1000, Host.player.chip);
+
+		// The rematch: the same lane and stage again, its entry taken, the game's top bar showing the chips.
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap PanelResult(Clone)/btnRematch") == "tapped btnRematch", 10f, Frame, true), Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game, 10f, Frame, true), Host.Look());
+		Assert.Equal(7, Host.game.LaneOf(Host.player).stageID);
+		Assert.Equal(125000 - 200 + 380 + 1000 - 200, Host.player.chip);
+		Assert.Contains("panel PanelGameT(Clone): [labelName] U100001 [labelLevel] 12 [labelChip] 125,980 ", Host.Look());
+	}
+
+	[Fact]
+	public void ATrickShotStageIsPlayedAFrameAfterEachIntroToItsResult()
+	{
+		Assert.Equal("tapped m_btnTrickShot", Host.Command("tap m_btnTrickShot"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnSelectStage") == "tapped btnSelectStage", 5f, Frame, true), Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game, 10f, Frame, true), Host.Look());
+		// The trick-shot row of New_RefStage (6: entry 100, prize 190, 5 frames); each of the player's frames rolls once its intro is over.
+		Assert.Equal(6, Host.game.LaneOf(Host.player).stageID);
+		Assert.Equal(7, PlayToResult(10));
+		string look = Host.Look();
+		Assert.Contains("panel PanelWin", look);
+		Assert.Contains("[labelName] U100001 [labelFrameNumber] 1 [labelScore] 30 [labelFrameNumber] 2 [labelScore] 60 [labelFrameNumber] 3 [labelScore] 90 [labelFrameNumber] 4 [labelScore] 120 [labelFrameNumber] 5 [labelScore] 150 ", look);
+		Assert.Equal(125000 - 100 + 190 + 1000, Host.player.chip);
+		Assert.True(EngineLoop.RunUntil(() => (look = Host.Look()).Contains("panel PanelCashChipT(Clone): [labelCash] 40 [labelChip] 126,090"), 5f, Frame, true), look);
 	}
 
 	[Fact]
