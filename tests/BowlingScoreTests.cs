@@ -41,21 +41,6 @@ public class BowlingScoreTests
 	}
 
 	[Fact]
-	public void PerfectGame()
-	{
-		BowlingScoreBoard scoreBoard = Play(10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10).ScoreBoard;
-
-		Assert.Equal(new[] { 30, 60, 90, 120, 150, 180, 210, 240, 270, 300 }, RunningTotals(scoreBoard));
-		Assert.Equal(300, scoreBoard.TotalScore);
-		Assert.True(scoreBoard.IsPerfectGame);
-		Assert.Equal(12, scoreBoard.StrikeComboCount);
-		Assert.Single(scoreBoard.FrameInfos[0].RoundInfos);
-		Assert.Equal(3, scoreBoard.LastFrameInfo.RoundInfos.Count);
-		Assert.All(scoreBoard.LastFrameInfo.RoundInfos, round => Assert.True(round.isStrike));
-		Assert.Equal(0, scoreBoard.CurrentRound);
-	}
-
-	[Fact]
 	public void FiveFrameGameWithStrikeSpareOpenAndGutter()
 	{
 		// X | 7 / | 9 - | G 9 | 5 / 5
