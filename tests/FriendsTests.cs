@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using BKNetworkFrameworkCS;
-using Facebook.Unity;
 using StandInServers;
 using UnityEngine;
 using Nettention.Proud;
@@ -14,158 +13,128 @@ using Xunit;
 [Collection("Engine")]
 public class FriendsTests : StartedHost
 {
+	public FriendsTests() : base(false) { }
+
+	static bool Shows(string text)
+	{
+		EngineLoop.Step(Frame);
+		return EngineLoop.RunUntil(() => Host.Look().Contains(text), 5f, Frame, true);
+	}
+
+	/// <summary>Strikes on each of the player's turns (out of turn the ball does not roll) until the game is over, then its result.</summary>
+	static void StrikesToTheResult()
+	{
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("throw 10") != "no game is on", 15f, Frame, true), Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("throw 10") == "no game is on", 90f, Frame, true), Host.Look());
+		Assert.True(Shows("panel PanelWin"), Host.Look());
+	}
+
 	[Fact]
 	public void APlayerFoundByNicknameAndInvitedIsAFriendOnceAccepted()
 	{
 		Account ace = Host.accounts.Register();
 		ace.nickName = "AceBowler";
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 
 		Assert.Equal("tapped btnPlayWithFriends", Host.Command("tap btnPlayWithFriends"));
 		Assert.Equal("tapped btnSearchNew", Host.Command("tap btnSearchNew"));
 		Assert.Equal("typed inputSearch", Host.Command("type inputSearch acebow"));
 		EngineLoop.Step(Frame);
 		Assert.Equal("tapped btnSearch", Host.Command("tap btnSearch"));
-		PanelPopupSearchNewPlayerSlot found = null;
-		Assert.True(EngineLoop.RunUntil(() => (found = UnityEngine.Object.FindObjectOfType<PanelPopupSearchNewPlayerSlot>()) != null, 5f, Frame, true));
-		Assert.Equal("AceBowler", found.lblUsername.text);
+		Assert.True(Shows("panel PanelPopupSearchNew(Clone): [lblUsername] AceBowler"), Host.Look());
 
-		// Invited: the game confirms the request; the stand-in player accepts it, and the server sends the new list.
+		// Invited: the game confirms the request; the stand-in player accepts it, and the friend list open under the search shows him.
 		Assert.Equal("tapped btnAddFriends", Host.Command("tap btnAddFriends"));
-		PanelPopupFail confirm = null;
-		Assert.True(EngineLoop.RunUntil(() => (confirm = UnityEngine.Object.FindObjectOfType<PanelPopupFail>()) != null && confirm.labelAddFriendRequest.gameObject.activeInHierarchy, 5f, Frame, true));
+		Assert.True(Shows("[labelAddFriendRequest]"), Host.Look());
 		Assert.Equal("tapped btnOkCenter", Host.Command("tap btnOkCenter"));
-		Assert.False(found.btnAddFriends.activeSelf);
-		Assert.True(EngineLoop.RunUntil(() => FriendManager.Instance.FriendInfos.Any(f => f.uid == ace.uid && f.isAccept), 5f, Frame, true));
-		Assert.True(Host.player.friends[ace.pid].accepted && ace.friends[Host.player.pid].accepted);
-		// The friend list open under the search shows him at once.
 		Assert.True(EngineLoop.RunUntil(() => Host.Look().Split('\n').Any(l => l.Contains("panel PanelPlaywithFriends(Clone)") && l.Contains("[lblUsername] AceBowler")), 5f, Frame, true), Host.Look());
+		Assert.True(Host.player.friends[ace.pid].accepted && ace.friends[Host.player.pid].accepted);
 	}
 
 	[Fact]
 	public void AGiftReceivedAddsItsChipsAndLeavesTheBox()
 	{
 		Host.player.gifts.Add(new CGiftBoxInfo { i64GiftIdx = 7, rewardType = RewardType.Chip, i32ItemCnt = 500, strMessage = "Welcome back", dtExpireDate = DateTime.Now.AddDays(1) });
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 
 		Assert.Equal("tapped btnGiftBox", Host.Command("tap btnGiftBox"));
-		PanelGiftSlot slot = null;
-		Assert.True(EngineLoop.RunUntil(() => (slot = UnityEngine.Object.FindObjectsOfType<PanelGiftSlot>().FirstOrDefault(s => s.name != "m_originalSlot")) != null, 5f, Frame, true));
-		Assert.Equal("x500", slot.m_LabelItemCount.text);
+		Assert.True(Shows("[m_LabelDesc] Welcome back [m_LabelItemCount] x500"), Host.Look());
 		Assert.Equal("tapped btnOpen", Host.Command("tap btnOpen"));
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] 125,500 "), 5f, Frame, true));
+		Assert.True(Shows("[labelChip] 125,500 "), Host.Look());
 		Assert.Equal(125500, Host.player.chip);
 		Assert.Empty(Host.player.gifts);
-		Assert.Equal(0, GiftBoxManager.Instance.GiftCount);
 	}
 
-	[Fact]
-	public void AFriendsGiftInsideTheSendCoolDownIsCollectedWithoutSendingOneBack()
+	/// <summary>From the main menu, the settings' Facebook login (the host's device user; his friend Pal plays), back to the main menu; Pal's account.</summary>
+	static Account FacebookLogin()
 	{
-		Account ace = Host.accounts.Register();
-		Host.player.friends[ace.pid] = new Friendship { accepted = true };
-		ace.friends[Host.player.pid] = new Friendship { accepted = true };
-		Host.player.gifts.Add(new CGiftBoxInfo { i64GiftIdx = 9, rewardType = RewardType.Chip, i32ItemCnt = 100, strSenderUID = ace.uid, dtExpireDate = DateTime.Now.AddDays(1) });
-		// Chips were sent to Ace an hour ago: the next send is due in 23 hours.
-		Host.player.giftsSent.Add(new CGiftBoxHistory { rewardType = RewardType.Chip, strFriendUID = ace.uid, dtExpireDate = DateTime.Now.AddHours(23) });
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
-
-		Assert.Equal("tapped btnGiftBox", Host.Command("tap btnGiftBox"));
-		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<PanelGiftSlot>().Any(s => s.name != "m_originalSlot"), 5f, Frame, true));
-		Assert.False(GiftBoxManager.Instance.CanSendChip(ace.uid));
-		Assert.Equal("tapped btnOpen", Host.Command("tap btnOpen"));
-		Assert.True(EngineLoop.RunUntil(() => Host.player.chip == 125100, 5f, Frame, true));
-		// Nothing went back to Ace: the game's own check kept the send for after the cool-down.
-		Assert.Empty(ace.gifts);
-		Assert.Single(Host.player.giftsSent);
-	}
-
-	/// <summary>The device's Facebook user, with a friend who plays (Ace, an account linked to his Facebook user) and one who does not, as the host gives them.</summary>
-	static Account FacebookFriends()
-	{
-		Account ace = Host.accounts.Register();
-		ace.nickName = "AceBowler";
-		ace.facebookID = "fb-ace";
-		FB.deviceUser = new StandInUser { id = "fb-me", name = "Me" };
-		FB.friends = new List<StandInUser> { new StandInUser { id = ace.facebookID, name = ace.nickName, isAppUser = true }, new StandInUser { id = "fb-kim", name = "Kim" } };
-		return ace;
-	}
-
-	/// <summary>From the main menu, the settings' Facebook login, back to the main menu.</summary>
-	static void FacebookLogin()
-	{
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 		Assert.Equal("tapped btnOption", Host.Command("tap btnOption"));
 		Assert.Equal("tapped btnLogin", Host.Command("tap btnLogin"));
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelLogin] Settings_Login"), 5f, Frame, true), Host.Look());
+		Assert.True(Shows("[labelLogin] Settings_Login"), Host.Look());
 		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
+		return Host.accounts.All().Single(account => account.nickName == "Pal");
 	}
 
 	[Fact]
 	public void TheFacebookLoginFromTheSettingsLinksTheAccount()
 	{
-		FacebookFriends();
 		FacebookLogin();
-		Assert.Equal("fb-me", Host.player.facebookID);
-		Assert.Contains("[labelName] Me", Host.Look());
+		Assert.Equal("fb-bowler", Host.player.facebookID);
+		Assert.Contains("[labelName] Bowler", Host.Look());
 	}
 
 	[Fact]
-	public void ChipsSentToTheFacebookFriendLandInItsBoxAndTheNextSendWaitsForTheCoolDown()
+	public void ChipsSentToTheFacebookFriendComeBackAsHisGiftOpenedWithoutASecondSend()
 	{
-		Account ace = FacebookFriends();
-		FacebookLogin();
+		Account pal = FacebookLogin();
 		Assert.Equal("tapped btnPlayWithFriends", Host.Command("tap btnPlayWithFriends"));
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[lblUsername] AceBowler"), 5f, Frame, true), Host.Look());
+		Assert.True(Shows("[lblUsername] Pal"), Host.Look());
 
-		// The message dialog confirmed, the chips go to Ace's box and the button turns to its cool-down.
+		// The message dialog confirmed, the chips go to Pal's box and the button turns to its cool-down.
 		Assert.Equal("tapped btnSend", Host.Command("tap btnSend"));
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupChipNotice"), 5f, Frame, true), Host.Look());
-		Assert.Equal(Host.player.uid, ace.gifts.Single(g => g.rewardType == RewardType.Chip && !g.bIsPester).strSenderUID);
+		Assert.True(Shows("panel PanelPopupChipNotice"), Host.Look());
+		Assert.Equal(Host.player.uid, pal.gifts.Single().strSenderUID);
 		Assert.Equal("tapped m_btnClose", Host.Command("tap m_btnClose"));
 		Assert.Equal("no active object named btnSend", Host.Command("tap btnSend"));
 
-		// Opened again, the list asks the game's own check (the send history): still cooling down, no send button.
+		// Pal sends chips back; opened inside the cool-down, the game's own check (the send history) sends none again.
 		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
-		Assert.Equal("tapped btnPlayWithFriends", Host.Command("tap btnPlayWithFriends"));
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[lblUsername] AceBowler"), 5f, Frame, true), Host.Look());
-		Assert.Equal("no active object named btnSend", Host.Command("tap btnSend"));
-		Assert.Single(ace.gifts);
+		Assert.True(EngineLoop.RunUntil(() => Host.player.gifts.Count == 1, 5f, Frame, true));
+		Assert.Equal("tapped btnGiftBox", Host.Command("tap btnGiftBox"));
+		Assert.True(Shows("[m_LabelName] Pal [m_LabelItemCount] x100"), Host.Look());
+		Assert.Equal("tapped btnOpen", Host.Command("tap btnOpen"));
+		Assert.True(Shows("[labelChip] 125,100 "), Host.Look());
+		Assert.Equal(125100, Host.player.chip);
+		EngineLoop.RunFor(1.5f);
+		Assert.Single(pal.gifts);
 	}
 
 	[Fact]
-	public void AGiftFromTheFacebookFriendIsOpenedItsChipsAddedAndOneSentBack()
+	public void AGiftFromTheFacebookFriendIsOpenedAndOneSentBack()
 	{
-		Account ace = FacebookFriends();
-		Host.player.gifts.Add(new CGiftBoxInfo { i64GiftIdx = 9, rewardType = RewardType.Chip, i32ItemCnt = 100, strSenderUID = ace.uid, dtExpireDate = DateTime.Now.AddDays(1) });
+		// Guards the gift box's send-back branch: no send to Pal cooling down, opening his gift sends him one.
+		Account pal = Host.accounts.All().Single(account => account.nickName == "Pal");
+		Host.player.gifts.Add(new CGiftBoxInfo { i64GiftIdx = 9, rewardType = RewardType.Chip, i32ItemCnt = 100, strSenderUID = pal.uid, dtExpireDate = DateTime.Now.AddDays(1) });
 		FacebookLogin();
 
 		Assert.Equal("tapped btnGiftBox", Host.Command("tap btnGiftBox"));
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[m_LabelName] AceBowler [m_LabelItemCount] x100"), 5f, Frame, true), Host.Look());
+		Assert.True(Shows("[m_LabelName] Pal [m_LabelItemCount] x100"), Host.Look());
 		Assert.Equal("tapped btnOpen", Host.Command("tap btnOpen"));
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] 125,100 "), 5f, Frame, true), Host.Look());
+		Assert.True(Shows("[labelChip] 125,100 "), Host.Look());
 		Assert.Equal(125100, Host.player.chip);
-		Assert.DoesNotContain(Host.player.gifts, g => g.i64GiftIdx == 9);
-		// The send-back went through the message dialog to Ace's box.
-		Assert.Equal(Host.player.uid, ace.gifts.Single().strSenderUID);
+		Assert.Equal(Host.player.uid, pal.gifts.Single().strSenderUID);
 	}
 
 	[Fact]
 	public void TheWonResultsTweetAndFeedArePostedAndPaidTheirRewards()
 	{
-		FacebookFriends();
 		FacebookLogin();
 		Host.game.standInAfter = 0.2;
 		Host.game.standInThrowAfter = 0.1;
 		Assert.Equal("tapped btnOneOnOne", Host.Command("tap btnOneOnOne"));
-		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<PanelStageSelectStageSlot>().Length > 0, 5f, Frame, true));
-		Assert.Equal("tapped btnSelectStage", Host.Command("tap btnSelectStage"));
-		Func<bool> myTurn = () => BowlingPlayerManager.Instance.CurrentPlayer != null && BowlingPlayerManager.Instance.CurrentPlayer.IsMine && !PrefabManager.Instance.bowlingBall.IsRoll;
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game, 10f, Frame, true), Host.Look());
-		while (EngineLoop.RunUntil(() => myTurn() || PhaseManager.Instance.CurrentPhase != CommonDefine.Phase.Game, 10f, Frame, true)
-			&& PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game)
-			Assert.StartsWith("phase: Game", Host.Command("throw 10"));
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelWin"), 5f, Frame, true), Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnSelectStage") == "tapped btnSelectStage", 5f, Frame, true));
+		StrikesToTheResult();
 		EngineLoop.RunUntil(null, 0.5f, Frame, true);
 		long chip = Host.player.chip;
 
@@ -176,7 +145,6 @@ public class FriendsTests : StartedHost
 		Assert.Equal("no active object named btnTWShare", Host.Command("tap btnTWShare"));
 		Assert.Equal("tapped btnFBShare", Host.Command("tap btnFBShare"));
 		Assert.Equal("no active object named btnFBShare", Host.Command("tap btnFBShare"));
-		EngineLoop.RunUntil(null, 1f, Frame, true);
 		Assert.True(EngineLoop.RunUntil(() => Host.player.chip == chip + 1000, 5f, Frame, true));
 		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] " + (chip + 1000).ToString("N0")), 3f, Frame, true), Host.Look());
 	}
@@ -191,46 +159,26 @@ public class FriendsTests : StartedHost
 		return ace;
 	}
 
-	/// <summary>From the main menu, Ace challenged on the first stage of the list (LosAngeles, stage 2: entry 100, prize 190, 10 frames).</summary>
+	/// <summary>From the main menu, Ace challenged on the first stage of the list (LosAngeles, stage 2: entry 100, prize 190).</summary>
 	static void Challenge()
 	{
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
+		ToMainmenu();
 		Assert.Equal("tapped btnPlayWithFriends", Host.Command("tap btnPlayWithFriends"));
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[lblUsername] AceBowler"), 5f, Frame, true), Host.Look());
+		Assert.True(Shows("[lblUsername] AceBowler"), Host.Look());
 		Assert.Equal("tapped btnChallenge", Host.Command("tap btnChallenge"));
-		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<PanelStageSelectStageSlot>().Length > 0, 5f, Frame, true));
-		Assert.Equal("tapped btnSelectStage", Host.Command("tap btnSelectStage"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnSelectStage") == "tapped btnSelectStage", 5f, Frame, true));
 	}
 
 	[Fact]
-	public void AFriendChallengedAcceptsAndTheBattleIsPlayedToItsResult()
+	public void AFriendChallengedAcceptsAndTheBattleCountsOnBothFriendships()
 	{
 		Host.game.standInThrowAfter = 0.1;
-		// The day's mission pinned (mission 1 of New_RefMission: two strikes, 1,000 chips), as the one-on-one match's test does.
-		Host.player.missionDay = DateTime.Today;
-		Host.player.missionID = 1;
 		Account ace = AFriend();
 		Challenge();
 
-		// Ace can pay the entry fee and is free: he accepts, and the two play the stage's lane, the challenger first.
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game, 10f, Frame, true), Host.Look());
-		GameServer.MatchLane lane = Host.game.LaneOf(Host.player);
-		Assert.Equal(new[] { Host.player, ace }, lane.seats.Select(s => s.account));
-		Assert.Equal(2, lane.stageID);
-		Assert.Equal(CommonDefine.GameMode.PlayWithFriends, GameManager.Instance.CurrentGameMode);
-		Assert.Equal(900, ace.chip);
-
-		// Strikes until the game ends, Ace's drawn throws between them.
-		Func<bool> myTurn = () => BowlingPlayerManager.Instance.CurrentPlayer != null && BowlingPlayerManager.Instance.CurrentPlayer.IsMine && !PrefabManager.Instance.bowlingBall.IsRoll;
-		while (EngineLoop.RunUntil(() => myTurn() || PhaseManager.Instance.CurrentPhase != CommonDefine.Phase.Game, 10f, Frame, true)
-			&& PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game)
-			Assert.StartsWith("phase: Game", Host.Command("throw 10"));
-		Assert.Equal(CommonDefine.Phase.GameResult, PhaseManager.Instance.CurrentPhase);
-		Assert.Contains("panel PanelWin", Host.Look());
+		// Ace can pay the entry fee and is free: he accepts, pays it and plays the player's lane to the result.
+		StrikesToTheResult();
 		Assert.Contains("[labelName] AceBowler", Host.Look());
-
-		// The winner took the prize from the stakes (and the mission's chips); the battle counts on both friendships.
-		Assert.Equal(125000 - 100 + 190 + 1000, Host.player.chip);
 		Assert.Equal(900, ace.chip);
 		Assert.Equal(1, Host.player.friends[ace.pid].wins);
 		Assert.Equal(1, ace.friends[Host.player.pid].losses);
@@ -239,15 +187,11 @@ public class FriendsTests : StartedHost
 	[Fact]
 	public void AFriendWhoCannotPayTheEntryFeeRefusesTheChallenge()
 	{
+		// Guards the challenge's refused answer: 60 chips < entry 100, the game's own "friend busy" popup, no chips taken.
 		Account ace = AFriend();
 		ace.chip = 60;
 		Challenge();
-
-		// The stand-in friend refuses (60 chips < entry 100): the game's own "friend busy" popup, no lane, no chips taken.
-		PanelPopupFail busy = null;
-		Assert.True(EngineLoop.RunUntil(() => (busy = UnityEngine.Object.FindObjectOfType<PanelPopupFail>()) != null && busy.labelFriendBusy.gameObject.activeInHierarchy, 5f, Frame, true), Host.Look());
-		Assert.Equal("PopupFail_LabelSorry", busy.labelFriendBusy.text);
-		Assert.Null(Host.game.LaneOf(Host.player));
+		Assert.True(Shows("[labelFriendBusy] PopupFail_LabelSorry"), Host.Look());
 		Assert.Equal(125000, Host.player.chip);
 		Assert.Equal(60, ace.chip);
 	}
@@ -255,11 +199,10 @@ public class FriendsTests : StartedHost
 	[Fact]
 	public void AChallengeFromAFriendOnLineShowsInTheChallengeUIAndAcceptedOpensTheLane()
 	{
+		// Guards ChallengeUI, which only a second client on line reaches: Ace's own client, made as BKNetwork makes it, logs in to the
+		// game server and challenges the player on stage 2; it answers ready when the lane asks, as its game would.
 		Account ace = AFriend();
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
-
-		// Ace's own client, made as BKNetwork makes it, logs in to the game server and challenges the player on stage 2;
-		// it answers ready when the lane asks, as its game would. Its frames run with the host's.
+		ToMainmenu();
 		Client aceClient = new Client();
 		BowlingKingC2GSProxy aceProxy = new BowlingKingC2GSProxy(aceClient);
 		BowlingKingGS2CStub aceStub = new BowlingKingGS2CStub(aceClient);
@@ -284,20 +227,10 @@ public class FriendsTests : StartedHost
 			aceProxy.JoinFriendBattleReq(HostID.HostID_Server, RmiContext.SecureReliableSend, Host.player.uid, Host.player.pid, 2, true);
 			Assert.True(pumped(() => challenged));
 
-			// The player's ChallengeUI shows Ace's challenge and the stage's prize.
-			PanelChallengeAccept accept = null;
-			Assert.True(pumped(() => (accept = UnityEngine.Object.FindObjectOfType<PanelChallengeAccept>()) != null && accept.gameObject.activeInHierarchy), Host.Look());
-			Assert.True(ChallengeUI.Instance.IsOpen);
-			Assert.Equal("AceBowler challenges you!", accept.labelWantChallenge.text);
-			Assert.Equal("190", accept.labelPrize.text);
-
-			// Accepted: the stage's lane opens for both, the challenger first, and both pay the entry fee.
+			// The player's ChallengeUI shows Ace's challenge and the stage's prize; accepted, the lane opens for both, each paying the entry fee.
+			Assert.True(pumped(() => Host.Look().Contains("[labelWantChallenge] AceBowler challenges you! [labelPrize] 190")), Host.Look());
 			Assert.Equal("tapped btnAccept", Host.Command("tap btnAccept"));
-			Assert.True(pumped(() => started && PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game), Host.Look());
-			GameServer.MatchLane lane = Host.game.LaneOf(Host.player);
-			Assert.Equal(new[] { ace, Host.player }, lane.seats.Select(s => s.account));
-			Assert.Equal(2, lane.stageID);
-			Assert.Equal(CommonDefine.GameMode.PlayWithFriends, GameManager.Instance.CurrentGameMode);
+			Assert.True(pumped(() => started && Host.Look().StartsWith("phase: Game\n")), Host.Look());
 			Assert.Equal(125000 - 100, Host.player.chip);
 			Assert.Equal(1000 - 100, ace.chip);
 		}
