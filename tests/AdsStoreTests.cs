@@ -10,42 +10,32 @@ using Xunit;
 [Collection("Engine")]
 public class AdsStoreTests : StartedHost
 {
-	bool ReachMainmenu()
-	{
-		return EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true);
-	}
-
 	[Fact]
 	public void TheRewardCentersVideoOffersPayTheirStepsThenStartTheWait()
 	{
-		long chip = Host.player.chip;
-		Assert.True(ReachMainmenu());
 		Host.Command("tap btnFreeChips");
-
 		// New_RefPeriodicReward's three progressive steps, a video each: 1,000, 2,000 and 3,000 chips.
 		for (int step = 1; step <= 3; step++)
 		{
 			Assert.Equal("tapped btnWatchVideo", Host.Command("tap btnWatchVideo"));
-			long paid = chip + step * (step + 1) / 2 * 1000;
-			Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] " + paid.ToString("N0") + " "), 5f, Frame, true));
+			long paid = 125000 + step * (step + 1) / 2 * 1000;
+			Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] " + paid.ToString("N0") + " "), 5f, Frame, true), Host.Look());
 		}
 		// All received: the wait until they start again (RewardCycle, 600 s) shows in place of the offer.
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelResetCollectChip]"), 1f, Frame, true));
-		Assert.Equal(chip + 6000, Host.player.chip);
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelResetCollectChip]"), 1f, Frame, true), Host.Look());
+		Assert.Equal(131000, Host.player.chip);
 		Assert.InRange((Host.player.nextPeriodicReward[(byte)CommonDefine.PeriodicRewardType.ePeriodicRewardType_Progressive] - DateTime.Now).TotalSeconds, 590, 600);
 	}
 
 	[Fact]
 	public void AStorePurchaseAnsweredUnpaidClosesPurchasingAndAddsNothing()
 	{
-		Assert.True(ReachMainmenu());
 		Host.Command("tap btnShop");
-		Assert.True(EngineLoop.RunUntil(() => ShopUI.Instance.IsOpenShop, 5f, Frame, true));
-		Host.Command("tap btnCashShop");
-		Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<PanelShopProductSlot>() != null, 5f, Frame, true));
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnCashShop") == "tapped btnCashShop", 5f, Frame, true));
+		EngineLoop.Step(Frame);
 
 		// The cash pouch (cash_50): the store answers cancelled, the game's failure path closes the popup.
-		Assert.Equal("tapped btnBuy", Host.Command("tap btnBuy"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnBuy") == "tapped btnBuy", 5f, Frame, true));
 		Assert.Contains("[labelMsg] Purchasing...", Host.Look());
 		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("Purchasing..."), 5f, Frame, true));
 		Assert.Equal(40, Host.player.cash);
@@ -54,7 +44,7 @@ public class AdsStoreTests : StartedHost
 		// Paid by the player (the test's own call): the store's receipt passes the server's check and the 50 cash are added.
 		GooglePlayStore.Pay("cash_50");
 		Host.Command("tap btnBuy");
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelCash] 90 "), 5f, Frame, true));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelCash] 90 "), 5f, Frame, true), Host.Look());
 		Assert.Equal(90, Host.player.cash);
 	}
 }

@@ -14,48 +14,44 @@ public class DailyTests : StartedHost
 {
 	public DailyTests() : base(false) { }
 
-	bool ReachMainmenu()
+	static bool Shows(string text, float seconds = 5f)
 	{
-		return EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true);
+		EngineLoop.Step(Frame);
+		return EngineLoop.RunUntil(() => Host.Look().Contains(text), seconds, Frame, true);
 	}
 
 	[Fact]
 	public void FreeChipsAreCollectedOnceDueAndThenWaitForTheCoolTime()
 	{
 		ToMainmenu();
-		long chip = Host.player.chip;
-
 		Assert.Equal("tapped btnFreeChips", Host.Command("tap btnFreeChips"));
 		// Collecting_Reward of New_RefShardConfig, due at once.
 		Assert.Contains("[labelNewCollectChip] Collect 5,000 chips", Host.Look());
 		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] " + (chip + 5000).ToString("N0") + " "), 5f, Frame, true));
-		Assert.Equal(chip + 5000, Host.player.chip);
+		Assert.True(Shows("[labelChip] 130,000 "), Host.Look());
+		Assert.Equal(130000, Host.player.chip);
 
 		// Again before the cool time (4 hours): the game asks to wait, or to pay the reset's cash for its chips.
-		Assert.False(AccountManager.Instance.IsInCollectTime);
 		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
 		Assert.Contains("panel PanelPopupWhyWait", Host.Look());
 		Assert.Equal("tapped btnCash", Host.Command("tap btnCash"));
-		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupWhyWait"), 5f, Frame, true));
-		Assert.Equal(chip + 10000, Host.player.chip);
+		Assert.True(Shows("[labelCash] 30 [labelChip] 135,000 "), Host.Look());
+		Assert.DoesNotContain("panel PanelPopupWhyWait", Host.Look());
+		Assert.Equal(135000, Host.player.chip);
 		Assert.Equal(30, Host.player.cash);
-		Assert.Equal(30, AccountManager.Instance.Cash);
 	}
 
 	[Fact]
 	public void ChipsCollectedAgainBeforeTheServersCoolTimeAreRefused()
 	{
-		// Collected on another device an hour ago: this one does not know the cool time runs.
+		// Guards the collect's refused answer: collected on another device an hour ago, this one does not know the cool time runs.
 		Host.player.nextCollectTime = DateTime.Now.AddHours(3);
 		ToMainmenu();
-		long chip = Host.player.chip;
-
 		Host.Command("tap btnFreeChips");
 		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelServerMessageTitle] Error "), 5f, Frame, true));
-		Assert.Equal(chip, Host.player.chip);
-		Assert.Equal(chip, AccountManager.Instance.Chip);
+		Assert.True(Shows("[labelServerMessageTitle] Error "), Host.Look());
+		Assert.Contains("[labelChip] 125,000 ", Host.Look());
+		Assert.Equal(125000, Host.player.chip);
 	}
 
 	[Fact]
@@ -64,19 +60,17 @@ public class DailyTests : StartedHost
 		// The host's account last attended yesterday, on day 1 of the cycle: today is day 2 of New_RefAttendance, 2000 chips.
 		Host.player.attendanceDays = 1;
 		Host.player.mainMenuBadges[(byte)BowlingKingWebCommon.EMAIN_MENU_ID.Match] = 2;
-		long chip = Host.player.chip;
-		Assert.True(ReachMainmenu());
 
 		// The attendance popup over the first main menu of the day: the cycle's days and rewards, today's reward added.
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupAttend"), 5f, Frame, true));
+		Assert.True(Shows("panel PanelPopupAttend", 30f), Host.Look());
 		Assert.Contains("[labelChip] x1,000 [labelChip] x2,000 [labelTicket] x1 [labelChip] x3,000", Host.Look());
-		Assert.Equal(chip + 2000, Host.player.chip);
+		Assert.Equal(127000, Host.player.chip);
 		Assert.Equal(2, Host.player.attendanceDays);
-		Assert.Contains("[labelChip] " + (chip + 2000).ToString("N0") + " ", Host.Look());
+		Assert.True(Shows("[labelChip] 127,000 "), Host.Look());
 		// Closed, the main event opens, its image from the URL the login gave; closed, it is not offered again this session.
 		Assert.DoesNotContain("PanelPopupMainEvent", Host.Look());
 		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
+		Assert.True(Shows("panel PanelPopupMainEvent"), Host.Look());
 		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
 		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupMainEvent"), 5f, Frame, true));
 		// The one-on-one button's badge: 2 is HOT.
@@ -84,21 +78,19 @@ public class DailyTests : StartedHost
 	}
 
 	[Fact]
-	public void ThePrivacyPolicyIsAskedBeforeTheMainMenuAndAcceptedOnce()
+	public void ThePrivacyPolicyIsAskedBeforeTheMainMenuAndAccepted()
 	{
 		Host.player.privacyPolicyOn = true;
 		Host.player.privacyPolicyVersion = 1;
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.PrivacyPolicy, 30f, Frame, true));
-		Assert.Contains("panel PanelPopupPrivacyPolicy", Host.Look());
-		Assert.False(GDPRManager.Instance.GDPRState);
+		Assert.True(Shows("phase: PrivacyPolicy\n  panel PanelPopupPrivacyPolicy", 30f), Host.Look());
 
+		// Accepted for this version: the main menu, the version kept on the device, the targeted ads consented to on the server.
 		Assert.Equal("tapped btnOkAndGoToGame", Host.Command("tap btnOkAndGoToGame"));
-		Assert.True(ReachMainmenu());
-		// Accepted for this version: kept on the device, the targeted ads consented to, not asked again.
-		Assert.True(GDPRManager.Instance.GDPRState);
-		Assert.Equal(1, PlayerPrefs.GetInt("GDPR_Version"));
-		Assert.True(OptionManager.Instance.IsTargetedAD);
+		Assert.True(Shows("phase: Mainmenu", 30f), Host.Look());
 		Assert.DoesNotContain("PanelPopupPrivacyPolicy", Host.Look());
+		Assert.Equal(1, PlayerPrefs.GetInt("GDPR_Version"));
+		string value = null;
+		Assert.True(EngineLoop.RunUntil(() => Host.player.options.TryGetValue((byte)BowlingKingCommon.eActorOptionType.VIEW_TARGETED_ADS, out value) && value == "True", 5f, Frame, true), value);
 	}
 
 	[Fact]
@@ -106,8 +98,7 @@ public class DailyTests : StartedHost
 	{
 		// New_RefHotDeal's main menu offer for levels 1 to 10: the cash shop's Cash Pouch.
 		Host.player.level = 5;
-		Assert.True(ReachMainmenu());
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupSpecialOfferPackage"), 5f, Frame, true));
+		Assert.True(Shows("panel PanelPopupSpecialOfferPackage", 30f), Host.Look());
 		Assert.Contains("[labelName] Cash Pouch ", Host.Look());
 		Assert.Contains("[labelItemList] 50 Cash [labelPrice] USD 4.99", Host.Look());
 		// On top of the day's attendance: its close button closes it.

@@ -13,13 +13,11 @@ public class HostTests : StartedHost
 	public HostTests() : base(false) { }
 
 	[Fact]
-	public void TheBackKeyOnTheMainMenuOpensTheQuitDialogWhoseOkEnds()
+	public void TheBackKeyOnTheMainMenuOpensTheQuitDialogWhoseYesEnds()
 	{
 		ToMainmenu();
 		Assert.Equal("back", Host.Command("back"));
-		EngineLoop.RunFor(0.5f);
-		Assert.Contains("panel PanelPopupFail", Host.Look());
-		Assert.True(UnityEngine.Object.FindObjectOfType<PanelPopupFail>().objQuitGame.activeSelf);
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupFail"), 1f, Frame, true), Host.Look());
 		Assert.Equal("tapped btnYes", Host.Command("tap btnYes"));
 		Assert.True(EngineLoop.RunUntil(() => EngineLoop.quitRequested, 2f));
 	}
@@ -27,7 +25,7 @@ public class HostTests : StartedHost
 	[Fact]
 	public void ASlotSpinWithTooFewTicketsOpensTheTicketShop()
 	{
-		// No tickets: the free spin first.
+		// Guards the slot machine's ticket check: no tickets, so after the free spin the checked stake of 2 opens the ticket shop.
 		Host.player.ticket = 0;
 		ToMainmenu();
 		Host.Command("tap btnMiniGame");
@@ -35,11 +33,11 @@ public class HostTests : StartedHost
 			Host.Command("tap btnPlus");
 		Host.Command("tap btnOk");
 		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnSlotmachine") == "tapped btnSlotmachine", 5f, Frame, true));
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Minigame, 10f, Frame, true));
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().StartsWith("phase: Minigame\n"), 10f, Frame, true), Host.Look());
 		Assert.Equal("dragged btnHandle", Host.Command("drag btnHandle"));
 		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelTicket] 2 [labelMax]"), 15f, Frame, true), Host.Look());
 
-		// At the checked stake of 2 tickets, none held: the ticket shop instead of a spin, and nothing thrown.
+		// The drag logs no exception (a null array field of the scene would throw), nothing is spent.
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -16,39 +17,38 @@ public class PlayExtrasTests : StartedHost
 		Host.game.standInThrowAfter = 0.1;
 	}
 
-	static bool MyTurn()
+	static bool Shows(string text)
 	{
-		BowlingPlayer current = BowlingPlayerManager.Instance.CurrentPlayer;
-		return current != null && current.IsMine && !PrefabManager.Instance.bowlingBall.IsRoll;
+		EngineLoop.Step(Frame);
+		return EngineLoop.RunUntil(() => Host.Look().Contains(text), 5f, Frame, true);
 	}
 
-	/// <summary>From the main menu onto LosAngeles (stage 2, Exp 20) against a stand-in, to the player's first turn.</summary>
-	static void ToMyTurn()
+	/// <summary>From the main menu onto LosAngeles (stage 2, Exp 20) against a stand-in, to the game's start, the player's turn first.</summary>
+	static void ToTheGame()
 	{
 		ToMainmenu();
 		Host.Command("tap btnOneOnOne");
 		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnSelectStage") == "tapped btnSelectStage", 5f, Frame, true));
-		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game && MyTurn(), 15f, Frame, true), Host.Look());
+		// The game on, the score bar shows (empty before the first throw).
+		Assert.True(EngineLoop.RunUntil(() => Regex.IsMatch(Host.Look(), "^phase: Game\n(\n|  score )"), 15f, Frame, true), Host.Look());
 	}
 
 	[Fact]
-	public void AnItemOwnedIsUsedAndOneBoughtForCashOnTheNextTurn()
+	public void AnItemOwnedIsUsedAndOneBoughtForCashOnTheNextThrow()
 	{
 		Host.player.items[(int)CommonDefine.InGameItem.SizeUp] = 1;
-		ToMyTurn();
+		ToTheGame();
 		Assert.Contains("[labelCount] 1", Host.Look());
 		Assert.Equal("tapped btnUse", Host.Command("tap panelGameTopItemBtn0/btnUse"));
 		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("[labelCount] 1"), 5f, Frame, true), Host.Look());
 		Assert.Equal(0, Host.player.items[(int)CommonDefine.InGameItem.SizeUp]);
 
 		// None left: the buy popup, and the Size Up bought for its 5 cash and used.
-		Host.Command("throw 3");
-		Assert.True(EngineLoop.RunUntil(MyTurn, 10f, Frame, true));
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("throw 3").StartsWith("phase: Game"), 10f, Frame, true));
 		Assert.Equal("tapped btnUse", Host.Command("tap panelGameTopItemBtn0/btnUse"));
-		Assert.Contains("[labelCash] 5", Host.Look());
+		Assert.True(Shows("[labelItemName] GameTopPopupBuying_ItemName_SizeUp [labelItemValue] GameTopPopupBuying_ItemValue_SizeUp [labelCash] 5"), Host.Look());
 		Assert.Equal("tapped btnBuy", Host.Command("tap btnBuy"));
-		Assert.True(EngineLoop.RunUntil(() => AccountManager.Instance.Cash == 35, 5f, Frame, true));
-		Assert.Equal(35, Host.player.cash);
+		Assert.True(EngineLoop.RunUntil(() => Host.player.cash == 35, 5f, Frame, true));
 		Assert.Equal(0, Host.player.items[(int)CommonDefine.InGameItem.SizeUp]);
 	}
 
@@ -56,13 +56,10 @@ public class PlayExtrasTests : StartedHost
 	public void AChatLineShowsInTheSendersBubbleAndTheStandInsAnswerInTheRivals()
 	{
 		Host.game.standInChatChance = 1;
-		ToMyTurn();
+		ToTheGame();
 		Assert.Equal("tapped btnChat", Host.Command("tap panelGameTopPlayerMy/btnChat"));
 		Assert.Equal("tapped 003", Host.Command("tap panelChatSelect/uiGrid/003"));
-		PanelGameTop top = UnityEngine.Object.FindObjectOfType<PanelGameTop>();
-		Assert.True(EngineLoop.RunUntil(() => top.panelGameTopPlayerMy.panelChat.labelChat.text == "Game_Chat_3", 5f, Frame, true));
-		Assert.True(EngineLoop.RunUntil(() => top.panelGameTopPlayerRival.panelChat.gameObject.activeInHierarchy, 5f, Frame, true));
-		Assert.StartsWith("Game_Chat_", top.panelGameTopPlayerRival.panelChat.labelChat.text);
+		Assert.True(EngineLoop.RunUntil(() => Regex.IsMatch(Host.Look(), @"\[labelChat\] Game_Chat_3 .*\[labelName\] Rival\d+ .*\[labelChat\] Game_Chat_\d+ "), 5f, Frame, true), Host.Look());
 	}
 
 	[Fact]
@@ -70,18 +67,14 @@ public class PlayExtrasTests : StartedHost
 	{
 		// Level 12's threshold is 1,200: 20 more go past it to level 13 (its reward 6,500 chips).
 		Host.player.exp = 1190;
-		ToMyTurn();
-		while (PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Game)
-		{
-			Host.Command("throw 10");
-			EngineLoop.RunUntil(() => MyTurn() || PhaseManager.Instance.CurrentPhase != CommonDefine.Phase.Game, 10f, Frame, true);
-		}
-		Assert.True(BowlingGameSystem.Instance.IsLastWin);
+		ToTheGame();
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("throw 10") == "no game is on", 90f, Frame, true), Host.Look());
+		Assert.True(Shows("panel PanelWin"), Host.Look());
 		Assert.Equal(13, Host.player.level);
 		Assert.Equal(10, Host.player.exp);
 		// The prize, the new level's reward and the day's mission (the first of the day, cleared by the perfect game: 1,000).
 		Assert.Equal(125000 - 100 + 190 + 6500 + 1000, Host.player.chip);
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupLevelUp(Clone): [labelLevel] 13"), 10f, Frame, true), Host.Look());
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelExp] +20 EXP"), 5f, Frame, true), Host.Look());
+		Assert.True(Shows("panel PanelPopupLevelUp(Clone): [labelLevel] 13"), Host.Look());
+		Assert.True(Shows("[labelExp] +20 EXP"), Host.Look());
 	}
 }
