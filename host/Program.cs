@@ -272,6 +272,10 @@ public static class Host
 			return "no game is on";
 		CommonDefine.Phase phase = PhaseManager.Instance.CurrentPhase;
 		int round = BowlingGameSystem.Instance.TotalPlayRoundCount;
+		// On another player's turn, or with a ball rolling (the stand-in's), a swipe rolls nothing of the player's.
+		BowlingPlayer current = BowlingPlayerManager.Instance.CurrentPlayer;
+		if (!isRush && (current == null || !current.IsMine || PrefabManager.Instance.bowlingBall.IsRoll))
+			return "the ball did not roll: not your turn";
 		Swipe();
 		if (!PrefabManager.Instance.bowlingBall.IsRoll)
 			return "the ball did not roll: not your turn";
