@@ -1,4 +1,3 @@
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -19,7 +18,7 @@ public class AchievementTests : StartedHost
 	static void Play(string button)
 	{
 		Assert.Equal("tapped " + button, Host.Command("tap " + button));
-		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnSelectStage") == "tapped btnSelectStage", 5f, Frame, true));
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnSelectStage") == "tapped btnSelectStage", 5f, Frame, true), Host.Look());
 	}
 
 	/// <summary>From the result back to the main menu, where the buttons are tapped; then what the screen shows.</summary>
@@ -48,19 +47,14 @@ public class AchievementTests : StartedHost
 	[Fact]
 	public void AWonQuickFireCountsInTheProfile()
 	{
-		// The profile's quick-fire count before this game, as the screen shows it.
-		Assert.Equal("tapped btnProfile", Host.Command("tap btnProfile"));
-		Match before = Regex.Match(Host.Look(), @"\[labelQuickFire\] (\d+) won of (\d+) ");
-		Assert.True(before.Success, Host.Look());
-		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
-
 		// Strikes as fast as the balls come: more than the stand-in's balls (one each 2 to 4 s) can knock down.
 		Play("m_btnQuickFire");
 		Assert.True(EngineLoop.RunUntil(() => Host.Command("throw 10") != "no game is on", 15f, Frame, true), Host.Look());
 		Assert.True(EngineLoop.RunUntil(() => Host.Command("throw 10") == "no game is on", 30f, Frame, true), Host.Look());
 		Assert.Contains("panel PanelWin", Host.Look());
+		// The profile counts this game, the player's first quick fire, and the win streak it starts.
 		string look = BackAndTap("btnProfile");
 		Assert.Contains("[label1on1StatWinStreak] 1 ", look);
-		Assert.Contains("[labelQuickFire] " + (int.Parse(before.Groups[1].Value) + 1) + " won of " + (int.Parse(before.Groups[2].Value) + 1) + " (", look);
+		Assert.Contains("[labelQuickFire] 1 won of 1 (100%)", look);
 	}
 }
