@@ -7,7 +7,7 @@ using Xunit;
 /// <summary>
 /// Jobs of the main menu as the host runs them: the settings, whose toggles are stored and tell the stand-in game server the push
 /// option, and whose language popup switches to the language accepted; the achievement list, filled from the tables and the
-/// login's progress, whose opening completes Trophy Room; the offline notice.
+/// login's progress, whose opening completes Trophy Room; the offline notice; the settings' web page and restore.
 /// </summary>
 [Collection("Engine")]
 public class MenuJobsTests : StartedHost
@@ -78,5 +78,20 @@ public class MenuJobsTests : StartedHost
 		Assert.True(Shows("panel PanelPopupFail(Clone): [objOffLine] You are offline. Connect to the network to play with others."), Host.Look());
 		Assert.Equal("tapped btnOkCenter", Host.Command("tap btnOkCenter"));
 		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("[objOffLine]"), 5f, Frame, true), Host.Look());
+	}
+
+	[Fact]
+	public void TheSettingsWebPageOpensAndClosesAndARestoreFindsNothingPaid()
+	{
+		ToMainmenu();
+		Host.Command("tap btnOption");
+		Assert.Equal("tapped btnMoregame", Host.Command("tap btnMoregame"));
+		Assert.True(Shows("panel PanelPopupMoreGames(Clone)"), Host.Look());
+		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("PanelPopupMoreGames"), 5f, Frame, true), Host.Look());
+		// The store holds no purchase: the game's empty-restore notice, nothing added.
+		Assert.Equal("tapped btnRestorePurchase", Host.Command("tap btnRestorePurchase"));
+		Assert.True(Shows("[labelNoticeMsg] PanelPopupFail_EmptyQuery"), Host.Look());
+		Assert.Equal(40, Host.player.cash);
 	}
 }
