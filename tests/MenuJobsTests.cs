@@ -7,7 +7,7 @@ using Xunit;
 /// <summary>
 /// Jobs of the main menu as the host runs them: the settings, whose toggles are stored and tell the stand-in game server the push
 /// option, and whose language popup switches to the language accepted; the achievement list, filled from the tables and the
-/// login's progress, whose opening completes Trophy Room; the offline notice; the settings' web page and restore.
+/// login's progress, whose opening completes Trophy Room, closed by its close, the profile then listing Trophy Room; the offline notice; the settings' web page and restore.
 /// </summary>
 [Collection("Engine")]
 public class MenuJobsTests : StartedHost
@@ -49,10 +49,17 @@ public class MenuJobsTests : StartedHost
 		Assert.Contains("panel PanelAchievementT(Clone): [labelName] Open the achievement list", Host.Look());
 		Assert.Equal(new[] { 102 }, Host.player.achievementsCompleted);
 		Assert.Equal(4, Host.player.ticket);
-		// Listed again, it counts as cleared, its row without progress.
+		// Closed by its close, then listed again: it counts as cleared, its row without progress.
+		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupAchievement(Clone)"), 5f, Frame, true), Host.Look());
 		Host.Command("tap btnAchievement");
 		Assert.True(Shows("[labelTotalAchievementInfo] 1 of 2 achievements (50%)"), Host.Look());
 		Assert.DoesNotContain("0/1 [labelItemRewardInfo] x1", Host.Look());
+		// Closed again, the profile lists it among the latest completed: one slot, named after Trophy Room's sort (2).
+		Host.Command("tap btnClose");
+		Assert.Equal("tapped btnProfile", Host.Command("tap btnProfile"));
+		Assert.True(Shows("[labelLatestAchievements] 1 of 2 achievements"), Host.Look());
+		Assert.Equal(new[] { "-002" }, UnityEngine.Object.FindObjectsOfType<PanelPopupMyProfileAchievementSlot>().Select(slot => slot.name));
 	}
 
 	[Fact]

@@ -6,7 +6,7 @@
 // element (the prefab's serialized data), "field=a|b|c" gives a string[] field those names (inspector data such as animation clip names), "tag=NAME" tags the placeholder ("field.tag=NAME" the object of a template field), "field>holder" puts
 // the blank GameObject of a field under a child object of that name (an object the code reaches through its parent, as a button in its slot),
 // "Component.field=Component" names the template field of that component only (tabs whose templates share a field name), "NAME=Method()" adds a child button
-// of that name whose click sends the placeholder that message (a popup's close, "btnClose=Out()", that its prefab wired and its code names not); a fourth column
+// of that name (or makes the object of a field of that name the button) whose click sends the placeholder that message (a popup's close, "btnClose=Out()", that its prefab wired and its code names not); a fourth column
 // "inactive" saves the placeholder inactive, as a panel prefab is saved, so its copies stay hidden until the code shows them.
 using System;
 using System.Collections;
@@ -25,8 +25,9 @@ namespace UnityEngine
 
 		internal static void Add(GameObject placeholder, string name, string message)
 		{
-			GameObject button = new GameObject(name);
-			button.transform.SetParent(placeholder.transform, false);
+			// The button of a field of that name (one the code shows and wires not, as a gift box's btnOk), else a new child.
+			GameObject button = placeholder.GetComponents<Component>().Select(c => c.GetType().GetField(name)?.GetValue(c)).Select(v => v as GameObject ?? (v as Component)?.gameObject).FirstOrDefault(b => b != null);
+			if (button == null) { button = new GameObject(name); button.transform.SetParent(placeholder.transform, false); }
 			ClickMessage click = button.AddComponent<ClickMessage>();
 			click.target = placeholder;
 			click.message = message;
