@@ -40,14 +40,18 @@ public class StartTests : StartedHost
 		Host.StartServers(line => { }, true);
 		Host.game.standInThrowAfter = 0.1;
 		// The beginner match, strikes on each of the player's turns against the stand-in, to its result: five frames, 150.
-		string last = null;
-		Assert.True(EngineLoop.RunUntil(() =>
+		Func<string> playToResult = () =>
 		{
-			string shown = Host.Command("throw 10");
-			last = shown.StartsWith("phase: ") ? shown : last;
-			return last != null && shown == "no game is on";
-		}, 60f, Frame, true), Host.Look());
-		Assert.Contains("frame 5 of 5, score 150", last);
+			string last = null;
+			Assert.True(EngineLoop.RunUntil(() =>
+			{
+				string shown = Host.Command("throw 10");
+				last = shown.StartsWith("phase: ") ? shown : last;
+				return last != null && shown == "no game is on";
+			}, 60f, Frame, true), Host.Look());
+			return last;
+		};
+		Assert.Contains("frame 5 of 5, score 150", playToResult());
 
 		// Its back button: the main menu, as a new account at level 1 the title registered, not the host's.
 		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelBtnB(Clone)") && Host.Command("tap btnBack") == "tapped btnBack", 10f, Frame, true));
@@ -55,6 +59,15 @@ public class StartTests : StartedHost
 		Assert.True(EngineLoop.RunUntil(() => (me = Regex.Match(Host.Look(), @"^phase: Mainmenu\n(.|\n)*\[labelName\] (U\d+) \[labelLevel\] 1 ")).Success, 10f, Frame, true), Host.Look());
 		Assert.NotEqual(Host.player.uid, me.Groups[2].Value);
 		Assert.Equal(1, Host.accounts.Find(me.Groups[2].Value).level);
+
+		// A second match from the 1-on-1 list (the beginner stage again, one game short of the tutorial's two), the stand-in
+		// throwing each of its turns, to its result; the stand-in server counts both games.
+		Assert.Equal("tapped btnOneOnOne", Host.Command("tap btnOneOnOne"));
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnSelectStage") == "tapped btnSelectStage", 10f, Frame, true), Host.Look());
+		Assert.Contains("frame 5 of 5, score 150", playToResult());
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelResult(Clone)"), 10f, Frame, true), Host.Look());
+		Assert.Contains("panel PanelStageT(Clone): [labelName] Beginner", Host.Look());
+		Assert.Equal(2, Host.accounts.Find(me.Groups[2].Value).totalGame);
 	}
 
 	[Fact]
