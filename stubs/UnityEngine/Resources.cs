@@ -138,8 +138,8 @@ namespace UnityEngine
 					}
 					if (SetValue(go, pair[0].Trim(), pair[1].Trim())) continue;
 					Type type = FindType(pair[1].Trim());
-					string[] owner = pair[0].Trim().Split('.');	// "Component.field=...": only that component's field, where several components have one of that name
-					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Where(c => owner.Length == 1 || c.GetType().Name == owner[0]).Select(c => c.GetType().GetField(owner[owner.Length - 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c)).Select(v => v as GameObject ?? (v as Component)?.gameObject).Where(t => t != null).ToList();
+					string[] owner = pair[0].Trim().Split('.');	// "Component.field=...": only that component's field, where several components have one of that name; of an array field, each element's object
+					List<GameObject> templates = go.GetComponentsInChildren<Component>(true).Where(c => owner.Length == 1 || c.GetType().Name == owner[0]).Select(c => c.GetType().GetField(owner[owner.Length - 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(c)).SelectMany(v => v as Object[] ?? new object[] { v }).Select(v => v as GameObject ?? (v as Component)?.gameObject).Where(t => t != null).ToList();
 					if (templates.Count == 0) { templates.Add(new GameObject(pair[0].Trim())); templates[0].transform.SetParent(go.transform, false); }
 					foreach (GameObject template in templates)
 					{
