@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -56,6 +57,18 @@ public class JackpotRushTests : StartedHost
 		Assert.Equal(35, Host.player.jackpotBestScore);
 		Assert.Equal("tapped btnOk", Host.Command("tap PanelJackpotKingResult(Clone)/btnOk"));
 		Assert.True(Shows("[labelChip] " + Host.player.chip.ToString("N0") + " "), Host.Look());
+
+		// Until the next chip play the screen offers the video play: the video, then one join (the stand-in server logs each
+		// request it receives), no chips taken, and the game.
+		int joins = 0;
+		Host.game.log = line => { if (line.Contains("JoinJackpotKingGameReqVer2")) Interlocked.Increment(ref joins); };
+		long chip = Host.player.chip;
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnPlay") == "tapped btnPlay", 5f, Frame, true), Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().StartsWith("phase: MinigameJackpotKing\n"), 10f, Frame, true), Host.Look());
+		EngineLoop.RunUntil(() => joins > 1, 2f, Frame, true);
+		Assert.Equal(1, joins);
+		Assert.True(Host.player.jackpotViewedAD);
+		Assert.Equal(chip, Host.player.chip);
 	}
 
 	[Fact]

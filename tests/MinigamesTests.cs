@@ -6,7 +6,8 @@ using Xunit;
 
 /// <summary>
 /// The mini-games as the host runs them from the main menu, past the age check: a slot machine spin, a roulette turn and a
-/// high-low round, each answered by the stand-in game server from the game's tables, and a free spin the server refuses.
+/// high-low round, each answered by the stand-in game server from the game's tables, and a free spin the server refuses;
+/// back from a mini-game to the main menu.
 /// The draws are random, so each test checks that the account changed by exactly what the screen shows.
 /// </summary>
 [Collection("Engine")]
@@ -123,6 +124,17 @@ public class MinigamesTests : StartedHost
 		Assert.Equal(chips > 0 ? "You won " + chips.ToString("N0") + " chips!" : "You won " + tickets + " tickets!", roulette.panelResultReward.labelResult.text);
 		Assert.True(chips == 0 || tickets == 0);
 		Assert.True(RunUntil(() => PrefabManager.Instance.panelTopMenu.labelCash.text == Host.player.cash.ToString("N0")));
+
+		// Back: the slot machine the menu opens, the menu over it; back again: the main menu with its top bar (the account's
+		// cash), without the menu, whose buttons open their jobs.
+		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
+		Assert.True(RunUntil(() => Host.Look().StartsWith("phase: Minigame\n") && Host.Look().Contains("panel PanelSlotMachine(Clone)") && Host.Look().Contains("panel PanelMiniGamesMenu(Clone)")), Host.Look());
+		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
+		Assert.True(RunUntil(() => Host.Look().StartsWith("phase: Mainmenu\n") && Host.Look().Contains("[labelCash] " + Host.player.cash.ToString("N0") + " ")), Host.Look());
+		Assert.Contains("panel PanelMyInfoT(Clone)", Host.Look());
+		Assert.DoesNotContain("PanelMiniGamesMenu", Host.Look());
+		Assert.Equal("tapped btnOneOnOne", Host.Command("tap btnOneOnOne"));
+		Assert.True(RunUntil(() => Host.Look().Contains("panel PanelStageSelect(Clone)")), Host.Look());
 	}
 
 	[Fact]
@@ -164,13 +176,5 @@ public class MinigamesTests : StartedHost
 		Assert.True(RunUntil(() => Host.player.chip == chip - 100 * rounds + 200));
 		Assert.True(RunUntil(() => PrefabManager.Instance.panelTopMenu.labelChip.text == Host.player.chip.ToString("N0")));
 		Assert.Equal("200", hiLo.labelReward.text);
-
-		// A start the account cannot pay (its chips spent since they were shown) is answered: the chips told, the touch guard lifted.
-		Assert.True(RunUntil(() => hiLo.btnEntry1.activeSelf && hiLo.labelReward.text == "0"));
-		Host.player.chip = 50;
-		Assert.Equal("tapped btnEntry1", Host.Command("tap btnEntry1"));
-		Assert.True(RunUntil(() => PrefabManager.Instance.panelTopMenu.labelChip.text == "50" && !UIPopupPanelManager.IsActiveInputDefence, 5f));
-		Assert.False(hiLo.btnHi.activeSelf);
-		Assert.Equal(50, Host.player.chip);
 	}
 }

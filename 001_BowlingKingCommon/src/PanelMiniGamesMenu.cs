@@ -164,14 +164,6 @@ public class PanelMiniGamesMenu : UIPopupPanel
             UIPopupPanelManager.PlayPopup(PrefabManager.Instance.panelBowlingRush, PrefabManager.Instance.panelTopMenu, PrefabManager.Instance.panelBtnBack);
         }
 
-        // Leaving the main menu puts this menu out with its panels; it stays over the game it
-        // opened, its rush timer started again.
-        if (_activeSelf == false)
-        {
-            SetActive(true);
-            SetMenuBadge();
-        }
-
         if (uiGrid != null)
         {
             // Re-laid out after the button visibility changes above so the grid follows them.

@@ -23,6 +23,10 @@ public class UIPopupPanel : MonoBehaviourObject
 	private AnimationState	m_animationState = AnimationState.None;
 	private bool			m_isFirstCall = true;
 	private bool			m_isFocus = true;
+	private bool			m_isIn;				// OnIn ran and OnOut has not since
+	private bool			m_isInCalling;		// OnIn is running
+	private bool			m_isOutAsked;		// Out asked while OnIn runs
+	private bool			m_isOutNowAsked;	// OutNow asked while OnIn runs
 
 	public bool IsInOrOutAnimationPlaying
 	{
@@ -37,8 +41,20 @@ public class UIPopupPanel : MonoBehaviourObject
 		get { return m_isFocus; }
 	}
 
+	/// <summary>
+	/// An In on a panel already in ends that opening with OnOut first, so OnIn and OnOut run in
+	/// pairs. An Out or OutNow of this panel asked while its OnIn runs comes after that OnIn; if
+	/// that OnIn closed all (UIPopupPanelManager.CloseAll: a phase change, a new screen), the panel
+	/// stays over what its OnIn opened (the mini-game menu over the slot machine).
+	/// </summary>
 	public void In()
 	{
+		if (m_isIn)
+		{
+			m_isIn = false;
+			OnOut();
+		}
+
 		SetActive(true);
 		UIPopupPanelManager.Instance.AddPanel(this);
 
@@ -47,8 +63,20 @@ public class UIPopupPanel : MonoBehaviourObject
 		m_isFirstCall = false;
 
 		m_animationState = AnimationState.In;
+		m_isIn = true;
+		int closeAllCount = UIPopupPanelManager.CloseAllCount;
+		m_isOutAsked = m_isOutNowAsked = false;
+		m_isInCalling = true;
 		OnIn(isFirstCall);
+		m_isInCalling = false;
 		PlayAnimation(inAnimationName);
+
+		if (closeAllCount != UIPopupPanelManager.CloseAllCount)
+			return;
+		if (m_isOutNowAsked)
+			OutNow();
+		else if (m_isOutAsked)
+			Out();
 	}
 
 	/// <summary>
@@ -59,9 +87,16 @@ public class UIPopupPanel : MonoBehaviourObject
 		if (_activeSelf == false || m_animationState == AnimationState.Out)
 			return;
 
+		if (m_isInCalling)
+		{
+			m_isOutAsked = true;
+			return;
+		}
+
 		UIPopupPanelManager.Instance.AddPanel(this);
 
 		m_animationState = AnimationState.Out;
+		m_isIn = false;
 		OnOut();
 		PlayAnimation(outAnimationName);
 	}
@@ -72,11 +107,20 @@ public class UIPopupPanel : MonoBehaviourObject
 	/// </summary>
 	public void OutNow()
 	{
+		if (m_isInCalling)
+		{
+			m_isOutNowAsked = true;
+			return;
+		}
+
 		bool isShown = _activeSelf && m_animationState != AnimationState.Out;
 		m_animationState = AnimationState.None;
 
 		if (isShown)
+		{
+			m_isIn = false;
 			OnOut();
+		}
 
 		if (animationObject != null)
 			animationObject.Stop();

@@ -8,7 +8,8 @@ using UnityEngine;
 /// IsProcessed is true only when no screen is queued, the main panel of the last screen started is
 /// hidden, and no panel is in its in/out animation.
 /// PlayPopup pushes a popup level; the top level owns the focus, and a level drops when its main
-/// panel is hidden. The touch defence blocks the back button until closed or timed out.
+/// panel is hidden. CloseAll (at each phase change) puts out the popups and the screens started
+/// since the last CloseAll. The touch defence blocks the back button until closed or timed out.
 /// </summary>
 public class UIPopupPanelManager : MonoBehaviour
 {
@@ -35,17 +36,20 @@ public class UIPopupPanelManager : MonoBehaviour
 			return subPanels != null && System.Array.IndexOf(subPanels, target) >= 0;
 		}
 
+		// The sub panels first: the main panel's OnIn may change the phase, whose leave then puts
+		// them out with the old phase's panels.
 		public void In()
 		{
+			if (subPanels != null)
+			{
+				foreach (UIPopupPanel subPanel in subPanels)
+				{
+					if (subPanel != null)
+						subPanel.In();
+				}
+			}
 			if (panel != null)
 				panel.In();
-			if (subPanels == null)
-				return;
-			foreach (UIPopupPanel subPanel in subPanels)
-			{
-				if (subPanel != null)
-					subPanel.In();
-			}
 		}
 
 		public void OutNow()
@@ -64,7 +68,8 @@ public class UIPopupPanelManager : MonoBehaviour
 
 	private List<UIPopupPanel>	m_listPanel = new List<UIPopupPanel>();		// Panels to update
 	private Queue<PlayInfo>		m_queuePlay = new Queue<PlayInfo>();		// Screens waiting
-	private PlayInfo			m_lastPlay;									// Screen started last
+	private List<PlayInfo>		m_listPlay = new List<PlayInfo>();		// Screens started since the last CloseAll, the last started last
+	private int					m_closeAllCount;
 	private List<PlayInfo>		m_listPopup = new List<PlayInfo>();		// Popup stack, the last on top
 
 	private bool	m_isActiveInputDefence;
@@ -96,7 +101,7 @@ public class UIPopupPanelManager : MonoBehaviour
 			UIPopupPanelManager manager = Instance;
 			if (manager.m_queuePlay.Count > 0)
 				return false;
-			if (manager.m_lastPlay != null && manager.m_lastPlay.IsPlaying)
+			if (manager.m_listPlay.Count > 0 && manager.m_listPlay[manager.m_listPlay.Count - 1].IsPlaying)
 				return false;
 			foreach (UIPopupPanel panel in manager.m_listPanel)
 			{
@@ -113,6 +118,14 @@ public class UIPopupPanelManager : MonoBehaviour
 	public static int CurrentLevel
 	{
 		get { return Instance.m_listPopup.Count; }
+	}
+
+	/// <summary>
+	/// Counts the CloseAll calls; UIPopupPanel.In reads it around OnIn.
+	/// </summary>
+	internal static int CloseAllCount
+	{
+		get { return Instance.m_closeAllCount; }
 	}
 
 	public static bool IsActiveInputDefence
@@ -150,7 +163,7 @@ public class UIPopupPanelManager : MonoBehaviour
 	public void Init()
 	{
 		m_queuePlay.Clear();
-		m_lastPlay = null;
+		m_listPlay.Clear();
 		m_listPopup.Clear();
 		CloseTouchDefence();
 		UpdateFocus();
@@ -182,12 +195,13 @@ public class UIPopupPanelManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Hides every popup level at once and forgets the queued and playing screens, whose panels
-	/// are left to their owners.
+	/// Hides every popup level and every screen started since the last CloseAll at once, and
+	/// forgets the queued screens. A main panel whose OnIn called this stays (see UIPopupPanel.In).
 	/// </summary>
 	public static void CloseAll()
 	{
 		UIPopupPanelManager manager = Instance;
+		++manager.m_closeAllCount;
 		PlayInfo[] popups = manager.m_listPopup.ToArray();
 		manager.m_listPopup.Clear();
 		for (int i = popups.Length - 1; i >= 0; --i)
@@ -195,8 +209,14 @@ public class UIPopupPanelManager : MonoBehaviour
 			popups[i].OutNow();
 		}
 
+		PlayInfo[] plays = manager.m_listPlay.ToArray();
+		manager.m_listPlay.Clear();
+		for (int i = plays.Length - 1; i >= 0; --i)
+		{
+			plays[i].OutNow();
+		}
+
 		manager.m_queuePlay.Clear();
-		manager.m_lastPlay = null;
 		manager.UpdateFocus();
 	}
 
@@ -261,18 +281,21 @@ public class UIPopupPanelManager : MonoBehaviour
 		while (m_queuePlay.Count > 0 && IsLastPlaySettled())
 		{
 			PlayInfo playInfo = m_queuePlay.Dequeue();
-			m_lastPlay = playInfo;
+			m_listPlay.Add(playInfo);
 			playInfo.In();
+			// Its main panel's OnIn closed all and opened another screen, which it stays over.
+			if (playInfo.IsPlaying && m_listPlay.Contains(playInfo) == false)
+				m_listPlay.Insert(0, playInfo);
 		}
 		UpdateFocus();
 	}
 
 	private bool IsLastPlaySettled()
 	{
-		if (m_lastPlay == null || m_lastPlay.IsPlaying == false)
+		if (m_listPlay.Count == 0 || m_listPlay[m_listPlay.Count - 1].IsPlaying == false)
 			return true;
 
-		UIPopupPanel panel = m_lastPlay.panel;
+		UIPopupPanel panel = m_listPlay[m_listPlay.Count - 1].panel;
 		return panel.IsInOrOutAnimationPlaying == false && panel.isAutomaticallyOut == false;
 	}
 
