@@ -2,8 +2,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The records of the player's games as the host runs them: a one-on-one's strikes and spares count in Ten Strikes and the profile;
-/// a won quick fire counts in the profile.
+/// The records of the player's games as the host runs them: a one-on-one's strikes and spares count in the profile and in Ten Strikes,
+/// which the tenth completes and pays; a won quick fire counts in the profile.
 /// </summary>
 [Collection("Engine")]
 public class AchievementTests : StartedHost
@@ -35,13 +35,19 @@ public class AchievementTests : StartedHost
 	public void AOneOnOnesStrikesAndSparesCountInTenStrikesAndTheProfile()
 	{
 		Play("btnOneOnOne");
-		// Three strikes, two spares, then gutter balls, each typed until it rolls on the player's turn.
-		foreach (int pins in new[] { 10, 10, 10, 5, 5, 5, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0 })
+		// Two spares, then ten strikes, each typed until it rolls on the player's turn.
+		foreach (int pins in new[] { 5, 5, 5, 5, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10 })
 			Assert.True(EngineLoop.RunUntil(() => Host.Command("throw " + pins).StartsWith("phase: Game"), 15f, Frame, true), Host.Look());
-		// The list (opened first) and the profile.
+		// The tenth strike completes Ten Strikes on the stand-in server: its banner, and its 500 chips (New_RefAchievement) with the
+		// stage's entry 100 and prize 190 and the day's mission's 1,000.
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelAchievementT(Clone): [labelName] Roll 10 strikes"), 15f, Frame, true), Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelWin"), 15f, Frame, true), Host.Look());
+		Assert.Equal(125000 - 100 + 190 + 1000 + 500, Host.player.chip);
+		// The list (opened first), Ten Strikes cleared, its row without progress, and the profile.
 		string look = BackAndTap("btnAchievement", "btnProfile");
-		Assert.Contains("[labelTitleLarge] Ten Strikes [labelDescriptionLarge] Roll 10 strikes [labelProgressInfo] 3/10", look);
-		Assert.Contains("[label1on1StatTotalStrike] 3 [label1on1StatTotalSpare] 2", look);
+		Assert.Contains("[labelChip] 126,590 ", look);
+		Assert.Contains("[labelTotalAchievementInfo] 1 of 2 achievements (50%) [labelPage] 1 / 1 [labelTitleLarge] Ten Strikes [labelDescriptionLarge] Roll 10 strikes [labelTitleLarge] Trophy Room", look);
+		Assert.Contains("[label1on1StatTotalStrike] 10 [label1on1StatTotalSpare] 2", look);
 	}
 
 	[Fact]

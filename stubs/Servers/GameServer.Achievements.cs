@@ -1,5 +1,6 @@
 // Stand-in for the game server's achievements: what the client reports (NotifyAchievement) counts toward each achievement under way of
-// that type (New_RefAchievement, its DefineID's TypeID in New_RefAchievementDef); one that reaches its target is completed and paid.
+// that type (New_RefAchievement, its DefineID's TypeID in New_RefAchievementDef), and so does each strike the server receives (Thrown);
+// one that reaches its target is completed and paid.
 using System.Linq;
 using System.Xml.Linq;
 using Nettention.Proud;
@@ -10,16 +11,24 @@ namespace StandInServers
 	{
 		partial void AttachAchievements()
 		{
-			m_stub.NotifyAchievement = (remote, rmiContext, btAchievementType) => CountAchievement(remote, btAchievementType);
+			// Strikes are counted from the throws (StrikeThrown), not from a client's report of them.
+			m_stub.NotifyAchievement = (remote, rmiContext, btAchievementType) =>
+				btAchievementType == (byte)CommonDefine.AchievementType.Strike || CountAchievement(remote, AccountOf(remote), btAchievementType);
+		}
+
+		/// <summary>A player's throw in a game the server keeps (Daily's Thrown passes it on): a strike counts toward Ten Strikes.</summary>
+		void StrikeThrown(HostID remote, Account account, bool isStrike)
+		{
+			if (isStrike)
+				CountAchievement(remote, account, (byte)CommonDefine.AchievementType.Strike);
 		}
 
 		/// <summary>
 		/// One more toward each achievement under way of the type; at its TargetValue it is completed (NotifyAchievementComplete) and
 		/// its reward (RewardType, RewardAmount) added, the new total sent.
 		/// </summary>
-		bool CountAchievement(HostID remote, byte type)
+		bool CountAchievement(HostID remote, Account account, byte type)
 		{
-			Account account = AccountOf(remote);
 			if (account == null)
 				return true;
 			foreach (XElement row in Tables.Nodes("New_RefAchievement"))

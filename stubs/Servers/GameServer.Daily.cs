@@ -242,6 +242,7 @@ namespace StandInServers
 
 		partial void Thrown(HostID remote, Account account, int fallPins, bool isStrike)
 		{
+			StrikeThrown(remote, account, isStrike);
 			XElement mission = remote == HostID.HostID_None ? null : CurrentMission(account);
 			if (mission == null)
 				return;

@@ -74,7 +74,7 @@ namespace StandInServers
 
 		/// <summary>What a job group sends a player as the login is answered (the standings of the rankings).</summary>
 		partial void LoggedIn(HostID remote, Account account);
-		/// <summary>A player's throw in a game the server keeps (the match groups call it): the day's missions count it (Daily).</summary>
+		/// <summary>A player's throw in a game the server keeps (the match groups call it): the day's missions (Daily) and the strikes of the achievements (Achievements) count it.</summary>
 		partial void Thrown(HostID remote, Account account, int fallPins, bool isStrike);
 		/// <summary>A player's game has ended on the server (the match groups call it): the day's missions count it (Daily).</summary>
 		partial void GameEnded(HostID remote, Account account, int score, bool isWin);
