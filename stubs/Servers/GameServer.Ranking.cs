@@ -1,4 +1,4 @@
-// Stand-in for the game server's rankings: ranks its accounts by the games they have won, with the tiers of New_RefRankingRewardInfo,
+// Stand-in for the game server's rankings: ranks its accounts by the games they have won (Bowling Rush's by the best run), with the tiers of New_RefRankingRewardInfo,
 // the leagues of New_RefMyLeague by level and the seasons' reward sets of New_RefRankingConfig.
 using System;
 using System.Collections.Generic;
@@ -40,7 +40,7 @@ namespace StandInServers
 				List<CRankingUserData> list = Ranked(account, rankingType).Skip(startIndex - 1).Take(endIndex - startIndex + 1).Select(ranked => new CRankingUserData
 				{
 					Ranking = ranked.Key, UserPID = ranked.Value.pid, UserUID = ranked.Value.uid, Nick = ranked.Value.nickName, Level = (short)ranked.Value.level,
-					Exp = ranked.Value.exp, Score = ranked.Value.totalWin, Tier = Tier(ranked.Value), TotalWin = ranked.Value.totalWin, TotalGame = ranked.Value.totalGame,
+					Exp = ranked.Value.exp, Score = Score(ranked.Value, rankingType), Tier = Tier(ranked.Value), TotalWin = ranked.Value.totalWin, TotalGame = ranked.Value.totalGame,
 				}).ToList();
 				return m_proxy.NotifyRankingList(remote, RmiContext.SecureReliableSend, rankingType, RankingListResultType.Successed, list, 2);
 			};
@@ -63,23 +63,29 @@ namespace StandInServers
 			KeyValuePair<int, Account> standing = Ranked(account, type).FirstOrDefault(ranked => ranked.Value == account);
 			m_proxy.NotifyPlayerRankingInfoAck(remote, RmiContext.SecureReliableSend, new CRankingInfo
 			{
-				Type = type, State = account.totalGame > 0 ? RankingState.Started : RankingState.Unregistered, Ranking = standing.Key, Score = account.totalWin,
+				Type = type, State = account.totalGame > 0 ? RankingState.Started : RankingState.Unregistered, Ranking = standing.Key, Score = Score(account, type),
 				Tier = Tier(account), TotalWin = account.totalWin, i32MainLeagueID = League(account),
 			}, 2);
 		}
 
+		/// <summary>What the ranking of the type ranks by: Bowling Rush's the account's best run, the others the games won.</summary>
+		static long Score(Account account, RankingType type)
+		{
+			return type == RankingType.BowlingRush ? account.rushBestScore : account.totalWin;
+		}
+
 		/// <summary>
-		/// The accounts that have played, most games won first, numbered from 1: in the league ranking those of the player's league,
-		/// in the friend ranking the player alone.
+		/// The accounts that have played, highest score first, numbered from 1: in the league ranking those of the player's league,
+		/// in the friend ranking the player alone, in Bowling Rush's those that have run.
 		/// </summary>
 		List<KeyValuePair<int, Account>> Ranked(Account account, RankingType type)
 		{
-			IEnumerable<Account> accounts = m_accounts.All().Where(other => other.totalGame > 0);
+			IEnumerable<Account> accounts = m_accounts.All().Where(other => type == RankingType.BowlingRush ? other.rushBestScore > 0 : other.totalGame > 0);
 			if (type == RankingType.League)
 				accounts = accounts.Where(other => League(other) == League(account));
 			else if (type == RankingType.Friend)
 				accounts = accounts.Where(other => other == account);
-			return accounts.OrderByDescending(other => other.totalWin).ThenBy(other => other.pid).Select((other, index) => new KeyValuePair<int, Account>(index + 1, other)).ToList();
+			return accounts.OrderByDescending(other => Score(other, type)).ThenBy(other => other.pid).Select((other, index) => new KeyValuePair<int, Account>(index + 1, other)).ToList();
 		}
 
 		/// <summary>The tier whose range of games won holds the account's; 0, unranked, before its first game.</summary>
