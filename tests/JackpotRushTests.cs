@@ -97,6 +97,16 @@ public class JackpotRushTests : StartedHost
 		// The continue's cash and the run's chips told: the top bar past OK shows the account's.
 		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap BtnOK") == "tapped BtnOK", 5f, Frame, true));
 		Assert.True(Shows("[labelCash] 35 [labelChip] 124,730 "), Host.Look());
+
+		// A second run, not continued, scores less; back in the lobby a minute on (it asks the ranking again only a minute after it
+		// last asked), its own row in the server's list shows the best run, which the server ranks the rush by.
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap m_btnPlay") == "tapped m_btnPlay", 5f, Frame, true), Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().StartsWith("phase: MinigameRolltheBall"), 10f, Frame, true), Host.Look());
+		Assert.Equal("phase: MinigameRolltheBall, the run stopped", Host.Command("throw 0"));
+		Assert.True(Shows("panel PanelBowlingRushResult(Clone): [labelDistanceScore] 204 ", 15f), Host.Look());
+		EngineLoop.RunFor(60f);
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap BtnOK") == "tapped BtnOK", 5f, Frame, true));
+		Assert.True(Shows("[m_strName] Bowler [m_strPoint] 309 "), Host.Look());
 	}
 
 	[Fact]

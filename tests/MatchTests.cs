@@ -69,8 +69,9 @@ public class MatchTests : StartedHost
 		Assert.Contains("[labelFrameNumber] 10 [labelScore] " + theirs.TotalScore, look);
 		Assert.True(BowlingGameSystem.Instance.IsLastWin);
 
-		// The winner took the prize: each paid the entry fee, the winner got the prize; the second strike cleared the mission; the win counts in the rankings.
-		Assert.Equal(125000 - 100 + 190 + 1000, Host.player.chip);
+		// The winner took the prize: each paid the entry fee, the winner got the prize; the second strike cleared the mission, the tenth
+		// Ten Strikes (its 500 chips, New_RefAchievement); the win counts in the rankings.
+		Assert.Equal(125000 - 100 + 190 + 1000 + 500, Host.player.chip);
 		Assert.Equal(1, Host.player.missionClears);
 		Assert.Equal(1, Host.player.totalWin);
 		Assert.True(MissionManager.Instance.IsClearCurrentMission);
@@ -81,7 +82,7 @@ public class MatchTests : StartedHost
 		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelBtnB(Clone)") && UnityEngine.Object.FindObjectsOfType<GameObject>().Any(go => go.name == "btnBack"), 10f, Frame, true), Host.Look());
 		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
 		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 10f, Frame, true), Host.Look());
-		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] 126,090 "), 5f, Frame, true), Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] 126,590 "), 5f, Frame, true), Host.Look());
 		Assert.Null(Host.game.LaneOf(Host.player));
 	}
 
