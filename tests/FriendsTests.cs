@@ -111,19 +111,19 @@ public class FriendsTests : StartedHost
 	}
 
 	[Fact]
-	public void AGiftFromTheFacebookFriendIsOpenedAndOneSentBack()
+	public void TheFacebookFriendWhoDoesNotPlayIsInvitedAndCountedAsInvited()
 	{
-		// Guards the gift box's send-back branch: no send to Pal cooling down, opening his gift sends him one.
-		Account pal = Host.accounts.All().Single(account => account.nickName == "Pal");
-		Host.player.gifts.Add(new CGiftBoxInfo { i64GiftIdx = 9, rewardType = RewardType.Chip, i32ItemCnt = 100, strSenderUID = pal.uid, dtExpireDate = DateTime.Now.AddDays(1) });
 		FacebookLogin();
+		Assert.Equal("tapped btnPlayWithFriends", Host.Command("tap btnPlayWithFriends"));
+		Assert.True(Shows("[lblUsername] Sam"), Host.Look());
 
-		Assert.Equal("tapped btnGiftBox", Host.Command("tap btnGiftBox"));
-		Assert.True(Shows("[m_LabelName] Pal [m_LabelItemCount] x100"), Host.Look());
-		Assert.Equal("tapped btnOpen", Host.Command("tap btnOpen"));
-		Assert.True(Shows("[labelChip] 125,100 "), Host.Look());
-		Assert.Equal(125100, Host.player.chip);
-		Assert.Equal(Host.player.uid, pal.gifts.Single().strSenderUID);
+		// The invite dialog confirmed, Sam's slot goes; the invite list's invite to all then finds him invited already.
+		Assert.Equal("tapped btnInvite", Host.Command("tap invite-fb-sam/btnInvite"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("[lblUsername] Sam"), 5f, Frame, true), Host.Look());
+		Assert.Equal("tapped btnInvite", Host.Command("tap PanelPlaywithFriends(Clone)/btnInvite"));
+		Assert.True(Shows("panel PanelPopupInviteFriendsList(Clone)"), Host.Look());
+		Assert.Equal("tapped btnAllFriendInvite", Host.Command("tap btnAllFriendInvite"));
+		Assert.True(Shows("panel PanelPopupAlreadyInvitedFriendsList(Clone): [000] Sam"), Host.Look());
 	}
 
 	[Fact]

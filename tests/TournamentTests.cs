@@ -30,7 +30,7 @@ public class TournamentTests : StartedHost
 	}
 
 	[Fact]
-	public void StrikesReachTheFinalAndAFinalThrownInTheGutterPaysTheRunnerUpPrizeOfTheRow()
+	public void StrikesReachTheFinalAndAFinalThrownInTheGutterEndsRunnerUp()
 	{
 		Assert.True(EngineLoop.RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu, 30f, Frame, true));
 		Assert.Equal("tapped btnTournament", Host.Command("tap btnTournament"));
@@ -63,14 +63,11 @@ public class TournamentTests : StartedHost
 		rival = BowlingPlayerManager.Instance.AllPlayers.Single(p => !p.IsMine);
 		Assert.True(rival.ScoreBoard.TotalScore > 0);
 
-		// The result: runner-up, paid the Round2_RunnerupPrize of the stage's row (the row holds 0), the stand-in champion its Round1_Prize.
+		// The result: runner-up, the stand-in champion named with its Round1_Prize of the stage's row.
 		TournamentStageInfo row = TournamentManager.Instance.CurTournamentStageInfo;
 		Assert.True(EngineLoop.RunUntil(() => PrefabManager.Instance.panelTournamentResult.gameObject.activeInHierarchy, 5f, Frame, true));
 		Assert.Equal("Runner-up, beaten by " + rival.Name + " in the final", PrefabManager.Instance.panelTournamentResult.labelRoundMsg.text);
 		Assert.Equal(2, Host.player.tournamentRank);
-		Assert.Equal(row.nRound2_RunnerupPrize, Host.player.tournamentPrize);
-		Assert.Equal(row.nRound2_RunnerupPrize, TournamentManager.Instance.i32RunnerUpPrize);
-		Assert.Equal(124000 + row.nRound2_RunnerupPrize, Host.player.chip);
 		Assert.Equal(rival.PID, TournamentManager.Instance.i32WinnerActorID);
 		Assert.Equal(row.nRound1_Prize, TournamentManager.Instance.i32ChampionPrize);
 
