@@ -1,18 +1,23 @@
 using System;
+using System.IO;
 using Prime31;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// Ads and the store in the game's Android build: the reward center's video offer played on the ad stand-in's blank video and paid
-/// by the game server from New_RefPeriodicReward; a store purchase answered unpaid, then paid by the test's own call to the store.
+/// by the game server from New_RefPeriodicReward, and the one-on-one result's video in the A/B group that shows it; a store purchase
+/// answered unpaid, then paid by the test's own call to the store.
 /// </summary>
 [Collection("Engine")]
 public class AdsStoreTests : StartedHost
 {
+	public AdsStoreTests() : base(false) { }
+
 	[Fact]
 	public void TheRewardCentersVideoOffersPayTheirStepsThenStartTheWait()
 	{
+		ToMainmenu();
 		Host.Command("tap btnFreeChips");
 		// New_RefPeriodicReward's three progressive steps, a video each: 1,000, 2,000 and 3,000 chips.
 		for (int step = 1; step <= 3; step++)
@@ -30,6 +35,7 @@ public class AdsStoreTests : StartedHost
 	[Fact]
 	public void AStorePurchaseAnsweredUnpaidClosesPurchasingAndAddsNothing()
 	{
+		ToMainmenu();
 		Host.Command("tap btnShop");
 		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnCashShop") == "tapped btnCashShop", 5f, Frame, true));
 		EngineLoop.Step(Frame);
@@ -46,5 +52,27 @@ public class AdsStoreTests : StartedHost
 		Host.Command("tap btnBuy");
 		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelCash] 90 "), 5f, Frame, true), Host.Look());
 		Assert.Equal(90, Host.player.cash);
+	}
+
+	[Fact]
+	public void TheOneOnOneResultsVideoPaysTheNextProgressiveStep()
+	{
+		// The device holds a patched A/B table (as the patch server delivers it to the cache) with the result's video on,
+		// CollectChipVideoADOnOFF 1, which the login reads.
+		Directory.CreateDirectory(Application.temporaryCachePath);
+		File.WriteAllText(Path.Combine(Application.temporaryCachePath, "New_RefABTestDefine.xts"), "<Table>\n<Node><DefineType>12</DefineType><DefineValue>1</DefineValue></Node>\n</Table>\n");
+		Host.game.standInAfter = 0.2;
+		Host.game.standInThrowAfter = 0.1;
+		ToMainmenu();
+		Host.Command("tap btnOneOnOne");
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnSelectStage") == "tapped btnSelectStage", 5f, Frame, true));
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("throw 10") != "no game is on", 15f, Frame, true), Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("throw 10") == "no game is on", 90f, Frame, true), Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("tap btnAds") == "tapped btnAds", 5f, Frame, true), Host.Look());
+		long chip = Host.player.chip;
+
+		// The blank video played to its end, New_RefPeriodicReward's first progressive step (1,000 chips) is paid and shown.
+		Assert.True(EngineLoop.RunUntil(() => Host.player.chip == chip + 1000, 5f, Frame, true), Host.Look());
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] " + (chip + 1000).ToString("N0")), 3f, Frame, true), Host.Look());
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -6,7 +7,8 @@ using Xunit;
 
 /// <summary>
 /// The extras of a one-on-one match against a stand-in: an item used and one bought for cash (New_RefInGameShop), a chat line and
-/// the stand-in's answer, and the experience and level a won game gives (the stage's Exp, New_RefActorLevelInfo).
+/// the stand-in's answer, the experience and level a won game gives (the stage's Exp, New_RefActorLevelInfo), the question box
+/// rolled through (New_RefQuestionBoxItem), and the rate reward after three tournaments won (New_RefReward).
 /// </summary>
 [Collection("Engine")]
 public class PlayExtrasTests : StartedHost
@@ -76,5 +78,44 @@ public class PlayExtrasTests : StartedHost
 		Assert.Equal(125000 - 100 + 190 + 6500 + 1000, Host.player.chip);
 		Assert.True(Shows("panel PanelPopupLevelUp(Clone): [labelLevel] 13"), Host.Look());
 		Assert.True(Shows("[labelExp] +20 EXP"), Host.Look());
+	}
+
+	[Fact]
+	public void AQuestionBoxRolledThroughIsPaidAtTheGamesEndAndShownOnTheResult()
+	{
+		ToTheGame();
+		Assert.True(EngineLoop.RunUntil(() => Host.Command("throw 10 box") == "no game is on", 90f, Frame, true), Host.Look());
+		Assert.True(Shows("panel PanelWin"), Host.Look());
+		// Besides the prize (190 for the 100 entry) and the day's mission (1,000), the box's row of New_RefQuestionBoxItem is paid: 2 cash,
+		// 500 chips, a ticket or a Size Up; the result shows it and the top bar the account's totals.
+		Func<long[]> gained = () => new long[] { Host.player.cash - 40, Host.player.chip - 126090, Host.player.ticket - 3, Host.player.items.GetValueOrDefault((int)CommonDefine.InGameItem.SizeUp) };
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains(string.Format("panel PanelResultYouGotBonusT(Clone): [labelCash] {0} [labelChip] {1} [labelTicket] {2} [labelInGameItem] {3}", gained().Cast<object>().ToArray())), 5f, Frame, true), Host.Look());
+		Assert.Equal(1, gained().Count(n => n > 0));
+		Assert.True(Shows("panel PanelCashChipT(Clone): [labelCash] " + Host.player.cash + " [labelChip] " + Host.player.chip.ToString("N0")), Host.Look());
+	}
+
+	[Fact]
+	public void AfterTheThirdTournamentWonTheRatePopupPaysTheRateRow()
+	{
+		// On this device (no new installer's) only a tournament won, its final, counts toward the rate popup, at the third.
+		ToMainmenu();
+		Assert.Equal("tapped btnTournament", Host.Command("tap btnTournament"));
+		for (int won = 1; won <= 3; won++)
+		{
+			Assert.True(Shows("panel PanelTournamentStageSelect"), Host.Look());
+			EngineLoop.RunUntil(null, 1f, Frame, true);
+			Assert.Equal("tapped btnSelectStage", Host.Command("tap btnSelectStage"));
+			Assert.True(EngineLoop.RunUntil(() => Host.Command("throw 10") == "no game is on" && Host.Look().Contains("[labelRoundMsg] Champion"), 240f, Frame, true), Host.Look());
+			Assert.DoesNotContain("panel PanelPopupRate", Host.Look());
+			Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
+		}
+		Assert.True(Shows("panel PanelPopupRate(Clone): [labelChip] 1,000"), Host.Look());
+		long chip = Host.player.chip;
+
+		// The store page opened (none here), a second later New_RefReward's Rate row is paid (1,000 chips) and the popup closes.
+		Assert.Equal("tapped btnRate", Host.Command("tap btnRate"));
+		Assert.True(EngineLoop.RunUntil(() => Host.player.chip == chip + 1000 && !Host.Look().Contains("panel PanelPopupRate"), 5f, Frame, true), Host.Look());
+		Assert.Equal(1, Host.player.rates);
+		Assert.True(Shows("[labelChip] " + (chip + 1000).ToString("N0")), Host.Look());
 	}
 }
