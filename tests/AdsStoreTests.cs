@@ -25,6 +25,9 @@ public class AdsStoreTests : StartedHost
 			Assert.Equal("tapped btnWatchVideo", Host.Command("tap btnWatchVideo"));
 			long paid = 125000 + step * (step + 1) / 2 * 1000;
 			Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelChip] " + paid.ToString("N0") + " "), 5f, Frame, true), Host.Look());
+			// The reward popup shows the step's chips; its OK closes it.
+			Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupHooray(Clone): [labelCost] " + (step * 1000).ToString("N0")), 5f, Frame, true), Host.Look());
+			Assert.Equal("tapped btnOk", Host.Command("tap btnOk"));
 		}
 		// All received: the wait until they start again (RewardCycle, 600 s) shows in place of the offer.
 		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelResetCollectChip]"), 1f, Frame, true), Host.Look());

@@ -63,6 +63,8 @@ public class FriendsTests : StartedHost
 		Assert.True(Shows("[labelChip] 125,500 "), Host.Look());
 		Assert.Equal(125500, Host.player.chip);
 		Assert.Empty(Host.player.gifts);
+		Assert.Equal("tapped btnOk", Host.Command("tap btnOk"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupGiftbox"), 5f, Frame, true), Host.Look());
 	}
 
 	/// <summary>From the main menu, the settings' Facebook login (the host's device user; his friend Pal plays), back to the main menu; Pal's account.</summary>

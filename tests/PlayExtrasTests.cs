@@ -74,8 +74,9 @@ public class PlayExtrasTests : StartedHost
 		Assert.True(Shows("panel PanelWin"), Host.Look());
 		Assert.Equal(13, Host.player.level);
 		Assert.Equal(10, Host.player.exp);
-		// The prize, the new level's reward and the day's mission (the first of the day, cleared by the perfect game: 1,000).
-		Assert.Equal(125000 - 100 + 190 + 6500 + 1000, Host.player.chip);
+		// The prize, the new level's reward, the day's mission (the first of the day, cleared by the perfect game: 1,000) and Ten Strikes
+		// (its tenth strike: 500, New_RefAchievement).
+		Assert.Equal(125000 - 100 + 190 + 6500 + 1000 + 500, Host.player.chip);
 		Assert.True(Shows("panel PanelPopupLevelUp(Clone): [labelLevel] 13"), Host.Look());
 		Assert.True(Shows("[labelExp] +20 EXP"), Host.Look());
 	}
@@ -86,9 +87,9 @@ public class PlayExtrasTests : StartedHost
 		ToTheGame();
 		Assert.True(EngineLoop.RunUntil(() => Host.Command("throw 10 box") == "no game is on", 90f, Frame, true), Host.Look());
 		Assert.True(Shows("panel PanelWin"), Host.Look());
-		// Besides the prize (190 for the 100 entry) and the day's mission (1,000), the box's row of New_RefQuestionBoxItem is paid: 2 cash,
+		// Besides the prize (190 for the 100 entry), the day's mission (1,000) and Ten Strikes (500), the box's row of New_RefQuestionBoxItem is paid: 2 cash,
 		// 500 chips, a ticket or a Size Up; the result shows it and the top bar the account's totals.
-		Func<long[]> gained = () => new long[] { Host.player.cash - 40, Host.player.chip - 126090, Host.player.ticket - 3, Host.player.items.GetValueOrDefault((int)CommonDefine.InGameItem.SizeUp) };
+		Func<long[]> gained = () => new long[] { Host.player.cash - 40, Host.player.chip - 126590, Host.player.ticket - 3, Host.player.items.GetValueOrDefault((int)CommonDefine.InGameItem.SizeUp) };
 		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains(string.Format("panel PanelResultYouGotBonusT(Clone): [labelCash] {0} [labelChip] {1} [labelTicket] {2} [labelInGameItem] {3}", gained().Cast<object>().ToArray())), 5f, Frame, true), Host.Look());
 		Assert.Equal(1, gained().Count(n => n > 0));
 		Assert.True(Shows("panel PanelCashChipT(Clone): [labelCash] " + Host.player.cash + " [labelChip] " + Host.player.chip.ToString("N0")), Host.Look());
