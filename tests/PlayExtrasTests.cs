@@ -79,6 +79,8 @@ public class PlayExtrasTests : StartedHost
 		Assert.Equal(125000 - 100 + 190 + 6500 + 1000 + 500, Host.player.chip);
 		Assert.True(Shows("panel PanelPopupLevelUp(Clone): [labelLevel] 13"), Host.Look());
 		Assert.True(Shows("[labelExp] +20 EXP"), Host.Look());
+		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupLevelUp"), 5f, Frame, true), Host.Look());
 	}
 
 	[Fact]
