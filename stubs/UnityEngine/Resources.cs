@@ -26,7 +26,7 @@ namespace UnityEngine
 		internal static void Add(GameObject placeholder, string name, string message)
 		{
 			// The button of a field of that name (one the code shows and wires not, as a gift box's btnOk), else a new child.
-			GameObject button = placeholder.GetComponents<Component>().Select(c => c.GetType().GetField(name)?.GetValue(c)).Select(v => v as GameObject ?? (v as Component)?.gameObject).FirstOrDefault(b => b != null);
+			GameObject button = Resources.FieldObjects(placeholder, name).FirstOrDefault();
 			if (button == null) { button = new GameObject(name); button.transform.SetParent(placeholder.transform, false); }
 			ClickMessage click = button.AddComponent<ClickMessage>();
 			click.target = placeholder;
@@ -43,6 +43,12 @@ namespace UnityEngine
 		const int MaxFillDepth = 4;
 
 		static string Root { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }
+
+		/// <summary>The objects that the placeholder's components hold in a public field of that name (a GameObject, or a component's object).</summary>
+		internal static IEnumerable<GameObject> FieldObjects(GameObject placeholder, string field)
+		{
+			return placeholder.GetComponents<Component>().Select(c => c.GetType().GetField(field)?.GetValue(c)).Select(v => v as GameObject ?? (v as Component)?.gameObject).Where(o => o != null);
+		}
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
@@ -114,7 +120,7 @@ namespace UnityEngine
 					Fill(go.GetComponent(type) ?? go.AddComponent(type), 0, new HashSet<Type> { type });
 				}
 				foreach (string[] nest in (columns.Length > 2 ? columns[2].Split(',', StringSplitOptions.RemoveEmptyEntries) : new string[0]).Where(p => p.Contains('>')).Select(p => p.Split('>')))
-					foreach (GameObject nested in go.GetComponents<Component>().Select(c => c.GetType().GetField(nest[0].Trim())?.GetValue(c)).Select(v => v as GameObject ?? (v as Component)?.gameObject).Where(n => n != null))
+					foreach (GameObject nested in FieldObjects(go, nest[0].Trim()))
 					{
 						GameObject holder = new GameObject(nest[1].Trim());
 						holder.transform.SetParent(nested.transform.parent, false);
@@ -124,7 +130,7 @@ namespace UnityEngine
 				{
 					if (pair[0].Trim() == "tag") { go.tag = pair[1].Trim(); continue; }
 					// "field.tag=NAME": the tag of a template field's object (the ball a question box knows by its tag).
-					if (pair[0].Trim().EndsWith(".tag")) { go.GetComponents<Component>().Select(c => c.GetType().GetField(pair[0].Trim().Split('.')[0])?.GetValue(c)).Select(v => v as GameObject ?? (v as Component)?.gameObject).First(t => t != null).tag = pair[1].Trim(); continue; }
+					if (pair[0].Trim().EndsWith(".tag")) { FieldObjects(go, pair[0].Trim().Split('.')[0]).First().tag = pair[1].Trim(); continue; }
 					if (pair[1].Trim().EndsWith("()")) { ClickMessage.Add(go, pair[0].Trim(), pair[1].Trim().TrimEnd('(', ')')); continue; }
 					FieldInfo names = go.GetComponents<Component>().Select(c => c.GetType().GetField(pair[0].Trim())).FirstOrDefault(f => f != null && (f.FieldType == typeof(string[]) || f.FieldType.IsArray && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType()) && !pair[1].Trim().All(char.IsDigit)));
 					if (names != null)
