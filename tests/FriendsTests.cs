@@ -126,6 +126,16 @@ public class FriendsTests : StartedHost
 		Assert.True(Shows("panel PanelPopupInviteFriendsList(Clone)"), Host.Look());
 		Assert.Equal("tapped btnAllFriendInvite", Host.Command("tap btnAllFriendInvite"));
 		Assert.True(Shows("panel PanelPopupAlreadyInvitedFriendsList(Clone): [000] Sam"), Host.Look());
+
+		// Each closes with its own button, the friends screen with the back; the main menu then opens the stage list.
+		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupAlreadyInvitedFriendsList"), 5f, Frame, true), Host.Look());
+		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupInviteFriendsList"), 5f, Frame, true), Host.Look());
+		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
+		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPlaywithFriends"), 5f, Frame, true), Host.Look());
+		Assert.Equal("tapped btnOneOnOne", Host.Command("tap btnOneOnOne"));
+		Assert.True(Shows("panel PanelStageSelect"), Host.Look());
 	}
 
 	[Fact]
