@@ -57,6 +57,9 @@ public class JackpotRushTests : StartedHost
 		Assert.Equal(35, Host.player.jackpotBestScore);
 		Assert.Equal("tapped btnOk", Host.Command("tap PanelJackpotKingResult(Clone)/btnOk"));
 		Assert.True(Shows("[labelChip] " + Host.player.chip.ToString("N0") + " "), Host.Look());
+		// Past OK Jackpot King's screen, without the mini-games menu that opened it.
+		Assert.True(Shows("panel PanelJackpotKing(Clone)"), Host.Look());
+		Assert.DoesNotContain("PanelMiniGamesMenu", Host.Look());
 
 		// Until the next chip play the screen offers the video play: the video, then one join (the stand-in server logs each
 		// request it receives), no chips taken, and the game.

@@ -44,8 +44,8 @@ public class UIPopupPanel : MonoBehaviourObject
 	/// <summary>
 	/// An In on a panel already in ends that opening with OnOut first, so OnIn and OnOut run in
 	/// pairs. An Out or OutNow of this panel asked while its OnIn runs comes after that OnIn; if
-	/// that OnIn closed all (UIPopupPanelManager.CloseAll: a phase change, a new screen), the panel
-	/// stays over what its OnIn opened (the mini-game menu over the slot machine).
+	/// that OnIn changed the phase (PhaseManager.ChangePhase closes all), the panel stays over what
+	/// the new phase opened (the mini-game menu over the slot machine).
 	/// </summary>
 	public void In()
 	{
@@ -64,14 +64,15 @@ public class UIPopupPanel : MonoBehaviourObject
 
 		m_animationState = AnimationState.In;
 		m_isIn = true;
-		int closeAllCount = UIPopupPanelManager.CloseAllCount;
+		CommonDefine.Phase phase = PhaseManager.Instance.CurrentPhase;
+		int phaseCount = PhaseManager.Instance.CurrentPhaseCount;
 		m_isOutAsked = m_isOutNowAsked = false;
 		m_isInCalling = true;
 		OnIn(isFirstCall);
 		m_isInCalling = false;
 		PlayAnimation(inAnimationName);
 
-		if (closeAllCount != UIPopupPanelManager.CloseAllCount)
+		if (phase != PhaseManager.Instance.CurrentPhase || phaseCount != PhaseManager.Instance.CurrentPhaseCount)
 			return;
 		if (m_isOutNowAsked)
 			OutNow();

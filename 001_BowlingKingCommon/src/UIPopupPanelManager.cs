@@ -69,7 +69,6 @@ public class UIPopupPanelManager : MonoBehaviour
 	private List<UIPopupPanel>	m_listPanel = new List<UIPopupPanel>();		// Panels to update
 	private Queue<PlayInfo>		m_queuePlay = new Queue<PlayInfo>();		// Screens waiting
 	private List<PlayInfo>		m_listPlay = new List<PlayInfo>();		// Screens started since the last CloseAll, the last started last
-	private int					m_closeAllCount;
 	private List<PlayInfo>		m_listPopup = new List<PlayInfo>();		// Popup stack, the last on top
 
 	private bool	m_isActiveInputDefence;
@@ -118,14 +117,6 @@ public class UIPopupPanelManager : MonoBehaviour
 	public static int CurrentLevel
 	{
 		get { return Instance.m_listPopup.Count; }
-	}
-
-	/// <summary>
-	/// Counts the CloseAll calls; UIPopupPanel.In reads it around OnIn.
-	/// </summary>
-	internal static int CloseAllCount
-	{
-		get { return Instance.m_closeAllCount; }
 	}
 
 	public static bool IsActiveInputDefence
@@ -196,12 +187,11 @@ public class UIPopupPanelManager : MonoBehaviour
 
 	/// <summary>
 	/// Hides every popup level and every screen started since the last CloseAll at once, and
-	/// forgets the queued screens. A main panel whose OnIn called this stays (see UIPopupPanel.In).
+	/// forgets the queued screens. A main panel whose OnIn changed the phase stays (UIPopupPanel.In).
 	/// </summary>
 	public static void CloseAll()
 	{
 		UIPopupPanelManager manager = Instance;
-		++manager.m_closeAllCount;
 		PlayInfo[] popups = manager.m_listPopup.ToArray();
 		manager.m_listPopup.Clear();
 		for (int i = popups.Length - 1; i >= 0; --i)
@@ -283,7 +273,7 @@ public class UIPopupPanelManager : MonoBehaviour
 			PlayInfo playInfo = m_queuePlay.Dequeue();
 			m_listPlay.Add(playInfo);
 			playInfo.In();
-			// Its main panel's OnIn closed all and opened another screen, which it stays over.
+			// Its main panel's OnIn changed the phase, whose CloseAll dropped it; it stays (UIPopupPanel.In).
 			if (playInfo.IsPlaying && m_listPlay.Contains(playInfo) == false)
 				m_listPlay.Insert(0, playInfo);
 		}
