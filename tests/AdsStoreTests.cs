@@ -28,6 +28,7 @@ public class AdsStoreTests : StartedHost
 			// The reward popup shows the step's chips; its OK closes it.
 			Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("panel PanelPopupHooray(Clone): [labelCost] " + (step * 1000).ToString("N0")), 5f, Frame, true), Host.Look());
 			Assert.Equal("tapped btnOk", Host.Command("tap btnOk"));
+			Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupHooray(Clone)"), 5f, Frame, true), Host.Look());
 		}
 		// All received: the wait until they start again (RewardCycle, 600 s) shows in place of the offer.
 		Assert.True(EngineLoop.RunUntil(() => Host.Look().Contains("[labelResetCollectChip]"), 1f, Frame, true), Host.Look());

@@ -11,9 +11,7 @@ namespace StandInServers
 	{
 		partial void AttachAchievements()
 		{
-			// Strikes are counted from the throws (StrikeThrown), not from a client's report of them.
-			m_stub.NotifyAchievement = (remote, rmiContext, btAchievementType) =>
-				btAchievementType == (byte)CommonDefine.AchievementType.Strike || CountAchievement(remote, AccountOf(remote), btAchievementType);
+			m_stub.NotifyAchievement = (remote, rmiContext, btAchievementType) => CountAchievement(remote, AccountOf(remote), btAchievementType);
 		}
 
 		/// <summary>A player's throw in a game the server keeps (Daily's Thrown passes it on): a strike counts toward Ten Strikes.</summary>
