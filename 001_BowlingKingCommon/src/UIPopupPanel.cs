@@ -4,7 +4,8 @@ using UnityEngine;
 /// Base of every screen panel and popup. In shows the panel and plays inAnimationName, Out plays
 /// outAnimationName and hides the panel when it ends, OutNow hides it at once. UIPopupPanelManager
 /// ticks every panel that was shown: it ends the in/out animation states, takes an
-/// isAutomaticallyOut panel out after its in animation, calls OnUpdate, and moves the focus.
+/// isAutomaticallyOut panel out after its in animation, calls OnUpdate from the frame after the
+/// panel's In (a key that opened it is not taken by it too), and moves the focus.
 /// Subclasses keep their own Awake/Update, so none of this relies on those messages here.
 /// </summary>
 public class UIPopupPanel : MonoBehaviourObject
@@ -27,6 +28,7 @@ public class UIPopupPanel : MonoBehaviourObject
 	private bool			m_isInCalling;		// OnIn is running
 	private bool			m_isOutAsked;		// Out asked while OnIn runs
 	private bool			m_isOutNowAsked;	// OutNow asked while OnIn runs
+	private int				m_inFrame = -1;		// the frame of the last In
 
 	public bool IsInOrOutAnimationPlaying
 	{
@@ -64,6 +66,7 @@ public class UIPopupPanel : MonoBehaviourObject
 
 		m_animationState = AnimationState.In;
 		m_isIn = true;
+		m_inFrame = Time.frameCount;
 		CommonDefine.Phase phase = PhaseManager.Instance.CurrentPhase;
 		int phaseCount = PhaseManager.Instance.CurrentPhaseCount;
 		m_isOutAsked = m_isOutNowAsked = false;
@@ -145,7 +148,8 @@ public class UIPopupPanel : MonoBehaviourObject
 			return;
 		}
 
-		OnUpdate();
+		if (m_inFrame != Time.frameCount)
+			OnUpdate();
 	}
 
 	internal void SetFocus(bool isFocus)

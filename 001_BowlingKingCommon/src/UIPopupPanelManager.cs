@@ -10,7 +10,10 @@ using UnityEngine;
 /// PlayPopup pushes a popup level; the top level owns the focus, and a level drops when its main
 /// panel is hidden. CloseAll (at each phase change) puts out the popups and the screens started
 /// since the last CloseAll. The touch defence blocks the back button until closed or timed out.
+/// It updates after the other behaviours of a frame, so a back key that a panel takes to leave
+/// a screen is not seen again by the phase that the leave returns to.
 /// </summary>
+[DefaultExecutionOrder(100)]
 public class UIPopupPanelManager : MonoBehaviour
 {
 	private class PlayInfo

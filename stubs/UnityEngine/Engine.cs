@@ -1,6 +1,7 @@
-// Stand-in for the Unity engine's player core: the live objects, the life-cycle messages found by reflection, coroutines, Invoke and Destroy, trigger contacts, driven by EngineLoop.
+// Stand-in for the Unity engine's player core: the live objects, the life-cycle messages found by reflection (behaviours in DefaultExecutionOrder), coroutines, Invoke and Destroy, trigger contacts, driven by EngineLoop.
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -15,6 +16,7 @@ namespace UnityEngine
 		internal static readonly List<KeyValuePair<Object, double>> s_destroyQueue = new List<KeyValuePair<Object, double>>();
 		internal static bool s_buildingAsset;
 		static readonly Dictionary<(Type, string), MethodInfo[]> s_methods = new Dictionary<(Type, string), MethodInfo[]>();
+		static readonly ConcurrentDictionary<Type, int> s_orders = new ConcurrentDictionary<Type, int>();
 
 		internal class InvokeEntry { public MonoBehaviour owner; public string method; public double time; public float rate; }
 
@@ -108,14 +110,22 @@ namespace UnityEngine
 				}
 		}
 
+		/// <summary>The live behaviours by their class's DefaultExecutionOrder, ascending; ties in object creation order.</summary>
 		internal static IEnumerable<MonoBehaviour> LiveBehaviours()
 		{
-			foreach (GameObject go in s_objects.ToArray())
-			{
-				if (!Object.IsAlive(go)) continue;
-				foreach (Component c in go.m_components.ToArray())
-					if (c is MonoBehaviour mb && mb.m_enabled && mb.m_awoken && Object.IsAlive(mb) && go.activeInHierarchy) yield return mb;
-			}
+			GameObject[] objects = s_objects.ToArray();
+			foreach (int order in objects.SelectMany(go => go.m_components.OfType<MonoBehaviour>()).Select(Order).Append(0).Distinct().OrderBy(o => o).ToArray())
+				foreach (GameObject go in objects)
+				{
+					if (!Object.IsAlive(go)) continue;
+					foreach (Component c in go.m_components.ToArray())
+						if (c is MonoBehaviour mb && Order(mb) == order && mb.m_enabled && mb.m_awoken && Object.IsAlive(mb) && go.activeInHierarchy) yield return mb;
+				}
+		}
+
+		static int Order(MonoBehaviour mb)
+		{
+			return s_orders.GetOrAdd(mb.GetType(), t => t.GetCustomAttribute<DefaultExecutionOrder>()?.order ?? 0);
 		}
 
 		internal static void RunStarts()

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's small types: GUI, GUIStyle, the attributes (SerializeField, Header, RequireComponent), enums, and the Android bridge (inert off Android).
+// Stand-in for the Unity engine's small types: GUI, GUIStyle, the attributes (SerializeField, Header, RequireComponent, DefaultExecutionOrder), enums, and the Android bridge (inert off Android).
 using System;
 
 namespace UnityEngine
@@ -26,6 +26,13 @@ namespace UnityEngine
 	{
 		internal readonly Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+	}
+
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class DefaultExecutionOrder : Attribute
+	{
+		public DefaultExecutionOrder(int order) { this.order = order; }
+		public int order { get; }
 	}
 
 	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
