@@ -345,11 +345,14 @@ public class ABTestManager
                             if (info.nID == 14 || info.nID == 1014)
                                 m_i1on1LondonEnable = groupType;
 
-                            if (info.nID == 17 || info.nID == 1017)
+                            if (info.nID == 18 || info.nID == 1018)
                                 m_iOneOnOneResultAds = groupType;
 
                             if (info.nID == 19 || info.nID == 1019)
                                 m_iQuickFire = groupType;
+
+                            if (info.nID == 20 || info.nID == 1020)
+                                m_iSlotToSpin = groupType;
 
                             // 9000 and 9001 have no 1000+n counterpart.
                             if (info.nID == 9000)
