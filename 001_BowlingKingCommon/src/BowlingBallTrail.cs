@@ -30,12 +30,12 @@ public class BowlingBallTrail : MonoBehaviourObject
         // Forward speed is measured along -z, so a ball moving toward +z gives a negative value.
         float speed = -_rigidbody.velocity.z;
         // Scans from the last threshold down and stops at the first one that speed reaches,
-        // skipping the active index.
+        // keeping the active trail when that one is reached.
         for (int i = speeds.Length - 1; i >= 0; --i)
         {
-            if (m_currentTrail == i)
+            if (m_currentTrail == i && speeds[i] <= speed)
             {
-                continue;
+                break;
             }
 
             if (speeds[i] <= speed)
