@@ -238,6 +238,10 @@ public class BowlingCamera : MonoBehaviourObject
             clip = m_currentGameAnimation.followAnim;
             name = followAnim;
             break;
+        case State.FollowEnd:
+            clip = m_currentGameAnimation.followAnim;
+            name = followAnim;
+            break;
         case State.End:
             clip = m_currentGameAnimation.followEndAnim;
             name = followEndAnim;
