@@ -26,6 +26,7 @@ public class DownloadAssetManager : MonoBehaviour
 	
 	private Dictionary<string, AssetInfo>	m_dictAssetInfos			= new Dictionary<string, AssetInfo>();
 	private Dictionary<string, AssetBundle>	m_dictAssetBundles			= new Dictionary<string, AssetBundle>();
+	private HashSet<string>					m_loadingAssetIDs			= new HashSet<string>();
 
 	private Dictionary<string, UnityEngine.Object> m_dicDefaultObj		= new Dictionary<string, UnityEngine.Object>();
 
@@ -115,7 +116,7 @@ public class DownloadAssetManager : MonoBehaviour
 		m_preloadAssetInfos.Clear();
 		foreach( AssetInfo asset in m_dictAssetInfos.Values )
 		{
-			if( m_dictAssetBundles.ContainsKey( asset.assetID ) == false )
+			if( m_dictAssetBundles.ContainsKey( asset.assetID ) == false && m_loadingAssetIDs.Contains( asset.assetID ) == false )
 				m_preloadAssetInfos.Enqueue( asset );
 		}
 	}
@@ -123,7 +124,7 @@ public class DownloadAssetManager : MonoBehaviour
 	public void RefreshAssetLoad( string assetID )
 	{
 		// 이미 다운되었다면 패스
-		if( m_dictAssetBundles.ContainsKey( assetID ) == true )
+		if( m_dictAssetBundles.ContainsKey( assetID ) == true || m_loadingAssetIDs.Contains( assetID ) )
 			return;
 
 		foreach( AssetInfo asset in m_dictAssetInfos.Values )
@@ -456,6 +457,7 @@ public class DownloadAssetManager : MonoBehaviour
 	{
 		// Raised before the first yield so Update does not start another download meanwhile.
 		m_currentLoadCount ++ ;
+		m_loadingAssetIDs.Add( info.assetID );
 
 		// The same url and version load from the local cache; a higher version forces a fresh
 		// download.
@@ -480,6 +482,7 @@ public class DownloadAssetManager : MonoBehaviour
 		if( info.assetID.Contains( "Pin" ) )
 			BowlingPinAssetManager.Instance.Reset();
 
+		m_loadingAssetIDs.Remove( info.assetID );
 		m_currentLoadCount--;
 	}
 
