@@ -57,6 +57,7 @@ public class HighLowManager
     void LoadInfo()
     {
         //hash 테이블 비우기
+        m_dicRewardChip.Clear();
         m_dicEntryFee.Clear();
 
         byte[] cacheData = ResourceManager.Instance.GetCacheData(hilow_filename);
