@@ -484,6 +484,11 @@ public class HotDealManager : MonoBehaviour
             return false;
         }
 
+        if (CheckABTest(info) == false)
+        {
+            return false;
+        }
+
         if (CheckNewValue(info) == false)
         {
             return false;
