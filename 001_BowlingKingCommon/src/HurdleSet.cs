@@ -19,8 +19,8 @@ public class HurdleSet : MonoBehaviourObject
     {
         // 障害物を再生する
         HurdleBase[] hurdles = GetComponentsInChildren<HurdleBase>();
-        // Awake runs before the loaders set the position, so the positions stored below are those
-        // of the unmoved prefab. Moving the set later does not update them.
+        // Awake runs before the loaders set the position, so the positions stored below are kept
+        // relative to the set and converted to world space when they are read.
         foreach (HurdleBase hurdle in hurdles)
         {
             hurdle.Play();
@@ -30,7 +30,7 @@ public class HurdleSet : MonoBehaviourObject
         QuestionBoxPosition[] qs = GetComponentsInChildren<QuestionBoxPosition>();
         foreach (QuestionBoxPosition q in qs)
         {
-            m_questionBoxPositions.Add(q.transform.position);
+            m_questionBoxPositions.Add(transform.InverseTransformPoint(q.transform.position));
         }
     }
 
@@ -55,7 +55,7 @@ public class HurdleSet : MonoBehaviourObject
         }
 
         // ランダムにポジションを返す
-        return m_questionBoxPositions[UnityEngine.Random.Range(0, m_questionBoxPositions.Count)];
+        return transform.TransformPoint(m_questionBoxPositions[UnityEngine.Random.Range(0, m_questionBoxPositions.Count)]);
     }
 
     /// <summary>
