@@ -45,7 +45,6 @@ public class LibraManager : MonoBehaviour
 	public string Load()
 	{
 		GetABTestResult();
-		m_result = null;
 		
 		if (m_result == null) 
 		{
