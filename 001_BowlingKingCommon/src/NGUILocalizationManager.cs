@@ -1,6 +1,8 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
  
 
 /// <summary>
@@ -277,6 +279,10 @@ public class NGUILocalizationManager : MonoBehaviour {
 		string strXml = taLocal.text;
 		TinyXmlReader tr = new TinyXmlReader(strXml);
 
+		CultureInfo prevCulture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+		try
+		{
 		while(tr.Read())
 		{
 			if(tr.tagName != "localinfo" || tr.isOpeningTag == false)continue;
@@ -316,7 +322,7 @@ public class NGUILocalizationManager : MonoBehaviour {
 
 				if(tr.tagName == "English_space_x" && tr.isOpeningTag == true)
 				{
-					// Numeric text is parsed under the device's current culture. Text that
+					// Numeric text is parsed under the invariant culture. Text that
 					// Convert.ToSingle cannot read throws FormatException and stops the load.
 					localinfo.english.spaceX = Convert.ToSingle( tr.content );
 					continue;
@@ -728,6 +734,11 @@ public class NGUILocalizationManager : MonoBehaviour {
 			}
 			// An entry is added even when it has no child tags.
 			m_listLocalInfo.Add(localinfo);
+		}
+		}
+		finally
+		{
+			Thread.CurrentThread.CurrentCulture = prevCulture;
 		}
 	}
 
