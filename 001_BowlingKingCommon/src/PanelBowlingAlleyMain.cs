@@ -639,7 +639,8 @@ public class PanelBowlingAlleyMain : MonoBehaviourObject
         if (aInfo.Badge == CommonDefine.BadgeType.Hot && bInfo.Badge != CommonDefine.BadgeType.Hot) return -1;
         if (bInfo.Badge == CommonDefine.BadgeType.Hot && aInfo.Badge != CommonDefine.BadgeType.Hot) return 1;
 
-        return aInfo.ViewID >= bInfo.ViewID ? 1 : -1;
+        if (aInfo.ViewID == bInfo.ViewID) return 0;
+        return aInfo.ViewID > bInfo.ViewID ? 1 : -1;
     }
     #endregion
 #endregion.

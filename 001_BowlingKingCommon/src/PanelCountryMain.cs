@@ -442,7 +442,8 @@ public class PanelCountryMain : MonoBehaviourObject
 		}
 		else
 		{
-			return (aa.ViewID >= bb.ViewID) ? 1 : -1;
+			if (aa.ViewID == bb.ViewID) return 0;
+			return (aa.ViewID > bb.ViewID) ? 1 : -1;
 		}
 	}
 
