@@ -97,7 +97,7 @@ public class PanelBowlingRush : UIPopupPanel {
 		AdManager.Instance.Fyber.RewardCenterAvailable = false;
 		AdManager.Instance.Fyber.SetEventErrorDelegate(null);
 		CancelInvoke("UpdateRestorePlayTime");
-		PrefabManager.Instance.panelBtnBack.DeleteBackBtnClickDelegate(JackpotKingUI.Instance.BackBtnClick);
+		PrefabManager.Instance.panelBtnBack.DeleteBackBtnClickDelegate(BackBtnClick);
 		// 게임 시작 후 프로필 이미지 체크를 할 수 없는 망함 상황으로 인해 수정 T.T
 		// 게임 시작 전에 이미지 체크를 끝마쳤다면 강제로 클리어
 		FacebookManager.Instance.ClearUpdateProfileLoadInfo();
