@@ -117,7 +117,7 @@ public class PanelBowlingRushResult : UIPopupPanel
 
 		} else {
 			// Shows the raw error number. The OK button stays hidden on this path.
-			PopupUI.Instance.OpenNotice(Localization.Get("PanelPopupFail_Notice"), i32ErrorCode.ToString());
+			PopupUI.Instance.OpenNotice(Localization.Get("PanelPopupFail_Notice"), i32ErrorCode.ToString(), OkClick);
 		}
 	}
 
