@@ -32,6 +32,7 @@ public class PanelBtnOptionShop : MonoBehaviour
 			{
 				shopSaleObject.SetActive(true);
 				shopCountObject.SetActive(false);
+				m_prevCount = -1;
 			}
 			else
 			{
