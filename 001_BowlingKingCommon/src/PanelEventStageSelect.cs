@@ -3,8 +3,8 @@ using BowlingKingCommon;
 
 public class PanelEventStageSelect : UIPopupPanel
 {
-	GameObject btnSelectStage;
-	GameObject btnRewardInfo;
+	[SerializeField] GameObject btnSelectStage;
+	[SerializeField] GameObject btnRewardInfo;
 
 	StageInfo	m_OneOnOneStageInfo;			// 일대일 게임의 경우 선택 StageInfo
 	TournamentStageInfo m_pTournamentStageInfo; // 토너먼트 게임의 경우 선택 StageInfo
