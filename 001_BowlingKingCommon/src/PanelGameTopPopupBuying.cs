@@ -126,7 +126,7 @@ public class PanelGameTopPopupBuying : MonoBehaviourObject {
 	//---------------------------------------------------------------------------
 	public void Close(bool isRoll = false)
 	{
-		if(IsOpen == true)
+		if(IsOpen == false)
 		{
 			m_isClose = false;
 			SetActive(false);
