@@ -158,6 +158,7 @@ public class PanelGiftSlot : MonoBehaviourObject
 		m_nItemID = info.i32ItemID;
 		m_RewardType = info.rewardType;
 		m_strSenderUID = info.strSenderUID;
+		m_bIsStaminaType = false;
 
 		m_SpriteItem.gameObject.SetActive(false);
 		m_TxtItem.gameObject.SetActive(false);
@@ -464,6 +465,10 @@ public class PanelGiftSlot : MonoBehaviourObject
 						UpdateSendStaminaAckDelegate(true, strUID, DateTime.Now.AddMinutes(1));
 					}
 				}
+			}
+			else
+			{
+				UIPopupPanelManager.Instance.CloseTouchDefence();
 			}
 		}
         else
