@@ -83,7 +83,10 @@ public class PanelLaneSlot : MonoBehaviourObject
 		StopAllCoroutines();
 		StartCoroutine(UpdateCoroutine());
 
-		UpdateState();
+		if (m_laneShopProductInfo != null && m_laneInfo != null)
+		{
+			UpdateState();
+		}
 	}
 
 	IEnumerator UpdateCoroutine()
