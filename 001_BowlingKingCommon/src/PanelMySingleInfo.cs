@@ -261,7 +261,7 @@ public class PanelMySingleInfo : UIPopupPanel
         texProfile.mainTexture = AccountManager.Instance.ProfileTexture;
         texFlag.mainTexture = AccountInfoManager.LoadFlagTexture(AccountManager.Instance.CountryCode);
 
-        m_isFacebookProfileLoadComplete = true;
+        m_isFacebookProfileLoadComplete = AccountManager.Instance.IsFacebookProfileLoadComplete;
     }
 
     /// <summary>
