@@ -75,7 +75,7 @@ public class PanelPinSlot : MonoBehaviourObject
 	}
 
 	/// <summary>
-	/// Refreshes on every enable to pick up ownership and balance changes. It restarts the download
+	/// Refreshes on every enable once pin info is set, to pick up ownership and balance changes. It restarts the download
 	/// poll that disabling stopped.
 	/// </summary>
 	void OnEnable()
@@ -83,7 +83,8 @@ public class PanelPinSlot : MonoBehaviourObject
 		StopAllCoroutines();
 		StartCoroutine(UpdateCoroutine());
 
-		UpdateState();
+		if (m_pinInfo != null)
+			UpdateState();
 	}
 
 	IEnumerator UpdateCoroutine()
