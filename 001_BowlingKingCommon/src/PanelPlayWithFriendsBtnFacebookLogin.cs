@@ -28,6 +28,13 @@ public class PanelPlayWithFriendsBtnFacebookLogin : MonoBehaviour
 		if(CanRecvFBLoginReward == true)
 		{
 			AccountRewardInfo info = AccountRewardManager.Instance.GetRewardInfo(CommonDefine.RewardType.FacebookLogin);
+			if(info == null)
+			{
+				goRewardIcon.SetActive(false);
+				goLikeLabel.SetActive(false);
+				goLikeLabelNoReward.SetActive(true);
+				return;
+			}
 
 			// Only one of the chip and non-chip groups is shown. Inside the non-chip group, the
 			// cash, ticket or ball icon is picked by the reward's cost type.
