@@ -215,18 +215,18 @@ public class PanelPlayWithFriendsFriendListSlot : MonoBehaviour
         {
             if (GiftBoxManager.Instance.CanSendChip(m_info.uid) )
             {
-                btnSend.SetActive(true);
+                if (null != btnSend) btnSend.SetActive(true);
                 btnSendOff.SetActive(false);
             }
             else
             {
-                btnSend.SetActive(false);
+                if (null != btnSend) btnSend.SetActive(false);
                 btnSendOff.SetActive(true);
 			}
         }
         else
         {
-            btnSend.SetActive(false);
+            if (null != btnSend) btnSend.SetActive(false);
             btnSendOff.SetActive(false);
         }
     }
