@@ -517,7 +517,7 @@ public class PanelPopupChangeBallSlot : MonoBehaviour
 		}
 		else
 		{
-			BKNetwork.Instance.BuyInGameEquipBallReq( m_ballShopProductInfo.ballId, CommonDefine.CostType.Chip, null );
+			BKNetwork.Instance.BuyInGameEquipBallReq( m_ballShopProductInfo.ballId, costType, null );
 		}
 	}
 
