@@ -140,7 +140,7 @@ public class PanelPopupChangeLaneSlot : MonoBehaviour
 
 	public void UpdateState()
 	{
-		if( m_laneInfo == null ) return;
+		if( m_laneInfo == null || m_laneShopProductInfo == null ) return;
 
 		// Stores a clone, not the reference, so IsNeedUpdate can still tell whether a later
 		// LaneInfo differs from what is drawn now.
@@ -417,7 +417,7 @@ public class PanelPopupChangeLaneSlot : MonoBehaviour
 				if( m_laneShopProductInfo.directBuyCostType == CommonDefine.CostType.CashPurchase )
 				{
 					labelPriceSaleUSD.enabled = true;
-					labelPriceSaleUSD.text = ShopInfoManager.Instance.GetStoreCost(m_laneShopProductInfo.id.ToString(), buyPrice);
+					labelPriceSaleUSD.text = ShopInfoManager.Instance.GetStoreCost(m_laneShopProductInfo.id.ToString(), m_laneShopProductInfo.directBuyCostValue);
 					buyPriceText = string.Empty;
 				}
 				else

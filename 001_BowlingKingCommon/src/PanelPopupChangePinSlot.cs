@@ -154,7 +154,7 @@ public class PanelPopupChangePinSlot : MonoBehaviour
 
 	public void UpdateState()
 	{
-		if (m_pinInfo == null)
+		if (m_pinInfo == null || m_pinShopProductInfo == null)
 			return;
 		m_prevPinInfo = (PinInfo)m_pinInfo.Clone();
 		// UpdateSprite below sets the icon when the bundle is present, so the deferred load is
@@ -456,7 +456,7 @@ public class PanelPopupChangePinSlot : MonoBehaviour
 				if(m_pinShopProductInfo.directBuyCostType == CommonDefine.CostType.CashPurchase)
 				{
 					labelPriceSaleUSD.enabled = true;
-                    labelPriceSaleUSD.text = ShopInfoManager.Instance.GetStoreCost(m_pinShopProductInfo.id.ToString(), value);
+                    labelPriceSaleUSD.text = ShopInfoManager.Instance.GetStoreCost(m_pinShopProductInfo.id.ToString(), m_pinShopProductInfo.directBuyCostValue);
 				
 					strPrice = string.Empty;
 				}
