@@ -445,8 +445,8 @@ public class PanelPopupChangeLaneSlot : MonoBehaviour
 		// the currency that was checked.
 		if( m_laneShopProductInfo.salePercentage > 0 )
 		{
-			buyType = m_laneShopProductInfo.directBuyCostType;
-			buyPrice = m_laneShopProductInfo.directBuyCostValue;
+			buyType = m_laneShopProductInfo.buySaleCostType;
+			buyPrice = m_laneShopProductInfo.buySaleCostValue;
 		}
 		else if( bIsActive )
 		{
@@ -489,7 +489,7 @@ public class PanelPopupChangeLaneSlot : MonoBehaviour
 		bool bIsActive = btnActive.activeSelf;
 		if( m_laneShopProductInfo.salePercentage > 0 )
 		{
-			buyType = m_laneShopProductInfo.directBuyCostType;
+			buyType = m_laneShopProductInfo.buySaleCostType;
 		}
 		else if( bIsActive )
 		{

@@ -497,8 +497,8 @@ public class PanelPopupChangePinSlot : MonoBehaviour
 		bool isActivate = btnActive.activeSelf;
 		if(m_pinShopProductInfo.salePercentage > 0)
 		{
-			costType = m_pinShopProductInfo.directBuyCostType;
-			costValue = m_pinShopProductInfo.directBuyCostValue;
+			costType = m_pinShopProductInfo.buySaleCostType;
+			costValue = m_pinShopProductInfo.buySaleCostValue;
 		}
 		else
 		{
@@ -575,7 +575,7 @@ public class PanelPopupChangePinSlot : MonoBehaviour
 		bool isActivate = btnActive.activeSelf;
 		if(m_pinShopProductInfo.salePercentage > 0)
 		{
-			costType = m_pinShopProductInfo.directBuyCostType;
+			costType = m_pinShopProductInfo.buySaleCostType;
 		}
 		else
 		{
