@@ -130,6 +130,7 @@ public class PanelPopupAchievementReward : UIPopupPanel
             if (Prime31.TwitterAndroid.isLoggedIn())
             {
                 // Attached for this post only. RequestPeriodicReward removes it.
+                Prime31.TwitterManager.requestDidFinishEvent -= new Action<object>(this.OnTwitterRequestSucceeded);
                 Prime31.TwitterManager.requestDidFinishEvent += new Action<object>(this.OnTwitterRequestSucceeded);
                 string status = string.Empty;
                 if (this.m_info != null)

@@ -110,6 +110,11 @@ public class PanelPopupDailyRankEnds : UIPopupPanel
 		TwitterManager.requestDidFailEvent -= OnTwitterRequestFailed;
 	}
 
+	private void OnDestroy()
+	{
+		TwitterManager.requestDidFinishEvent -= OnTwitterRequestSucceeded;
+	}
+
 	public void SetData(CRankingUserHistory info)
 	{
 		m_info = info;
@@ -137,8 +142,9 @@ public class PanelPopupDailyRankEnds : UIPopupPanel
 		{
 			if(TwitterAndroid.isLoggedIn())
 			{
-				// Added per post. It is removed either on a non-screenshot success or on a failed
-				// request.
+				// Added once per post. It is removed on a non-screenshot success, on a failed
+				// request, or when the popup is destroyed.
+				TwitterManager.requestDidFinishEvent -= OnTwitterRequestSucceeded;
 				TwitterManager.requestDidFinishEvent += OnTwitterRequestSucceeded;
 				string sntText = Localization.instance.Get("SNSFeed_Description_SingleSeasonEnds", m_info.Ranking);
 				sntText += Localization.instance.Get("TwitterPost_Suffix");

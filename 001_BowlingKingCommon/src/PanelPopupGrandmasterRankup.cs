@@ -92,6 +92,7 @@ public class PanelPopupGrandmasterRankup : UIPopupPanel
 			{
 				// Subscribed per click and removed in both the success and the failure handler, so
 				// one post maps to one callback.
+				TwitterManager.requestDidFinishEvent -= OnTwitterRequestSucceeded;
 				TwitterManager.requestDidFinishEvent += OnTwitterRequestSucceeded;
 				string strShare = Localization.Get("SNSFeed_Description_TopTierRankingUp", m_curInfo.Ranking) + Localization.Get("TwitterPost_Suffix");
 				TwitterAndroid.postStatusUpdate(strShare);

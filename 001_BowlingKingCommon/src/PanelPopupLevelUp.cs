@@ -119,6 +119,7 @@ public class PanelPopupLevelUp : UIPopupPanel
 			{
 				// Removed again by the finish handler or by the failure handler, so it fires once
 				// per post.
+				Prime31.TwitterManager.requestDidFinishEvent -= OnTwitterRequestSucceeded;
 				Prime31.TwitterManager.requestDidFinishEvent += OnTwitterRequestSucceeded;
                 string twitterMessage = Localization.Get("SNSFeed_Description_LevelUp", AccountManager.Instance.Level) + Localization.Get("TwitterPost_Suffix");
 				Prime31.TwitterAndroid.postStatusUpdate(twitterMessage);

@@ -186,6 +186,7 @@ public class PanelPopupRankChange : UIPopupPanel
 			if (TwitterAndroid.isLoggedIn() == true)
 			{
 				// Subscribed per tap and removed again in the success and failure callbacks.
+				TwitterManager.requestDidFinishEvent -= OnTwitterRequestSucceeded;
 				TwitterManager.requestDidFinishEvent += OnTwitterRequestSucceeded;
 
 				string msg = Localization.instance.Get("SNSFeed_Description_TierUp", new object[] { RankManager.Instance.GetRankingTierInfo(m_curInfo.Tier).name }) + Localization.instance.Get("TwitterPost_Suffix");

@@ -66,8 +66,9 @@ public class PanelPopupRankUp : UIPopupPanel
 		{
 			if (TwitterAndroid.isLoggedIn())
 			{
-				// Subscribed per click and removed again on success or failure; clicking twice
-				// before a reply subscribes twice, so one reply handles it twice.
+				// Subscribed per click and removed again on success or failure; a second click
+				// before a reply does not subscribe twice.
+				TwitterManager.requestDidFinishEvent -= OnTwitterRequestSucceeded;
 				TwitterManager.requestDidFinishEvent += OnTwitterRequestSucceeded;
 				string postText = Localization.instance.Get("SNSFeed_Description_RankUp", AccountInfoManager.Instance.GetGradeName(AccountManager.Instance.CurrentUserGrade));
 

@@ -485,6 +485,7 @@ public class PanelResult : UIPopupPanel
 			{
 				// Attached per post and detached in both the success and failure handlers, so it
 				// fires once per post.
+				TwitterManager.requestDidFinishEvent -= OnTwitterRequestSucceeded;
 				TwitterManager.requestDidFinishEvent += OnTwitterRequestSucceeded;
 				string text = string.Empty;
 				

@@ -173,6 +173,7 @@ public class PanelSingleResult : UIPopupPanel
             // it.
             if (TwitterAndroid.isLoggedIn() == true)
             {
+                TwitterManager.requestDidFinishEvent -= OnTwitterRequestSucceeded;
                 TwitterManager.requestDidFinishEvent += OnTwitterRequestSucceeded;
                 string description = Localization.instance.Get("SNSFeed_Description_SingleResult", BowlingGameSystem.Instance.LastMyScore)
                     + Localization.instance.Get("TwitterPost_Suffix");

@@ -246,6 +246,7 @@ public class PanelTournamentResult : UIPopupPanel
 			{
 				// Added on each tap and removed once per response by the success or failure
 				// handler.
+				TwitterManager.requestDidFinishEvent -= new Action<object>(this.OnTwitterRequestSucceeded);
 				TwitterManager.requestDidFinishEvent += new Action<object>(this.OnTwitterRequestSucceeded);
 				string statusMessage = string.Empty;
 				int currentWinStreak2 = AccountStatisticsManager.Instance.CurrentWinStreak;
