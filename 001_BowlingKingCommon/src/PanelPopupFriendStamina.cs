@@ -50,6 +50,11 @@ public class PanelPopupFriendStamina : UIPopupPanel
 		BKNetwork.Instance.SetUpdateReqItemCountAckDelegate(UpdateReqItemCountAckDelegate);
 	}
 	
+	void OnDisable()
+	{
+		Disable();
+	}
+	
 	void Disable()
 	{
 		BKNetwork.Instance.SetUpdatetSendItemCountAckDelegate(null);
