@@ -90,6 +90,7 @@ public class PanelPopupGiftbox : UIPopupPanel
 		rewardIngameItemSizeUp.SetActive(false);
 		rewardIngameItemNoGutter.SetActive(false);
 		rewardIngameSplit.SetActive(false);
+		if(null != rewardIngameRewind)	rewardIngameRewind.SetActive(false);
 		rewardStamina.SetActive(false);
 		ObjCharBG.SetActive(false);
 		
