@@ -60,6 +60,11 @@ public class PanelPopupLeagueRankGlobalRankSlot : MonoBehaviour
 		m_isCallLoadPicture = false;
 		m_info = info;
 		m_panelProfile = panelProfile;
+		if (texPicture != null)
+			texPicture.mainTexture = AccountInfoManager.Instance.DefaultProfileTexture;
+		Renderer slotRenderer = GetComponent<Renderer>();
+		if (slotRenderer != null && slotRenderer.isVisible)
+			OnBecameVisible();
 		
 		// The four-digit name keeps the alphabetical grid order equal to rank order up to 9999.
 		gameObject.name = string.Format("{0:0000}", info.Ranking);

@@ -42,6 +42,8 @@ namespace UnityEngine
 	{
 		public bool enabled { get; set; } = true;
 		public Material material { get; set; } = new Material();
+		// nothing is drawn here, so no renderer is ever seen by a camera
+		public bool isVisible { get { return false; } }
 	}
 
 	public sealed class TrailRenderer : Renderer { }
