@@ -144,12 +144,12 @@ public class PanelPopupLeagueRankSingle : MonoBehaviour
 	
 	void SelectTap(TapType tap)
 	{
-		StopAllCoroutines();
-	
 		if(m_tap == tap)
 		{
 			return;
 		}
+		
+		StopAllCoroutines();
 		
 		m_tap = tap;
 		m_pageNumber = 1;
@@ -255,11 +255,12 @@ public class PanelPopupLeagueRankSingle : MonoBehaviour
 					// List does not contained my one
 					if (!isContainMe)
 					{
-						// If the player is missing from the fetched list, a server rank of 100 or
-						// less is shown as 101, one past RankingRequestMaxCount; a larger rank is
-						// shown as is. The value is written back into the shared Single info, so
-						// later reads of it see this number.
-						if (myInfo.Ranking <= RankingRequestMaxCount)
+						// If the player is missing from the fetched list although their server rank
+						// of 100 or less falls within the list's rank range, it is shown as 101, one
+						// past RankingRequestMaxCount; otherwise the rank is shown as is. The value is
+						// written back into the shared Single info, so later reads of it see this number.
+						if (myInfo.Ranking <= RankingRequestMaxCount && infos.Count > 0
+							&& myInfo.Ranking >= infos[0].Ranking && myInfo.Ranking <= infos[infos.Count - 1].Ranking)
 						{
 							myRankingNumber = RankingRequestMaxCount + 1;
 						}
