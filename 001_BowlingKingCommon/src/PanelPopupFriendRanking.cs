@@ -85,7 +85,8 @@ public class PanelPopupFriendRanking : MonoBehaviour {
 		
 		
 		if (remainTime.TotalMilliseconds >= 0 && remainTime < m_lastSeasonEndRemainTime) {
-			if (remainTime.Days != m_lastSeasonEndRemainTime.Days || remainTime.Hours != m_lastSeasonEndRemainTime.Hours) {
+			if (remainTime.Days != m_lastSeasonEndRemainTime.Days || remainTime.Hours != m_lastSeasonEndRemainTime.Hours
+				|| (remainTime.TotalDays < 1 && remainTime.Minutes != m_lastSeasonEndRemainTime.Minutes)) {
 				UpdateSeasonEndRemainTime(remainTime);
 			}
 		}

@@ -67,8 +67,9 @@ public class PanelPopupLeagueRankTotalWinningGlobal : MonoBehaviour
 		// below the last value shown.
 		if(tempRemainTime.TotalMilliseconds >= 0 && tempRemainTime < m_lastSeasonEndRemainTime)
 		{
-			// The label is rebuilt only when the day or hour changes, not every frame.
-			if(tempRemainTime.Days != m_lastSeasonEndRemainTime.Days || tempRemainTime.Hours != m_lastSeasonEndRemainTime.Hours)
+			// The label is rebuilt only when the day or hour changes, or the minute under the last hour, not every frame.
+			if(tempRemainTime.Days != m_lastSeasonEndRemainTime.Days || tempRemainTime.Hours != m_lastSeasonEndRemainTime.Hours
+				|| (tempRemainTime.TotalHours < 1 && tempRemainTime.Minutes != m_lastSeasonEndRemainTime.Minutes))
 			{
 				UpdateSeasonEndRemainTime(tempRemainTime);
 			}

@@ -84,7 +84,8 @@ public class PanelPopupLeagueRankTotalWinningLadderInfo : MonoBehaviour
 		System.TimeSpan tempRemainTime = RankManager.Instance.CurrentSeasonEndTime(RankingType.Multi) - System.DateTime.Now;
 		if(tempRemainTime.TotalMilliseconds >= 0 && tempRemainTime < m_lastSeasonEndRemainTime)
 		{
-			if(tempRemainTime.Days != m_lastSeasonEndRemainTime.Days || tempRemainTime.Hours != m_lastSeasonEndRemainTime.Hours)
+			if(tempRemainTime.Days != m_lastSeasonEndRemainTime.Days || tempRemainTime.Hours != m_lastSeasonEndRemainTime.Hours
+				|| (tempRemainTime.TotalHours < 1 && tempRemainTime.Minutes != m_lastSeasonEndRemainTime.Minutes))
 			{
 				// Only the visible view's countdown label is refreshed.
 				if(m_isShowMyTier)

@@ -44,7 +44,8 @@ public class PanelPopupTotalChallengeRanking : UIPopupPanel {
     protected override void OnUpdate() {
         TimeSpan seasonEndTime = RankManager.Instance.CurrentSeasonEndTime(RankingType.Single) - DateTime.Now;
         if(0 <= seasonEndTime.TotalMilliseconds && seasonEndTime < m_lastSeasonEndRemainTime) {
-            if (seasonEndTime.Days != m_lastSeasonEndRemainTime.Days || seasonEndTime.Hours != m_lastSeasonEndRemainTime.Hours) {
+            if (seasonEndTime.Days != m_lastSeasonEndRemainTime.Days || seasonEndTime.Hours != m_lastSeasonEndRemainTime.Hours
+                || (seasonEndTime.TotalDays < 1 && seasonEndTime.Minutes != m_lastSeasonEndRemainTime.Minutes)) {
                 UpdateSeasonEndRemainTime(seasonEndTime);
             }
         }

@@ -72,15 +72,16 @@ public class PanelPopupTotalRanking : MonoBehaviour
     void Start () { }
 
     /// <summary>
-    /// The countdown redraw follows the same rule as in the challenge pop-up: only on a day or hour
-    /// change while time remains.
+    /// The countdown redraw happens only on a day or hour change while time remains, or on a minute
+    /// change under a day, where the label shows minutes.
     /// </summary>
     void Update()
     {
         TimeSpan seasonEndTime = RankManager.Instance.CurrentSeasonEndTime(m_rankType) - DateTime.Now;
         if (0 <= seasonEndTime.TotalMilliseconds && seasonEndTime < m_lastSeasonEndRemainTime)
         {
-            if (seasonEndTime.Days != m_lastSeasonEndRemainTime.Days || seasonEndTime.Hours != m_lastSeasonEndRemainTime.Hours)
+            if (seasonEndTime.Days != m_lastSeasonEndRemainTime.Days || seasonEndTime.Hours != m_lastSeasonEndRemainTime.Hours
+                || (seasonEndTime.TotalDays < 1 && seasonEndTime.Minutes != m_lastSeasonEndRemainTime.Minutes))
             {
                 UpdateSeasonEndRemainTime(seasonEndTime);
             }            
