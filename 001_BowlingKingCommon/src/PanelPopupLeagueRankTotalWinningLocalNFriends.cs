@@ -72,6 +72,7 @@ public class PanelPopupLeagueRankTotalWinningLocalNFriends : MonoBehaviour
     //***********************************************************************
     public void Play(BKNetworkFrameworkCS.RankingListType type )
     {
+        StopAllCoroutines();
         m_rankType = type;
 
         m_pageNumber = 1;
