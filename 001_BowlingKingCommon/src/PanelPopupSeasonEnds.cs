@@ -99,6 +99,11 @@ public class PanelPopupSeasonEnds : UIPopupPanel
 		TwitterManager.requestDidFailEvent -= OnTwitterRequestFailed;
 	}
 
+	private void OnDestroy()
+	{
+		TwitterManager.requestDidFinishEvent -= OnTwitterRequestSucceeded;
+	}
+
 	protected override void OnUpdate()
 	{
 		UpdateTwitterShare();
@@ -147,7 +152,8 @@ public class PanelPopupSeasonEnds : UIPopupPanel
 			if (TwitterAndroid.isLoggedIn())
 			{
 				// Subscribed per click; it stays subscribed while posts containing the screenshot
-				// text are skipped, and is removed only by a non-skipped result or a failure.
+				// text are skipped, and is removed by a non-skipped result, a failure or destroying the popup.
+				TwitterManager.requestDidFinishEvent -= OnTwitterRequestSucceeded;
 				TwitterManager.requestDidFinishEvent += OnTwitterRequestSucceeded;
 
 				string postText;
