@@ -545,7 +545,7 @@ public class PanelPopupChangeBallSlot : MonoBehaviour
 			// currency opens.
 			if ( IsBuyPossible() ) // 구매가능
 			{
-				BuyEquipBall(false);
+				BuyEquipBall(m_ballShopProductInfo.buyLevel > AccountManager.Instance.Level);
 			}
 			else // 재화부족
 			{

@@ -379,7 +379,7 @@ public class PanelPopupSpecialOfferNew : UIPopupPanel
                 if( m_ballShopProductInfo != null )
                 {
                     if( IsBuyPossible() )
-                        BuyEquipBall(false);
+                        BuyEquipBall(m_ballShopProductInfo.buyLevel > AccountManager.Instance.Level);
                     else 
                         OpenShop();
                 }
@@ -419,6 +419,10 @@ public class PanelPopupSpecialOfferNew : UIPopupPanel
         if( bResult ) 
         {
             OutNow();
+        }
+        else
+        {
+            m_bIsBuyBall = false;
         }
     }
     #endregion

@@ -571,7 +571,7 @@ public class PanelShopBallSlot : MonoBehaviour
         {
             if (IsBuyPossible())
             {
-                BuyEquipBall(false);
+                BuyEquipBall(m_ballShopProductInfo.buyLevel > AccountManager.Instance.Level);
             }
             else
             {
