@@ -299,6 +299,9 @@ public class PanelPopupTotalRanking : MonoBehaviour
         {
             SetMyRank(MyInfo.TotalWin, MyInfo.Score, MyInfo.Ranking);
 
+            goNoRank.SetActive(false);
+            m_LabelNoLeagueMsg.gameObject.SetActive(false);
+
             if(RankingType.League == m_rankType)
             {
                 // A main league ID of 0 means no league yet. The message then shows the time left,
