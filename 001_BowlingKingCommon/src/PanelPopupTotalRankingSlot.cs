@@ -144,7 +144,7 @@ public class PanelPopupTotalRankingSlot : MonoBehaviour
 
             if (null != BtnChallenge)
             {
-                BtnChallenge.SetActive(true);
+                BtnChallenge.SetActive(m_FriendInfo.pid != AccountManager.Instance.PID);
             }
 
             if (null != texFlag)
