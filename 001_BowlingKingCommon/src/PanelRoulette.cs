@@ -241,6 +241,11 @@ public class PanelRoulette : UIPopupPanel
 				}
 			}
 
+			if (ballInfo == null)
+			{
+				continue;
+			}
+
 			GameObject BallEffectTemplate = DownloadAssetManager.Instance.GetAsset<GameObject>(
 				"Ball",
 				AssetBundleDefine.BallIconEffectAssetBundleName(ballInfo.assetId)
