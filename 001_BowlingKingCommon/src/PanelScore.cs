@@ -28,6 +28,11 @@ public class PanelScore : UIPopupPanel
         {
             isAutomaticallyOut = true;
         }
+
+        if (m_voidFun != null)
+        {
+            m_voidFun();
+        }
     }
 
     private void UpdatePlayerInfo()
