@@ -110,7 +110,7 @@ public class PanelShopBallSlot : MonoBehaviour
     {
 		// Runs at most once per product after Play has set the product info. Play sets the flag
 		// when the "Ball" bundle is already present, so this only loads the icon and effect when
-		// the bundle arrives later. Each successful pass adds one more effect instance under the
+		// the bundle arrives later. Each successful pass replaces the effect instance under the
 		// particle root.
 		if(m_bIsUpdateDownload == false && m_ballShopProductInfo != null)
 		{
@@ -124,10 +124,14 @@ public class PanelShopBallSlot : MonoBehaviour
                 
                 m_TransformBallParticleRoot = ballParticleRoot.transform;
 
+                if (m_effectInstance != null)
+                    Destroy(m_effectInstance);
+
                 if (effect != null)
 				{
                     m_isParticleEffect = true;
                     GameObject tempEffectGameObject = GameObject.Instantiate(effect) as GameObject;
+                    m_effectInstance = tempEffectGameObject;
                     Utility.SetParentSaveChildLocalTranform(m_TransformBallParticleRoot, tempEffectGameObject.transform);
 					tempEffectGameObject.SetActive(true);
 				}
@@ -148,6 +152,7 @@ public class PanelShopBallSlot : MonoBehaviour
 	}
 
     Transform m_TransformBallParticleRoot;
+    GameObject m_effectInstance;
     public void Play(BallShopProductInfo info)
     {
         m_ballShopProductInfo = info;
@@ -167,10 +172,14 @@ public class PanelShopBallSlot : MonoBehaviour
         
         m_TransformBallParticleRoot = ballParticleRoot.transform;
         
+        if (m_effectInstance != null)
+            Destroy(m_effectInstance);
+
 		if(effect != null)
 		{
             m_isParticleEffect = true;
             GameObject tempEffectGameObject = GameObject.Instantiate(effect) as GameObject;
+            m_effectInstance = tempEffectGameObject;
             Utility.SetParentSaveChildLocalTranform(m_TransformBallParticleRoot, tempEffectGameObject.transform);
 			tempEffectGameObject.SetActive(true);
         }
