@@ -112,6 +112,9 @@ public class PanelShopEquipMent : UIPopupPanel
 	protected override void OnOut()
 	{
 		_isShop = false;
+		PanelBallMain._isShop = false;
+		PanelPinMain._isShop = false;
+		PanelLaneMain._isShop = false;
 		_eOpenTitleType = CommonDefine.EquipTitleType.Ball;
 		// Back to Max so the next OnIn applies the title and sub tab again, even when they are the
 		// same as last time.
