@@ -536,8 +536,8 @@ public class PanelShopLaneSlot : MonoBehaviourObject
 		// 세일중이면 세일 옵션을 따라 한다.
 		if (m_laneShopProductInfo.salePercentage > 0)
 		{
-			costType = m_laneShopProductInfo.directBuyCostType;
-			costValue = (long)m_laneShopProductInfo.directBuyCostValue;
+			costType = m_laneShopProductInfo.buySaleCostType;
+			costValue = (long)m_laneShopProductInfo.buySaleCostValue;
 		}
 		else if (isActiveButton)
 		{
@@ -597,7 +597,7 @@ public class PanelShopLaneSlot : MonoBehaviourObject
 		bool isActiveButton = btnActive.activeSelf;
 		if (m_laneShopProductInfo.salePercentage > 0)
 		{
-			costType = m_laneShopProductInfo.directBuyCostType;
+			costType = m_laneShopProductInfo.buySaleCostType;
 		}
 		else if(isActiveButton)
 		{
