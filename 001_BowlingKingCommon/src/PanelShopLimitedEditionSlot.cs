@@ -354,7 +354,7 @@ public class PanelShopLimitedEditionSlot : MonoBehaviour {
                 // on confirm, with an empty name when the ball info is missing.
                 for (int idx = 0; idx < packageItemInfos.Length; idx++)
                 {
-                    if (packageItemInfos[idx].packageItemType == CommonDefine.PackageItemType.Ball)
+                    if (packageItemInfos[idx] != null && packageItemInfos[idx].packageItemType == CommonDefine.PackageItemType.Ball)
                     {
                         bMyBall = EquipmentManager.Instance.IsMyBall(packageItemInfos[idx].itemId);
 
