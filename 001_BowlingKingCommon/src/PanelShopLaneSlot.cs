@@ -168,7 +168,7 @@ public class PanelShopLaneSlot : MonoBehaviourObject
 	/// </summary>
 	public void UpdateState()
 	{
-		if (m_laneInfo == null)
+		if (m_laneInfo == null || m_laneShopProductInfo == null)
 		{
 			return;
 		}

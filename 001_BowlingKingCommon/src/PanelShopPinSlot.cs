@@ -145,7 +145,7 @@ public class PanelShopPinSlot : MonoBehaviourObject
 	
 	public void UpdateState() {
 		
-		if (m_pinInfo == null)
+		if (m_pinInfo == null || m_pinShopProductInfo == null)
 			return;
 		
 		m_prevPinInfo = (PinInfo)m_pinInfo.Clone();
@@ -466,8 +466,8 @@ public class PanelShopPinSlot : MonoBehaviourObject
 		bool isBuy = btnActive.activeSelf;
 		
 		if (m_pinShopProductInfo.salePercentage > 0) {
-			costType = m_pinShopProductInfo.directBuyCostType;
-			currencyDiff = m_pinShopProductInfo.directBuyCostValue;
+			costType = m_pinShopProductInfo.buySaleCostType;
+			currencyDiff = m_pinShopProductInfo.buySaleCostValue;
 		} else if (isBuy) {
 			costType = m_pinShopProductInfo.buyCostType;
 			currencyDiff = m_pinShopProductInfo.buyCostValue;
@@ -514,7 +514,7 @@ public class PanelShopPinSlot : MonoBehaviourObject
 		bool bIsBuy = btnActive.activeSelf;
 
 		if (m_pinShopProductInfo.salePercentage > 0) {
-			costType = m_pinShopProductInfo.directBuyCostType;
+			costType = m_pinShopProductInfo.buySaleCostType;
 		} else if (bIsBuy) {
 			costType = m_pinShopProductInfo.buyCostType;
 		} else {
