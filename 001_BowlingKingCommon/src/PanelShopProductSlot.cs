@@ -168,9 +168,9 @@ public class PanelShopProductSlot : MonoBehaviourObject
 			goSale.SetActive(false);
             
 			if(m_bIsEvent) 
-				fSale = (float)(p.EventAmount - p.retailAmount) / (float)p.retailAmount;
+				fSale = p.retailAmount == 0 ? 0f : (float)(p.EventAmount - p.retailAmount) / (float)p.retailAmount;
 			else
-				fSale = (float)(p.amount - p.retailAmount) / (float)p.retailAmount;
+				fSale = p.retailAmount == 0 ? 0f : (float)(p.amount - p.retailAmount) / (float)p.retailAmount;
 
 			// Only a positive bonus shows a badge.
 			if(0 < fSale)
@@ -189,7 +189,7 @@ public class PanelShopProductSlot : MonoBehaviourObject
 		}
 		else
 		{
-			fSale = (float)(p.amount - p.retailAmount) / (float)p.retailAmount;
+			fSale = p.retailAmount == 0 ? 0f : (float)(p.amount - p.retailAmount) / (float)p.retailAmount;
 			goSale.SetActive( fSale != 0 );
 			labelSalePercentage.text = "+" + Localization.Get("Percent", (GetSailNum(p , fSale)));
 		}
