@@ -91,6 +91,7 @@ public class PanelSkillEffect : MonoBehaviourObject
         }
 
         // A zero or negative duration keeps the splash until StopEffect is called.
+        StopAllCoroutines();
         if (duration > 0)
         {
             StartCoroutine(PlayInkOutEffectRoutine(duration));
