@@ -18,6 +18,8 @@ public class PanelSlotMachineLikeButton : MonoBehaviour
 	private void OnEnable()
 	{
 		AccountRewardInfo accountReward = AccountRewardManager.Instance.GetRewardInfo(CommonDefine.RewardType.FacebookLikeIt);
+		if (accountReward == null)
+			return;
 
 		objNoChipReward.SetActive(accountReward.rewardCostType != CommonDefine.RewardCostType.Chip);
 		objChipReward.SetActive(accountReward.rewardCostType == CommonDefine.RewardCostType.Chip);
