@@ -71,18 +71,17 @@ public class PanelSlotMachineTotalWinning : MonoBehaviourObject {
 
         CommonDefine.SlotMachineResultType resultType = SlotMachineInfoManager.Instance.GetResultType(ticketCount, bonus);
 
-        // In a free spin the free panel takes the normal panel's place. The big and mega panels
-        // still follow the result type.
+        // In a free spin the free panel takes the place of the normal, big and mega panels.
         if (AccountManager.Instance.CanPlayFreeSlotMachine == false) {
             normalResult.SetActive(resultType == CommonDefine.SlotMachineResultType.Normal);
             freeResult.SetActive(false);
         }
         else {
             normalResult.SetActive(false);
-            freeResult.SetActive(resultType == CommonDefine.SlotMachineResultType.Normal);
+            freeResult.SetActive(true);
         }
-        bigwinResult.SetActive(resultType == CommonDefine.SlotMachineResultType.BigWin);
-        megawinResult.SetActive(resultType == CommonDefine.SlotMachineResultType.MegaWin);
+        bigwinResult.SetActive(AccountManager.Instance.CanPlayFreeSlotMachine == false && resultType == CommonDefine.SlotMachineResultType.BigWin);
+        megawinResult.SetActive(AccountManager.Instance.CanPlayFreeSlotMachine == false && resultType == CommonDefine.SlotMachineResultType.MegaWin);
 
         ParticleSystem[] particles = null;
         float time = 0.0f;
