@@ -122,7 +122,7 @@ public class PanelStageSelectStageSingleSlot : PanelStageSelectStageSlotBase
 		}
 		
 		// Detects a play on this stage, because the entry fee depends on the play count.
-		if(m_stagePlayCnt != StageManager.Instance.GetStagePlayCnt(m_stageInfo.id))
+		if(m_stageInfo != null && m_stagePlayCnt != StageManager.Instance.GetStagePlayCnt(m_stageInfo.id))
 		{
 			UpdateReward();
 			UpdateEntryChip();
