@@ -118,7 +118,7 @@ public class PanelStageSelectStageSlot : PanelStageSelectStageSlotBase
 	{
 		// Rebuilds the friend row only when the online-friends notify time changes, not every
 		// frame.
-		if (m_lastNotifyOnlineFriendsTime != (int)BKNetwork.Instance.LastNotifyOnlineFriendsTime)
+		if (m_stageInfo != null && m_lastNotifyOnlineFriendsTime != (int)BKNetwork.Instance.LastNotifyOnlineFriendsTime)
 		{
 			if (GameManager.Instance.CurrentGameMode == CommonDefine.GameMode.Default || GameManager.Instance.CurrentGameMode == CommonDefine.GameMode.TrickShot)
 			{
@@ -313,7 +313,10 @@ public class PanelStageSelectStageSlot : PanelStageSelectStageSlotBase
 		{
 			trickShotObject.SetActive(false);
 			questionBoxObject.SetActive(false);
-			Matching100Object.SetActive(false);
+			if (null != Matching100Object)
+			{
+				Matching100Object.SetActive(false);
+			}
 			if (null != QuickFireObject)
 			{
 				QuickFireObject.SetActive(true);
