@@ -428,6 +428,8 @@ public class PhaseGameReady : PhaseBase
 
         BKNetwork.Instance.ChangeGameServerAck( eChangeServerType );
 
+        m_isChangeGameseServer = false;
+
         yield break;
     }
 
@@ -473,7 +475,8 @@ public class PhaseGameReady : PhaseBase
             }
             else if( GameManager.Instance.IsWithFriendGame() == true )
             {
-                BKNetwork.Instance.NotifyCancelFriendBattle( PlayWithFriendManager.Instance.CurrentOpponentInfo.uid, PlayWithFriendManager.Instance.CurrentStageID );
+                if( PlayWithFriendManager.Instance.CurrentOpponentInfo != null )
+                    BKNetwork.Instance.NotifyCancelFriendBattle( PlayWithFriendManager.Instance.CurrentOpponentInfo.uid, PlayWithFriendManager.Instance.CurrentStageID );
                 PlayWithFriendManager.Instance.RefuseRecieveFriendBattle();
             }
         }

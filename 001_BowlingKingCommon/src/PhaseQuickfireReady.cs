@@ -329,7 +329,8 @@ public class PhaseQuickfireReady : PhaseBase
             }
             else if (GameManager.Instance.IsWithFriendGame())
             {
-                BKNetwork.Instance.NotifyCancelFriendBattle(PlayWithFriendManager.Instance.CurrentOpponentInfo.uid, PlayWithFriendManager.Instance.CurrentStageID);
+                if (PlayWithFriendManager.Instance.CurrentOpponentInfo != null)
+                    BKNetwork.Instance.NotifyCancelFriendBattle(PlayWithFriendManager.Instance.CurrentOpponentInfo.uid, PlayWithFriendManager.Instance.CurrentStageID);
                 //로컬에서 해당 정보를 날린다.
                 PlayWithFriendManager.Instance.RefuseRecieveFriendBattle();
             }
@@ -346,7 +347,7 @@ public class PhaseQuickfireReady : PhaseBase
 			}
 		}
 		
-		// m_isChangeGameseServer is set when a server switch starts and cleared only in OnEnter.
+		// m_isChangeGameseServer is set when a server switch starts and cleared once it is acknowledged.
 		// Until then a leave is never marked, so StartNextPhase still goes to Quickfire.
 		if (!m_isChangeGameseServer)
 		{
@@ -471,6 +472,8 @@ public class PhaseQuickfireReady : PhaseBase
         }
 
         BKNetwork.Instance.ChangeGameServerAck(eChangeServerType);
+
+        m_isChangeGameseServer = false;
 
         yield break;
     }
