@@ -222,6 +222,8 @@ public class PhaseMainmenu : PhaseBase
         panelNewUpdateIcon.OutNow();
         panelMiniGamesMenu.OutNow();
         panelTournamentStageSelect.OutNow();
+        panelTrickShotStageSelect.OutNow();
+        panelQuickFireStageSelect.OutNow();
 
         // Resetting this makes a shop that is still open on the next entry count as a new open.
         m_isShopOpen = false;
