@@ -127,6 +127,10 @@ public class PhaseMinigameJackpotKing : PhaseBase {
         {
             CancelInvoke("NextStrikeRoundProcess");
         }
+        if (IsInvoking("InvokeEndGame"))
+        {
+            CancelInvoke("InvokeEndGame");
+        }
     }
     #endregion
 
