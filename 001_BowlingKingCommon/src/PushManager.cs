@@ -108,6 +108,10 @@ public class PushManager : MonoBehaviour
 
     void OnApplicationQuit()
     {
+        if (OptionManager.Instance.IsPushOn == false)
+        {
+            return;
+        }
         // No cancel runs first here, so ids continue from the current m_PushID.
         MakeCallBackPush();
     }
