@@ -141,11 +141,11 @@ public class RouletteInfoManager
 				}
 			}
 			break;
-		// Every section other than Ball is filtered from the character list.
+		// Every section other than Ball is filtered from its own list.
 		default:
 			{
 
-				foreach(BKNetworkFrameworkCS.CReward reward in m_listCharReward)
+				foreach(BKNetworkFrameworkCS.CReward reward in m_listReward[(int)eSectionID-1])
 				{
 					if( reward != null )
 					{
