@@ -350,6 +350,7 @@ public class ShopUI : MonoBehaviour
 
 	public void CloseAll()
 	{
+		panelShopBackBtn.DeleteBackBtnClickDelegate(BackBtnClick);
 		panelShopTop.Out();
 		panelShopBack.Out();
 		panelShopMain.Out();
@@ -357,6 +358,7 @@ public class ShopUI : MonoBehaviour
 		panelShopBall.Out();
 		panelShopCash.Out();
 		panelShopDiamond.Out();
+		panelShopStamina.Out();
 		panelShopChip.Out();
         panelShopPower.Out();
         panelShopTicket.Out();
