@@ -208,11 +208,11 @@ public class SlotMachineInfoManager
 
 				if(!m_dictMaxBonus.ContainsKey(ticketType))
 				{
-					m_dictMaxBonus.Add(ticketType, m_maxBonus);
+					m_dictMaxBonus.Add(ticketType, Mathf.Max(1, Mathf.Max(newInfo.listBonus.ToArray())));
 				}
 				else
 				{
-					m_dictMaxBonus[ticketType] = Mathf.Max(1, m_dictMaxBonus[ticketType]);
+					m_dictMaxBonus[ticketType] = Mathf.Max(1, Mathf.Max(newInfo.listBonus.ToArray()));
 				}
 
 				// Each TicketType may appear once. A duplicate makes Add throw.
