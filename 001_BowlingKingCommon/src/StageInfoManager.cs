@@ -143,7 +143,7 @@ public class StageInfoManager
 					{
 						isTrickShot = System.Convert.ToInt32(xml.content) != 0;
 					}
-					if(xml.tagName == "ISQuestionBox " && xml.isOpeningTag)
+					if(xml.tagName == "ISQuestionBox" && xml.isOpeningTag)
 					{
 						isQuestionBox = System.Convert.ToInt32(xml.content) != 0;
 					}
