@@ -124,4 +124,20 @@ public class JackpotRushTests : StartedHost
 		Assert.Equal(100, Host.player.chip);
 		Assert.Equal(1, Host.player.rushFreePlays);
 	}
+
+	[Fact]
+	public void BowlingRushEndRefusedByTheServerLeavesThroughItsNotice()
+	{
+		Play("btnRolltheBall", "m_btnPlay");
+		Assert.True(EngineLoop.RunUntil(() => Host.Look().StartsWith("phase: MinigameRolltheBall"), 10f, Frame, true), Host.Look());
+		// The server has closed the run since (as on another device): its end is refused with the game's error, shown as its number.
+		Host.player.rushPlaying = false;
+		Assert.Equal("phase: MinigameRolltheBall, the run stopped", Host.Command("throw 0"));
+		string refused = @"\[labelNoticeMsg\] " + (int)BowlingKingCommon.COMMON_ERROR_CODE.ERROR_PAYMENT_FAILED_DB + "$";
+		Assert.True(EngineLoop.RunUntil(() => Regex.IsMatch(Host.Look(), refused, RegexOptions.Multiline), 15f, Frame, true), Host.Look());
+		// The notice's OK leaves the result for the rush's lobby.
+		Assert.Equal("tapped btnOkCenter", Host.Command("tap btnOkCenter"));
+		Assert.True(Shows("panel PanelBowlingRush(Clone)"), Host.Look());
+		Assert.DoesNotContain("PanelBowlingRushResult", Host.Look());
+	}
 }
