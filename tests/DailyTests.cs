@@ -105,4 +105,17 @@ public class DailyTests : StartedHost
 		Assert.Equal("tapped btnClose", Host.Command("tap btnClose"));
 		Assert.True(EngineLoop.RunUntil(() => !Host.Look().Contains("panel PanelPopupSpecialOfferPackage"), 5f, Frame, true));
 	}
+
+	[Fact]
+	public void TheMainMenuOffersNoHotDealMeantForTheOtherTestGroup()
+	{
+		// The device holds a patched hot deal table (as the patch server delivers it to the cache) whose offer is for the B group only
+		// (ABTestType 1); the account is in the A group (AchievementReward on, as the bundled A/B table leaves it).
+		Directory.CreateDirectory(Application.temporaryCachePath);
+		File.WriteAllText(Path.Combine(Application.temporaryCachePath, "New_RefHotDeal.xts"), "<Table>\n<Node><ID>1</ID><productId>101</productId><Condition1>1</Condition1><ConditionValueMin1>1</ConditionValueMin1><ConditionValueMax1>10</ConditionValueMax1><IsRecheck1>0</IsRecheck1><Condition2>-1</Condition2><ConditionValueMin2>0</ConditionValueMin2><ConditionValueMax2>0</ConditionValueMax2><IsRecheck2>0</IsRecheck2><AndOr>0</AndOr><Probability>100</Probability><DayOfWeek>-1</DayOfWeek><Order>1</Order><ShowLocation>0</ShowLocation><DayShowCount>1</DayShowCount><IsDisplay>1</IsDisplay><ABTestType>1</ABTestType></Node>\n</Table>\n");
+		Host.player.level = 5;
+		Assert.True(Shows("panel PanelPopupAttend", 30f), Host.Look());
+		EngineLoop.RunFor(2f);
+		Assert.DoesNotContain("PanelPopupSpecialOffer", Host.Look());
+	}
 }
