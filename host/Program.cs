@@ -13,6 +13,8 @@ using UnityEngine;
 
 public static class Host
 {
+	/// <summary>One frame of the engine's loop, run 30 times a second.</summary>
+	const float Frame = 1f / 30f;
 	public static Accounts accounts;
 	public static WebApiServer web;
 	public static GameServer game;
@@ -214,7 +216,7 @@ public static class Host
 				// A finger put on the object and moved up the screen, then lifted (a lever is pulled, not tapped).
 				UICamera.touchedObject = touched;
 				Swipe();
-				EngineLoop.Step(1f / 30f);
+				EngineLoop.Step(Frame);
 				UICamera.touchedObject = null;
 				return "dragged " + touched.name;
 
@@ -230,7 +232,7 @@ public static class Host
 
 			case "back":
 				EngineLoop.SetKeyDown(KeyCode.Escape);
-				EngineLoop.Step(1f / 30f);
+				EngineLoop.Step(Frame);
 				return "back";
 
 			case "look":
@@ -281,18 +283,18 @@ public static class Host
 			return "the ball did not roll: not your turn";
 		if (isRush)
 		{
-			EngineLoop.RunUntil(() => PrefabManager.Instance.bowlingBall.IsBallStop || PhaseManager.Instance.CurrentPhase != phase, 60f, 1f / 30f, true);
+			EngineLoop.RunUntil(() => PrefabManager.Instance.bowlingBall.IsBallStop || PhaseManager.Instance.CurrentPhase != phase, 60f, Frame, true);
 			return "phase: " + PhaseManager.Instance.CurrentPhase + ", the run stopped";
 		}
 		// "throw N box": the ball's way up the lane goes through the question box standing on it (the engine stand-in moves no ball).
 		if (throughBox && PrefabManager.Instance.bowlingQuestionBox.gameObject.activeInHierarchy)
 		{
 			PrefabManager.Instance.bowlingBall.transform.position = PrefabManager.Instance.bowlingQuestionBox.transform.position;
-			EngineLoop.Step(1f / 30f);
+			EngineLoop.Step(Frame);
 		}
 		foreach (Transform pin in PrefabManager.Instance.bowlingPins.pins.Where(p => p.gameObject.activeSelf).Take(fallCount))
 			pin.localRotation = Quaternion.Euler(90f, 0f, 0f);
-		EngineLoop.RunUntil(() => BowlingGameSystem.Instance.TotalPlayRoundCount != round || PhaseManager.Instance.CurrentPhase != phase, 10f, 1f / 30f, true);
+		EngineLoop.RunUntil(() => BowlingGameSystem.Instance.TotalPlayRoundCount != round || PhaseManager.Instance.CurrentPhase != phase, 10f, Frame, true);
 		BowlingScoreBoard board = BowlingPlayerManager.Instance.AllPlayers.First(p => p.IsMine).ScoreBoard;
 		return ("phase: " + PhaseManager.Instance.CurrentPhase + ", frame " + board.FrameCount + " of " + board.MaxFrame + ", score " + board.TotalScore + "\n" + ScoreBar()).TrimEnd();
 	}
@@ -313,7 +315,7 @@ public static class Host
 		for (int y = 100; y <= 400; y += 60)
 		{
 			EngineLoop.SetTouches(new Touch { position = new Vector2(640, y) });
-			EngineLoop.Step(1f / 30f);
+			EngineLoop.Step(Frame);
 		}
 		EngineLoop.SetTouches();
 	}
@@ -374,15 +376,14 @@ public static class Host
 		reader.IsBackground = true;
 		reader.Start();
 
-		const float frame = 1f / 30f;
 		Stopwatch clock = Stopwatch.StartNew();
 		for (long n = 1; !EngineLoop.quitRequested; n++)
 		{
-			EngineLoop.Step(frame);
+			EngineLoop.Step(Frame);
 			string command;
 			while (!EngineLoop.quitRequested && lines.TryDequeue(out command))
 				Console.WriteLine(Command(command));
-			int wait = (int)(n * frame * 1000f - clock.ElapsedMilliseconds);
+			int wait = (int)(n * Frame * 1000f - clock.ElapsedMilliseconds);
 			if (wait > 0)
 				Thread.Sleep(wait);
 		}
