@@ -29,7 +29,7 @@ public class PanelGameTopSinglePlayer : MonoBehaviour
 
     private bool m_isLoadProfile = false;
 
-    private long m_lastChip = (long)0;
+    private long m_lastChip = 0;
 
     void Awake()
     {

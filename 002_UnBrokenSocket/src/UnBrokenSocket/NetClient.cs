@@ -177,7 +177,7 @@ namespace UnBrokenSocket
                 // still carry it.
                 ByteArray sendData = SessionData.SessionDataToByteArray(SessionDataType.Closed);
                 if (client != null) // 접속 전(None)에는 client가 없다
-                    client.SendUserMessage((HostID)HostID.HostID_Server, RmiContext.SecureReliableSend, sendData);
+                    client.SendUserMessage(HostID.HostID_Server, RmiContext.SecureReliableSend, sendData);
                 ChangeState(State.Closed, new ErrorInfo());
             }
         }
@@ -246,7 +246,7 @@ namespace UnBrokenSocket
                 // The server is told this is a deliberate close, not a drop, before the socket is
                 // cut.
                 ByteArray sendData = SessionData.SessionDataToByteArray(SessionDataType.Closed);
-                client.SendUserMessage((HostID)HostID.HostID_Server, RmiContext.SecureReliableSend, sendData);
+                client.SendUserMessage(HostID.HostID_Server, RmiContext.SecureReliableSend, sendData);
                 client.Disconnect();
                 DebugLog("Socket Disconnect....");
             }
@@ -398,7 +398,7 @@ namespace UnBrokenSocket
                 sessionData.recvedLastPacketIndex = recvCount;
 
                 ByteArray sendData = SessionData.SessionDataToByteArray(sessionData);
-                client.SendUserMessage((HostID)HostID.HostID_Server, RmiContext.SecureReliableSend, sendData);
+                client.SendUserMessage(HostID.HostID_Server, RmiContext.SecureReliableSend, sendData);
                 DebugLog(string.Format("NotifyRecvByStub ... HostID : {0}   Count : {1}", rmi.hostID, recvCount));
             }
         }
@@ -826,7 +826,7 @@ namespace UnBrokenSocket
             sessionData.recvedLastPacketIndex = messageQueue.recvPacketCount;
 
             ByteArray sendData = SessionData.SessionDataToByteArray(sessionData);
-            client.SendUserMessage((HostID)HostID.HostID_Server, RmiContext.SecureReliableSend, sendData);
+            client.SendUserMessage(HostID.HostID_Server, RmiContext.SecureReliableSend, sendData);
 
             return true;
         }
