@@ -235,9 +235,6 @@ public class BowlingCamera : MonoBehaviourObject
             }
             break;
         case State.Follow:
-            clip = m_currentGameAnimation.followAnim;
-            name = followAnim;
-            break;
         case State.FollowEnd:
             clip = m_currentGameAnimation.followAnim;
             name = followAnim;

@@ -385,8 +385,7 @@ public class RankManager
 				{
 				case "FreeSet":
 					// Convert.ToInt16 throws for free sets outside -32768 to 32767.
-					freeSet = Convert.ToInt16(tinyXmlReader.content);
-					rewardInfo.freeset = Convert.ToInt16(tinyXmlReader.content);
+					freeSet = rewardInfo.freeset = Convert.ToInt16(tinyXmlReader.content);
 					break;
 				case "ConditionValueByMin":
 					rewardInfo.conditionValueMin = Convert.ToInt64(tinyXmlReader.content);

@@ -206,14 +206,7 @@ public class SlotMachineInfoManager
 				}
 				m_maxBonus = Mathf.Max(m_maxBonus, Mathf.Max(newInfo.listBonus.ToArray()));
 
-				if(!m_dictMaxBonus.ContainsKey(ticketType))
-				{
-					m_dictMaxBonus.Add(ticketType, Mathf.Max(1, Mathf.Max(newInfo.listBonus.ToArray())));
-				}
-				else
-				{
-					m_dictMaxBonus[ticketType] = Mathf.Max(1, Mathf.Max(newInfo.listBonus.ToArray()));
-				}
+				m_dictMaxBonus[ticketType] = Mathf.Max(1, Mathf.Max(newInfo.listBonus.ToArray()));
 
 				// Each TicketType may appear once. A duplicate makes Add throw.
 				m_dictBonusList.Add(ticketType, newInfo);
