@@ -460,15 +460,17 @@ public class PanelPopupEvent : UIPopupPanel
                     EquipGroupShopInfo equipGroupInfo = ShopInfoManager.Instance.GetEquipGroupInfoPackageID(m_CashShopInfo.packageItemID);
                     if (null != equipGroupInfo)
                     {
-                      // Bowling alley groups go to the bowling alley panel and every other group
-                      // type to the country panel; only the view ID is set.
+                      // Bowling alley groups open the bowling alley tab and every other group
+                      // type the country tab, with the group's view ID set first.
                       if(equipGroupInfo.EquipGroupType == CommonDefine.EquipGroupType.BowlingAlley)
                       {
                         PanelBowlingAlleyMain._nViewID = equipGroupInfo.ID;
+                        ShopUI.Instance.OpenEquipmentShop(CommonDefine.EquipTitleType.BowlingAlley, false);
                       }
                       else
                       {
                         PanelCountryMain._nViewID = equipGroupInfo.ID;
+                        ShopUI.Instance.OpenEquipmentShop(CommonDefine.EquipTitleType.Country, false);
                       }
                     }
                 }
