@@ -251,10 +251,7 @@ public class PanelPopupFail : UIPopupPanel
                 }                
                 break;
 
-            // MaxInvite turns on objEndTimeChar as well as objMaxInvite, so both are active
-            // together.
             case PopupFailTypes.MaxInvite:
-                objEndTimeChar.SetActive(true);
                 objMaxInvite.SetActive(true);
                 break;
 
