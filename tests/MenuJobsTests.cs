@@ -7,7 +7,7 @@ using Xunit;
 /// <summary>
 /// Jobs of the main menu as the host runs them: the settings, whose toggles are stored and tell the stand-in game server the push
 /// option, and whose language popup switches to the language accepted; the achievement list, filled from the tables and the
-/// login's progress, whose opening completes Trophy Room, closed by its close, the profile then listing Trophy Room; the offline notice; the settings' web page and restore.
+/// login's progress, whose opening completes Trophy Room, closed by its close, the profile then listing Trophy Room; the offline notice; the settings' web page and restore; the bottom bar's collect and more games.
 /// </summary>
 [Collection("Engine")]
 public class MenuJobsTests : StartedHost
@@ -100,5 +100,20 @@ public class MenuJobsTests : StartedHost
 		Assert.Equal("tapped btnRestorePurchase", Host.Command("tap btnRestorePurchase"));
 		Assert.True(Shows("[labelNoticeMsg] PanelPopupFail_EmptyQuery"), Host.Look());
 		Assert.Equal(40, Host.player.cash);
+	}
+
+	[Fact]
+	public void TheBottomBarsCollectPaysTheChipsThenAsksToWaitAndItsMoreGamesOpensTheWebPage()
+	{
+		ToMainmenu();
+		// The bottom bar's collect, due at once: Collecting_Reward of New_RefShardConfig; again before the cool time, the wait popup.
+		Assert.Equal("tapped btnCollect", Host.Command("tap btnCollect"));
+		Assert.True(Shows("[labelChip] 130,000 "), Host.Look());
+		Assert.Equal(130000, Host.player.chip);
+		Host.Command("tap btnCollect");
+		Assert.True(Shows("panel PanelPopupWhyWait"), Host.Look());
+		Host.Command("tap btnClose");
+		Assert.Equal("tapped btnMoreGames", Host.Command("tap btnMoreGames"));
+		Assert.True(Shows("panel PanelPopupMoreGames(Clone)"), Host.Look());
 	}
 }

@@ -158,6 +158,23 @@ public class PanelBtnOption : UIPopupPanel
 		{
 			BKNetwork.Instance.GiftBoxInfoReq(true, true);
 		}
+		else if( go == btnCollect)
+		{
+			if( AccountManager.Instance.IsInCollectTime ) {
+				BKNetwork.Instance.CollectChipReq(CommonDefine.CollectType.After_CoolTime);
+			}
+			else {
+				UIPopupPanelManager.PlayPopup(panelPopupWhyWait);
+			}
+		}
+		else if( go == btnAppStore || go == btnGooglePlay)
+		{
+			Application.OpenURL(CommonDefine.store_url);
+		}
+		else if( go == btnMoreGames)
+		{
+			PopupUI.Instance.OpenWebViewMoreGames();
+		}
 	}
 
 	void OnDisable()
