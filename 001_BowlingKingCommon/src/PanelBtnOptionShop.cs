@@ -41,7 +41,7 @@ public class PanelBtnOptionShop : MonoBehaviour
 			}
 
 			TimeSpan t = TimeSpan.Zero;
-			if(ShopManager.Instance.TryGetShortRemainTimeNonpu(out t)){
+			if(ShopManager.Instance.TryGetShortRemainTime(out t)){
 				StartCoroutine(UpdateLimitedTime(t));
 			}
 			else if(ShopManager.Instance.TryGetShortRemainTimeNonpu(out t))
