@@ -76,6 +76,36 @@ public class MinigamesTests : StartedHost
 	}
 
 	[Fact]
+	public void SlotMachineLeftDuringAutoSpinStartsNoSpinWhenOpenedAgain()
+	{
+		// Ten tickets: auto spin at the checked stake (2 a spin) runs five spins.
+		Host.player.ticket = 10;
+		OpenMinigamesMenu();
+		Host.Command("tap btnSlotmachine");
+		Assert.True(RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Minigame));
+		PanelSlotMachineTotalWinning winning = PrefabManager.Instance.panelSlotMachine.panelSlotMachineTotalWinning;
+		Assert.Equal("dragged btnHandle", Host.Command("drag btnHandle"));
+		Assert.True(RunUntil(() => winning.gameObject.activeSelf));
+		Assert.True(RunUntil(() => !AccountManager.Instance.CanPlayFreeSlotMachine && !winning.gameObject.activeSelf));
+
+		// Back to the main menu during the first auto spin, the other four not yet started.
+		Assert.Equal("tapped btnAutoSpin", Host.Command("tap btnAutoSpin"));
+		Assert.True(RunUntil(() => Host.player.ticket == 8));
+		Assert.Equal("tapped btnBack", Host.Command("tap btnBack"));
+		Assert.True(RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Mainmenu));
+		EngineLoop.RunUntil(() => false, 5f, Frame, true);
+		int ticket = Host.player.ticket;
+
+		// The slot machine opened again waits for a spin: no ticket is spent.
+		Assert.Equal("tapped btnMiniGame", Host.Command("tap btnMiniGame"));
+		Assert.True(RunUntil(() => Shown<PanelMiniGamesMenu>() != null));
+		Assert.Equal("tapped btnSlotmachine", Host.Command("tap btnSlotmachine"));
+		Assert.True(RunUntil(() => PhaseManager.Instance.CurrentPhase == CommonDefine.Phase.Minigame));
+		EngineLoop.RunUntil(() => false, 5f, Frame, true);
+		Assert.Equal(ticket, Host.player.ticket);
+	}
+
+	[Fact]
 	public void SlotMachineRefusesAFreeSpinNotYetDue()
 	{
 		// The account's free spin comes in an hour; the game, not told at login, offers one all the same.

@@ -50,10 +50,10 @@ public class PhaseMinigame : PhaseBase {
             panelBtnBack.AddBackBtnClickDelegate( BackBtnClick);
         }
 
-        PlayReady();
-
         m_remainAutoSlotCount = 0;
         m_IsCanPlayFreeSlotMachine = false;
+
+        PlayReady();
 
         // Assigned rather than added, so this replaces whatever slot result handler was set
         // before.
