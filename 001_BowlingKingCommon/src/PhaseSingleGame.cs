@@ -108,6 +108,12 @@ public class PhaseSingleGame : PhaseBase
 		gameUIScore.Play();
 
 		m_currentPlayer.SetPin();
+
+		m_bIsTutorial = false;
+		if (ABTestManager.Instance.GetTutorialNewVersion && AccountManager.Instance.IsNewInstaller && AccountManager.Instance.ChallengeTutorialCount == 0)
+		{
+			m_bIsTutorial = true;
+		}
 		
 		PlayRound(true);
 		
@@ -116,12 +122,6 @@ public class PhaseSingleGame : PhaseBase
         AudioManager.Instance.PlayIngameBGMClip(bgmAudioClip, true);
 
 		m_ObjLoading.gameObject.SetActive(false);
-
-		m_bIsTutorial = false;
-		if (ABTestManager.Instance.GetTutorialNewVersion && AccountManager.Instance.IsNewInstaller && AccountManager.Instance.ChallengeTutorialCount == 0)
-		{
-			m_bIsTutorial = true;
-		}
 	}
 	
 	protected override void OnLeave(CommonDefine.Phase phase)
