@@ -1088,6 +1088,10 @@ public class PanelMainMenu : UIPopupPanel
                 break;
             }
         }
+        else if (go == btnAppStrore || go == btnGooglePlay)
+        {
+            Application.OpenURL(CommonDefine.store_url);
+        }
     }
 
 	/// <summary>
