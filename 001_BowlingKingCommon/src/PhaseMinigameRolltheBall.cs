@@ -145,13 +145,24 @@ public class PhaseMinigameRolltheBall : PhaseBase
     {
         BowlingPlayerManager.Instance.Clear();
 
-        byte btCashBuyGameCount = 0;
-        int nGameCashBuyCount = 0;
-        long nChipFluctuation = 0;
-        int nBuyGamePrice = 0; // 픽업충전할인용, 입력값 0이면 통상가로 적용됨
-        int nIAPProductId = 0; // 픽업충전할인용, 입력값 0이면 통상가로 적용됨
+        // The account's league tier, rank, score and both league IDs; they stay 0 when there is no
+        // league rank info.
+        BKNetworkFrameworkCS.CRankingInfo cMyRankInfo = RankManager.Instance.MyInfo(BKNetworkFrameworkCS.RankingType.League, 2);
+        byte btTier = 0;
+        int i32Rank = 0;
+        long i64Score = 0;
+        int i32MainLeagueID = 0;
+        int i32SubLeagueId = 0;
+        if (cMyRankInfo != null)
+        {
+            btTier = cMyRankInfo.Tier;
+            i32Rank = cMyRankInfo.Ranking;
+            i64Score = cMyRankInfo.Score;
+            i32MainLeagueID = cMyRankInfo.i32MainLeagueID;
+            i32SubLeagueId = cMyRankInfo.i32SubLeagueID;
+        }
 
-        BowlingPlayerManager.Instance.SetPlayerInfo(false, AccountManager.Instance.UID, AccountManager.Instance.PID, AccountManager.Instance.Level, AccountManager.Instance.Exp, AccountManager.Instance.Name, AccountManager.Instance.Chip, AccountManager.Instance.CountryCode, EquipmentManager.Instance.CurrentBallId, EquipmentManager.Instance.CurrentPinId, EquipmentManager.Instance.CurrentLaneId, EquipmentManager.Instance.CurrentInteriorID, AccountStatisticsManager.Instance.TotalWinCount, AccountStatisticsManager.Instance.TotalPlayCount, AccountStatisticsManager.Instance.CurrentWinStreak, AccountStatisticsManager.Instance.MaxWinStreak, AccountStatisticsManager.Instance.TotalWinningChip, AccountManager.Instance.IsFacebookLogin, AccountManager.Instance.FacebookID, btCashBuyGameCount, nGameCashBuyCount, nChipFluctuation, AccountManager.Instance.IsNationalPlayer, nBuyGamePrice, nIAPProductId,AccountManager.Instance.ActorID, AccountStatisticsManager.Instance.TournamentPlayCnt, AccountStatisticsManager.Instance.TournamentWonCnt, AccountStatisticsManager.Instance.TrickShotPlayCnt, AccountStatisticsManager.Instance.TrickShotWonCnt, AccountStatisticsManager.Instance.QuickFirePlayCnt, AccountStatisticsManager.Instance.QuickFireWonCnt, AccountStatisticsManager.Instance.Pin100PlayCnt, AccountStatisticsManager.Instance.Pin100WonCnt);
+        BowlingPlayerManager.Instance.SetPlayerInfo(false, AccountManager.Instance.UID, AccountManager.Instance.PID, AccountManager.Instance.Level, AccountManager.Instance.Exp, AccountManager.Instance.Name, AccountManager.Instance.Chip, AccountManager.Instance.CountryCode, EquipmentManager.Instance.CurrentBallId, EquipmentManager.Instance.CurrentPinId, EquipmentManager.Instance.CurrentLaneId, EquipmentManager.Instance.CurrentInteriorID, AccountStatisticsManager.Instance.TotalWinCount, AccountStatisticsManager.Instance.TotalPlayCount, AccountStatisticsManager.Instance.CurrentWinStreak, AccountStatisticsManager.Instance.MaxWinStreak, AccountStatisticsManager.Instance.TotalWinningChip, AccountManager.Instance.IsFacebookLogin, AccountManager.Instance.FacebookID, btTier, i32Rank, i64Score, AccountManager.Instance.IsNationalPlayer, i32MainLeagueID, i32SubLeagueId, AccountManager.Instance.ActorID, AccountStatisticsManager.Instance.TournamentPlayCnt, AccountStatisticsManager.Instance.TournamentWonCnt, AccountStatisticsManager.Instance.TrickShotPlayCnt, AccountStatisticsManager.Instance.TrickShotWonCnt, AccountStatisticsManager.Instance.QuickFirePlayCnt, AccountStatisticsManager.Instance.QuickFireWonCnt, AccountStatisticsManager.Instance.Pin100PlayCnt, AccountStatisticsManager.Instance.Pin100WonCnt);
     }
 
     #region UI
